@@ -1,0 +1,6 @@
+public class SkillConfig
+{
+    public int SkillID { get; set; }
+    public int PrevEffectNo { get; set; }
+    public int[] SkillEffectNo { get; set; }
+}

@@ -1,0 +1,171 @@
+using System;
+using System.Collections.Generic;
+using DynamicExpresso;
+using UnityEngine;
+using System.Text;
+
+/// <summary>
+/// 任务步骤条件管理类。
+/// 专注于管理任务步骤内部的自由条件。
+/// 自动管理注册的变量和函数，确保在编译条件时提供必要的上下文。
+/// </summary>
+public class MissionStepCondition
+{
+    // DynamicExpresso 解释器实例，用于编译和执行条件表达式
+    private static Interpreter interpreter = new Interpreter();
+
+    // 注册的变量 getter 的字典。
+    // 键是变量名，值是元组 (value_type, value_getter_delegate)。
+    // value_getter_delegate 是一个 Func<object>，因为这是 DynamicExpresso 参数所需的。
+    private static Dictionary<string, (Type, Func<object>)> variableGettersWithType = new Dictionary<string, (Type, Func<object>)>();
+
+    // 条件的 Lambda 表达式
+    private Lambda conditionLambda = null;
+    // 条件的原始表达式
+    private string conditionExpression = null;
+
+    // 可选：用于调试的详细日志开关
+    public static bool IsVerboseLoggingEnabled = false;
+
+    // 公共属性以检查是否设置了条件。
+    public bool HasCondition => conditionLambda != null;
+    
+    /// <summary>
+    /// 注册一个变量及其 getter 函数。
+    /// 当需要评估包含此变量的条件时，该变量的最新值将被使用。
+    /// </summary>
+    /// <typeparam name="T">变量的类型。</typeparam>
+    /// <param name="name">变量的名称，在条件表达式中使用。</param>
+    /// <param name="valueGetter">一个返回变量当前值的委托。</param>
+    public static void RegisterVariable<T>(string name, Func<T> valueGetter)
+    {
+        // 将 getter 包装起来，以符合 DynamicExpresso 的 Func<object> 类型要求。
+        variableGettersWithType[name] = (typeof(T), () => valueGetter());
+    }
+
+    /// <summary>
+    /// 注册一个函数供任务条件使用。
+    /// </summary>
+    /// <param name="name">函数的名称，在条件表达式中使用。</param>
+    /// <param name="function">委托实例。</param>
+    public static void RegisterFunction(string name, Delegate function)
+    {
+        interpreter.SetFunction(name, function);
+    }
+    
+    /// <summary>
+    /// 清除所有已注册的变量和函数。
+    /// 在新任务开始前调用此方法以确保清洁状态。
+    /// </summary>
+    public static void ClearAllRegisteredData()
+    {
+        variableGettersWithType.Clear();
+        interpreter = new Interpreter();
+        
+        if (IsVerboseLoggingEnabled)
+        {
+            Debug.Log("所有任务通用变量和函数已清理。");
+        }
+    }
+
+    /// <summary>
+    /// 清除当前条件。
+    /// </summary>
+    public void ClearConditions()
+    {
+        this.conditionLambda = null;
+        this.conditionExpression = "";
+    }
+
+    /// <summary>
+    /// 设置任务步骤的条件。
+    /// </summary>
+    /// <param name="conditionExpression">一个返回布尔值的表达式字符串。</param>
+    public void SetCondition(string conditionExpression)
+    {
+        this.conditionExpression = conditionExpression;
+        
+        if (!string.IsNullOrEmpty(conditionExpression))
+        {
+            var currentParameters = new List<Parameter>();
+            foreach (var entry in variableGettersWithType)
+            {
+                currentParameters.Add(new Parameter(entry.Key, entry.Value.Item1, null));
+            }
+            this.conditionLambda = CompileCondition(conditionExpression, currentParameters.ToArray());
+        }
+        else
+        {
+            this.conditionLambda = null;
+        }
+    }
+
+    /// <summary>
+    /// 评估当前条件。
+    /// </summary>
+    /// <returns>如果条件满足则返回 true，否则返回 false。</returns>
+    public bool EvaluateCondition()
+    {
+        if (!HasCondition)
+        {
+            return false;
+        }
+
+        var currentParameters = GetCurrentParameters();
+        bool result = (bool)conditionLambda.Invoke(currentParameters);
+        LogEvaluationData("条件", conditionExpression, result);
+        return result;
+    }
+
+    /// <summary>
+    /// 获取当前所有注册变量的参数数组。
+    /// </summary>
+    private Parameter[] GetCurrentParameters()
+    {
+        var currentParameters = new Parameter[variableGettersWithType.Count];
+        int i = 0;
+        foreach (var entry in variableGettersWithType)
+        {
+            currentParameters[i] = new Parameter(entry.Key, entry.Value.Item1, entry.Value.Item2());
+            i++;
+        }
+        return currentParameters;
+    }
+
+    /// <summary>
+    /// 辅助方法：编译条件表达式。
+    /// </summary>
+    private Lambda CompileCondition(string expression, Parameter[] parameters)
+    {
+        try
+        {
+            return interpreter.Parse(expression, typeof(bool), parameters);
+        }
+        catch (Exception ex)
+        {
+            Debug.LogError($"条件表达式 '{expression}' 编译失败。错误信息: {ex.Message}");
+            return null;
+        }
+    }
+
+    /// <summary>
+    /// 辅助方法：记录评估数据。
+    /// </summary>
+    private static void LogEvaluationData(string conditionType, string condition, bool result)
+    {
+        if (!IsVerboseLoggingEnabled) return;
+
+        var sb = new StringBuilder();
+        sb.AppendLine($"--- 正在评估{conditionType}: {condition} ---");
+        sb.AppendLine($"执行结果: {result}");
+        sb.AppendLine("当前变量值:");
+        
+        foreach (var entry in variableGettersWithType)
+        {
+            var value = entry.Value.Item2();
+            sb.AppendLine($"  {entry.Key} ({entry.Value.Item1.Name}) = {value}");
+        }
+
+        Debug.Log(sb.ToString());
+    }
+}

@@ -1,0 +1,6 @@
+namespace Login {
+    public interface ISayHelloInf {
+        bool HaveShowSignBtn();
+        bool HaveShowAccountBtn();
+    }
+}

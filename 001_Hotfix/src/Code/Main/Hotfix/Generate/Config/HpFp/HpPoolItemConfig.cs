@@ -1,0 +1,56 @@
+using Bright.Serialization;
+using System.Collections.Generic;
+
+
+
+namespace cfg.HpFp
+{
+public sealed partial class HpPoolItemConfig :  Bright.Config.BeanBase 
+{
+    public const int __ID__ = 1457398549;
+    public override int GetTypeId() => __ID__;
+
+    public HpPoolItemConfig(ByteBuf _buf) 
+    {
+        Id = _buf.ReadInt();
+        Hp = _buf.ReadInt();
+        Max = _buf.ReadInt();
+        Percent = _buf.ReadInt();
+    }
+
+    public static HpPoolItemConfig DeserializeHpPoolItemConfig(ByteBuf _buf)
+    {
+        return new cfg.HpFp.HpPoolItemConfig(_buf);
+    }
+
+    public int Id { get; private set; }
+    public int Hp { get; private set; }
+    public int Max { get; private set; }
+    public int Percent { get; private set; }
+   
+
+    public void Resolve(System.Collections.Generic.Dictionary<string, object> _tables)
+    {
+        OnResolveRef(_tables);
+    }
+
+    public void TranslateText(System.Func<string, string, string> translator)
+    {
+        OnTranslateText(translator);
+    }
+
+    partial void OnResolveRef(System.Collections.Generic.Dictionary<string, object> _tables);
+    partial void OnTranslateText(System.Func<string, string, string> translator);
+
+    public override string ToString()
+    {
+        return "{ "
+        + "Id:" + Id + ","
+        + "Hp:" + Hp + ","
+        + "Max:" + Max + ","
+        + "Percent:" + Percent + ","
+        + "}";
+    }
+}
+
+}

@@ -1,0 +1,28 @@
+namespace cfg.Pet
+{
+public class TbPetAdvAttrBaseConfig
+{
+    private readonly PetAdvAttrBaseConfig _data;
+
+    public TbPetAdvAttrBaseConfig(Bright.Serialization.ByteBuf _buf)
+    {
+        if(_buf.ReadSize() != 1) throw new Bright.Serialization.SerializationException("table mode=one, but size != 1");
+        _data = PetAdvAttrBaseConfig.DeserializePetAdvAttrBaseConfig(_buf);
+
+    }
+
+    public int MaxHave => _data.MaxHave;
+    public System.Collections.Generic.List<int> RareUpgrade => _data.RareUpgrade;
+
+    public void Resolve(System.Collections.Generic.Dictionary<string, object> _tables)
+    {
+        _data.Resolve(_tables);
+    }
+
+    public void TranslateText(System.Func<string, string, string> translator)
+    {
+        _data.TranslateText(translator);
+    }
+}
+
+}

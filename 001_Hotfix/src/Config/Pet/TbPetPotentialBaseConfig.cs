@@ -1,0 +1,28 @@
+namespace cfg.Pet
+{
+public class TbPetPotentialBaseConfig
+{
+    private readonly PetPotentialBaseConfig _data;
+
+    public TbPetPotentialBaseConfig(Bright.Serialization.ByteBuf _buf)
+    {
+        if(_buf.ReadSize() != 1) throw new Bright.Serialization.SerializationException("table mode=one, but size != 1");
+        _data = PetPotentialBaseConfig.DeserializePetPotentialBaseConfig(_buf);
+
+    }
+
+    public int UnlockItem => _data.UnlockItem;
+    public int UnlockLevel => _data.UnlockLevel;
+
+    public void Resolve(System.Collections.Generic.Dictionary<string, object> _tables)
+    {
+        _data.Resolve(_tables);
+    }
+
+    public void TranslateText(System.Func<string, string, string> translator)
+    {
+        _data.TranslateText(translator);
+    }
+}
+
+}

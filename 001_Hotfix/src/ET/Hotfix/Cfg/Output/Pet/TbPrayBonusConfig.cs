@@ -1,0 +1,46 @@
+namespace cfg.Pet
+{
+public class TbPrayBonusConfig
+{
+    private readonly System.Collections.Generic.Dictionary<int, PrayBonusConfig> _dataMap;
+    private readonly System.Collections.Generic.List<PrayBonusConfig> _dataList;
+    
+    public TbPrayBonusConfig(Bright.Serialization.ByteBuf _buf)
+    {
+        _dataMap = new System.Collections.Generic.Dictionary<int, PrayBonusConfig>();
+        _dataList = new System.Collections.Generic.List<PrayBonusConfig>();
+        
+        for(int n = _buf.ReadSize() ; n > 0 ; --n)
+        {
+            PrayBonusConfig _v;
+            _v = PrayBonusConfig.DeserializePrayBonusConfig(_buf);
+            _dataList.Add(_v);
+            _dataMap.Add(_v.Id, _v);
+        }
+    }
+
+    public System.Collections.Generic.Dictionary<int, PrayBonusConfig> DataMap => _dataMap;
+    public System.Collections.Generic.List<PrayBonusConfig> DataList => _dataList;
+
+    public PrayBonusConfig GetOrDefault(int key) => _dataMap.TryGetValue(key, out var v) ? v : null;
+    public PrayBonusConfig Get(int key) => _dataMap.TryGetValue(key, out var v) ? v : null;
+    public PrayBonusConfig this[int key] => _dataMap.TryGetValue(key, out var v) ? v : null;
+
+    public void Resolve(System.Collections.Generic.Dictionary<string, object> _tables)
+    {
+        foreach(var v in _dataList)
+        {
+            v.Resolve(_tables);
+        }
+    }
+
+    public void TranslateText(System.Func<string, string, string> translator)
+    {
+        foreach(var v in _dataList)
+        {
+            v.TranslateText(translator);
+        }
+    }
+}
+
+}

@@ -1,0 +1,53 @@
+namespace cfg.Active
+{
+public sealed class New7DayDayTaskInfoConfig : Bright.Config.BeanBase 
+{
+    public New7DayDayTaskInfoConfig(Bright.Serialization.ByteBuf _buf) 
+    {
+        Id = _buf.ReadInt();
+        Day = _buf.ReadInt();
+        Score = _buf.ReadInt();
+        Func = _buf.ReadString();
+        Record = _buf.ReadBool();
+        Arg = _buf.ReadInt();
+        Desc = _buf.ReadString();
+    }
+
+    public static New7DayDayTaskInfoConfig DeserializeNew7DayDayTaskInfoConfig(Bright.Serialization.ByteBuf _buf)
+    {
+        return new Active.New7DayDayTaskInfoConfig(_buf);
+    }
+
+    public int Id { get; private set; }
+    public int Day { get; private set; }
+    public int Score { get; private set; }
+    public string Func { get; private set; }
+    public bool Record { get; private set; }
+    public int Arg { get; private set; }
+    public string Desc { get; private set; }
+
+    public const int __ID__ = 1419596436;
+    public override int GetTypeId() => __ID__;
+
+    public void Resolve(System.Collections.Generic.Dictionary<string, object> _tables)
+    {
+    }
+
+    public void TranslateText(System.Func<string, string, string> translator)
+    {
+    }
+
+    public override string ToString()
+    {
+        return "{ "
+        + "Id:" + Id + ","
+        + "Day:" + Day + ","
+        + "Score:" + Score + ","
+        + "Func:" + Func + ","
+        + "Record:" + Record + ","
+        + "Arg:" + Arg + ","
+        + "Desc:" + Desc + ","
+        + "}";
+    }
+}
+}

@@ -1,0 +1,6 @@
+public class SettingChangeMessage : IntMessage<string>
+{
+    public SettingChangeMessage()
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+//坐标系管理
+public class CoordinateManager 
+{
+    public CoordinateManager()
+    {
+
+    }
+}

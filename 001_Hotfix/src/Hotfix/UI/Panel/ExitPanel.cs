@@ -1,0 +1,16 @@
+using UI;
+using UnityEngine;
+
+public partial class ExitPanel : UIPanel {
+    public ExitPanel() : base(EUILayer.TopLayer, EUIRepelType.CloseOther, EUIRepelType.CloseOther) {
+    }
+
+    protected override void OnShow() {
+        m_Btn_Back.onClick.AddListener(Close);
+        m_Btn_Exit.onClick.AddListener(OnClickExit);
+    }
+
+    private void OnClickExit() {
+        Application.Quit();
+    }
+}

@@ -1,0 +1,31 @@
+namespace cfg.Active
+{
+    public class TbFruityBoxBaseConfig
+    {
+        private readonly FruityBoxBaseConfig _data;
+
+        public TbFruityBoxBaseConfig(Bright.Serialization.ByteBuf _buf)
+        {
+            if (_buf.ReadSize() != 1){ throw new Bright.Serialization.SerializationException("table mode=one, but size != 1"); }
+            _data = FruityBoxBaseConfig.DeserializeFruityBoxBaseConfig(_buf);
+        }
+
+        public int OpenLevel => _data.OpenLevel;
+        public string OpenLevelTip => _data.OpenLevelTip;
+        public string Description => _data.Description;
+        public int CoinCost => _data.CoinCost;
+        public int CoinCostId => _data.CoinCostId;
+        public int CoinItem => _data.CoinItem;
+        public string Lucky => _data.Lucky;
+
+        public void Resolve(System.Collections.Generic.Dictionary<string, object> _tables)
+        {
+            _data.Resolve(_tables);
+        }
+
+        public void TranslateText(System.Func<string, string, string> translator)
+        {
+            _data.TranslateText(translator);
+        }
+    }
+}

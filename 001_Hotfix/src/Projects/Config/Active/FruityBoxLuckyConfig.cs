@@ -1,0 +1,45 @@
+namespace cfg.Active
+{
+public sealed partial class FruityBoxLuckyConfig : Bright.Config.BeanBase 
+{
+    public const int __ID__ = -313734740;
+    public FruityBoxLuckyConfig(Bright.Serialization.ByteBuf _buf) 
+    {
+        Count = _buf.ReadInt();
+        Weight = _buf.ReadInt();
+    }
+
+    public static FruityBoxLuckyConfig DeserializeFruityBoxLuckyConfig(Bright.Serialization.ByteBuf _buf)
+    {
+        return new Active.FruityBoxLuckyConfig(_buf);
+    }
+
+    public int Count { get; private set; }
+    public int Weight { get; private set; }
+
+    public override int GetTypeId() => __ID__;
+
+    public  void Resolve(System.Collections.Generic.Dictionary<string, object> _tables)
+    {
+        OnResolveFinished();
+    }
+
+    partial void OnResolveFinished();
+    
+    public  void TranslateText(System.Func<string, string, string> translator)
+    {
+        OnTranslateText(translator);
+    }
+
+    partial void OnTranslateText(System.Func<string, string, string> translator);
+    
+
+    public override string ToString()
+    {
+        return "{ "
+        + "Count:" + Count + ","
+        + "Weight:" + Weight + ","
+        + "}";
+    }
+}
+}

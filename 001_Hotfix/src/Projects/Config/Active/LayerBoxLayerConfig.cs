@@ -1,0 +1,56 @@
+namespace cfg.Active
+{
+public sealed partial class LayerBoxLayerConfig : Bright.Config.BeanBase 
+{
+    public const int __ID__ = -1749575183;
+    public LayerBoxLayerConfig(Bright.Serialization.ByteBuf _buf) 
+    {
+        Id = _buf.ReadInt();
+        Next = _buf.ReadInt();
+        {int n = System.Math.Min(_buf.ReadSize(), _buf.Size);Reward = new System.Collections.Generic.List<cfg.Active.Award_s>(n);for(var i = 0 ; i < n ; i++) { cfg.Active.Award_s _e;  _e = cfg.Active.Award_s.DeserializeAward_s(_buf); Reward.Add(_e);}}
+        SafetyCount = _buf.ReadInt();
+        {int n = System.Math.Min(_buf.ReadSize(), _buf.Size);Rate = new System.Collections.Generic.List<int>(n);for(var i = 0 ; i < n ; i++) { int _e;  _e = _buf.ReadInt(); Rate.Add(_e);}}
+    }
+
+    public static LayerBoxLayerConfig DeserializeLayerBoxLayerConfig(Bright.Serialization.ByteBuf _buf)
+    {
+        return new Active.LayerBoxLayerConfig(_buf);
+    }
+
+    public int Id { get; private set; }
+    public int Next { get; private set; }
+    public System.Collections.Generic.List<cfg.Active.Award_s> Reward { get; private set; }
+    public int SafetyCount { get; private set; }
+    public System.Collections.Generic.List<int> Rate { get; private set; }
+
+    public override int GetTypeId() => __ID__;
+
+    public  void Resolve(System.Collections.Generic.Dictionary<string, object> _tables)
+    {
+        foreach (var _e in Reward) { _e?.Resolve(_tables); }
+        OnResolveFinished();
+    }
+
+    partial void OnResolveFinished();
+    
+    public  void TranslateText(System.Func<string, string, string> translator)
+    {
+        foreach (var _e in Reward) { _e?.TranslateText(translator); }
+        OnTranslateText(translator);
+    }
+
+    partial void OnTranslateText(System.Func<string, string, string> translator);
+    
+
+    public override string ToString()
+    {
+        return "{ "
+        + "Id:" + Id + ","
+        + "Next:" + Next + ","
+        + "Reward:" + Bright.Common.StringUtil.CollectionToString(Reward) + ","
+        + "SafetyCount:" + SafetyCount + ","
+        + "Rate:" + Bright.Common.StringUtil.CollectionToString(Rate) + ","
+        + "}";
+    }
+}
+}

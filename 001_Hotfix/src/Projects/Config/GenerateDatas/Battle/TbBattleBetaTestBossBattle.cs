@@ -1,0 +1,45 @@
+namespace cfg.Battle
+{
+public class TbBattleBetaTestBossBattle
+{
+    private readonly System.Collections.Generic.Dictionary<int, cfg.Battle.BattleBetaTestBossBattle> _dataMap;
+    private readonly System.Collections.Generic.List<cfg.Battle.BattleBetaTestBossBattle> _dataList;
+    
+    public TbBattleBetaTestBossBattle(Bright.Serialization.ByteBuf _buf)
+    {
+        _dataMap = new System.Collections.Generic.Dictionary<int, cfg.Battle.BattleBetaTestBossBattle>();
+        _dataList = new System.Collections.Generic.List<cfg.Battle.BattleBetaTestBossBattle>();
+        
+        for(int n = _buf.ReadSize() ; n > 0 ; --n)
+        {
+            cfg.Battle.BattleBetaTestBossBattle _v;
+            _v = cfg.Battle.BattleBetaTestBossBattle.DeserializeBattleBetaTestBossBattle(_buf);
+            _dataList.Add(_v);
+            _dataMap.Add(_v.Index, _v);
+        }
+    }
+
+    public System.Collections.Generic.Dictionary<int, cfg.Battle.BattleBetaTestBossBattle> DataMap => _dataMap;
+    public System.Collections.Generic.List<cfg.Battle.BattleBetaTestBossBattle> DataList => _dataList;
+
+    public cfg.Battle.BattleBetaTestBossBattle GetOrDefault(int key) => _dataMap.TryGetValue(key, out var v) ? v : null;
+    public cfg.Battle.BattleBetaTestBossBattle Get(int key) => _dataMap.TryGetValue(key, out var v) ? v : null;
+    public cfg.Battle.BattleBetaTestBossBattle this[int key] => _dataMap.TryGetValue(key, out var v) ? v : null;
+
+    public void Resolve(System.Collections.Generic.Dictionary<string, object> _tables)
+    {
+        foreach(var v in _dataList)
+        {
+            v.Resolve(_tables);
+        }
+    }
+
+    public void TranslateText(System.Func<string, string, string> translator)
+    {
+        foreach(var v in _dataList)
+        {
+            v.TranslateText(translator);
+        }
+    }
+}
+}

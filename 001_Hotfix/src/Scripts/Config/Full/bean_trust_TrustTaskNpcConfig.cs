@@ -1,0 +1,100 @@
+namespace cfg.Trust
+{
+/// <summary>
+/// 委托任务NPC类产出
+/// </summary>
+public sealed class TrustTaskNpcConfig : Bright.Config.BeanBase
+{
+    public const int __ID__ = -1184554596;
+    
+    public TrustTaskNpcConfig(Bright.Serialization.ByteBuf _buf) 
+    {
+        Id = _buf.ReadInt();
+        Taskid = _buf.ReadInt();
+        Npcidx = _buf.ReadInt();
+        InitStart = _buf.ReadInt();
+        {int n0 = System.Math.Min(_buf.ReadSize(), _buf.Size);Award1 = new System.Collections.Generic.List<cfg.Award_s>(n0);for(var i0 = 0 ; i0 < n0 ; i0++) { cfg.Award_s _e0;  _e0 = cfg.Award_s.DeserializeAward_s(_buf); Award1.Add(_e0);}}
+        {int n0 = System.Math.Min(_buf.ReadSize(), _buf.Size);Award2 = new System.Collections.Generic.List<cfg.Award_s>(n0);for(var i0 = 0 ; i0 < n0 ; i0++) { cfg.Award_s _e0;  _e0 = cfg.Award_s.DeserializeAward_s(_buf); Award2.Add(_e0);}}
+        {int n0 = System.Math.Min(_buf.ReadSize(), _buf.Size);Award3 = new System.Collections.Generic.List<cfg.Award_s>(n0);for(var i0 = 0 ; i0 < n0 ; i0++) { cfg.Award_s _e0;  _e0 = cfg.Award_s.DeserializeAward_s(_buf); Award3.Add(_e0);}}
+        {int n0 = System.Math.Min(_buf.ReadSize(), _buf.Size);Award4 = new System.Collections.Generic.List<cfg.Award_s>(n0);for(var i0 = 0 ; i0 < n0 ; i0++) { cfg.Award_s _e0;  _e0 = cfg.Award_s.DeserializeAward_s(_buf); Award4.Add(_e0);}}
+        {int n0 = System.Math.Min(_buf.ReadSize(), _buf.Size);Award5 = new System.Collections.Generic.List<cfg.Award_s>(n0);for(var i0 = 0 ; i0 < n0 ; i0++) { cfg.Award_s _e0;  _e0 = cfg.Award_s.DeserializeAward_s(_buf); Award5.Add(_e0);}}
+        {int n0 = System.Math.Min(_buf.ReadSize(), _buf.Size);Cruade = new System.Collections.Generic.List<int>(n0);for(var i0 = 0 ; i0 < n0 ; i0++) { int _e0;  _e0 = _buf.ReadInt(); Cruade.Add(_e0);}}
+        Desc = _buf.ReadString();
+        TipMsg = _buf.ReadString();
+    }
+
+    public static TrustTaskNpcConfig DeserializeTrustTaskNpcConfig(Bright.Serialization.ByteBuf _buf)
+    {
+        return new cfg.Trust.TrustTaskNpcConfig(_buf);
+    }
+
+    /// <summary>
+    /// 唯一id
+    /// </summary>
+    public int Id { get; private set; }
+    /// <summary>
+    /// 委托类型
+    /// </summary>
+    public int Taskid { get; private set; }
+    /// <summary>
+    /// 图片下标
+    /// </summary>
+    public int Npcidx { get; private set; }
+    /// <summary>
+    /// 发布初始
+    /// </summary>
+    public int InitStart { get; private set; }
+    public System.Collections.Generic.List<cfg.Award_s> Award1 { get; private set; }
+    public System.Collections.Generic.List<cfg.Award_s> Award2 { get; private set; }
+    public System.Collections.Generic.List<cfg.Award_s> Award3 { get; private set; }
+    public System.Collections.Generic.List<cfg.Award_s> Award4 { get; private set; }
+    public System.Collections.Generic.List<cfg.Award_s> Award5 { get; private set; }
+    public System.Collections.Generic.List<int> Cruade { get; private set; }
+    /// <summary>
+    /// 描述
+    /// </summary>
+    public string Desc { get; private set; }
+    /// <summary>
+    /// 发布提示
+    /// </summary>
+    public string TipMsg { get; private set; }
+
+    public override int GetTypeId() => __ID__;
+
+    public void Resolve(System.Collections.Generic.Dictionary<string, object> _tables)
+    {
+        foreach (var _e in Award1) { _e?.Resolve(_tables); }
+        foreach (var _e in Award2) { _e?.Resolve(_tables); }
+        foreach (var _e in Award3) { _e?.Resolve(_tables); }
+        foreach (var _e in Award4) { _e?.Resolve(_tables); }
+        foreach (var _e in Award5) { _e?.Resolve(_tables); }
+    }
+
+    public void TranslateText(System.Func<string, string, string> translator)
+    {
+        foreach (var _e in Award1) { _e?.TranslateText(translator); }
+        foreach (var _e in Award2) { _e?.TranslateText(translator); }
+        foreach (var _e in Award3) { _e?.TranslateText(translator); }
+        foreach (var _e in Award4) { _e?.TranslateText(translator); }
+        foreach (var _e in Award5) { _e?.TranslateText(translator); }
+    }
+
+    public override string ToString()
+    {
+        return "{ "
+        + "Id:" + Id + ","
+        + "Taskid:" + Taskid + ","
+        + "Npcidx:" + Npcidx + ","
+        + "InitStart:" + InitStart + ","
+        + "Award1:" + Bright.Common.StringUtil.CollectionToString(Award1) + ","
+        + "Award2:" + Bright.Common.StringUtil.CollectionToString(Award2) + ","
+        + "Award3:" + Bright.Common.StringUtil.CollectionToString(Award3) + ","
+        + "Award4:" + Bright.Common.StringUtil.CollectionToString(Award4) + ","
+        + "Award5:" + Bright.Common.StringUtil.CollectionToString(Award5) + ","
+        + "Cruade:" + Bright.Common.StringUtil.CollectionToString(Cruade) + ","
+        + "Desc:" + Desc + ","
+        + "TipMsg:" + TipMsg + ","
+        + "}";
+    }
+}
+}

@@ -1,0 +1,188 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using TMPro;
+using System.Collections.Generic;
+
+///<summary>
+///UI实体预制体：Assets/Res/Prefabs/UI/Common/Com_LevelingUp.prefab
+///脚本工具生成：请勿直接修改 
+///</summary>
+public class Com_LevelingUp : IUIGeneral
+{
+	public const string RESPATH = "assets/res/prefabs/ui/common/com_levelingup.prefab";
+	public ReferenceCollector collector;
+	public TextMeshProUGUI m_Txt_Level;
+	public ScrollRect m_URollv_Infos;
+	public Com_ActivityListInfo m_Com_ActivityListInfo;
+	private List<Com_ActivityListInfo> m_activityLists;
+
+    private List<Proto_ActivityData> m_DataList;
+    
+	/// <summary>
+	/// 玩家id
+	/// </summary>
+	private string m_Uid;
+
+	
+
+	// 程序手写代码开始位置。
+	private void OnInit()
+	{
+		m_activityLists = new List<Com_ActivityListInfo>();
+		m_DataList = new List<Proto_ActivityData>();
+	}
+
+	private void OnClear()
+	{
+		if (m_activityLists != null)
+		{
+			foreach (var item in m_activityLists)
+			{
+				item.ClearGeneralObjects();
+			}
+			m_activityLists.Clear();
+			m_activityLists = null;
+		}
+
+		m_DataList.Clear();
+		m_DataList = null;
+	}
+	
+	public string GetResPath()
+	{
+		return RESPATH;
+	}
+
+	public void InitGeneralObjects(GameObject collectorObj)
+	{
+		ReferenceCollector collector = collectorObj.GetComponent<ReferenceCollector>();
+		if (collector != null)
+		{
+			InitGeneralObjects(collector);
+		}
+	}
+
+	public void InitGeneralObjects(ReferenceCollector collector)
+	{
+		this.collector = collector;
+		UnityEngine.Object[] objs = collector.ReferenceMap;
+		m_Txt_Level = objs[0] as TextMeshProUGUI;
+		m_URollv_Infos = objs[1] as ScrollRect;
+		m_Com_ActivityListInfo = new Com_ActivityListInfo();
+		m_Com_ActivityListInfo.InitGeneralObjects(objs[2] as ExportUI);
+		OnInit();
+	}
+
+	public void ClearGeneralObjects()
+	{
+		OnClear();
+		collector = null;
+		m_Txt_Level = null;
+		m_URollv_Infos = null;
+		m_Com_ActivityListInfo.ClearGeneralObjects();
+		m_Com_ActivityListInfo = null;
+	}
+
+
+	/// <summary>
+	/// 练级达人活动
+	/// </summary>
+	/// <param name="rInfo"></param>
+	/// <param name="rUid"></param>
+	public void SetLevelingList(Proto_SC_Activity rInfo, string rUid)
+	{
+		m_Uid = rUid;
+		m_Txt_Level.text = PlayerDataHolder.GetPlayerFromUid(rUid).level.ToString();
+		SortList(rInfo);
+		for (int i = 0; i < m_DataList.Count; i++)
+		{
+			Proto_ActivityData data = m_DataList[i];
+			Com_ActivityListInfo item;
+			if (m_activityLists.Count > i)
+			{
+				item = m_activityLists[i];
+			}
+			else
+			{
+				item = new Com_ActivityListInfo();
+				ReferenceCollector tempObj = GameObject.Instantiate(m_Com_ActivityListInfo.collector, m_URollv_Infos.content);
+				item.InitGeneralObjects(tempObj);
+				m_activityLists.Add(item);
+			}
+
+			item.m_Btn_Submit.onClick.RemoveAllListeners();
+			item.m_Btn_Submit.onClick.AddListener(() =>
+			{
+				Manager<ActivityManager>.Instance.SendActivity("练级达人奖励领取", m_Uid, data.Id, rInfo.ActivityId, "", 0);
+			});
+			item.collector.gameObject.SetActive(true);
+			item.m_Com_Item.SetData(data.Item);
+			if (data.Item.Pile > 1)
+			{
+				item.m_Com_Item.m_Txt_Num.text = $"X{data.Item.Pile}";
+			}
+			item.m_Txt_Msg.text = data.Memo;
+			if (data.Status == 1)
+			{
+				item.m_Btn_Submit.Title.text = "领 取";
+				item.m_Btn_Submit.SetNormal();
+				item.m_Com_Item.m_Obj_Dot.SetActive(true);
+				item.m_Img_Receive.gameObject.SetActive(false);
+				item.m_Btn_Submit.gameObject.SetActive(true);
+			}
+			else
+			{
+				item.m_Com_Item.m_Obj_Dot.SetActive(false);
+				if (data.Status == 0)
+				{
+					item.m_Btn_Submit.Title.text = "未达成";
+					item.m_Btn_Submit.SetGray();
+					item.m_Img_Receive.gameObject.SetActive(false);
+					item.m_Btn_Submit.gameObject.SetActive(true);
+				}
+				else
+				{
+					item.m_Btn_Submit.Title.text = "已领取";
+					item.m_Img_Receive.gameObject.SetActive(true);
+					item.m_Btn_Submit.gameObject.SetActive(false);
+				}
+			}
+
+			item.m_Com_Item.m_Button.onClick.AddListener(() =>
+			{
+				Manager<ItemManager>.Instance.ShowItemTemplate(data.Item.Id, Vector2.zero,
+					new Vector2(0.5f, 0.5f), new Vector2(0.5f, 0.5f), new Vector2(0.5f, 0.5f), null);
+			});
+		}
+	}
+
+	/// <summary>
+	/// 排序
+	/// </summary>
+	/// <param name="rInfo"></param>
+	private void SortList(Proto_SC_Activity rInfo)
+	{
+		List<Proto_ActivityData> complate = new List<Proto_ActivityData>();
+		m_DataList.Clear();
+		for (int i = 0; i <rInfo.ListInfo.Count; i++)
+		{
+			if (rInfo.ListInfo[i].Status == 2) // 领取过
+			{
+				complate.Add(rInfo.ListInfo[i]);
+			}
+			else
+			{
+				m_DataList.Add(rInfo.ListInfo[i]);
+			}
+		}
+
+		if (complate.Count > 0)
+		{
+			for (int i = 0; i < complate.Count; i++)
+			{
+				m_DataList.Add(complate[i]);
+			}
+		}
+	}
+}

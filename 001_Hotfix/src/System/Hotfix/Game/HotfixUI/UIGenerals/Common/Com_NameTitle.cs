@@ -1,0 +1,43 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using TMPro;
+
+///<summary>
+///UI实体预制体：Assets/Res/Prefabs/UI/Common/Com_NameTitle.prefab
+///脚本工具生成：请勿直接修改 
+///</summary>
+public class Com_NameTitle : IUIGeneral
+{
+	public const string RESPATH = "assets/res/prefabs/ui/common/com_nametitle.prefab";
+	public ReferenceCollector collector;
+	public TextMeshProUGUI m_Txt_Name;
+
+
+	public string GetResPath()
+	{
+		return RESPATH;
+	}
+
+	public void InitGeneralObjects(GameObject collectorObj)
+	{
+		ReferenceCollector collector = collectorObj.GetComponent<ReferenceCollector>();
+		if (collector != null)
+		{
+			InitGeneralObjects(collector);
+		}
+	}
+
+	public void InitGeneralObjects(ReferenceCollector collector)
+	{
+		this.collector = collector;
+		UnityEngine.Object[] objs = collector.ReferenceMap;
+		m_Txt_Name = objs[0] as TextMeshProUGUI;
+	}
+
+	public void ClearGeneralObjects()
+	{
+		collector = null;
+		m_Txt_Name = null;
+	}
+}

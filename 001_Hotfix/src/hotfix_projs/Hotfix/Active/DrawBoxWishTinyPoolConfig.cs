@@ -1,0 +1,46 @@
+namespace cfg.Active
+{
+public sealed class DrawBoxWishTinyPoolConfig :  Bright.Config.BeanBase 
+{
+    public const int __ID__ = -1165981820;
+    public override int GetTypeId() => __ID__;
+
+    public  DrawBoxWishTinyPoolConfig(Bright.Serialization.ByteBuf _buf) 
+    {
+        Id = _buf.ReadInt();
+        Goods = Award_s.DeserializeAward_s(_buf);
+        Store = _buf.ReadInt();
+    }
+
+    public static DrawBoxWishTinyPoolConfig DeserializeDrawBoxWishTinyPoolConfig(Bright.Serialization.ByteBuf _buf)
+    {
+        return new Active.DrawBoxWishTinyPoolConfig(_buf);
+    }
+
+    public int Id {get; private set;}
+    public Award_s Goods {get; private set;}
+    public int Store {get; private set;}
+ 
+   
+   
+    public void Resolve(System.Collections.Generic.Dictionary<string, object> _tables)
+    {
+        Goods?.Resolve(_tables);
+    }
+
+    public void TranslateText(System.Func<string, string, string> translator)
+    {
+        Goods?.TranslateText(translator);
+    }
+
+    
+    public override string ToString()
+    {
+        return "{ "
+        + "Id:" + Id + ","
+        + "Goods:" + Goods + ","
+        + "Store:" + Store + ","
+        + "}";
+    }
+}
+}

@@ -1,0 +1,44 @@
+namespace cfg.Active
+{
+public sealed class DrawBoxWishgoldPoolConfig :  Bright.Config.BeanBase 
+{
+    public const int __ID__ = -824004412;
+    public override int GetTypeId() => __ID__;
+
+    public  DrawBoxWishgoldPoolConfig(Bright.Serialization.ByteBuf _buf) 
+    {
+        Id = _buf.ReadInt();
+        GuaraGold = _buf.ReadInt();
+        {int n = System.Math.Min(_buf.ReadSize(), _buf.Size);PoolList = new System.Collections.Generic.Dictionary<int, int>(n*3/2);for(var i = 0 ; i < n ; i++) { int _k;  _k = _buf.ReadInt(); int _v;  _v = _buf.ReadInt(); PoolList.Add(_k, _v); }}
+    }
+
+    public static DrawBoxWishgoldPoolConfig DeserializeDrawBoxWishgoldPoolConfig(Bright.Serialization.ByteBuf _buf)
+    {
+        return new Active.DrawBoxWishgoldPoolConfig(_buf);
+    }
+
+    public int Id {get; private set;}
+    public int GuaraGold {get; private set;}
+    public System.Collections.Generic.Dictionary<int, int> PoolList {get; private set;}
+ 
+   
+   
+    public void Resolve(System.Collections.Generic.Dictionary<string, object> _tables)
+    {
+    }
+
+    public void TranslateText(System.Func<string, string, string> translator)
+    {
+    }
+
+    
+    public override string ToString()
+    {
+        return "{ "
+        + "Id:" + Id + ","
+        + "GuaraGold:" + GuaraGold + ","
+        + "PoolList:" + Bright.Common.StringUtil.CollectionToString(PoolList) + ","
+        + "}";
+    }
+}
+}

@@ -1,0 +1,6 @@
+public class AccountData
+{
+    public string phone;
+    public string passwd;
+    public uint time;
+}
