@@ -1,0 +1,38 @@
+using System;
+using System.Collections.Generic;
+
+namespace Hotfix.Core
+{
+    /// <summary>
+    /// 类对象池：按类型回收与复用对象，池中没有时Pop返回null，由调用方创建
+    /// </summary>
+    public class ClassPool : SingletonExt<ClassPool>
+    {
+        private readonly Dictionary<Type, Stack<object>> pools = new Dictionary<Type, Stack<object>>();
+
+        public object Pop(Type type)
+        {
+            Stack<object> pool;
+            if (pools.TryGetValue(type, out pool) && pool.Count > 0)
+            {
+                return pool.Pop();
+            }
+            return null;
+        }
+
+        public void Push(object obj)
+        {
+            if (obj == null)
+            {
+                return;
+            }
+            Stack<object> pool;
+            if (!pools.TryGetValue(obj.GetType(), out pool))
+            {
+                pool = new Stack<object>();
+                pools.Add(obj.GetType(), pool);
+            }
+            pool.Push(obj);
+        }
+    }
+}
