@@ -1,0 +1,158 @@
+using System.Collections.Generic;
+using ElravexUI;
+using UnityEngine;
+
+/// <summary>
+/// 面板：显示在自己的层上；打开时按互斥标记处理已打开的面板，关闭时恢复
+/// </summary>
+public abstract class UIPanel : UIBase
+{
+    private static readonly List<UIPanel> openPanels = new List<UIPanel>();
+
+    public EUILayer eUILayer { get; private set; }
+    public EUIRepelType repelType { get; private set; }
+    public EUIRepelType beRepelType { get; private set; }
+
+    /// <summary>
+    /// 自定义互斥组（EUIRepelGroup按位），与后打开面板的组有交集时调用OnCustomRepel
+    /// </summary>
+    protected int customRepelGroupId;
+
+    private readonly List<RepelRecord> repelled = new List<RepelRecord>();
+
+    private struct RepelRecord
+    {
+        public UIPanel panel;
+        public bool hide;
+        public bool pause;
+        public bool custom;
+    }
+
+    protected UIPanel(EUILayer layer, EUIRepelType repelType = EUIRepelType.None, EUIRepelType beRepelType = EUIRepelType.None, int priority = 0)
+    {
+        eUILayer = layer;
+        this.repelType = repelType;
+        this.beRepelType = beRepelType;
+    }
+
+    public void Open()
+    {
+        LoadAndShow(null);
+    }
+
+    protected override Transform GetParentTransform()
+    {
+        return UIBaseConfiger.GetLayer(eUILayer);
+    }
+
+    internal override void OnBeforeShow()
+    {
+        var others = openPanels.ToArray();
+        openPanels.Add(this);
+        for (int i = 0; i < others.Length; i++)
+        {
+            repel(others[i]);
+        }
+        UIBaseConfiger.DispatchPanelShow(this);
+    }
+
+    private void repel(UIPanel other)
+    {
+        if (other.eUIState != EUIState.Open)
+        {
+            return;
+        }
+        EUIRepelType common = repelType & other.beRepelType;
+        var record = new RepelRecord { panel = other };
+        if ((common & EUIRepelType.Closable) != 0)
+        {
+            if ((other.beRepelType & EUIRepelType.Stackable) == 0)
+            {
+                other.Close();
+                return;
+            }
+            record.hide = true;
+        }
+        if ((common & EUIRepelType.HideOther) != 0)
+        {
+            record.hide = true;
+        }
+        if ((common & EUIRepelType.Pausable) != 0)
+        {
+            record.pause = true;
+        }
+        if ((customRepelGroupId & other.customRepelGroupId) != 0)
+        {
+            record.custom = true;
+        }
+        if (!record.hide && !record.pause && !record.custom)
+        {
+            return;
+        }
+        repelled.Add(record);
+        if (record.hide)
+        {
+            other.repelHideCount++;
+            other.refreshActive();
+        }
+        if (record.pause)
+        {
+            other.pauseCount++;
+        }
+        if (record.custom)
+        {
+            other.customRepelCount++;
+            if (other.customRepelCount == 1)
+            {
+                other.OnCustomRepel();
+            }
+        }
+    }
+
+    private int customRepelCount;
+
+    internal override void OnAfterClose()
+    {
+        openPanels.Remove(this);
+        var list = repelled.ToArray();
+        repelled.Clear();
+        for (int i = list.Length - 1; i >= 0; i--)
+        {
+            var record = list[i];
+            var other = record.panel;
+            if (other.eUIState != EUIState.Open)
+            {
+                continue;
+            }
+            if (record.hide)
+            {
+                other.repelHideCount--;
+                other.refreshActive();
+            }
+            if (record.pause)
+            {
+                other.pauseCount--;
+            }
+            if (record.custom)
+            {
+                other.customRepelCount--;
+                if (other.customRepelCount == 0)
+                {
+                    other.OnCustomCancelRepel();
+                }
+            }
+        }
+        customRepelCount = 0;
+        UIBaseConfiger.DispatchPanelClose(this);
+    }
+
+    /// <summary>
+    /// 被同组面板互斥时调用
+    /// </summary>
+    protected virtual void OnCustomRepel() { }
+
+    /// <summary>
+    /// 互斥它的面板关闭后调用
+    /// </summary>
+    protected virtual void OnCustomCancelRepel() { }
+}

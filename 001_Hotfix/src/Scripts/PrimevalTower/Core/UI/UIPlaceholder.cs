@@ -1,0 +1,318 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Reflection.Emit;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+/// <summary>
+/// 预制体缺失时的空白布局：读取界面类InitGeneralObjects(ReferenceCollector)的绑定代码，
+/// 为ReferenceMap的每个序号建一个以绑定字段命名的空节点，挂上它被转换成的组件（嵌套的Com_xxx递归生成ExportUI）
+/// </summary>
+public static class UIPlaceholder
+{
+    private struct Entry
+    {
+        public int index;
+        public Type castType;
+        public Type comType;
+        public string name;
+    }
+
+    private static readonly Dictionary<Type, List<Entry>> cache = new Dictionary<Type, List<Entry>>();
+    private static Dictionary<short, OpCode> opCodes;
+
+    public static GameObject Create(Type uiType, Transform parent)
+    {
+        var go = new GameObject(uiType != null ? uiType.Name : "Placeholder", typeof(RectTransform));
+        if (parent != null)
+        {
+            go.transform.SetParent(parent, false);
+        }
+        var collector = go.AddComponent<ReferenceCollector>();
+        collector.ReferenceMap = buildMap(uiType, go.transform, 0);
+        return go;
+    }
+
+    /// <summary>
+    /// 从回调方法（如列表的OnCellValid）里找到它用来绑定节点的导出UI类型
+    /// </summary>
+    public static Type FindBoundType(MethodInfo method)
+    {
+        if (method == null)
+        {
+            return null;
+        }
+        foreach (var ins in read(method))
+        {
+            var called = ins.operand as MethodBase;
+            if (called != null && called.Name == "InitGeneralObjects" && typeof(IUIGeneral).IsAssignableFrom(called.DeclaringType))
+            {
+                return called.DeclaringType;
+            }
+        }
+        return null;
+    }
+
+    private static Object[] buildMap(Type uiType, Transform root, int depth)
+    {
+        var entries = scan(uiType);
+        int count = 0;
+        for (int i = 0; i < entries.Count; i++)
+        {
+            count = Math.Max(count, entries[i].index + 1);
+        }
+        var map = new Object[count];
+        for (int i = 0; i < entries.Count; i++)
+        {
+            var e = entries[i];
+            if (map[e.index] == null)
+            {
+                map[e.index] = makeEntry(e, root, depth);
+            }
+        }
+        return map;
+    }
+
+    private static Object makeEntry(Entry e, Transform root, int depth)
+    {
+        var child = new GameObject(e.name, typeof(RectTransform));
+        child.transform.SetParent(root, false);
+        Type t = e.castType;
+        if (e.comType != null || (t != null && typeof(ReferenceCollector).IsAssignableFrom(t)))
+        {
+            var export = child.AddComponent<ExportUI>();
+            if (e.comType != null && depth < 8)
+            {
+                export.ReferenceMap = buildMap(e.comType, child.transform, depth + 1);
+            }
+            return export;
+        }
+        if (t == null || t == typeof(GameObject) || t == typeof(Object) || !typeof(Component).IsAssignableFrom(t))
+        {
+            return child;
+        }
+        if (typeof(Transform).IsAssignableFrom(t))
+        {
+            return child.transform;
+        }
+        if (t.IsAbstract)
+        {
+            return child;
+        }
+        return child.GetComponent(t) ?? child.AddComponent(t);
+    }
+
+    private static List<Entry> scan(Type uiType)
+    {
+        List<Entry> entries;
+        if (uiType == null)
+        {
+            return new List<Entry>();
+        }
+        if (cache.TryGetValue(uiType, out entries))
+        {
+            return entries;
+        }
+        entries = new List<Entry>();
+        cache[uiType] = entries;
+        MethodInfo method = findInit(uiType);
+        if (method == null)
+        {
+            return entries;
+        }
+        var list = read(method);
+        int lastInt = -1;
+        string lastField = null;
+        for (int i = 0; i < list.Count; i++)
+        {
+            var ins = list[i];
+            int value;
+            if (tryGetInt(ins, out value))
+            {
+                lastInt = value;
+                continue;
+            }
+            if (ins.code == OpCodes.Ldfld || ins.code == OpCodes.Ldflda)
+            {
+                lastField = (ins.operand as FieldInfo)?.Name;
+                continue;
+            }
+            if (ins.code != OpCodes.Ldelem_Ref || lastInt < 0)
+            {
+                continue;
+            }
+            var e = new Entry { index = lastInt };
+            int j = i + 1;
+            for (; j < list.Count; j++)
+            {
+                if (list[j].code == OpCodes.Isinst || list[j].code == OpCodes.Castclass)
+                {
+                    if (e.castType == null) e.castType = list[j].operand as Type;
+                }
+                else if (list[j].code != OpCodes.Nop)
+                {
+                    break;
+                }
+            }
+            if (j < list.Count)
+            {
+                var next = list[j];
+                var called = next.operand as MethodBase;
+                var field = next.operand as FieldInfo;
+                if (called != null && called.Name == "InitGeneralObjects")
+                {
+                    e.comType = called.DeclaringType;
+                    e.name = lastField;
+                }
+                else if (field != null && next.code == OpCodes.Stfld)
+                {
+                    e.name = field.Name;
+                }
+            }
+            if (string.IsNullOrEmpty(e.name))
+            {
+                e.name = "obj" + e.index;
+            }
+            entries.Add(e);
+            lastInt = -1;
+            lastField = null;
+        }
+        return entries;
+    }
+
+    private static MethodInfo findInit(Type uiType)
+    {
+        const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+        for (Type t = uiType; t != null; t = t.BaseType)
+        {
+            foreach (var m in t.GetMethods(flags | BindingFlags.DeclaredOnly))
+            {
+                if (m.Name != "InitGeneralObjects") continue;
+                var ps = m.GetParameters();
+                if (ps.Length == 1 && typeof(ReferenceCollector).IsAssignableFrom(ps[0].ParameterType))
+                {
+                    return m;
+                }
+            }
+        }
+        return null;
+    }
+
+    private static bool tryGetInt(Instruction ins, out int value)
+    {
+        var c = ins.code;
+        value = -1;
+        if (c == OpCodes.Ldc_I4_M1) value = -1;
+        else if (c == OpCodes.Ldc_I4_0) value = 0;
+        else if (c == OpCodes.Ldc_I4_1) value = 1;
+        else if (c == OpCodes.Ldc_I4_2) value = 2;
+        else if (c == OpCodes.Ldc_I4_3) value = 3;
+        else if (c == OpCodes.Ldc_I4_4) value = 4;
+        else if (c == OpCodes.Ldc_I4_5) value = 5;
+        else if (c == OpCodes.Ldc_I4_6) value = 6;
+        else if (c == OpCodes.Ldc_I4_7) value = 7;
+        else if (c == OpCodes.Ldc_I4_8) value = 8;
+        else if (c == OpCodes.Ldc_I4_S || c == OpCodes.Ldc_I4) value = Convert.ToInt32(ins.operand);
+        else return false;
+        return true;
+    }
+
+    private struct Instruction
+    {
+        public OpCode code;
+        public object operand;
+    }
+
+    private static List<Instruction> read(MethodBase method)
+    {
+        var result = new List<Instruction>();
+        var body = method.GetMethodBody();
+        if (body == null)
+        {
+            return result;
+        }
+        if (opCodes == null)
+        {
+            opCodes = new Dictionary<short, OpCode>();
+            foreach (var f in typeof(OpCodes).GetFields(BindingFlags.Public | BindingFlags.Static))
+            {
+                var op = (OpCode)f.GetValue(null);
+                opCodes[op.Value] = op;
+            }
+        }
+        byte[] il = body.GetILAsByteArray();
+        Module module = method.Module;
+        Type[] typeArgs = method.DeclaringType != null && method.DeclaringType.IsGenericType ? method.DeclaringType.GetGenericArguments() : null;
+        Type[] methodArgs = method.IsGenericMethod ? method.GetGenericArguments() : null;
+        int pos = 0;
+        while (pos < il.Length)
+        {
+            short value = il[pos++];
+            if (value == 0xFE)
+            {
+                value = (short)(0xFE00 | il[pos++]);
+            }
+            OpCode code;
+            if (!opCodes.TryGetValue(value, out code))
+            {
+                break;
+            }
+            var ins = new Instruction { code = code };
+            switch (code.OperandType)
+            {
+                case OperandType.InlineNone:
+                    break;
+                case OperandType.ShortInlineBrTarget:
+                case OperandType.ShortInlineVar:
+                    pos += 1;
+                    break;
+                case OperandType.ShortInlineI:
+                    ins.operand = (int)(sbyte)il[pos];
+                    pos += 1;
+                    break;
+                case OperandType.InlineVar:
+                    pos += 2;
+                    break;
+                case OperandType.InlineI:
+                    ins.operand = BitConverter.ToInt32(il, pos);
+                    pos += 4;
+                    break;
+                case OperandType.InlineI8:
+                case OperandType.InlineR:
+                    pos += 8;
+                    break;
+                case OperandType.ShortInlineR:
+                case OperandType.InlineBrTarget:
+                case OperandType.InlineString:
+                case OperandType.InlineSig:
+                    pos += 4;
+                    break;
+                case OperandType.InlineSwitch:
+                    int n = BitConverter.ToInt32(il, pos);
+                    pos += 4 + 4 * n;
+                    break;
+                case OperandType.InlineType:
+                case OperandType.InlineField:
+                case OperandType.InlineMethod:
+                case OperandType.InlineTok:
+                    int token = BitConverter.ToInt32(il, pos);
+                    pos += 4;
+                    try
+                    {
+                        ins.operand = module.ResolveMember(token, typeArgs, methodArgs);
+                    }
+                    catch (Exception)
+                    {
+                        ins.operand = null;
+                    }
+                    break;
+                default:
+                    pos += 4;
+                    break;
+            }
+            result.Add(ins);
+        }
+        return result;
+    }
+}
