@@ -1,0 +1,157 @@
+// Stands in for UnityEngine.Resources, TextAsset, ScriptableObject and ResourceRequest: assets are files under
+// AppContext.BaseDirectory/Resources, found by path without extension; a missing asset is null.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+
+namespace UnityEngine
+{
+    public class TextAsset : Object
+    {
+        readonly byte[] m_Bytes;
+        public TextAsset() : this("") { }
+        public TextAsset(string text) { m_Bytes = Encoding.UTF8.GetBytes(text ?? ""); }
+        internal TextAsset(byte[] bytes, string name) { m_Bytes = bytes; this.name = name; }
+        public string text => DecodeText(m_Bytes);
+        public byte[] bytes => m_Bytes;
+        public long dataSize => m_Bytes.LongLength;
+        public override string ToString() => text;
+        static string DecodeText(byte[] b)
+        {
+            if (b.Length >= 3 && b[0] == 0xEF && b[1] == 0xBB && b[2] == 0xBF) return Encoding.UTF8.GetString(b, 3, b.Length - 3);
+            return Encoding.UTF8.GetString(b);
+        }
+    }
+
+    public class ScriptableObject : Object
+    {
+        public static T CreateInstance<T>() where T : ScriptableObject => (T)CreateInstance(typeof(T));
+        public static ScriptableObject CreateInstance(Type type)
+        {
+            var so = (ScriptableObject)Activator.CreateInstance(type, true);
+            so.name = "";
+            Messages.Find(type, "Awake")?.Invoke(so, null);
+            Messages.Find(type, "OnEnable")?.Invoke(so, null);
+            return so;
+        }
+        public static ScriptableObject CreateInstance(string className)
+        {
+            foreach (var a in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                var t = a.GetType(className);
+                if (t != null) return CreateInstance(t);
+            }
+            return null;
+        }
+        public void SetDirty() { }
+    }
+
+    public class ResourceRequest : AsyncOperation
+    {
+        internal Object m_Asset;
+        public Object asset => m_Asset;
+        internal ResourceRequest() { }
+    }
+
+    public static class Resources
+    {
+        static readonly Dictionary<(string, Type), Object> s_Loaded = new Dictionary<(string, Type), Object>();
+
+        /// <summary>The folder that plays the part of the build's Resources.</summary>
+        public static string RootPath => Path.Combine(AppContext.BaseDirectory, "Resources");
+
+        public static Object Load(string path) => Load(path, typeof(Object));
+        public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
+        public static Object Load(string path, Type systemTypeInstance)
+        {
+            if (path == null) return null;
+            var key = (path, systemTypeInstance);
+            if (s_Loaded.TryGetValue(key, out var cached) && cached) return cached;
+            var file = FindFile(RootPath, path);
+            var asset = file == null ? null : AssetFiles.Load(file, systemTypeInstance);
+            if (asset != null) s_Loaded[key] = asset;
+            return asset;
+        }
+
+        public static ResourceRequest LoadAsync(string path) => LoadAsync(path, typeof(Object));
+        public static ResourceRequest LoadAsync<T>(string path) where T : Object => LoadAsync(path, typeof(T));
+        public static ResourceRequest LoadAsync(string path, Type type)
+        {
+            var r = new ResourceRequest();
+            r.m_OnFinish = () => r.m_Asset = Load(path, type);
+            return r;
+        }
+
+        public static T[] LoadAll<T>(string path) where T : Object
+        {
+            var all = LoadAll(path, typeof(T));
+            var r = new List<T>();
+            foreach (var o in all) if (o is T t) r.Add(t);
+            return r.ToArray();
+        }
+        public static Object[] LoadAll(string path) => LoadAll(path, typeof(Object));
+        public static Object[] LoadAll(string path, Type type)
+        {
+            var dir = Path.Combine(RootPath, path ?? "");
+            var r = new List<Object>();
+            if (!Directory.Exists(dir)) return r.ToArray();
+            foreach (var f in Directory.GetFiles(dir, "*", SearchOption.AllDirectories))
+            {
+                if (f.EndsWith(".meta")) continue;
+                var a = AssetFiles.Load(f, type);
+                if (a != null) r.Add(a);
+            }
+            return r.ToArray();
+        }
+
+        public static T[] FindObjectsOfTypeAll<T>() where T : Object => Object.FindObjectsOfType<T>(true);
+        public static Object[] FindObjectsOfTypeAll(Type type) => Object.FindObjectsOfType(type, true);
+        public static T GetBuiltinResource<T>(string path) where T : Object => Load<T>(path);
+        public static void UnloadAsset(Object assetToUnload)
+        {
+            foreach (var kv in new List<KeyValuePair<(string, Type), Object>>(s_Loaded))
+                if (ReferenceEquals(kv.Value, assetToUnload)) s_Loaded.Remove(kv.Key);
+        }
+        public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation();
+
+        // path may name the file with or without its extension
+        internal static string FindFile(string root, string path)
+        {
+            string full = Path.Combine(root, path.Replace('\\', '/').TrimStart('/'));
+            if (File.Exists(full)) return full;
+            string dir = Path.GetDirectoryName(full), name = Path.GetFileName(full);
+            if (!Directory.Exists(dir)) return null;
+            foreach (var f in Directory.GetFiles(dir, name + ".*"))
+                if (!f.EndsWith(".meta") && Path.GetFileNameWithoutExtension(f) == name) return f;
+            return null;
+        }
+    }
+
+    // Turns a file into the asset type asked for.
+    internal static class AssetFiles
+    {
+        internal static Object Load(string file, Type type)
+        {
+            string name = Path.GetFileNameWithoutExtension(file);
+            string ext = Path.GetExtension(file).ToLowerInvariant();
+            bool image = ext == ".png" || ext == ".jpg" || ext == ".jpeg";
+            if (type == typeof(Object)) type = image ? typeof(Texture2D) : typeof(TextAsset);
+            if (type == typeof(TextAsset)) return new TextAsset(File.ReadAllBytes(file), name);
+            if (image && (type == typeof(Texture2D) || type == typeof(Texture)))
+            {
+                var t = new Texture2D(2, 2) { name = name };
+                t.LoadImage(File.ReadAllBytes(file));
+                return t;
+            }
+            if (image && type == typeof(Sprite))
+            {
+                var t = (Texture2D)Load(file, typeof(Texture2D));
+                var s = Sprite.Create(t, new Rect(0f, 0f, t.width, t.height), new Vector2(0.5f, 0.5f));
+                s.name = name;
+                return s;
+            }
+            return null;
+        }
+    }
+}
