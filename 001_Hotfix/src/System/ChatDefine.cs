@@ -128,4 +128,6 @@ public enum ENRER_GAME_TYPE
     SWITCH_GAME = 0,
     FRONT = 1,
     BACK = 2,
+    ENTER = 3,
+    ENRER_GAME_SUCCESS = 4,
 }
