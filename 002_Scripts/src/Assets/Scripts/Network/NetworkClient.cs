@@ -140,7 +140,7 @@ namespace Elravex.Client
             Enqueue(Pack(msgId, body), false);
         }
 
-        internal void Enqueue(byte[] frame, bool first)
+        public void Enqueue(byte[] frame, bool first)
         {
             lock (m_SendLock)
             {
@@ -150,7 +150,7 @@ namespace Elravex.Client
         }
 
         /// <summary>发出队列里的全部消息</summary>
-        internal void Flush()
+        public void Flush()
         {
             byte[][] frames;
             lock (m_SendLock)
