@@ -12,19 +12,19 @@ public sealed class GameServerTypeConfig :  Bright.Config.BeanBase
         IncludeAll = _buf.ReadInt();
         {
             int n = System.Math.Min(_buf.ReadSize(), _buf.Size);
-            IncludeMap = new System.Collections.Generic.List<cfg.Sytem.MapInfo_s>(n);
+            IncludeMap = new System.Collections.Generic.List<cfg.MapInfo_s>(n);
             for(var i = 0 ; i < n ; i++)
             {
-                cfg.Sytem.MapInfo_s _e;  _e = cfg.Sytem.MapInfo_s.DeserializeMapInfo_s(_buf);
+                cfg.MapInfo_s _e;  _e = cfg.MapInfo_s.DeserializeMapInfo_s(_buf);
                 IncludeMap.Add(_e);
             }
         }
         {
             int n = System.Math.Min(_buf.ReadSize(), _buf.Size);
-            ExcludeMap = new System.Collections.Generic.List<cfg.Sytem.MapInfo_s>(n);
+            ExcludeMap = new System.Collections.Generic.List<cfg.MapInfo_s>(n);
             for(var i = 0 ; i < n ; i++)
             {
-                cfg.Sytem.MapInfo_s _e;  _e = cfg.Sytem.MapInfo_s.DeserializeMapInfo_s(_buf);
+                cfg.MapInfo_s _e;  _e = cfg.MapInfo_s.DeserializeMapInfo_s(_buf);
                 ExcludeMap.Add(_e);
             }
         }
@@ -40,8 +40,8 @@ public sealed class GameServerTypeConfig :  Bright.Config.BeanBase
     /// </summary>
     public int ServerType { get; private set; }
     public int IncludeAll { get; private set; }
-    public System.Collections.Generic.List<cfg.Sytem.MapInfo_s> IncludeMap { get; private set; }
-    public System.Collections.Generic.List<cfg.Sytem.MapInfo_s> ExcludeMap { get; private set; }
+    public System.Collections.Generic.List<cfg.MapInfo_s> IncludeMap { get; private set; }
+    public System.Collections.Generic.List<cfg.MapInfo_s> ExcludeMap { get; private set; }
 
    public const int __ID__ = 1039269385;
     public override int GetTypeId() => __ID__;

@@ -17,8 +17,8 @@ public sealed partial class FamilyBattleNewBaseConfig : Bright.Config.BeanBase
         {int n = System.Math.Min(_buf.ReadSize(), _buf.Size);TaxReward = new System.Collections.Generic.Dictionary<int, int>(n * 3 / 2);for(var i = 0 ; i < n ; i++) { int _k; _k = _buf.ReadInt(); int _v; _v = _buf.ReadInt(); TaxReward.Add(_k, _v);}}
         {int n = System.Math.Min(_buf.ReadSize(), _buf.Size);TitleList = new System.Collections.Generic.List<int>(n);for(var i = 0 ; i < n ; i++) { int _e;  _e = _buf.ReadInt(); TitleList.Add(_e);}}
         {int n = System.Math.Min(_buf.ReadSize(), _buf.Size);DefaultEnterTime = new System.Collections.Generic.List<int>(n);for(var i = 0 ; i < n ; i++) { int _e;  _e = _buf.ReadInt(); DefaultEnterTime.Add(_e);}}
-        {int n = System.Math.Min(_buf.ReadSize(), _buf.Size);JoinRewardWinner = new System.Collections.Generic.List<cfg.Active.Award_s>(n);for(var i = 0 ; i < n ; i++) { cfg.Active.Award_s _e;  _e = cfg.Active.Award_s.DeserializeAward_s(_buf); JoinRewardWinner.Add(_e);}}
-        {int n = System.Math.Min(_buf.ReadSize(), _buf.Size);JoinRewardLoser = new System.Collections.Generic.List<cfg.Active.Award_s>(n);for(var i = 0 ; i < n ; i++) { cfg.Active.Award_s _e;  _e = cfg.Active.Award_s.DeserializeAward_s(_buf); JoinRewardLoser.Add(_e);}}
+        {int n = System.Math.Min(_buf.ReadSize(), _buf.Size);JoinRewardWinner = new System.Collections.Generic.List<cfg.Award_s>(n);for(var i = 0 ; i < n ; i++) { cfg.Award_s _e;  _e = cfg.Award_s.DeserializeAward_s(_buf); JoinRewardWinner.Add(_e);}}
+        {int n = System.Math.Min(_buf.ReadSize(), _buf.Size);JoinRewardLoser = new System.Collections.Generic.List<cfg.Award_s>(n);for(var i = 0 ; i < n ; i++) { cfg.Award_s _e;  _e = cfg.Award_s.DeserializeAward_s(_buf); JoinRewardLoser.Add(_e);}}
         AssertWinner = _buf.ReadInt();
         AssertLoser = _buf.ReadInt();
     }
@@ -40,8 +40,8 @@ public sealed partial class FamilyBattleNewBaseConfig : Bright.Config.BeanBase
     public System.Collections.Generic.Dictionary<int, int> TaxReward { get; private set; }
     public System.Collections.Generic.List<int> TitleList { get; private set; }
     public System.Collections.Generic.List<int> DefaultEnterTime { get; private set; }
-    public System.Collections.Generic.List<cfg.Active.Award_s> JoinRewardWinner { get; private set; }
-    public System.Collections.Generic.List<cfg.Active.Award_s> JoinRewardLoser { get; private set; }
+    public System.Collections.Generic.List<cfg.Award_s> JoinRewardWinner { get; private set; }
+    public System.Collections.Generic.List<cfg.Award_s> JoinRewardLoser { get; private set; }
     public int AssertWinner { get; private set; }
     public int AssertLoser { get; private set; }
 

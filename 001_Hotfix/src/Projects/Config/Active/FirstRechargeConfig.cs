@@ -7,7 +7,7 @@ public sealed partial class FirstRechargeConfig : Bright.Config.BeanBase
     {
         Pet = _buf.ReadInt();
         {int n = System.Math.Min(_buf.ReadSize(), _buf.Size);SpecialItem = new System.Collections.Generic.List<int>(n);for(var i = 0 ; i < n ; i++) { int _e;  _e = _buf.ReadInt(); SpecialItem.Add(_e);}}
-        {int n = System.Math.Min(_buf.ReadSize(), _buf.Size);Awards = new System.Collections.Generic.List<cfg.Active.Award_s>(n);for(var i = 0 ; i < n ; i++) { cfg.Active.Award_s _e;  _e = cfg.Active.Award_s.DeserializeAward_s(_buf); Awards.Add(_e);}}
+        {int n = System.Math.Min(_buf.ReadSize(), _buf.Size);Awards = new System.Collections.Generic.List<cfg.Award_s>(n);for(var i = 0 ; i < n ; i++) { cfg.Award_s _e;  _e = cfg.Award_s.DeserializeAward_s(_buf); Awards.Add(_e);}}
     }
 
     public static FirstRechargeConfig DeserializeFirstRechargeConfig(Bright.Serialization.ByteBuf _buf)
@@ -17,7 +17,7 @@ public sealed partial class FirstRechargeConfig : Bright.Config.BeanBase
 
     public int Pet { get; private set; }
     public System.Collections.Generic.List<int> SpecialItem { get; private set; }
-    public System.Collections.Generic.List<cfg.Active.Award_s> Awards { get; private set; }
+    public System.Collections.Generic.List<cfg.Award_s> Awards { get; private set; }
 
     public override int GetTypeId() => __ID__;
 

@@ -6,7 +6,7 @@ public sealed partial class FiveCharTinyPoolConfig : Bright.Config.BeanBase
     public FiveCharTinyPoolConfig(Bright.Serialization.ByteBuf _buf) 
     {
         Id = _buf.ReadInt();
-        Goods = cfg.Active.Award_s.DeserializeAward_s(_buf);
+        Goods = cfg.Award_s.DeserializeAward_s(_buf);
         Store = _buf.ReadInt();
     }
 

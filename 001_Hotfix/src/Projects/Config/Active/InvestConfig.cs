@@ -7,7 +7,7 @@ public sealed partial class InvestConfig : Bright.Config.BeanBase
     {
         Id = _buf.ReadInt();
         NeedLevel = _buf.ReadInt();
-        {int n = System.Math.Min(_buf.ReadSize(), _buf.Size);Reward = new System.Collections.Generic.List<cfg.Active.Award_s>(n);for(var i = 0 ; i < n ; i++) { cfg.Active.Award_s _e;  _e = cfg.Active.Award_s.DeserializeAward_s(_buf); Reward.Add(_e);}}
+        {int n = System.Math.Min(_buf.ReadSize(), _buf.Size);Reward = new System.Collections.Generic.List<cfg.Award_s>(n);for(var i = 0 ; i < n ; i++) { cfg.Award_s _e;  _e = cfg.Award_s.DeserializeAward_s(_buf); Reward.Add(_e);}}
     }
 
     public static InvestConfig DeserializeInvestConfig(Bright.Serialization.ByteBuf _buf)
@@ -17,7 +17,7 @@ public sealed partial class InvestConfig : Bright.Config.BeanBase
 
     public int Id { get; private set; }
     public int NeedLevel { get; private set; }
-    public System.Collections.Generic.List<cfg.Active.Award_s> Reward { get; private set; }
+    public System.Collections.Generic.List<cfg.Award_s> Reward { get; private set; }
 
     public override int GetTypeId() => __ID__;
 

@@ -5,8 +5,8 @@ public sealed partial class LayerBoxBaseConfig : Bright.Config.BeanBase
     public const int __ID__ = 1369196469;
     public LayerBoxBaseConfig(Bright.Serialization.ByteBuf _buf) 
     {
-        {int n = System.Math.Min(_buf.ReadSize(), _buf.Size);SingleCost = new System.Collections.Generic.List<cfg.Active.Award_s>(n);for(var i = 0 ; i < n ; i++) { cfg.Active.Award_s _e;  _e = cfg.Active.Award_s.DeserializeAward_s(_buf); SingleCost.Add(_e);}}
-        {int n = System.Math.Min(_buf.ReadSize(), _buf.Size);TenCost = new System.Collections.Generic.List<cfg.Active.Award_s>(n);for(var i = 0 ; i < n ; i++) { cfg.Active.Award_s _e;  _e = cfg.Active.Award_s.DeserializeAward_s(_buf); TenCost.Add(_e);}}
+        {int n = System.Math.Min(_buf.ReadSize(), _buf.Size);SingleCost = new System.Collections.Generic.List<cfg.Award_s>(n);for(var i = 0 ; i < n ; i++) { cfg.Award_s _e;  _e = cfg.Award_s.DeserializeAward_s(_buf); SingleCost.Add(_e);}}
+        {int n = System.Math.Min(_buf.ReadSize(), _buf.Size);TenCost = new System.Collections.Generic.List<cfg.Award_s>(n);for(var i = 0 ; i < n ; i++) { cfg.Award_s _e;  _e = cfg.Award_s.DeserializeAward_s(_buf); TenCost.Add(_e);}}
         LastDay = _buf.ReadInt();
         Message = _buf.ReadString();
     }
@@ -16,8 +16,8 @@ public sealed partial class LayerBoxBaseConfig : Bright.Config.BeanBase
         return new Active.LayerBoxBaseConfig(_buf);
     }
 
-    public System.Collections.Generic.List<cfg.Active.Award_s> SingleCost { get; private set; }
-    public System.Collections.Generic.List<cfg.Active.Award_s> TenCost { get; private set; }
+    public System.Collections.Generic.List<cfg.Award_s> SingleCost { get; private set; }
+    public System.Collections.Generic.List<cfg.Award_s> TenCost { get; private set; }
     public int LastDay { get; private set; }
     public string Message { get; private set; }
 

@@ -7,7 +7,7 @@ public sealed partial class LayerBoxLayerConfig : Bright.Config.BeanBase
     {
         Id = _buf.ReadInt();
         Next = _buf.ReadInt();
-        {int n = System.Math.Min(_buf.ReadSize(), _buf.Size);Reward = new System.Collections.Generic.List<cfg.Active.Award_s>(n);for(var i = 0 ; i < n ; i++) { cfg.Active.Award_s _e;  _e = cfg.Active.Award_s.DeserializeAward_s(_buf); Reward.Add(_e);}}
+        {int n = System.Math.Min(_buf.ReadSize(), _buf.Size);Reward = new System.Collections.Generic.List<cfg.Award_s>(n);for(var i = 0 ; i < n ; i++) { cfg.Award_s _e;  _e = cfg.Award_s.DeserializeAward_s(_buf); Reward.Add(_e);}}
         SafetyCount = _buf.ReadInt();
         {int n = System.Math.Min(_buf.ReadSize(), _buf.Size);Rate = new System.Collections.Generic.List<int>(n);for(var i = 0 ; i < n ; i++) { int _e;  _e = _buf.ReadInt(); Rate.Add(_e);}}
     }
@@ -19,7 +19,7 @@ public sealed partial class LayerBoxLayerConfig : Bright.Config.BeanBase
 
     public int Id { get; private set; }
     public int Next { get; private set; }
-    public System.Collections.Generic.List<cfg.Active.Award_s> Reward { get; private set; }
+    public System.Collections.Generic.List<cfg.Award_s> Reward { get; private set; }
     public int SafetyCount { get; private set; }
     public System.Collections.Generic.List<int> Rate { get; private set; }
 

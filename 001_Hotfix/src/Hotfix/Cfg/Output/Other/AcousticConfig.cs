@@ -13,7 +13,7 @@ public sealed class AcousticConfig :  Bright.Config.BeanBase
         Id = _buf.ReadInt();
         ItemId = _buf.ReadInt();
         LongTime = _buf.ReadInt();
-        {int n3 = System.Math.Min(_buf.ReadSize(), _buf.Size);SendCost = new System.Collections.Generic.List<cfg.Other.Award_s>(n3);for(var i3 = 0 ; i3 < n3 ; i3++) { cfg.Other.Award_s _e3;  _e3 = cfg.Other.Award_s.DeserializeAward_s(_buf); SendCost.Add(_e3);}}
+        {int n3 = System.Math.Min(_buf.ReadSize(), _buf.Size);SendCost = new System.Collections.Generic.List<cfg.Award_s>(n3);for(var i3 = 0 ; i3 < n3 ; i3++) { cfg.Award_s _e3;  _e3 = cfg.Award_s.DeserializeAward_s(_buf); SendCost.Add(_e3);}}
         BgName = _buf.ReadString();
     }
 
@@ -28,7 +28,7 @@ public sealed class AcousticConfig :  Bright.Config.BeanBase
     /// </summary>
     public int ItemId { get; private set; }
     public int LongTime { get; private set; }
-    public System.Collections.Generic.List<cfg.Other.Award_s> SendCost { get; private set; }
+    public System.Collections.Generic.List<cfg.Award_s> SendCost { get; private set; }
     public string BgName { get; private set; }
 
     public const int __ID__ = 1616954563;

@@ -15,7 +15,7 @@ public sealed class MissionInfoConfig :  Bright.Config.BeanBase
         Type = _buf.ReadInt();
         Sort = _buf.ReadInt();
         Memo = _buf.ReadString();
-        {int n1 = System.Math.Min(_buf.ReadSize(), _buf.Size);StartCondition = new System.Collections.Generic.List<cfg.Task.TaskCondition>(n1);for(var i1 = 0 ; i1 < n1 ; i1++) { cfg.Task.TaskCondition _e1;  _e1 = cfg.Task.TaskCondition.DeserializeTaskCondition(_buf); StartCondition.Add(_e1);}}
+        {int n1 = System.Math.Min(_buf.ReadSize(), _buf.Size);StartCondition = new System.Collections.Generic.List<cfg.TaskCondition>(n1);for(var i1 = 0 ; i1 < n1 ; i1++) { cfg.TaskCondition _e1;  _e1 = cfg.TaskCondition.DeserializeTaskCondition(_buf); StartCondition.Add(_e1);}}
         EndCondition = _buf.ReadString();
         RestartId = _buf.ReadInt();
         IsEndShow = _buf.ReadBool();
@@ -36,7 +36,7 @@ public sealed class MissionInfoConfig :  Bright.Config.BeanBase
     public int Type { get; private set; }
     public int Sort { get; private set; }
     public string Memo { get; private set; }
-    public System.Collections.Generic.List<cfg.Task.TaskCondition> StartCondition { get; private set; }
+    public System.Collections.Generic.List<cfg.TaskCondition> StartCondition { get; private set; }
     public string EndCondition { get; private set; }
     public int RestartId { get; private set; }
     public bool IsEndShow { get; private set; }

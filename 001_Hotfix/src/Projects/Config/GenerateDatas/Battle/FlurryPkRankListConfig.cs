@@ -8,7 +8,7 @@ public sealed class FlurryPkRankListConfig :  Bright.Config.BeanBase
     public FlurryPkRankListConfig(Bright.Serialization.ByteBuf _buf) 
     {
         Rank = _buf.ReadInt();
-        {int n0 = System.Math.Min(_buf.ReadSize(), _buf.Size);Prize = new System.Collections.Generic.List<cfg.Battle.Award_s>(n0);for(var i0 = 0 ; i0 < n0 ; i0++) { cfg.Battle.Award_s _e0;  _e0 = cfg.Battle.Award_s.DeserializeAward_s(_buf);  Prize.Add(_e0);}}
+        {int n0 = System.Math.Min(_buf.ReadSize(), _buf.Size);Prize = new System.Collections.Generic.List<cfg.Award_s>(n0);for(var i0 = 0 ; i0 < n0 ; i0++) { cfg.Award_s _e0;  _e0 = cfg.Award_s.DeserializeAward_s(_buf);  Prize.Add(_e0);}}
         Title = _buf.ReadString();
         Msg = _buf.ReadString();
     }
@@ -19,7 +19,7 @@ public sealed class FlurryPkRankListConfig :  Bright.Config.BeanBase
     }
 
     public int Rank { get; private set; }
-    public System.Collections.Generic.List<cfg.Battle.Award_s> Prize { get; private set; }
+    public System.Collections.Generic.List<cfg.Award_s> Prize { get; private set; }
     public string Title { get; private set; }
     public string Msg { get; private set; }
    

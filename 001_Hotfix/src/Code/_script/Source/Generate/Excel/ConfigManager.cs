@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using Bright.Config;
 using Bright.Serialization;
-using FormulaBase.Define;
 using UnityEngine;
-using Formula;
 using Elravex;
 
 namespace cfg

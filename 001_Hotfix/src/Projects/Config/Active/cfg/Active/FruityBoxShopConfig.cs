@@ -9,7 +9,7 @@ public sealed partial class FruityBoxShopConfig : Bright.Config.BeanBase
         Tlimit = _buf.ReadString();
         Limit = _buf.ReadInt();
         Score = _buf.ReadInt();
-        {int n = System.Math.Min(_buf.ReadSize(), _buf.Size);Goods = new System.Collections.Generic.List<cfg.Active.Award_s>(n);for(var i = 0 ; i < n ; i++) { cfg.Active.Award_s _e;  _e = cfg.Active.Award_s.DeserializeAward_s(_buf); Goods.Add(_e);}}
+        {int n = System.Math.Min(_buf.ReadSize(), _buf.Size);Goods = new System.Collections.Generic.List<cfg.Award_s>(n);for(var i = 0 ; i < n ; i++) { cfg.Award_s _e;  _e = cfg.Award_s.DeserializeAward_s(_buf); Goods.Add(_e);}}
         Title = _buf.ReadString();
         Msg = _buf.ReadString();
     }
@@ -23,7 +23,7 @@ public sealed partial class FruityBoxShopConfig : Bright.Config.BeanBase
     public string Tlimit { get; private set; }
     public int Limit { get; private set; }
     public int Score { get; private set; }
-    public System.Collections.Generic.List<cfg.Active.Award_s> Goods { get; private set; }
+    public System.Collections.Generic.List<cfg.Award_s> Goods { get; private set; }
     public string Title { get; private set; }
     public string Msg { get; private set; }
 

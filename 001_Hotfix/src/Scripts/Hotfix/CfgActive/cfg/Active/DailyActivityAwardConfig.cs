@@ -42,7 +42,7 @@ public sealed partial class DailyActivityAwardConfig : Bright.Config.BeanBase
     /// <summary>
     /// 活跃度奖励
     /// </summary>
-    public Active.Award_s ActivePointAward { get; private set; }
+    public cfg.Award_s ActivePointAward { get; private set; }
 
     public void Resolve(System.Collections.Generic.Dictionary<string, object> _tables)
     {

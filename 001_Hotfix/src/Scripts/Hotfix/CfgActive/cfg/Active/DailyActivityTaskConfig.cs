@@ -91,7 +91,7 @@ public sealed partial class DailyActivityTaskConfig : Bright.Config.BeanBase
     /// <summary>
     /// 任务奖励
     /// </summary>
-    public System.Collections.Generic.List<Active.Award_s> TaskAwards { get; private set; }
+    public System.Collections.Generic.List<cfg.Award_s> TaskAwards { get; private set; }
     /// <summary>
     /// 前往目的地
     /// </summary>

@@ -5,9 +5,9 @@ public sealed class BattleProcDropConfig : Bright.Config.BeanBase
     public BattleProcDropConfig(Bright.Serialization.ByteBuf _buf) 
     {
         Batid = _buf.ReadInt();
-        { int n0 = System.Math.Min(_buf.ReadSize(), _buf.Size);DropAward = new System.Collections.Generic.List<cfg.Battle.Award_s>(n0);for(var i0 = 0 ; i0 < n0 ; i0++) 
+        { int n0 = System.Math.Min(_buf.ReadSize(), _buf.Size);DropAward = new System.Collections.Generic.List<cfg.Award_s>(n0);for(var i0 = 0 ; i0 < n0 ; i0++) 
             { 
-                cfg.Battle.Award_s _e0; _e0 = cfg.Battle.Award_s.DeserializeAward_s(_buf); DropAward.Add(_e0);
+                cfg.Award_s _e0; _e0 = cfg.Award_s.DeserializeAward_s(_buf); DropAward.Add(_e0);
             } }
         Origin = _buf.ReadString();
     }
@@ -21,7 +21,7 @@ public sealed class BattleProcDropConfig : Bright.Config.BeanBase
     /// <summary>
     /// 战斗掉落
     /// </summary>
-    public System.Collections.Generic.List<cfg.Battle.Award_s> DropAward { get; private set; }
+    public System.Collections.Generic.List<cfg.Award_s> DropAward { get; private set; }
     /// <summary>
     /// 资源地址
     /// </summary>

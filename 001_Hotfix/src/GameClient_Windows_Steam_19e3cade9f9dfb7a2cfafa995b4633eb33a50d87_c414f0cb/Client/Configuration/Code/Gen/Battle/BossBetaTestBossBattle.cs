@@ -10,9 +10,9 @@ public sealed class BossBetaTestBossBattle : Bright.Config.BeanBase
             { 
                 int _e0; _e0 = _buf.ReadInt(); BossIds.Add(_e0);
             } }
-        { int n0 = System.Math.Min(_buf.ReadSize(), _buf.Size);Award = new System.Collections.Generic.List<cfg.Battle.Award_s>(n0);for(var i0 = 0 ; i0 < n0 ; i0++) 
+        { int n0 = System.Math.Min(_buf.ReadSize(), _buf.Size);Award = new System.Collections.Generic.List<cfg.Award_s>(n0);for(var i0 = 0 ; i0 < n0 ; i0++) 
             { 
-                cfg.Battle.Award_s _e0; _e0 = cfg.Battle.Award_s.DeserializeAward_s(_buf); Award.Add(_e0);
+                cfg.Award_s _e0; _e0 = cfg.Award_s.DeserializeAward_s(_buf); Award.Add(_e0);
             } }
     }
 
@@ -36,7 +36,7 @@ public sealed class BossBetaTestBossBattle : Bright.Config.BeanBase
     /// <summary>
     /// 旧版服务器间内测boss战：通过奖励1次，后续每天发新版服务器间内测boss奖励。新版服务器间内测boss战需要在双倍时段在该活动门口右键领取
     /// </summary>
-    public System.Collections.Generic.List<cfg.Battle.Award_s> Award { get; private set; }
+    public System.Collections.Generic.List<cfg.Award_s> Award { get; private set; }
     
     public const int __ID__ = -552460534;
     public override int GetTypeId() => __ID__;
