@@ -5,8 +5,8 @@ using UnityEngine;
 using Object = UnityEngine.Object;
 
 /// <summary>
-/// 资源加载（AOT）：按资源路径（assets/res/...）从资源目录读取；异步加载在下一帧回调，句柄可在回调前移除。
-/// 目录中没有的资源交给MissingAssetHandler（缺失的预制体由它生成空白占位），否则返回null
+/// 资源加载（AOT）：按资源路径（assets/res/...）从Resources目录读取；异步加载在下一帧回调，句柄可在回调前移除。
+/// 目录中没有的资源交给MissingAssetHandler生成占位；缺失的预制体默认是一个空白GameObject，DisposeAsset时销毁
 /// </summary>
 public class ResourceManager
 {
@@ -23,11 +23,6 @@ public class ResourceManager
     public static object LocalFileStructure;
 
     /// <summary>
-    /// 资源根目录：资源路径相对于它
-    /// </summary>
-    public static string AssetRoot = AppContext.BaseDirectory;
-
-    /// <summary>
     /// 资源缺失时生成占位资源（返回null表示没有）
     /// </summary>
     public static Func<string, Type, Object> MissingAssetHandler;
@@ -41,6 +36,7 @@ public class ResourceManager
     }
 
     private readonly List<LoadRequest> pending = new List<LoadRequest>();
+    private readonly HashSet<Object> placeholders = new HashSet<Object>();
     private int nextHandle;
     private ResourceLoadRunner runner;
 
@@ -54,15 +50,22 @@ public class ResourceManager
         {
             type = typeof(Object);
         }
-        string file = Path.Combine(AssetRoot, path.ToLowerInvariant());
-        if (File.Exists(file) && (type == typeof(TextAsset) || type == typeof(Object)))
+        var asset = Resources.Load(path.ToLowerInvariant(), type);
+        if (asset != null)
         {
-            var text = new TextAsset(File.ReadAllBytes(file));
-            text.name = Path.GetFileNameWithoutExtension(file);
-            return text;
+            return asset;
         }
         warnMissing(path);
-        return MissingAssetHandler != null ? MissingAssetHandler(path, type) : null;
+        Object placeholder = MissingAssetHandler != null ? MissingAssetHandler(path, type) : null;
+        if (placeholder == null && type == typeof(GameObject))
+        {
+            placeholder = new GameObject(Path.GetFileNameWithoutExtension(path));
+        }
+        if (placeholder != null)
+        {
+            placeholders.Add(placeholder);
+        }
+        return placeholder;
     }
 
     private static void warnMissing(string path)
@@ -100,7 +103,10 @@ public class ResourceManager
 
     public void DisposeAsset(Object asset)
     {
-        // 占位与文件资源不缓存，无需释放
+        if (asset != null && placeholders.Remove(asset))
+        {
+            Object.Destroy(asset);
+        }
     }
 
     /// <summary>
@@ -108,12 +114,11 @@ public class ResourceManager
     /// </summary>
     public Resource LoadResByABName(string abName)
     {
-        string dir = Path.Combine(AssetRoot, abName);
-        if (!Directory.Exists(dir))
+        if (!Directory.Exists(Path.Combine(Resources.RootPath, abName)))
         {
             return null;
         }
-        return new Resource(dir);
+        return new Resource(abName);
     }
 
     private void ensureRunner()
@@ -159,12 +164,12 @@ public class ResourceLoadRunner : MonoBehaviour
 /// </summary>
 public class Resource
 {
-    private readonly string directory;
+    private readonly string abName;
     private int referenceCount;
 
-    public Resource(string directory)
+    public Resource(string abName)
     {
-        this.directory = directory;
+        this.abName = abName;
     }
 
     public void AddReference()
@@ -182,16 +187,6 @@ public class Resource
 
     public T GetAsset<T>(string assetName) where T : Object
     {
-        foreach (var file in Directory.GetFiles(directory))
-        {
-            if (string.Equals(Path.GetFileNameWithoutExtension(file), assetName, StringComparison.OrdinalIgnoreCase)
-                || string.Equals(Path.GetFileName(file), assetName, StringComparison.OrdinalIgnoreCase))
-            {
-                var text = new TextAsset(File.ReadAllBytes(file));
-                text.name = Path.GetFileNameWithoutExtension(file);
-                return text as T;
-            }
-        }
-        return null;
+        return Resources.Load(abName + "/" + assetName, typeof(T)) as T;
     }
 }

@@ -62,9 +62,16 @@ public abstract class UIBase
             if (loaded != null) UIBaseConfiger.AssetDisposer?.Invoke(loaded);
             return;
         }
-        asset = loaded;
         Transform parent = openParent != null ? openParent : GetParentTransform();
         GameObject go = loaded as GameObject;
+        if (go != null && this is IUIGeneral && go.GetComponent<ReferenceCollector>() == null)
+        {
+            // 缺失预制体的空白占位：改用按绑定代码生成的布局
+            UIBaseConfiger.AssetDisposer?.Invoke(loaded);
+            loaded = null;
+            go = null;
+        }
+        asset = loaded;
         if (go != null)
         {
             go = Object.Instantiate(go, parent, false);

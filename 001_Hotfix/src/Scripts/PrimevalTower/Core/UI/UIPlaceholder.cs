@@ -22,6 +22,51 @@ public static class UIPlaceholder
     private static readonly Dictionary<Type, List<Entry>> cache = new Dictionary<Type, List<Entry>>();
     private static Dictionary<short, OpCode> opCodes;
 
+    [System.Runtime.CompilerServices.ModuleInitializer]
+    internal static void RegisterMissingAssets()
+    {
+        ResourceManager.MissingAssetHandler = createMissingAsset;
+    }
+
+    private static Object createMissingAsset(string path, Type type)
+    {
+        if (type == typeof(GameObject) && path.EndsWith("/uiroot.prefab", StringComparison.OrdinalIgnoreCase))
+        {
+            return CreateUIRoot();
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// UIRoot的空白占位：UI相机、根Canvas，以及每个EUILayer一个以层名命名的子Canvas
+    /// </summary>
+    public static GameObject CreateUIRoot()
+    {
+        var root = new GameObject("uiroot");
+        var cameraObj = new GameObject("UICamera");
+        cameraObj.transform.SetParent(root.transform, false);
+        var camera = cameraObj.AddComponent<Camera>();
+        camera.orthographic = true;
+        var canvasObj = new GameObject("Canvas", typeof(RectTransform));
+        canvasObj.transform.SetParent(root.transform, false);
+        var rootCanvas = canvasObj.AddComponent<Canvas>();
+        rootCanvas.renderMode = RenderMode.ScreenSpaceCamera;
+        rootCanvas.worldCamera = camera;
+        foreach (EUILayer layer in Enum.GetValues(typeof(EUILayer)))
+        {
+            if (layer == EUILayer.Default)
+            {
+                continue;
+            }
+            var layerObj = new GameObject(layer.ToString(), typeof(RectTransform));
+            layerObj.transform.SetParent(canvasObj.transform, false);
+            var canvas = layerObj.AddComponent<Canvas>();
+            canvas.overrideSorting = true;
+            canvas.sortingOrder = (int)layer * 1000;
+        }
+        return root;
+    }
+
     public static GameObject Create(Type uiType, Transform parent)
     {
         var go = new GameObject(uiType != null ? uiType.Name : "Placeholder", typeof(RectTransform));
