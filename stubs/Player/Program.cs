@@ -1,11 +1,215 @@
-// The Player: a console host that plays the Unity engine's part for the first scene.
+// The Player: a console host that plays the Unity engine's part for the first scene. It creates the `Launcher`
+// GameObject as the scene would, runs frames (EngineLoop), and reads typed commands on stdin:
+//   tree [PATH]        active objects (under PATH, or every root) with the text of each text component
+//   click PATH         pointer down/up/click on the object whose path ends with PATH (e.g. LoginPanel/m_Btn_Login)
+//   input PATH TEXT    sets the text of the input field there, then calls its onEndEdit and onSubmit
+//   frames N           runs N frames
+//   quit               Application.Quit(): asks the wantsToQuit handlers, ends when they agree
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+using UnityEngine.EventSystems;
 
 public static class Program
 {
+    const int FramesBetweenCommands = 5;
+    const int FramesPerReport = 30;
+    static bool s_Paced = true;
+
     public static int Main(string[] args)
     {
-        Console.WriteLine("Player");
+        Console.OutputEncoding = Encoding.UTF8;
+        foreach (var a in args) if (a == "--fast") s_Paced = false;
+
+        Type launcher = Type.GetType("Launcher, Assembly-CSharp");
+        if (launcher == null) { Console.WriteLine("Player: no Launcher class in Assembly-CSharp"); return 1; }
+        new GameObject("Launcher").AddComponent(launcher);
+        Console.WriteLine("Player: Launcher created; commands: tree [PATH], click PATH, input PATH TEXT, frames N, quit");
+        Run(FramesBetweenCommands);
+
+        string line;
+        while (!EngineLoop.HasQuit && (line = Console.ReadLine()) != null)
+        {
+            line = line.Trim();
+            if (line.Length == 0 || line.StartsWith("#")) continue;
+            try { Command(line); }
+            catch (Exception e) { Console.WriteLine("error: " + e.Message); }
+            if (!EngineLoop.HasQuit) Run(FramesBetweenCommands);
+        }
+        if (!EngineLoop.HasQuit) { Run(FramesBetweenCommands); Console.WriteLine("Player: input ended at frame " + Time.frameCount); }
+        else Console.WriteLine("Player: quit at frame " + Time.frameCount);
         return 0;
+    }
+
+    static void Command(string line)
+    {
+        string[] parts = line.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+        string cmd = parts[0].ToLowerInvariant();
+        switch (cmd)
+        {
+            case "tree": Tree(parts.Length > 1 ? line.Substring(line.IndexOf(' ') + 1).Trim() : null); break;
+            case "click": if (parts.Length < 2) Console.WriteLine("usage: click PATH"); else Click(parts[1]); break;
+            case "input": if (parts.Length < 2) Console.WriteLine("usage: input PATH TEXT"); else Input(parts[1], parts.Length > 2 ? parts[2] : ""); break;
+            case "frames": Run(parts.Length > 1 && int.TryParse(parts[1], out int n) ? n : 1); break;
+            case "quit": case "exit":
+                Application.Quit();
+                Run(1);
+                if (!EngineLoop.HasQuit) Console.WriteLine("Player: quit was refused (a wantsToQuit handler said no)");
+                break;
+            default: Console.WriteLine("unknown command: " + cmd); break;
+        }
+    }
+
+    static readonly Stopwatch s_Clock = Stopwatch.StartNew();
+    static double s_NextFrameAt;
+
+    // Runs n frames at the game's frame rate (so network replies have real time to arrive).
+    static void Run(int n)
+    {
+        for (int i = 0; i < n && !EngineLoop.HasQuit; i++)
+        {
+            if (s_Paced)
+            {
+                double now = s_Clock.Elapsed.TotalSeconds;
+                if (s_NextFrameAt > now) Thread.Sleep(TimeSpan.FromSeconds(s_NextFrameAt - now));
+                s_NextFrameAt = Math.Max(now, s_NextFrameAt) + EngineLoop.FrameTime;
+            }
+            EngineLoop.RunFrame();
+            if (Time.frameCount % FramesPerReport == 0) Console.WriteLine($"-- frame {Time.frameCount} ({Time.time:F1}s)");
+        }
+    }
+
+    // ---------------- finding objects ----------------
+    static string PathOf(Transform t) => t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
+
+    static void Walk(Transform t, List<Transform> all)
+    {
+        if (!t.gameObject.activeInHierarchy) return;
+        all.Add(t);
+        for (int i = 0; i < t.childCount; i++) Walk(t.GetChild(i), all);
+    }
+
+    // The active object whose path ends with the given path (on a '/' boundary); the last one opened wins.
+    static GameObject Find(string suffix)
+    {
+        suffix = suffix.Trim('/');
+        var all = new List<Transform>();
+        foreach (var root in EngineLoop.GetRootGameObjects()) Walk(root.transform, all);
+        GameObject found = null; int count = 0;
+        foreach (var t in all)
+        {
+            string p = PathOf(t);
+            if (p == suffix || p.EndsWith("/" + suffix)) { found = t.gameObject; count++; }
+        }
+        if (found == null) Console.WriteLine("not found: " + suffix);
+        else if (count > 1) Console.WriteLine($"({count} objects match {suffix}; using {PathOf(found.transform)})");
+        return found;
+    }
+
+    // ---------------- tree ----------------
+    static void Tree(string path)
+    {
+        if (path != null)
+        {
+            var go = Find(path);
+            if (go != null) Print(go.transform, 0);
+            return;
+        }
+        foreach (var root in EngineLoop.GetRootGameObjects())
+            if (root.activeInHierarchy) Print(root.transform, 0);
+    }
+
+    static void Print(Transform t, int depth)
+    {
+        var sb = new StringBuilder();
+        sb.Append(' ', depth * 2).Append(t.name);
+        var kinds = new List<string>();
+        foreach (var c in t.GetComponents<Component>())
+        {
+            if (c == null || c is Transform) continue;
+            Type ct = c.GetType();
+            if (HasMember(ct, "onClick") || HasMember(ct, "onValueChanged") || HasMember(ct, "onEndEdit")) kinds.Add(ct.Name);
+            var tp = ct.GetProperty("text", BindingFlags.Public | BindingFlags.Instance, null, typeof(string), Type.EmptyTypes, null);
+            if (tp != null)
+            {
+                string text = null;
+                try { text = tp.GetValue(c) as string; } catch { }
+                if (!string.IsNullOrEmpty(text)) sb.Append(" \"").Append(text.Replace("\n", "\\n")).Append('"');
+            }
+        }
+        if (kinds.Count > 0) sb.Append(" [").Append(string.Join(",", kinds)).Append(']');
+        Console.WriteLine(sb.ToString());
+        for (int i = 0; i < t.childCount; i++)
+            if (t.GetChild(i).gameObject.activeInHierarchy) Print(t.GetChild(i), depth + 1);
+    }
+
+    static bool HasMember(Type t, string name) => t.GetMember(name, BindingFlags.Public | BindingFlags.Instance).Length > 0;
+
+    // ---------------- click ----------------
+    static void Click(string path)
+    {
+        var target = Find(path);
+        if (target == null) return;
+        var es = EventSystem.current;
+        var ped = new PointerEventData(es)
+        {
+            button = PointerEventData.InputButton.Left,
+            eligibleForClick = true,
+            clickCount = 1,
+            clickTime = Time.unscaledTime,
+            useDragThreshold = true,
+        };
+        ped.pointerPressRaycast = ped.pointerCurrentRaycast = new RaycastResult { gameObject = target };
+        ped.pointerEnter = target;
+        ExecuteEvents.ExecuteHierarchy(target, ped, ExecuteEvents.pointerEnterHandler);
+
+        GameObject pressed = ExecuteEvents.ExecuteHierarchy(target, ped, ExecuteEvents.pointerDownHandler);
+        GameObject clickHandler = ExecuteEvents.GetEventHandler<IPointerClickHandler>(target);
+        if (pressed == null) pressed = clickHandler;
+        ped.pointerPress = pressed;
+        ped.rawPointerPress = target;
+        ped.pointerClick = clickHandler;
+
+        if (pressed != null) ExecuteEvents.Execute(pressed, ped, ExecuteEvents.pointerUpHandler);
+        bool clicked = false;
+        if (pressed != null && pressed == clickHandler && ped.eligibleForClick)
+            clicked = ExecuteEvents.Execute(pressed, ped, ExecuteEvents.pointerClickHandler);
+        ped.pointerPress = null; ped.rawPointerPress = null;
+        ExecuteEvents.ExecuteHierarchy(target, ped, ExecuteEvents.pointerExitHandler);
+        if (pressed == null && !clicked) Console.WriteLine("nothing at " + path + " handles a pointer");
+    }
+
+    // ---------------- input ----------------
+    static void Input(string path, string text)
+    {
+        var go = Find(path);
+        if (go == null) return;
+        Component field = null;
+        foreach (var c in go.GetComponents<Component>())
+        {
+            if (c == null) continue;
+            var tp = c.GetType().GetProperty("text", BindingFlags.Public | BindingFlags.Instance, null, typeof(string), Type.EmptyTypes, null);
+            if (tp == null || !tp.CanWrite) continue;
+            if (field == null || HasMember(c.GetType(), "onEndEdit")) field = c;
+        }
+        if (field == null) { Console.WriteLine("no input field at " + path); return; }
+        field.GetType().GetProperty("text", BindingFlags.Public | BindingFlags.Instance, null, typeof(string), Type.EmptyTypes, null).SetValue(field, text);
+        InvokeEvent(field, "onEndEdit", text);
+        InvokeEvent(field, "onSubmit", text);
+    }
+
+    static void InvokeEvent(object owner, string member, string arg)
+    {
+        const BindingFlags flags = BindingFlags.Public | BindingFlags.Instance;
+        Type t = owner.GetType();
+        object ev = t.GetProperty(member, flags)?.GetValue(owner) ?? t.GetField(member, flags)?.GetValue(owner);
+        if (ev == null) return;
+        var invoke = ev.GetType().GetMethod("Invoke", new[] { typeof(string) });
+        try { invoke?.Invoke(ev, new object[] { arg }); }
+        catch (TargetInvocationException e) { UnityEngine.Debug.LogException(e.InnerException ?? e); }
     }
 }
