@@ -78,6 +78,10 @@ namespace DG.Tweening
         public static Tweener DOSizeDelta(this RectTransform target, Vector2 endValue, float duration, bool snapping = false)
             => Target(DOTween.To(() => target.sizeDelta, x => target.sizeDelta = x, endValue, duration), target);
 
+        // CanvasGroup
+        public static Tweener DOFade(this CanvasGroup target, float endValue, float duration)
+            => Target(DOTween.To(() => target.alpha, x => target.alpha = x, endValue, duration), target);
+
         // Material
         public static Tweener DOFloat(this Material target, float endValue, string property, float duration)
             => Target(DOTween.To(() => target.GetFloat(property), x => target.SetFloat(property, x), endValue, duration), target);
