@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using Bright.Serialization;
+using Xunit;
+
+public class ConfigTableTests
+{
+    /// <summary>Writes table data in Luban's binary layout, as the data files hold it.</summary>
+    class LubanWriter
+    {
+        readonly List<byte> bytes = new List<byte>();
+
+        public LubanWriter Int(int v)
+        {
+            uint x = (uint)v;
+            if (x < 0x80) bytes.Add((byte)x);
+            else if (x < 0x4000) { bytes.Add((byte)(0x80 | (x >> 8))); bytes.Add((byte)x); }
+            else if (x < 0x200000) { bytes.Add((byte)(0xc0 | (x >> 16))); bytes.Add((byte)(x >> 8)); bytes.Add((byte)x); }
+            else if (x < 0x10000000) { bytes.Add((byte)(0xe0 | (x >> 24))); bytes.Add((byte)(x >> 16)); bytes.Add((byte)(x >> 8)); bytes.Add((byte)x); }
+            else { bytes.Add(0xf0); bytes.Add((byte)(x >> 24)); bytes.Add((byte)(x >> 16)); bytes.Add((byte)(x >> 8)); bytes.Add((byte)x); }
+            return this;
+        }
+
+        public LubanWriter Bool(bool v) { bytes.Add(v ? (byte)1 : (byte)0); return this; }
+
+        public LubanWriter Str(string s)
+        {
+            var b = Encoding.UTF8.GetBytes(s);
+            Int(b.Length);
+            bytes.AddRange(b);
+            return this;
+        }
+
+        public ByteBuf Buf() => new ByteBuf(bytes.ToArray());
+    }
+
+    static void DailyTask(LubanWriter w, int taskId, int taskType, string name, int awardItem, int awardCount)
+    {
+        w.Int(taskId).Int(taskType);
+        w.Int(1).Str("打怪").Int(20000);                      // TaskInfo: map<string,int>
+        w.Int(5).Int(3).Int(0);                                 // ActivePointAward, FinishCnt, ResetType
+        w.Str(name).Str("描述").Str("").Str("").Str("");       // TaskName … TaskLevelDescribe
+        w.Bool(true).Str("icon_" + taskId);                     // NeedReddot, Icon
+        w.Int(1).Int(1).Int(awardItem).Int(awardCount);         // TaskAwards: list<Award_s{Type,Id,Count}>
+        w.Int(-1).Bool(false);                                  // Gototarget, ShowGoBtn
+    }
+
+    [Fact]
+    public void TableReadsRowsKeyMapNestedBeansAndListsFromLubanBytes()
+    {
+        var w = new LubanWriter().Int(2);
+        DailyTask(w, 7, 1, "日常任务", 1001, 5);
+        DailyTask(w, 300, 2, "宠物捕捉", 70000, 123456789);
+
+        var table = new cfg.Active.TbDailyActivityTaskConfig(w.Buf());
+
+        Assert.Equal(2, table.DataList.Count);
+        var row = table.Get(300);
+        Assert.Same(table.DataList[1], row);
+        Assert.Null(table.Get(8));
+        Assert.Equal("宠物捕捉", row.TaskName);
+        Assert.Equal(20000, row.TaskInfo["打怪"]);
+        Assert.True(row.NeedReddot);
+        Assert.Equal("icon_300", row.Icon);
+        Assert.Equal(-1, row.Gototarget);
+        Assert.False(row.ShowGoBtn);
+        Assert.Single(row.TaskAwards);
+        Assert.Equal(70000, row.TaskAwards[0].Id);
+        Assert.Equal(123456789, row.TaskAwards[0].Count);
+    }
+
+    [Fact]
+    public void TableOfModeOneRefusesAnotherRowCount()
+    {
+        var empty = new LubanWriter().Int(0).Buf();
+        Assert.Throws<SerializationException>(() => new cfg.Other.TbGlobConfig(empty));
+    }
+}
