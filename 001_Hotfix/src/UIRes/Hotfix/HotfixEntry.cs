@@ -1,18 +1,10 @@
-using AppMessage;
 using cfg.AnimSeConfig;
-using cfg.ItemConfig;
 using cfg.Other;
-using cfg.PetGym;
-using cfg.Statistics;
-using cfg.Effect;
 using Cysharp.Threading.Tasks;
 using Hotfix.Core;
 using Elravex;
 using ElravexAssembly;
 using SimpleJSON;
-using SubGames;
-using Assets.Scripts.UGUI;
-using cfg.GameRule;
 
 
 /// <summary>

@@ -20,6 +20,11 @@ namespace Hotfix.Core
             return null;
         }
 
+        public T Pop<T>() where T : class
+        {
+            return Pop(typeof(T)) as T;
+        }
+
         public void Push(object obj)
         {
             if (obj == null)
