@@ -33,6 +33,7 @@ public abstract class Manager<T> : IManager where T : class, new()
             return;
         }
         isInit = true;
+        disconnectHandle = EventCenter.Instance.OnDisconnect.Add(OnDisConnect);
         OnInit();
     }
 
