@@ -62,8 +62,10 @@ namespace DG.Tweening
         {
             if (e.callback != null)
             {
+                // a callback fires once each time the play head passes it, in either direction,
+                // and when the head leaves the start (forwards) or the end (backwards) where it stands
                 bool crossed = forward ? (from < e.at || (from == 0 && e.at == 0)) && e.at <= to
-                                       : to <= e.at && e.at < from;
+                                       : to <= e.at && (e.at < from || (from == duration && e.at == duration));
                 if (crossed && from != to) e.callback();
                 return;
             }
