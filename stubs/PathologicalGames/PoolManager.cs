@@ -75,6 +75,11 @@ namespace PathologicalGames
             stack.Push(instance);
         }
 
+        public void DespawnAll()
+        {
+            foreach (var instance in new List<Transform>(spawned.Keys)) Despawn(instance);
+        }
+
         public bool IsSpawned(Transform instance) => instance != null && spawned.ContainsKey(instance);
 
         GameObject Prefab(string prefabName)

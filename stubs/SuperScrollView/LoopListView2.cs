@@ -7,6 +7,8 @@ using UnityEngine.UI;
 
 namespace SuperScrollView
 {
+    public enum ItemCornerEnum { LeftBottom = 0, LeftTop, RightTop, RightBottom }
+
     public class LoopListViewInitParam
     {
         public float mSnapVecThreshold = 145;
@@ -64,6 +66,7 @@ namespace SuperScrollView
         public void RefreshItemByItemIndex(int itemIndex) => Core.RefreshItem(itemIndex);
         public void MovePanelToItemIndex(int itemIndex, float offset) => Core.MoveTo(itemIndex, offset);
         public LoopListViewItem2 GetShownItemByItemIndex(int itemIndex) => Core.Get(itemIndex);
+        public Vector3 GetItemCornerPosInViewPort(LoopListViewItem2 item, ItemCornerEnum corner = ItemCornerEnum.LeftBottom) => Core.CornerInViewport(item, (int)corner);
 
         /// <summary>Snaps the view to the item (at once: there is no frame-by-frame glide here).</summary>
         public void SetSnapTargetItemIndex(int itemIndex)

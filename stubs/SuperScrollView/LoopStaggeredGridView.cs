@@ -8,6 +8,9 @@ namespace SuperScrollView
     public class GridViewLayoutParam
     {
         public int mColumnOrRowCount = 0;
+        public float mItemWidthOrHeight = 0;
+        public float mPadding1 = 0;
+        public float mPadding2 = 0;
     }
 
     public class LoopStaggeredGridViewItem : MonoBehaviour, ILoopItem
@@ -30,6 +33,12 @@ namespace SuperScrollView
             Func<LoopStaggeredGridView, int, LoopStaggeredGridViewItem> onGetItemByItemIndex)
         {
             Core.columns = layoutParam != null && layoutParam.mColumnOrRowCount > 0 ? layoutParam.mColumnOrRowCount : 1;
+            if (layoutParam != null)
+            {
+                Core.crossPadding1 = layoutParam.mPadding1;
+                Core.crossPadding2 = layoutParam.mPadding2;
+                Core.crossItemSize = layoutParam.mItemWidthOrHeight;
+            }
             Core.getItem = index => onGetItemByItemIndex(this, index);
             Core.initialized = true;
             Core.SetCount(itemTotalCount, true);

@@ -27,6 +27,7 @@ namespace SuperScrollView
         internal int count;
         internal int columns = 1;
         internal float padding;
+        internal float crossPadding1, crossPadding2, crossItemSize;
         internal bool initialized;
         float defaultSize;
         float lastOffset = float.NaN, lastView = float.NaN;
@@ -159,19 +160,22 @@ namespace SuperScrollView
             shown.Sort((a, b) => a.ItemIndex.CompareTo(b.ItemIndex));
         }
 
+        /// <summary>Puts each shown item at its place along the scroll axis, in its column across it, and sizes the content.</summary>
         void Place(float[] start, int[] column, float total)
         {
             var c = Content;
             float across = c != null ? (Vertical ? c.rect.width : c.rect.height) : 0;
-            float colSize = columns > 0 ? across / columns : 0;
+            int cols = Math.Max(1, columns);
+            float colSize = crossItemSize > 0 ? crossItemSize : (across - crossPadding1 - crossPadding2) / cols;
+            float gap = cols > 1 && crossItemSize > 0 ? (across - crossPadding1 - crossPadding2 - cols * crossItemSize) / (cols - 1) : 0;
             foreach (var item in shown)
             {
                 int i = item.ItemIndex;
                 if (i < 0 || i >= start.Length) continue;
                 var r = item.CachedRectTransform;
                 if (r == null) continue;
-                float side = columns > 1 ? column[i] * colSize : r.anchoredPosition.x;
-                r.anchoredPosition = Vertical ? new Vector2(side, -start[i]) : new Vector2(start[i], columns > 1 ? -column[i] * colSize : r.anchoredPosition.y);
+                float side = crossPadding1 + column[i] * (colSize + Math.Max(0, gap));
+                r.anchoredPosition = Vertical ? new Vector2(side, -start[i]) : new Vector2(start[i], -side);
             }
             if (c != null && c != owner.transform)
             {
@@ -258,6 +262,16 @@ namespace SuperScrollView
             Layout(count, start, column, out _);
             Offset = Math.Max(0, start[index] + SizeOf(index) * 0.5f - Math.Max(0, ViewLength) * 0.5f);
             Fill();
+        }
+
+        /// <summary>A corner of the item (0 left-bottom, 1 left-top, 2 right-top, 3 right-bottom) in the viewport's local space.</summary>
+        internal Vector3 CornerInViewport(TItem item, int corner)
+        {
+            var corners = new Vector3[4];
+            item.CachedRectTransform.GetWorldCorners(corners);
+            var sr = ScrollRect;
+            Transform view = sr != null && sr.viewport != null ? sr.viewport : owner.transform;
+            return view.InverseTransformPoint(corners[corner]);
         }
 
         internal TItem Get(int index) => shown.Find(x => x != null && x.ItemIndex == index);
