@@ -31,6 +31,7 @@ namespace UnityEngine.UI
     {
         [SerializeField] bool m_IgnoreLayout;
         [SerializeField] float m_MinWidth = -1, m_MinHeight = -1, m_PreferredWidth = -1, m_PreferredHeight = -1, m_FlexibleWidth = -1, m_FlexibleHeight = -1;
+        [SerializeField] float m_MaxWidth = -1, m_MaxHeight = -1;
         [SerializeField] int m_LayoutPriority = 1;
 
         public virtual bool ignoreLayout { get => m_IgnoreLayout; set => m_IgnoreLayout = value; }
@@ -43,6 +44,9 @@ namespace UnityEngine.UI
         public virtual float flexibleWidth { get => m_FlexibleWidth; set => m_FlexibleWidth = value; }
         public virtual float flexibleHeight { get => m_FlexibleHeight; set => m_FlexibleHeight = value; }
         public virtual int layoutPriority { get => m_LayoutPriority; set => m_LayoutPriority = value; }
+        // the most the object may take (-1: no cap); the preferred size of the object is kept under it
+        public virtual float maxWidth { get => m_MaxWidth; set => m_MaxWidth = value; }
+        public virtual float maxHeight { get => m_MaxHeight; set => m_MaxHeight = value; }
     }
 
     public static class LayoutUtility
@@ -52,8 +56,15 @@ namespace UnityEngine.UI
         public static float GetFlexibleSize(RectTransform rect, int axis) => axis == 0 ? GetFlexibleWidth(rect) : GetFlexibleHeight(rect);
         public static float GetMinWidth(RectTransform rect) => GetLayoutProperty(rect, e => e.minWidth, 0);
         public static float GetMinHeight(RectTransform rect) => GetLayoutProperty(rect, e => e.minHeight, 0);
-        public static float GetPreferredWidth(RectTransform rect) => Math.Max(GetLayoutProperty(rect, e => e.minWidth, 0), GetLayoutProperty(rect, e => e.preferredWidth, 0));
-        public static float GetPreferredHeight(RectTransform rect) => Math.Max(GetLayoutProperty(rect, e => e.minHeight, 0), GetLayoutProperty(rect, e => e.preferredHeight, 0));
+        public static float GetPreferredWidth(RectTransform rect) => Cap(rect, 0, Math.Max(GetLayoutProperty(rect, e => e.minWidth, 0), GetLayoutProperty(rect, e => e.preferredWidth, 0)));
+        public static float GetPreferredHeight(RectTransform rect) => Cap(rect, 1, Math.Max(GetLayoutProperty(rect, e => e.minHeight, 0), GetLayoutProperty(rect, e => e.preferredHeight, 0)));
+
+        static float Cap(RectTransform rect, int axis, float size)
+        {
+            var le = rect != null ? rect.GetComponent<LayoutElement>() : null;
+            float max = le == null || !le.isActiveAndEnabled ? -1 : axis == 0 ? le.maxWidth : le.maxHeight;
+            return max >= 0 ? Math.Min(size, max) : size;
+        }
         public static float GetFlexibleWidth(RectTransform rect) => GetLayoutProperty(rect, e => e.flexibleWidth, 0);
         public static float GetFlexibleHeight(RectTransform rect) => GetLayoutProperty(rect, e => e.flexibleHeight, 0);
 
