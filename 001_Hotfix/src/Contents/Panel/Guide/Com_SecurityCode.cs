@@ -1,7 +1,5 @@
 using UnityEngine.Events;
 using UnityEngine;
-using Cfg;
-using ED;
 
 public class Com_SecurityCode : UIChild, IUIGeneral
 {

@@ -5,7 +5,6 @@ using Newtonsoft.Json;
 using System.Collections.Generic;
 using Proto;
 using Hotfix;
-using ED;
 using Google.Protobuf;
 using TMPro;
 

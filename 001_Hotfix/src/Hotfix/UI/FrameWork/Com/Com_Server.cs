@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Service;
 
 public class Com_Server : IUIGeneral
 {

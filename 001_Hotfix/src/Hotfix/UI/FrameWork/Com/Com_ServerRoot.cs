@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.Assertions;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using Service;
 
 public class Com_ServerRoot : IUIGeneral
 {

@@ -1,9 +1,5 @@
 using DG.Tweening;
-using GameBase;
 using Newtonsoft.Json;
-using Net;
-using NetSocket.Msg;
-using NetSocket.Msg.User;
 using System;
 using System.Collections.Generic;
 using TMPro;

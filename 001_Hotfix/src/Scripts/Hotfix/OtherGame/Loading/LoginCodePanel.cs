@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using cfg.Item;
-using LitJson;
 using Elravex;
 using Newtonsoft.Json;
-using Service;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Events;

@@ -128,7 +128,7 @@ public class CreateRolePanel : UIPanel, IUIGeneral
 		PlayerDataHolder.accountId = acc.cdkey;
 		PlayerDataHolder.accountPwd = acc.pass;
 
-		if (Elravex.NetworkManager.isAvaliable)
+		if (NetworkManager.isAvaliable)
 		{
 			CreateRoleCallback();
 			return;
