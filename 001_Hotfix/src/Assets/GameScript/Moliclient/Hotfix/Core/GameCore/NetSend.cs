@@ -1,10 +1,9 @@
 using Elravex.Client;
-using UnityEngine;
 
 /// <summary>
 /// 发送：连上后先发连接包（账号、令牌），再按顺序每帧发出队列里的消息
 /// </summary>
-public class NetSend : MonoBehaviour
+public class NetSend : MonoSingleton<NetSend>
 {
     private bool m_Sending;
 
