@@ -1,5 +1,5 @@
 // Stand-in for Bright.Serialization (Luban's runtime buffer): reads the binary data files that the
-// generated cfg tables are built from. Compact sizes and ints, compact longs, little-endian doubles,
+// generated cfg tables are built from. Compact sizes and ints, compact longs, little-endian floats and doubles,
 // one-byte bools and bytes, size-prefixed UTF-8 strings.
 using System;
 using System.Text;
@@ -113,6 +113,14 @@ namespace Bright.Serialization
             }
             _readerIndex += 1 + extra;
             return (long)x;
+        }
+
+        public float ReadFloat()
+        {
+            EnsureRead(4);
+            float x = BitConverter.ToSingle(LittleEndian(4), 0);
+            _readerIndex += 4;
+            return x;
         }
 
         public double ReadDouble()
