@@ -1,6 +1,6 @@
 // Stands in for TMPro.TMP_Dropdown: a list of options and the chosen one (value); setting value fires
-// onValueChanged and shows the option in the caption. A click opens the list as a child "Dropdown List"
-// with one toggle per option ("Item N: text"); clicking one chooses it and closes the list.
+// onValueChanged and shows the option in the caption. A click opens the list as a child "DropdownList"
+// with one toggle per option ("ItemN", its label holding the text); clicking one chooses it and closes the list.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -90,16 +90,16 @@ namespace TMPro
         public void Show()
         {
             if (!IsActive() || !IsInteractable() || m_Dropdown != null) return;
-            m_Dropdown = new GameObject("Dropdown List", typeof(RectTransform));
+            m_Dropdown = new GameObject("DropdownList", typeof(RectTransform));
             m_Dropdown.transform.SetParent(transform, false);
             for (int i = 0; i < options.Count; i++)
             {
                 int index = i;
-                var item = new GameObject("Item " + i + ": " + options[i].text, typeof(RectTransform));
+                var item = new GameObject("Item" + i, typeof(RectTransform));
                 item.transform.SetParent(m_Dropdown.transform, false);
                 var toggle = item.AddComponent<Toggle>();
                 toggle.SetIsOnWithoutNotify(i == m_Value);
-                var label = new GameObject("Item Label", typeof(RectTransform));
+                var label = new GameObject("ItemLabel", typeof(RectTransform));
                 label.transform.SetParent(item.transform, false);
                 label.AddComponent<TextMeshProUGUI>().text = options[i].text;
                 toggle.onValueChanged.AddListener(on => { value = index; Hide(); });
