@@ -84,16 +84,38 @@ public static class UIPlaceholder
     /// </summary>
     public static Type FindBoundType(MethodInfo method)
     {
-        if (method == null)
+        return findBoundType(method, 0);
+    }
+
+    private static Type findBoundType(MethodBase method, int depth)
+    {
+        if (method == null || depth > 2)
         {
             return null;
         }
+        var calls = new List<MethodBase>();
         foreach (var ins in read(method))
         {
             var called = ins.operand as MethodBase;
-            if (called != null && called.Name == "InitGeneralObjects" && typeof(IUIGeneral).IsAssignableFrom(called.DeclaringType))
+            if (called == null)
+            {
+                continue;
+            }
+            if (called.Name == "InitGeneralObjects" && !called.DeclaringType.IsInterface && typeof(IUIGeneral).IsAssignableFrom(called.DeclaringType))
             {
                 return called.DeclaringType;
+            }
+            if (called.Module == method.Module)
+            {
+                calls.Add(called);
+            }
+        }
+        for (int i = 0; i < calls.Count; i++)
+        {
+            var found = findBoundType(calls[i], depth + 1);
+            if (found != null)
+            {
+                return found;
             }
         }
         return null;
@@ -205,7 +227,7 @@ public static class UIPlaceholder
                 var next = list[j];
                 var called = next.operand as MethodBase;
                 var field = next.operand as FieldInfo;
-                if (called != null && called.Name == "InitGeneralObjects")
+                if (called != null && called.Name == "InitGeneralObjects" && !called.DeclaringType.IsInterface)
                 {
                     e.comType = called.DeclaringType;
                     e.name = lastField;
