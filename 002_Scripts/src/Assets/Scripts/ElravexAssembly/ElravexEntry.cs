@@ -29,6 +29,7 @@ namespace ElravexAssembly
             hotfixApplicationPause = applicationPause;
             hotfixApplicationQuit = applicationQuit;
             hotfixLauncherDestroy = launcherDestroy;
+            Log.Debug("Hotfix registered its frame actions");
         }
 
         public static void Update()
