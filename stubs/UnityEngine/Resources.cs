@@ -119,34 +119,51 @@ namespace UnityEngine
         internal static string FindFile(string root, string path)
         {
             string full = Path.Combine(root, path.Replace('\\', '/').TrimStart('/'));
-            if (File.Exists(full)) return full;
+            if (File.Exists(full) || Directory.Exists(full)) return full;
             string dir = Path.GetDirectoryName(full), name = Path.GetFileName(full);
             if (!Directory.Exists(dir)) return null;
-            foreach (var f in Directory.GetFiles(dir, name + ".*"))
+            foreach (var f in Directory.GetFileSystemEntries(dir, name + ".*"))
                 if (!f.EndsWith(".meta") && Path.GetFileNameWithoutExtension(f) == name) return f;
             return null;
         }
     }
 
-    // Turns a file into the asset type asked for.
+    // Turns a file (or a folder, for a sprite atlas) into the asset type asked for.
     internal static class AssetFiles
     {
+        internal static bool IsImage(string ext) => ext == ".png" || ext == ".jpg" || ext == ".jpeg";
+
         internal static Object Load(string file, Type type)
         {
-            string name = Path.GetFileNameWithoutExtension(file);
-            string ext = Path.GetExtension(file).ToLowerInvariant();
-            bool image = ext == ".png" || ext == ".jpg" || ext == ".jpeg";
+            if (Directory.Exists(file))
+            {
+                if (type != typeof(U2D.SpriteAtlas) && !(type == typeof(Object) && file.EndsWith(".spriteatlas", StringComparison.OrdinalIgnoreCase))) return null;
+                var sprites = new List<Sprite>();
+                foreach (var f in Directory.GetFiles(file))
+                    if (IsImage(Path.GetExtension(f).ToLowerInvariant())) sprites.Add((Sprite)Load(f, typeof(Sprite)));
+                var atlas = new U2D.SpriteAtlas { name = Path.GetFileNameWithoutExtension(file) };
+                atlas.m_Sprites.AddRange(sprites);
+                return atlas;
+            }
+            return FromBytes(Path.GetFileName(file), File.ReadAllBytes(file), type);
+        }
+
+        internal static Object FromBytes(string fileName, byte[] bytes, Type type)
+        {
+            string name = Path.GetFileNameWithoutExtension(fileName);
+            string ext = Path.GetExtension(fileName).ToLowerInvariant();
+            bool image = IsImage(ext);
             if (type == typeof(Object)) type = image ? typeof(Texture2D) : typeof(TextAsset);
-            if (type == typeof(TextAsset)) return new TextAsset(File.ReadAllBytes(file), name);
+            if (type == typeof(TextAsset)) return new TextAsset(bytes, name);
             if (image && (type == typeof(Texture2D) || type == typeof(Texture)))
             {
                 var t = new Texture2D(2, 2) { name = name };
-                t.LoadImage(File.ReadAllBytes(file));
+                t.LoadImage(bytes);
                 return t;
             }
             if (image && type == typeof(Sprite))
             {
-                var t = (Texture2D)Load(file, typeof(Texture2D));
+                var t = (Texture2D)FromBytes(fileName, bytes, typeof(Texture2D));
                 var s = Sprite.Create(t, new Rect(0f, 0f, t.width, t.height), new Vector2(0.5f, 0.5f));
                 s.name = name;
                 return s;

@@ -68,5 +68,6 @@ namespace UnityEngine
         public static bool supportsLocationService => false;
         public static bool supportsInstancing => false;
         public static float batteryLevel => -1f;
+        public static BatteryStatus batteryStatus => BatteryStatus.Unknown;
     }
 }
