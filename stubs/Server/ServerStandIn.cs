@@ -375,7 +375,7 @@ public class ServerStandIn
                     session.Socket.Close();
                     break;
                 case Proto_CS_Echo _:
-                    Send(session, new Proto_SC_Echo { Time = DateTimeOffset.UtcNow.ToUnixTimeSeconds() });
+                    Send(session, new Proto_SC_Echo { Time = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() });
                     break;
                 case Proto_CS_Lock lockMsg:
                 {
