@@ -14,9 +14,9 @@ namespace DG.Tweening
 {
     public static class DOTween
     {
-        public static float timeScale = 1f;
-        public static Ease defaultEaseType = Ease.OutQuad;
-        public static bool defaultAutoKill = true;
+        internal const float timeScale = 1f;
+        internal const Ease defaultEaseType = Ease.OutQuad;
+        internal const bool defaultAutoKill = true;
 
         public static TweenerCore<float> To(DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration)
             => TweenManager.Add(new TweenerCore<float>(getter, setter, endValue, duration,

@@ -14,7 +14,6 @@ namespace DG.Tweening
         }
 
         readonly List<Entry> entries = new List<Entry>();
-        float lastStart;
 
         internal Sequence() { }
 
@@ -28,7 +27,6 @@ namespace DG.Tweening
             if (!t.startupDone && t.isSpeedBased) t.Startup();
             at += t.delay;
             entries.Add(new Entry { at = at, tween = t });
-            lastStart = at;
             float end = at + (t.loops < 0 ? t.duration : t.FullDuration);
             if (end > duration) duration = end;
         }
@@ -38,10 +36,6 @@ namespace DG.Tweening
             entries.Add(new Entry { at = at, callback = callback });
             if (at > duration) duration = at;
         }
-
-        internal float LastStart => lastStart;
-
-        internal void AddInterval(float interval) { duration += interval; }
 
         internal override void ApplyAt(float local, int loopIndex, float prevLocal, int prevLoop)
         {

@@ -88,7 +88,6 @@ namespace DG.Tweening
 
         // Control by target
         public static int DOKill(this Component target, bool complete = false) => DOTween.Kill(target, complete);
-        public static int DOKill(this Material target, bool complete = false) => DOTween.Kill(target, complete);
 
         public static int DORestart(this Component target, bool includeDelay = true)
         {

@@ -10,20 +10,19 @@ namespace DG.Tweening
     public delegate void TweenCallback<in T>(T value);
 
     public enum LoopType { Restart, Yoyo }
-    public enum UpdateType { Normal, Late, Fixed, Manual }
-    public enum RotateMode { Fast, FastBeyond360, WorldAxisAdd, LocalAxisAdd }
+    public enum UpdateType { Normal, Late, Fixed }
+    public enum RotateMode { Fast }
     public enum PathType { Linear, CatmullRom }
-    public enum PathMode { Ignore, Full3D, TopDown2D, Sidescroller2D }
+    public enum PathMode { Full3D }
 
     /// <summary>A tween or sequence: position over time, loops, direction and callbacks.</summary>
     public abstract class Tween
     {
         public float timeScale = 1f;
         public bool isBackwards;
-        public object id;
-        public object target;
-        public TweenCallback onPlay, onPause, onRewind, onUpdate, onStepComplete, onComplete, onKill;
-        internal TweenCallback onStart;
+        public TweenCallback onUpdate, onComplete;
+        internal object id, target;
+        internal TweenCallback onStart, onStepComplete, onKill;
 
         internal float duration;
         internal float delay;
@@ -110,7 +109,6 @@ namespace DG.Tweening
             {
                 isPlaying = false;
                 isComplete = false;
-                onRewind?.Invoke();
             }
             else isComplete = false;
         }

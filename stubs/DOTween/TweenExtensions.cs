@@ -24,14 +24,6 @@ namespace DG.Tweening
         /// <summary>true: the tween runs on unscaled time (ignores Time.timeScale).</summary>
         public static T SetUpdate<T>(this T t, bool isIndependentUpdate) where T : Tween { if (t != null) t.isIndependentUpdate = isIndependentUpdate; return t; }
 
-        public static T SetUpdate<T>(this T t, UpdateType updateType, bool isIndependentUpdate = false) where T : Tween
-        {
-            if (t == null) return t;
-            t.updateType = updateType;
-            t.isIndependentUpdate = isIndependentUpdate;
-            return t;
-        }
-
         public static T OnStart<T>(this T t, TweenCallback action) where T : Tween { if (t != null) t.onStart = action; return t; }
         public static T OnUpdate<T>(this T t, TweenCallback action) where T : Tween { if (t != null) t.onUpdate = action; return t; }
         public static T OnStepComplete<T>(this T t, TweenCallback action) where T : Tween { if (t != null) t.onStepComplete = action; return t; }
@@ -39,10 +31,8 @@ namespace DG.Tweening
         public static T OnKill<T>(this T t, TweenCallback action) where T : Tween { if (t != null) t.onKill = action; return t; }
 
         public static Sequence Append(this Sequence s, Tween t) { s?.Add(s.duration, t); return s; }
-        public static Sequence Join(this Sequence s, Tween t) { s?.Add(s.LastStart, t); return s; }
         public static Sequence Insert(this Sequence s, float atPosition, Tween t) { s?.Add(atPosition, t); return s; }
         public static Sequence AppendCallback(this Sequence s, TweenCallback callback) { s?.AddCallback(s.duration, callback); return s; }
-        public static Sequence AppendInterval(this Sequence s, float interval) { s?.AddInterval(interval); return s; }
     }
 
     public static class TweenExtensions
@@ -54,7 +44,7 @@ namespace DG.Tweening
             t.KillInternal();
         }
 
-        public static void Complete(this Tween t)
+        internal static void Complete(this Tween t)
         {
             if (t == null || !t.active || t.sequenceParent != null || t.loops < 0 || t.isComplete) return;
             bool backwards = t.isBackwards;
@@ -73,14 +63,14 @@ namespace DG.Tweening
         public static T Pause<T>(this T t) where T : Tween
         {
             if (t == null || !t.active || t.sequenceParent != null) return t;
-            if (t.isPlaying) { t.isPlaying = false; t.onPause?.Invoke(); }
+            t.isPlaying = false;
             return t;
         }
 
         public static T Play<T>(this T t) where T : Tween
         {
             if (t == null || !t.active || t.sequenceParent != null) return t;
-            if (!t.isPlaying && (t.isBackwards ? t.fullPosition > 0 : !t.isComplete)) { t.isPlaying = true; t.onPlay?.Invoke(); }
+            if (!t.isPlaying && (t.isBackwards ? t.fullPosition > 0 : !t.isComplete)) t.isPlaying = true;
             return t;
         }
 
@@ -109,19 +99,8 @@ namespace DG.Tweening
             t.isPlaying = true;
         }
 
-        public static void Rewind(this Tween t, bool includeDelay = true)
-        {
-            if (t == null || !t.active || t.sequenceParent != null) return;
-            if (t.startupDone) t.Goto(0, false);
-            if (includeDelay) { t.elapsedDelay = 0; t.playedOnce = false; }
-            t.isComplete = false;
-            t.isPlaying = false;
-            t.onRewind?.Invoke();
-        }
-
         public static bool IsActive(this Tween t) => t != null && t.active;
         public static bool IsPlaying(this Tween t) => t != null && t.active && t.isPlaying;
-        public static bool IsComplete(this Tween t) => t != null && t.active && t.isComplete;
 
         public static float Elapsed(this Tween t, bool includeLoops = true)
         {

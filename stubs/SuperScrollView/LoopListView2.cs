@@ -22,15 +22,13 @@ namespace SuperScrollView
 
         public bool IsInitHandlerCalled { get; set; }
         public int ItemIndex { get; set; } = -1;
-        public string ItemPrefabName { get; set; }
-        public LoopListView2 ParentListView { get; internal set; }
+        string ILoopItem.ItemPrefabName { get; set; }
         public RectTransform CachedRectTransform => cached != null ? cached : (cached = transform as RectTransform);
     }
 
     public class LoopListView2 : MonoBehaviour, IBeginDragHandler, IEndDragHandler, IDragHandler
     {
         LoopViewCore<LoopListViewItem2> core;
-        int snapTarget = -1;
 
         public Action mOnBeginDragAction;
         public Action mOnDragingAction;
@@ -43,8 +41,6 @@ namespace SuperScrollView
         });
 
         public ScrollRect ScrollRect => Core.ScrollRect;
-        public int ItemTotalCount => Core.count;
-        public int ShownItemCount => Core.Shown.Count;
         public int CurSnapNearestItemIndex => Core.NearestIndex;
 
         public void InitListView(int itemTotalCount, Func<LoopListView2, int, LoopListViewItem2> onGetItemByIndex, LoopListViewInitParam initParam = null)
@@ -54,28 +50,19 @@ namespace SuperScrollView
             Core.SetCount(itemTotalCount, true);
         }
 
-        public LoopListViewItem2 NewListViewItem(string itemPrefabName)
-        {
-            var item = Core.New(itemPrefabName);
-            item.ParentListView = this;
-            return item;
-        }
+        public LoopListViewItem2 NewListViewItem(string itemPrefabName) => Core.New(itemPrefabName);
 
         public void SetListItemCount(int itemCount, bool resetPos = true) => Core.SetCount(itemCount, resetPos);
         public void RefreshAllShownItem() => Core.RefreshAll();
-        public void RefreshItemByItemIndex(int itemIndex) => Core.RefreshItem(itemIndex);
         public void MovePanelToItemIndex(int itemIndex, float offset) => Core.MoveTo(itemIndex, offset);
         public LoopListViewItem2 GetShownItemByItemIndex(int itemIndex) => Core.Get(itemIndex);
         public Vector3 GetItemCornerPosInViewPort(LoopListViewItem2 item, ItemCornerEnum corner = ItemCornerEnum.LeftBottom) => Core.CornerInViewport(item, (int)corner);
 
         /// <summary>Snaps the view to the item (at once: there is no frame-by-frame glide here).</summary>
-        public void SetSnapTargetItemIndex(int itemIndex)
-        {
-            snapTarget = itemIndex;
-            Core.CenterOn(itemIndex);
-        }
+        public void SetSnapTargetItemIndex(int itemIndex) => Core.CenterOn(itemIndex);
 
-        public void ClearSnapData() { snapTarget = -1; }
+        /// <summary>Forgets a snap in progress: snapping is done at once here, so there is none.</summary>
+        public void ClearSnapData() { }
 
         public void OnBeginDrag(PointerEventData eventData) => mOnBeginDragAction?.Invoke();
         public void OnDrag(PointerEventData eventData) => mOnDragingAction?.Invoke();

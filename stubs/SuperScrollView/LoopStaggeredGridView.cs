@@ -19,7 +19,7 @@ namespace SuperScrollView
 
         public bool IsInitHandlerCalled { get; set; }
         public int ItemIndex { get; set; } = -1;
-        public string ItemPrefabName { get; set; }
+        string ILoopItem.ItemPrefabName { get; set; }
         public RectTransform CachedRectTransform => cached != null ? cached : (cached = transform as RectTransform);
     }
 

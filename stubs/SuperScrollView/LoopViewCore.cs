@@ -37,7 +37,6 @@ namespace SuperScrollView
         internal LoopViewCore(MonoBehaviour owner) { this.owner = owner; }
 
         internal ScrollRect ScrollRect => owner.GetComponent<ScrollRect>();
-        internal IReadOnlyList<TItem> Shown => shown;
         internal int NearestIndex => nearest;
 
         RectTransform Content
@@ -224,15 +223,6 @@ namespace SuperScrollView
         {
             foreach (var item in shown.ToArray()) Recycle(item);
             shown.Clear();
-            Fill();
-        }
-
-        internal void RefreshItem(int index)
-        {
-            var item = Get(index);
-            if (item == null) return;
-            shown.Remove(item);
-            Recycle(item);
             Fill();
         }
 

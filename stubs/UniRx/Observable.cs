@@ -21,7 +21,7 @@ namespace UniRx
     /// <summary>Where timed observables count their time: scaled game time or real time.</summary>
     public sealed class Scheduler
     {
-        public static readonly Scheduler MainThread = new Scheduler(false);
+        internal static readonly Scheduler MainThread = new Scheduler(false);
         public static readonly Scheduler MainThreadIgnoreTimeScale = new Scheduler(true);
 
         internal readonly bool ignoreTimeScale;
@@ -92,17 +92,17 @@ namespace UniRx
     {
         /// <summary>Runs the coroutine on the dispatcher when subscribed; emits Unit and completes when it ends,
         /// sends its exception as an error, and stops it when disposed.</summary>
-        public static IObservable<Unit> FromCoroutine(Func<IEnumerator> coroutine, bool publishEveryYield = false)
+        public static IObservable<Unit> FromCoroutine(Func<IEnumerator> coroutine)
         {
             return new AnonymousObservable<Unit>(observer =>
             {
                 var cancel = new Cancel();
-                MainThreadDispatcher.Run(Wrap(coroutine(), observer, cancel, publishEveryYield));
+                MainThreadDispatcher.Run(Wrap(coroutine(), observer, cancel));
                 return cancel;
             });
         }
 
-        static IEnumerator Wrap(IEnumerator routine, IObserver<Unit> observer, Cancel cancel, bool publishEveryYield)
+        static IEnumerator Wrap(IEnumerator routine, IObserver<Unit> observer, Cancel cancel)
         {
             while (true)
             {
@@ -116,18 +116,15 @@ namespace UniRx
                 }
                 if (cancel.disposed) yield break;
                 if (!hasNext) break;
-                if (publishEveryYield) observer.OnNext(Unit.Default);
                 yield return routine.Current;
             }
-            if (!publishEveryYield) observer.OnNext(Unit.Default);
+            observer.OnNext(Unit.Default);
             observer.OnCompleted();
         }
 
         /// <summary>Emits 0 once after dueTime and completes.</summary>
         public static IObservable<long> Timer(TimeSpan dueTime, Scheduler scheduler)
             => Ticking((float)dueTime.TotalSeconds, scheduler ?? Scheduler.MainThread, false);
-
-        public static IObservable<long> Timer(TimeSpan dueTime) => Timer(dueTime, Scheduler.MainThread);
 
         /// <summary>Emits 0, 1, 2… once every period (at most once a frame) until disposed.</summary>
         public static IObservable<long> Interval(TimeSpan period, Scheduler scheduler)
@@ -224,9 +221,8 @@ namespace UniRx
         public static IDisposable Subscribe<T>(this IObservable<T> source) => Subscribe(source, null, null, null);
         public static IDisposable Subscribe<T>(this IObservable<T> source, Action<T> onNext) => Subscribe(source, onNext, null, null);
         public static IDisposable Subscribe<T>(this IObservable<T> source, Action<T> onNext, Action<Exception> onError) => Subscribe(source, onNext, onError, null);
-        public static IDisposable Subscribe<T>(this IObservable<T> source, Action<T> onNext, Action onCompleted) => Subscribe(source, onNext, null, onCompleted);
 
-        public static IDisposable Subscribe<T>(this IObservable<T> source, Action<T> onNext, Action<Exception> onError, Action onCompleted)
+        static IDisposable Subscribe<T>(IObservable<T> source, Action<T> onNext, Action<Exception> onError, Action onCompleted)
         {
             var observer = new Observer<T>(onNext, onError, onCompleted);
             var cancel = new Cancel();
