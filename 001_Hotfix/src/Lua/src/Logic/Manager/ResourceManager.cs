@@ -8,8 +8,6 @@ using Hotfix.Core;
 using Hash128 = UnityEngine.Hash128;
 using Newtonsoft.Json;
 using UnityEngine.Networking;
-using LZ4;
-using evvatroprotobuf;
 using UnityEngine.U2D;
 using UnityEngine.UI;
 using Debug = UnityEngine.Debug;
