@@ -3,7 +3,6 @@ using UnityEngine;
 using TMPro;
 using DG.Tweening;
 using System;
-using Elravex.Common;
 
 public class SelectServerPanel : UIPanel, IUIGeneral
 {
