@@ -79,3 +79,49 @@ public class ConfigTableTests
         Assert.Throws<SerializationException>(() => new cfg.Other.TbGlobConfig(empty));
     }
 }
+
+[Collection("Game")]
+public class ConfigManagerTests
+{
+    static cfg.ConfigManager Config()
+    {
+        var config = Manager<cfg.ConfigManager>.Instance;
+        config.Init();
+        return config;
+    }
+
+    [Fact]
+    public void EveryTableLoadsByItsNameFromTheShippedBundle()
+    {
+        var config = Config();
+        foreach (var get in typeof(cfg.ConfigManager).GetMethods())
+        {
+            if (get.Name.StartsWith("GetTb") && get.GetParameters().Length == 0)
+            {
+                Assert.True(get.Invoke(config, null) != null, get.Name);
+            }
+        }
+        Assert.Same(config.GetTbItemConfig(), config.GetTbItemConfig());
+    }
+
+    [Fact]
+    public void MissingTableFileIsNullAndLogged()
+    {
+        var config = Config();
+        var errors = new List<string>();
+        UnityEngine.Application.LogCallback onLog = (text, stack, type) =>
+        {
+            if (type == UnityEngine.LogType.Error) errors.Add(text);
+        };
+        UnityEngine.Application.logMessageReceived += onLog;
+        try
+        {
+            Assert.Null(config.loadConfigByte("item_tbnosuchconfig"));
+        }
+        finally
+        {
+            UnityEngine.Application.logMessageReceived -= onLog;
+        }
+        Assert.Contains(errors, e => e.Contains("item_tbnosuchconfig"));
+    }
+}
