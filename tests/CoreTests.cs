@@ -1,0 +1,205 @@
+using System;
+using System.Collections.Generic;
+using Hotfix.Core;
+using TMPro;
+using UnityEngine;
+using Xunit;
+
+// The core framework: events, managers and the UI framework, through the hotfix copy the tests reference.
+[Collection("Game")]
+public class CoreTests
+{
+    private static void RunUntil(Func<bool> done, int maxFrames = 10)
+    {
+        for (int i = 0; i < maxFrames && !done(); i++)
+        {
+            EngineLoop.RunFrame();
+        }
+        Assert.True(done());
+    }
+
+    [Fact]
+    public void MEventDispatchesInOrderAndAHandleRemovesItsListener()
+    {
+        var calls = new List<string>();
+        var evt = MEvent<int, string>.Create();
+        MEventHandle first = null;
+        first = evt.Add((n, s) => { calls.Add("first" + n + s); first.Destroy(); });
+        evt.Add((n, s) => calls.Add("second" + n + s));
+
+        evt.Dispatch(1, "a");
+        evt.Dispatch(2, "b");
+
+        // the first listener removed itself while the event was dispatching; the second still ran that time
+        Assert.Equal(new[] { "first1a", "second1a", "second2b" }, calls);
+    }
+
+    private class CoreTestManager : Manager<CoreTestManager>
+    {
+        public int inits, disconnects, destroys;
+        public MEvent<int> OnEvent;
+
+        protected override void OnInit() { inits++; OnEvent = MEvent<int>.Create(); }
+        protected override void OnDisConnect() { disconnects++; }
+        protected override void OnDestroy() { destroys++; }
+    }
+
+    [Fact]
+    public void ManagerLifecycleFollowsTheCleanupOfAReLogin()
+    {
+        var manager = Manager<CoreTestManager>.Instance;
+        manager.Init();
+        manager.Init();
+        Assert.Equal(1, manager.inits);
+
+        EventCenter.Instance.OnDisconnect.Dispatch();
+        Assert.Equal(1, manager.disconnects);
+
+        int heard = 0;
+        var source = MEvent.Create();
+        manager.TrustEventHandle(source.Add(() => heard++));
+
+        // GameManagerHotfix.CleanAction: destroy all, free all, unlock, then the login comes back up
+        ManagerMaster.DestroyAllManager();
+        Assert.Equal(1, manager.destroys);
+        source.Dispatch();
+        Assert.Equal(0, heard);
+        EventCenter.Instance.OnDisconnect.Dispatch();
+        Assert.Equal(1, manager.disconnects);
+
+        ManagerMaster.FreeAllInstance();
+        var fresh = Manager<CoreTestManager>.Instance;
+        Assert.NotSame(manager, fresh);
+        fresh.Init();
+        Assert.Equal(0, fresh.inits);
+        ManagerMaster.Lock = false;
+        fresh.Init();
+        Assert.Equal(1, fresh.inits);
+    }
+
+    private abstract class TestPanel : UIPanel, IUIGeneral
+    {
+        public int shows, destroys, customRepels, customCancels;
+
+        protected TestPanel(EUIRepelType repel, EUIRepelType beRepel, int group) : base(EUILayer.Normal, repel, beRepel)
+        {
+            customRepelGroupId = group;
+        }
+
+        public string GetResPath() { return "assets/res/prefabs/ui/panels/coretests/" + GetType().Name.ToLower() + ".prefab"; }
+        public void InitGeneralObjects(GameObject collectorObj) { }
+        public void InitGeneralObjects(ReferenceCollector collector) { }
+        public void ClearGeneralObjects() { }
+        protected override void OnShow() { shows++; }
+        protected override void OnDestroy() { destroys++; }
+        protected override void OnCustomRepel() { customRepels++; }
+        protected override void OnCustomCancelRepel() { customCancels++; }
+    }
+
+    // flags as a full-screen panel declares them (OfflineTradeBuyPanel, (EUIRepelType)60 / 62)
+    private class StackablePanel : TestPanel
+    {
+        public StackablePanel() : base(EUIRepelType.Closable | EUIRepelType.Pausable | EUIRepelType.HideOther | EUIRepelType.Fixed,
+            EUIRepelType.Stackable | EUIRepelType.Closable | EUIRepelType.Pausable | EUIRepelType.HideOther | EUIRepelType.Fixed, 0) { }
+    }
+
+    private class FullScreenPanel : TestPanel
+    {
+        public FullScreenPanel() : base(EUIRepelType.Closable | EUIRepelType.Pausable | EUIRepelType.HideOther | EUIRepelType.Fixed,
+            EUIRepelType.Stackable | EUIRepelType.Closable | EUIRepelType.Pausable | EUIRepelType.HideOther | EUIRepelType.Fixed, 511) { }
+    }
+
+    // (EUIRepelType)60 / 12 as BackPackPanel declares them: closed, not stacked, by a full-screen panel
+    private class ClosablePanel : TestPanel
+    {
+        public ClosablePanel() : base(EUIRepelType.Closable | EUIRepelType.Pausable | EUIRepelType.HideOther | EUIRepelType.Fixed,
+            EUIRepelType.Closable | EUIRepelType.Pausable, 0) { }
+    }
+
+    // a sidebar: no flags, only a custom repel group
+    private class SidebarPanel : TestPanel
+    {
+        public SidebarPanel() : base(EUIRepelType.None, EUIRepelType.None, 256) { }
+    }
+
+    [Fact]
+    public void OpeningAPanelHidesStacksOrClosesTheOthersByTheirFlagsAndClosingRestoresThem()
+    {
+        UIManager.Init();
+        var stacked = UIManager.GetUIPanel<StackablePanel>();
+        var closable = UIManager.GetUIPanel<ClosablePanel>();
+        var sidebar = UIManager.GetUIPanel<SidebarPanel>();
+        var full = UIManager.GetUIPanel<FullScreenPanel>();
+        stacked.Open();
+        sidebar.Open();
+        RunUntil(() => stacked.eUIState == EUIState.Open && sidebar.eUIState == EUIState.Open);
+        Assert.Equal("Normal", stacked.transform.parent.name);
+
+        // a bag-like panel hides the stackable one under it
+        closable.Open();
+        RunUntil(() => closable.eUIState == EUIState.Open);
+        Assert.False(stacked.active);
+
+        // a full-screen panel closes the bag (not stackable), keeps the stacked one hidden, repels the sidebar's group
+        full.Open();
+        RunUntil(() => full.eUIState == EUIState.Open);
+        Assert.Equal(EUIState.Destroy, closable.eUIState);
+        Assert.Equal(1, closable.destroys);
+        Assert.Equal(EUIState.Open, stacked.eUIState);
+        Assert.False(stacked.active);
+        Assert.True(sidebar.active);
+        Assert.Equal(1, sidebar.customRepels);
+
+        full.Close();
+        Assert.True(stacked.active);
+        Assert.Equal(1, sidebar.customCancels);
+        Assert.Equal(1, stacked.shows);
+
+        stacked.Close();
+        sidebar.Close();
+        Assert.Null(stacked.gameObject);
+        Assert.Equal(EUIState.Destroy, stacked.eUIState);
+    }
+
+    [Fact]
+    public void AMissingPrefabOpensOnABlankLayoutThatTheGeneratedBindingFills()
+    {
+        // Com_ItemAttributes binds twenty nested Com_EquipAttr layouts through ExportUI
+        GameObject go = UIPlaceholder.Create(typeof(Com_ItemAttributes), null);
+        var attributes = new Com_ItemAttributes();
+        attributes.InitGeneralObjects(go);
+
+        Assert.NotNull(attributes.m_Com_Rss.m_Txt_Attr);
+        Assert.Equal("m_Txt_Attr", attributes.m_Com_Rss.m_Txt_Attr.name);
+        Assert.Equal("m_Com_Rss", attributes.m_Com_Rss.collector.name);
+        Assert.Same(go.transform, attributes.m_Com_Rss.collector.transform.parent);
+        Assert.NotSame(attributes.m_Com_AttackPower.m_Obj_Up, attributes.m_Com_Rss.m_Obj_Up);
+
+        // a clone of the layout binds to the clone's own objects
+        var clone = UnityEngine.Object.Instantiate(go);
+        var cloned = new Com_ItemAttributes();
+        cloned.InitGeneralObjects(clone);
+        Assert.Same(clone.transform, cloned.m_Com_Rss.collector.transform.parent);
+        UnityEngine.Object.Destroy(go);
+        UnityEngine.Object.Destroy(clone);
+    }
+
+    [Fact]
+    public void ABlankLayoutCarriesTheComponentsItsBindingCastsTo()
+    {
+        GameObject go = UIPlaceholder.Create(typeof(Com_PanelBar), null);
+        var bar = new Com_PanelBar();
+        bar.InitGeneralObjects(go);
+
+        Assert.IsType<CustomButton>(bar.m_Btn_Add);
+        Assert.IsType<TextMeshProUGUI>(bar.m_Txt_AddValue);
+        int clicks = 0;
+        bar.m_Btn_Add.SetClickListener(btn => clicks++);
+        bar.m_Btn_Add.OnPointerClick(null);
+        Assert.Equal(1, clicks);
+        bar.m_Btn_Add.interactable = false;
+        bar.m_Btn_Add.OnPointerClick(null);
+        Assert.Equal(1, clicks);
+        UnityEngine.Object.Destroy(go);
+    }
+}
