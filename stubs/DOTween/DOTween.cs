@@ -83,7 +83,14 @@ namespace DG.Tweening
             foreach (var t in Snapshot())
             {
                 if (!t.active || !t.isPlaying || t.updateType != type || t.sequenceParent != null) continue;
-                t.Advance((t.isIndependentUpdate ? unscaledDeltaTime : deltaTime) * DOTween.timeScale);
+                try { t.Advance((t.isIndependentUpdate ? unscaledDeltaTime : deltaTime) * DOTween.timeScale); }
+                catch (System.Exception ex)
+                {
+                    // like DOTween's safe mode: a tween whose target is gone or whose callback fails is killed, the others go on
+                    Debug.LogWarning("DOTween: a tween failed and was killed: " + ex.Message);
+                    try { t.KillInternal(); }
+                    catch (System.Exception onKillError) { Debug.LogException(onKillError); }
+                }
             }
         }
     }
