@@ -103,7 +103,7 @@ namespace DG.Tweening
                 completedLoops = loops;
                 onStepComplete?.Invoke();
                 onComplete?.Invoke();
-                if (autoKill && active && sequenceParent == null) KillInternal();
+                if (autoKill && active && isComplete && sequenceParent == null) KillInternal();
             }
             else if (to <= 0 && isBackwards && from > 0)
             {
