@@ -17,7 +17,7 @@ namespace Elravex
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
         public static pbr::MessageDescriptor Descriptor {
-            get { return global::Elravex.GameReflection.Descriptor.MessageTypes[409]; }
+            get { return global::GameReflection.Descriptor.MessageTypes[409]; }
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -220,7 +220,7 @@ namespace Elravex
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
         public static pbr::MessageDescriptor Descriptor {
-            get { return global::Elravex.GameReflection.Descriptor.MessageTypes[410]; }
+            get { return global::GameReflection.Descriptor.MessageTypes[410]; }
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -401,7 +401,7 @@ namespace Elravex
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
         public static pbr::MessageDescriptor Descriptor {
-            get { return global::Elravex.GameReflection.Descriptor.MessageTypes[411]; }
+            get { return global::GameReflection.Descriptor.MessageTypes[411]; }
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -470,12 +470,12 @@ namespace Elravex
 
         /// <summary>Field number for the "awards" field.</summary>
         public const int AwardsFieldNumber = 4;
-        private static readonly pb::FieldCodec<global::Elravex.Proto_AwardData> _repeated_awards_codec
-            = pb::FieldCodec.ForMessage(34, global::Elravex.Proto_AwardData.Parser);
-        private readonly pbc::RepeatedField<global::Elravex.Proto_AwardData> awards_ = new pbc::RepeatedField<global::Elravex.Proto_AwardData>();
+        private static readonly pb::FieldCodec<global::Proto_AwardData> _repeated_awards_codec
+            = pb::FieldCodec.ForMessage(34, global::Proto_AwardData.Parser);
+        private readonly pbc::RepeatedField<global::Proto_AwardData> awards_ = new pbc::RepeatedField<global::Proto_AwardData>();
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
-        public pbc::RepeatedField<global::Elravex.Proto_AwardData> Awards {
+        public pbc::RepeatedField<global::Proto_AwardData> Awards {
             get { return awards_; }
         }
 

@@ -29,7 +29,7 @@ namespace Proto {
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::Proto.GameReflection.Descriptor.MessageTypes[177]; }
+      get { return global::GameReflection.Descriptor.MessageTypes[177]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -113,11 +113,11 @@ namespace Proto {
 
     /// <summary>Field number for the "SelfInfo" field.</summary>
     public const int SelfInfoFieldNumber = 4;
-    private global::Proto.Proto_FamilySelfInfo selfInfo_;
+    private global::Proto_FamilySelfInfo selfInfo_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
-    public global::Proto.Proto_FamilySelfInfo SelfInfo {
+    public global::Proto_FamilySelfInfo SelfInfo {
       get { return selfInfo_; }
       set {
         selfInfo_ = value;
@@ -441,7 +441,7 @@ namespace Proto {
       }
       if (other.selfInfo_ != null) {
         if (selfInfo_ == null) {
-          SelfInfo = new global::Proto.Proto_FamilySelfInfo();
+          SelfInfo = new global::Proto_FamilySelfInfo();
         }
         SelfInfo.MergeFrom(other.SelfInfo);
       }
@@ -531,7 +531,7 @@ namespace Proto {
           }
           case 34: {
             if (selfInfo_ == null) {
-              SelfInfo = new global::Proto.Proto_FamilySelfInfo();
+              SelfInfo = new global::Proto_FamilySelfInfo();
             }
             input.ReadMessage(SelfInfo);
             break;

@@ -24,7 +24,7 @@ namespace Proto {
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::Proto.GameReflection.Descriptor.MessageTypes[99]; }
+      get { return global::GameReflection.Descriptor.MessageTypes[99]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -93,11 +93,11 @@ namespace Proto {
 
     /// <summary>Field number for the "equips" field.</summary>
     public const int EquipsFieldNumber = 3;
-    private global::Proto.Proto_EquipData equips_;
+    private global::Proto_EquipData equips_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
-    public global::Proto.Proto_EquipData Equips {
+    public global::Proto_EquipData Equips {
       get { return equips_; }
       set {
         equips_ = value;
@@ -387,7 +387,7 @@ namespace Proto {
       }
       if (other.equips_ != null) {
         if (equips_ == null) {
-          Equips = new global::Proto.Proto_EquipData();
+          Equips = new global::Proto_EquipData();
         }
         Equips.MergeFrom(other.Equips);
       }
@@ -445,7 +445,7 @@ namespace Proto {
           }
           case 26: {
             if (equips_ == null) {
-              Equips = new global::Proto.Proto_EquipData();
+              Equips = new global::Proto_EquipData();
             }
             input.ReadMessage(Equips);
             break;

@@ -45,7 +45,7 @@ namespace Hotfix
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
 		[global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
 		public static pbr::MessageDescriptor Descriptor {
-			get { return global::Hotfix.GameReflection.Descriptor.MessageTypes[310]; }
+			get { return global::GameReflection.Descriptor.MessageTypes[310]; }
 		}
 
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]

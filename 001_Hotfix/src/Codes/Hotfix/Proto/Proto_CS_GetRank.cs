@@ -39,7 +39,7 @@ namespace Hotfix
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
 		[global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
 		public static pbr::MessageDescriptor Descriptor {
-			get { return global::Hotfix.GameReflection.Descriptor.MessageTypes[309]; }
+			get { return global::GameReflection.Descriptor.MessageTypes[309]; }
 		}
 
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]

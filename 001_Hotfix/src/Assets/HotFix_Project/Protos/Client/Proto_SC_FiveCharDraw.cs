@@ -23,7 +23,7 @@ namespace Proto {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::Proto.GameReflection.Descriptor.MessageTypes[418]; }
+      get { return global::GameReflection.Descriptor.MessageTypes[418]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -98,34 +98,34 @@ namespace Proto {
 
     /// <summary>Field number for the "left_pools" field.</summary>
     public const int LeftPoolsFieldNumber = 4;
-    private static readonly pb::FieldCodec<global::Proto.Proto_AwardData> _repeated_leftPools_codec
-        = pb::FieldCodec.ForMessage(34, global::Proto.Proto_AwardData.Parser);
-    private readonly pbc::RepeatedField<global::Proto.Proto_AwardData> leftPools_ = new pbc::RepeatedField<global::Proto.Proto_AwardData>();
+    private static readonly pb::FieldCodec<global::Proto_AwardData> _repeated_leftPools_codec
+        = pb::FieldCodec.ForMessage(34, global::Proto_AwardData.Parser);
+    private readonly pbc::RepeatedField<global::Proto_AwardData> leftPools_ = new pbc::RepeatedField<global::Proto_AwardData>();
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
-    public pbc::RepeatedField<global::Proto.Proto_AwardData> LeftPools {
+    public pbc::RepeatedField<global::Proto_AwardData> LeftPools {
       get { return leftPools_; }
     }
 
     /// <summary>Field number for the "draw_infos" field.</summary>
     public const int DrawInfosFieldNumber = 5;
-    private static readonly pb::FieldCodec<global::Proto.Proto_AwardData> _repeated_drawInfos_codec
-        = pb::FieldCodec.ForMessage(42, global::Proto.Proto_AwardData.Parser);
-    private readonly pbc::RepeatedField<global::Proto.Proto_AwardData> drawInfos_ = new pbc::RepeatedField<global::Proto.Proto_AwardData>();
+    private static readonly pb::FieldCodec<global::Proto_AwardData> _repeated_drawInfos_codec
+        = pb::FieldCodec.ForMessage(42, global::Proto_AwardData.Parser);
+    private readonly pbc::RepeatedField<global::Proto_AwardData> drawInfos_ = new pbc::RepeatedField<global::Proto_AwardData>();
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
-    public pbc::RepeatedField<global::Proto.Proto_AwardData> DrawInfos {
+    public pbc::RepeatedField<global::Proto_AwardData> DrawInfos {
       get { return drawInfos_; }
     }
 
     /// <summary>Field number for the "wish_lists" field.</summary>
     public const int WishListsFieldNumber = 6;
-    private static readonly pb::FieldCodec<global::Proto.Proto_AwardData> _repeated_wishLists_codec
-        = pb::FieldCodec.ForMessage(50, global::Proto.Proto_AwardData.Parser);
-    private readonly pbc::RepeatedField<global::Proto.Proto_AwardData> wishLists_ = new pbc::RepeatedField<global::Proto.Proto_AwardData>();
+    private static readonly pb::FieldCodec<global::Proto_AwardData> _repeated_wishLists_codec
+        = pb::FieldCodec.ForMessage(50, global::Proto_AwardData.Parser);
+    private readonly pbc::RepeatedField<global::Proto_AwardData> wishLists_ = new pbc::RepeatedField<global::Proto_AwardData>();
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
-    public pbc::RepeatedField<global::Proto.Proto_AwardData> WishLists {
+    public pbc::RepeatedField<global::Proto_AwardData> WishLists {
       get { return wishLists_; }
     }
 

@@ -14,7 +14,7 @@ namespace Client.Hotfix
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
         public static pbr::MessageDescriptor Descriptor {
-            get { return global::Client.Hotfix.GameReflection.Descriptor.MessageTypes[311]; }
+            get { return global::GameReflection.Descriptor.MessageTypes[311]; }
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

@@ -25,11 +25,11 @@ namespace Proto
 
 		/// <summary>Field number for the "item" field.</summary>
 		public const int ItemFieldNumber = 4;
-		private Proto.Proto_ItemData item_;
+		private global::Proto_ItemData item_;
 
 		/// <summary>Field number for the "pet" field.</summary>
 		public const int PetFieldNumber = 5;
-		private Proto.Proto_PetInfo pet_;
+		private global::Proto_PetInfo pet_;
 
 		/// <summary>Field number for the "pric" field.</summary>
 		public const int PricFieldNumber = 6;
@@ -46,7 +46,7 @@ namespace Proto
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
 		[global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
 		public static pbr::MessageDescriptor Descriptor {
-			get { return global::Proto.GameReflection.Descriptor.MessageTypes[344]; }
+			get { return global::GameReflection.Descriptor.MessageTypes[344]; }
 		}
 
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -108,7 +108,7 @@ namespace Proto
 
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
 		[global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
-		public Proto.Proto_ItemData Item {
+		public global::Proto_ItemData Item {
 			get { return item_; }
 			set {
 				item_ = value;
@@ -117,7 +117,7 @@ namespace Proto
 
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
 		[global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
-		public global::Proto.Proto_PetInfo Pet {
+		public global::Proto_PetInfo Pet {
 			get { return pet_; }
 			set {
 				pet_ = value;
@@ -280,13 +280,13 @@ namespace Proto
 			}
 			if (other.item_ != null) {
 				if (item_ == null) {
-					Item = new global::Proto.Proto_ItemData();
+					Item = new global::Proto_ItemData();
 				}
 				Item.MergeFrom(other.Item);
 			}
 			if (other.pet_ != null) {
 				if (pet_ == null) {
-					Pet = new global::Proto.Proto_PetInfo();
+					Pet = new global::Proto_PetInfo();
 				}
 				Pet.MergeFrom(other.Pet);
 			}
@@ -328,14 +328,14 @@ namespace Proto
 					}
 					case 34: {
 						if (item_ == null) {
-							Item = new global::Proto.Proto_ItemData();
+							Item = new global::Proto_ItemData();
 						}
 						input.ReadMessage(Item);
 						break;
 					}
 					case 42: {
 						if (pet_ == null) {
-							Pet = new global::Proto.Proto_PetInfo();
+							Pet = new global::Proto_PetInfo();
 						}
 						input.ReadMessage(Pet);
 						break;
@@ -403,7 +403,7 @@ namespace Proto
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
 		[global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
 		public static pbr::MessageDescriptor Descriptor {
-			get { return global::Proto.GameReflection.Descriptor.MessageTypes[345]; }
+			get { return global::GameReflection.Descriptor.MessageTypes[345]; }
 		}
 
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]

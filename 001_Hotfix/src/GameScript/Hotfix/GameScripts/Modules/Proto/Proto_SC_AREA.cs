@@ -22,7 +22,7 @@ namespace Cscmsg {
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
 		[global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
 		public static pbr::MessageDescriptor Descriptor {
-			get { return global::Cscmsg.GameReflection.Descriptor.MessageTypes[151]; }
+			get { return global::GameReflection.Descriptor.MessageTypes[151]; }
 		}
 
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -134,54 +134,54 @@ namespace Cscmsg {
 
 		/// <summary>Field number for the "item1" field.</summary>
 		public const int Item1FieldNumber = 7;
-		private readonly static pb::FieldCodec<global::Cscmsg.Proto_ItemData> _repeated_item1_codec
-            = pb::FieldCodec.ForMessage(58, global::Cscmsg.Proto_ItemData.Parser);
-		private readonly pbc::RepeatedField<global::Cscmsg.Proto_ItemData> item1_ = new pbc::RepeatedField<global::Cscmsg.Proto_ItemData>();
+		private readonly static pb::FieldCodec<global::Proto_ItemData> _repeated_item1_codec
+            = pb::FieldCodec.ForMessage(58, global::Proto_ItemData.Parser);
+		private readonly pbc::RepeatedField<global::Proto_ItemData> item1_ = new pbc::RepeatedField<global::Proto_ItemData>();
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
 		[global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
-		public pbc::RepeatedField<global::Cscmsg.Proto_ItemData> Item1 {
+		public pbc::RepeatedField<global::Proto_ItemData> Item1 {
 			get { return item1_; }
 		}
 
 		/// <summary>Field number for the "item2" field.</summary>
 		public const int Item2FieldNumber = 8;
-		private readonly static pb::FieldCodec<global::Cscmsg.Proto_ItemData> _repeated_item2_codec
-            = pb::FieldCodec.ForMessage(66, global::Cscmsg.Proto_ItemData.Parser);
-		private readonly pbc::RepeatedField<global::Cscmsg.Proto_ItemData> item2_ = new pbc::RepeatedField<global::Cscmsg.Proto_ItemData>();
+		private readonly static pb::FieldCodec<global::Proto_ItemData> _repeated_item2_codec
+            = pb::FieldCodec.ForMessage(66, global::Proto_ItemData.Parser);
+		private readonly pbc::RepeatedField<global::Proto_ItemData> item2_ = new pbc::RepeatedField<global::Proto_ItemData>();
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
 		[global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
-		public pbc::RepeatedField<global::Cscmsg.Proto_ItemData> Item2 {
+		public pbc::RepeatedField<global::Proto_ItemData> Item2 {
 			get { return item2_; }
 		}
 
 		/// <summary>Field number for the "item3" field.</summary>
 		public const int Item3FieldNumber = 9;
-		private readonly static pb::FieldCodec<global::Cscmsg.Proto_ItemData> _repeated_item3_codec
-            = pb::FieldCodec.ForMessage(74, global::Cscmsg.Proto_ItemData.Parser);
-		private readonly pbc::RepeatedField<global::Cscmsg.Proto_ItemData> item3_ = new pbc::RepeatedField<global::Cscmsg.Proto_ItemData>();
+		private readonly static pb::FieldCodec<global::Proto_ItemData> _repeated_item3_codec
+            = pb::FieldCodec.ForMessage(74, global::Proto_ItemData.Parser);
+		private readonly pbc::RepeatedField<global::Proto_ItemData> item3_ = new pbc::RepeatedField<global::Proto_ItemData>();
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
 		[global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
-		public pbc::RepeatedField<global::Cscmsg.Proto_ItemData> Item3 {
+		public pbc::RepeatedField<global::Proto_ItemData> Item3 {
 			get { return item3_; }
 		}
 
 		/// <summary>Field number for the "itemhave" field.</summary>
 		public const int ItemhaveFieldNumber = 10;
-		private readonly static pb::FieldCodec<global::Cscmsg.Proto_ItemData> _repeated_itemhave_codec
-            = pb::FieldCodec.ForMessage(82, global::Cscmsg.Proto_ItemData.Parser);
-		private readonly pbc::RepeatedField<global::Cscmsg.Proto_ItemData> itemhave_ = new pbc::RepeatedField<global::Cscmsg.Proto_ItemData>();
+		private readonly static pb::FieldCodec<global::Proto_ItemData> _repeated_itemhave_codec
+            = pb::FieldCodec.ForMessage(82, global::Proto_ItemData.Parser);
+		private readonly pbc::RepeatedField<global::Proto_ItemData> itemhave_ = new pbc::RepeatedField<global::Proto_ItemData>();
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
 		[global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
-		public pbc::RepeatedField<global::Cscmsg.Proto_ItemData> Itemhave {
+		public pbc::RepeatedField<global::Proto_ItemData> Itemhave {
 			get { return itemhave_; }
 		}
 
 		/// <summary>Field number for the "needitem" field.</summary>
 		public const int NeeditemFieldNumber = 11;
-		private global::Cscmsg.Proto_ItemData needitem_;
+		private global::Proto_ItemData needitem_;
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute]
 		[global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
-		public global::Cscmsg.Proto_ItemData Needitem {
+		public global::Proto_ItemData Needitem {
 			get { return needitem_; }
 			set {
 				needitem_ = value;
@@ -418,7 +418,7 @@ namespace Cscmsg {
 			itemhave_.Add(other.itemhave_);
 			if (other.needitem_ != null) {
 				if (needitem_ == null) {
-					Needitem = new global::Cscmsg.Proto_ItemData();
+					Needitem = new global::Proto_ItemData();
 				}
 				Needitem.MergeFrom(other.Needitem);
 			}
@@ -507,7 +507,7 @@ namespace Cscmsg {
 					}
 					case 90: {
 						if (needitem_ == null) {
-							Needitem = new global::Cscmsg.Proto_ItemData();
+							Needitem = new global::Proto_ItemData();
 						}
 						input.ReadMessage(Needitem);
 						break;

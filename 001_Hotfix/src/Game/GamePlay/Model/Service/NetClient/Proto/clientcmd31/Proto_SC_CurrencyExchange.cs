@@ -23,7 +23,7 @@ namespace com.proto.game {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::com.proto.game.GameReflection.Descriptor.MessageTypes[470]; }
+      get { return global::GameReflection.Descriptor.MessageTypes[470]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -73,13 +73,13 @@ namespace com.proto.game {
 
     /// <summary>Field number for the "exchangedCurrencyType" field.</summary>
     public const int ExchangedCurrencyTypeFieldNumber = 2;
-    private global::com.proto.game.PROTO_CURRENCY exchangedCurrencyType_ = global::com.proto.game.PROTO_CURRENCY.GMAX;
+    private global::PROTO_CURRENCY exchangedCurrencyType_ = global::PROTO_CURRENCY.PROTO_CURRENCY_GOLD;
     /// <summary>
     ///兑换货币类型
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
-    public global::com.proto.game.PROTO_CURRENCY ExchangedCurrencyType {
+    public global::PROTO_CURRENCY ExchangedCurrencyType {
       get { return exchangedCurrencyType_; }
       set {
         exchangedCurrencyType_ = value;
@@ -103,13 +103,13 @@ namespace com.proto.game {
 
     /// <summary>Field number for the "targetCurrencyType" field.</summary>
     public const int TargetCurrencyTypeFieldNumber = 4;
-    private global::com.proto.game.PROTO_CURRENCY targetCurrencyType_ = global::com.proto.game.PROTO_CURRENCY.GMAX;
+    private global::PROTO_CURRENCY targetCurrencyType_ = global::PROTO_CURRENCY.PROTO_CURRENCY_GOLD;
     /// <summary>
     ///展示的目标货币类型
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
-    public global::com.proto.game.PROTO_CURRENCY TargetCurrencyType {
+    public global::PROTO_CURRENCY TargetCurrencyType {
       get { return targetCurrencyType_; }
       set {
         targetCurrencyType_ = value;
@@ -188,9 +188,9 @@ namespace com.proto.game {
     public override int GetHashCode() {
       int hash = 1;
       if (Type.Length != 0) hash ^= Type.GetHashCode();
-      if (ExchangedCurrencyType != global::com.proto.game.PROTO_CURRENCY.GMAX) hash ^= ExchangedCurrencyType.GetHashCode();
+      if (ExchangedCurrencyType != global::PROTO_CURRENCY.PROTO_CURRENCY_GOLD) hash ^= ExchangedCurrencyType.GetHashCode();
       if (ExchangedCurrencyAmount != 0) hash ^= ExchangedCurrencyAmount.GetHashCode();
-      if (TargetCurrencyType != global::com.proto.game.PROTO_CURRENCY.GMAX) hash ^= TargetCurrencyType.GetHashCode();
+      if (TargetCurrencyType != global::PROTO_CURRENCY.PROTO_CURRENCY_GOLD) hash ^= TargetCurrencyType.GetHashCode();
       if (Rate != 0) hash ^= Rate.GetHashCode();
       if (RateDescribe.Length != 0) hash ^= RateDescribe.GetHashCode();
       if (KUid.Length != 0) hash ^= KUid.GetHashCode();
@@ -218,7 +218,7 @@ namespace com.proto.game {
         output.WriteRawTag(10);
         output.WriteString(Type);
       }
-      if (ExchangedCurrencyType != global::com.proto.game.PROTO_CURRENCY.GMAX) {
+      if (ExchangedCurrencyType != global::PROTO_CURRENCY.PROTO_CURRENCY_GOLD) {
         output.WriteRawTag(16);
         output.WriteEnum((int) ExchangedCurrencyType);
       }
@@ -226,7 +226,7 @@ namespace com.proto.game {
         output.WriteRawTag(24);
         output.WriteInt32(ExchangedCurrencyAmount);
       }
-      if (TargetCurrencyType != global::com.proto.game.PROTO_CURRENCY.GMAX) {
+      if (TargetCurrencyType != global::PROTO_CURRENCY.PROTO_CURRENCY_GOLD) {
         output.WriteRawTag(32);
         output.WriteEnum((int) TargetCurrencyType);
       }
@@ -254,13 +254,13 @@ namespace com.proto.game {
       if (Type.Length != 0) {
         size += 1 + pb::CodedOutputStream.ComputeStringSize(Type);
       }
-      if (ExchangedCurrencyType != global::com.proto.game.PROTO_CURRENCY.GMAX) {
+      if (ExchangedCurrencyType != global::PROTO_CURRENCY.PROTO_CURRENCY_GOLD) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) ExchangedCurrencyType);
       }
       if (ExchangedCurrencyAmount != 0) {
         size += 1 + pb::CodedOutputStream.ComputeInt32Size(ExchangedCurrencyAmount);
       }
-      if (TargetCurrencyType != global::com.proto.game.PROTO_CURRENCY.GMAX) {
+      if (TargetCurrencyType != global::PROTO_CURRENCY.PROTO_CURRENCY_GOLD) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) TargetCurrencyType);
       }
       if (Rate != 0) {
@@ -287,13 +287,13 @@ namespace com.proto.game {
       if (other.Type.Length != 0) {
         Type = other.Type;
       }
-      if (other.ExchangedCurrencyType != global::com.proto.game.PROTO_CURRENCY.GMAX) {
+      if (other.ExchangedCurrencyType != global::PROTO_CURRENCY.PROTO_CURRENCY_GOLD) {
         ExchangedCurrencyType = other.ExchangedCurrencyType;
       }
       if (other.ExchangedCurrencyAmount != 0) {
         ExchangedCurrencyAmount = other.ExchangedCurrencyAmount;
       }
-      if (other.TargetCurrencyType != global::com.proto.game.PROTO_CURRENCY.GMAX) {
+      if (other.TargetCurrencyType != global::PROTO_CURRENCY.PROTO_CURRENCY_GOLD) {
         TargetCurrencyType = other.TargetCurrencyType;
       }
       if (other.Rate != 0) {
@@ -331,7 +331,7 @@ namespace com.proto.game {
             break;
           }
           case 16: {
-            ExchangedCurrencyType = (global::com.proto.game.PROTO_CURRENCY) input.ReadEnum();
+            ExchangedCurrencyType = (global::PROTO_CURRENCY) input.ReadEnum();
             break;
           }
           case 24: {
@@ -339,7 +339,7 @@ namespace com.proto.game {
             break;
           }
           case 32: {
-            TargetCurrencyType = (global::com.proto.game.PROTO_CURRENCY) input.ReadEnum();
+            TargetCurrencyType = (global::PROTO_CURRENCY) input.ReadEnum();
             break;
           }
           case 40: {
