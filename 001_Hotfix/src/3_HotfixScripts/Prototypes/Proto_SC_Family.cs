@@ -87,11 +87,11 @@ namespace Proto {
 
     /// <summary>Field number for the "FamilyList" field.</summary>
     public const int FamilyListFieldNumber = 2;
-    private global::Proto.Proto_FamilyList familyList_;
+    private global::Proto_FamilyList familyList_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
-    public global::Proto.Proto_FamilyList FamilyList {
+    public global::Proto_FamilyList FamilyList {
       get { return familyList_; }
       set {
         familyList_ = value;
@@ -100,11 +100,11 @@ namespace Proto {
 
     /// <summary>Field number for the "OnlyFamilyInfo" field.</summary>
     public const int OnlyFamilyInfoFieldNumber = 3;
-    private global::Proto.Proto_FamilyListInfo onlyFamilyInfo_;
+    private global::Proto_FamilyListInfo onlyFamilyInfo_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
-    public global::Proto.Proto_FamilyListInfo OnlyFamilyInfo {
+    public global::Proto_FamilyListInfo OnlyFamilyInfo {
       get { return onlyFamilyInfo_; }
       set {
         onlyFamilyInfo_ = value;
@@ -126,11 +126,11 @@ namespace Proto {
 
     /// <summary>Field number for the "MemberInfo" field.</summary>
     public const int MemberInfoFieldNumber = 5;
-    private global::Proto.Proto_FamilyMember memberInfo_;
+    private global::Proto_FamilyMember memberInfo_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
-    public global::Proto.Proto_FamilyMember MemberInfo {
+    public global::Proto_FamilyMember MemberInfo {
       get { return memberInfo_; }
       set {
         memberInfo_ = value;
@@ -139,11 +139,11 @@ namespace Proto {
 
     /// <summary>Field number for the "OnlyMemberInfo" field.</summary>
     public const int OnlyMemberInfoFieldNumber = 6;
-    private global::Proto.Proto_FamilyMemberInfo onlyMemberInfo_;
+    private global::Proto_FamilyMemberInfo onlyMemberInfo_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
-    public global::Proto.Proto_FamilyMemberInfo OnlyMemberInfo {
+    public global::Proto_FamilyMemberInfo OnlyMemberInfo {
       get { return onlyMemberInfo_; }
       set {
         onlyMemberInfo_ = value;
@@ -152,11 +152,11 @@ namespace Proto {
 
     /// <summary>Field number for the "ExperienceInfo" field.</summary>
     public const int ExperienceInfoFieldNumber = 7;
-    private global::Proto.Proto_FamilyExperienceInfo experienceInfo_;
+    private global::Proto_FamilyExperienceInfo experienceInfo_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
-    public global::Proto.Proto_FamilyExperienceInfo ExperienceInfo {
+    public global::Proto_FamilyExperienceInfo ExperienceInfo {
       get { return experienceInfo_; }
       set {
         experienceInfo_ = value;
@@ -165,11 +165,11 @@ namespace Proto {
 
     /// <summary>Field number for the "Taskinfo" field.</summary>
     public const int TaskinfoFieldNumber = 8;
-    private global::Proto.Proto_FamilyTaskInfo taskinfo_;
+    private global::Proto_FamilyTaskInfo taskinfo_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
-    public global::Proto.Proto_FamilyTaskInfo Taskinfo {
+    public global::Proto_FamilyTaskInfo Taskinfo {
       get { return taskinfo_; }
       set {
         taskinfo_ = value;
@@ -178,11 +178,11 @@ namespace Proto {
 
     /// <summary>Field number for the "BuildingInfo" field.</summary>
     public const int BuildingInfoFieldNumber = 9;
-    private global::Proto.Proto_FamilyBuildingInfo buildingInfo_;
+    private global::Proto_FamilyBuildingInfo buildingInfo_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
-    public global::Proto.Proto_FamilyBuildingInfo BuildingInfo {
+    public global::Proto_FamilyBuildingInfo BuildingInfo {
       get { return buildingInfo_; }
       set {
         buildingInfo_ = value;
@@ -191,11 +191,11 @@ namespace Proto {
 
     /// <summary>Field number for the "BossInfo" field.</summary>
     public const int BossInfoFieldNumber = 10;
-    private global::Proto.Proto_FamilyBossInfo bossInfo_;
+    private global::Proto_FamilyBossInfo bossInfo_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
-    public global::Proto.Proto_FamilyBossInfo BossInfo {
+    public global::Proto_FamilyBossInfo BossInfo {
       get { return bossInfo_; }
       set {
         bossInfo_ = value;
@@ -204,23 +204,23 @@ namespace Proto {
 
     /// <summary>Field number for the "DonateLogInfo" field.</summary>
     public const int DonateLogInfoFieldNumber = 11;
-    private static readonly pb::FieldCodec<global::Proto.Proto_FamilyDonateLogInfo> _repeated_donateLogInfo_codec
-        = pb::FieldCodec.ForMessage(90, global::Proto.Proto_FamilyDonateLogInfo.Parser);
-    private readonly pbc::RepeatedField<global::Proto.Proto_FamilyDonateLogInfo> donateLogInfo_ = new pbc::RepeatedField<global::Proto.Proto_FamilyDonateLogInfo>();
+    private static readonly pb::FieldCodec<global::Proto_FamilyDonateLogInfo> _repeated_donateLogInfo_codec
+        = pb::FieldCodec.ForMessage(90, global::Proto_FamilyDonateLogInfo.Parser);
+    private readonly pbc::RepeatedField<global::Proto_FamilyDonateLogInfo> donateLogInfo_ = new pbc::RepeatedField<global::Proto_FamilyDonateLogInfo>();
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
-    public pbc::RepeatedField<global::Proto.Proto_FamilyDonateLogInfo> DonateLogInfo {
+    public pbc::RepeatedField<global::Proto_FamilyDonateLogInfo> DonateLogInfo {
       get { return donateLogInfo_; }
     }
 
     /// <summary>Field number for the "InviteInfo" field.</summary>
     public const int InviteInfoFieldNumber = 12;
-    private global::Proto.Proto_FamilyInviteInfo inviteInfo_;
+    private global::Proto_FamilyInviteInfo inviteInfo_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
-    public global::Proto.Proto_FamilyInviteInfo InviteInfo {
+    public global::Proto_FamilyInviteInfo InviteInfo {
       get { return inviteInfo_; }
       set {
         inviteInfo_ = value;
@@ -429,13 +429,13 @@ namespace Proto {
       }
       if (other.familyList_ != null) {
         if (familyList_ == null) {
-          FamilyList = new global::Proto.Proto_FamilyList();
+          FamilyList = new global::Proto_FamilyList();
         }
         FamilyList.MergeFrom(other.FamilyList);
       }
       if (other.onlyFamilyInfo_ != null) {
         if (onlyFamilyInfo_ == null) {
-          OnlyFamilyInfo = new global::Proto.Proto_FamilyListInfo();
+          OnlyFamilyInfo = new global::Proto_FamilyListInfo();
         }
         OnlyFamilyInfo.MergeFrom(other.OnlyFamilyInfo);
       }
@@ -447,44 +447,44 @@ namespace Proto {
       }
       if (other.memberInfo_ != null) {
         if (memberInfo_ == null) {
-          MemberInfo = new global::Proto.Proto_FamilyMember();
+          MemberInfo = new global::Proto_FamilyMember();
         }
         MemberInfo.MergeFrom(other.MemberInfo);
       }
       if (other.onlyMemberInfo_ != null) {
         if (onlyMemberInfo_ == null) {
-          OnlyMemberInfo = new global::Proto.Proto_FamilyMemberInfo();
+          OnlyMemberInfo = new global::Proto_FamilyMemberInfo();
         }
         OnlyMemberInfo.MergeFrom(other.OnlyMemberInfo);
       }
       if (other.experienceInfo_ != null) {
         if (experienceInfo_ == null) {
-          ExperienceInfo = new global::Proto.Proto_FamilyExperienceInfo();
+          ExperienceInfo = new global::Proto_FamilyExperienceInfo();
         }
         ExperienceInfo.MergeFrom(other.ExperienceInfo);
       }
       if (other.taskinfo_ != null) {
         if (taskinfo_ == null) {
-          Taskinfo = new global::Proto.Proto_FamilyTaskInfo();
+          Taskinfo = new global::Proto_FamilyTaskInfo();
         }
         Taskinfo.MergeFrom(other.Taskinfo);
       }
       if (other.buildingInfo_ != null) {
         if (buildingInfo_ == null) {
-          BuildingInfo = new global::Proto.Proto_FamilyBuildingInfo();
+          BuildingInfo = new global::Proto_FamilyBuildingInfo();
         }
         BuildingInfo.MergeFrom(other.BuildingInfo);
       }
       if (other.bossInfo_ != null) {
         if (bossInfo_ == null) {
-          BossInfo = new global::Proto.Proto_FamilyBossInfo();
+          BossInfo = new global::Proto_FamilyBossInfo();
         }
         BossInfo.MergeFrom(other.BossInfo);
       }
       donateLogInfo_.Add(other.donateLogInfo_);
       if (other.inviteInfo_ != null) {
         if (inviteInfo_ == null) {
-          InviteInfo = new global::Proto.Proto_FamilyInviteInfo();
+          InviteInfo = new global::Proto_FamilyInviteInfo();
         }
         InviteInfo.MergeFrom(other.InviteInfo);
       }
@@ -517,14 +517,14 @@ namespace Proto {
           }
           case 18: {
             if (familyList_ == null) {
-              FamilyList = new global::Proto.Proto_FamilyList();
+              FamilyList = new global::Proto_FamilyList();
             }
             input.ReadMessage(FamilyList);
             break;
           }
           case 26: {
             if (onlyFamilyInfo_ == null) {
-              OnlyFamilyInfo = new global::Proto.Proto_FamilyListInfo();
+              OnlyFamilyInfo = new global::Proto_FamilyListInfo();
             }
             input.ReadMessage(OnlyFamilyInfo);
             break;
@@ -538,42 +538,42 @@ namespace Proto {
           }
           case 42: {
             if (memberInfo_ == null) {
-              MemberInfo = new global::Proto.Proto_FamilyMember();
+              MemberInfo = new global::Proto_FamilyMember();
             }
             input.ReadMessage(MemberInfo);
             break;
           }
           case 50: {
             if (onlyMemberInfo_ == null) {
-              OnlyMemberInfo = new global::Proto.Proto_FamilyMemberInfo();
+              OnlyMemberInfo = new global::Proto_FamilyMemberInfo();
             }
             input.ReadMessage(OnlyMemberInfo);
             break;
           }
           case 58: {
             if (experienceInfo_ == null) {
-              ExperienceInfo = new global::Proto.Proto_FamilyExperienceInfo();
+              ExperienceInfo = new global::Proto_FamilyExperienceInfo();
             }
             input.ReadMessage(ExperienceInfo);
             break;
           }
           case 66: {
             if (taskinfo_ == null) {
-              Taskinfo = new global::Proto.Proto_FamilyTaskInfo();
+              Taskinfo = new global::Proto_FamilyTaskInfo();
             }
             input.ReadMessage(Taskinfo);
             break;
           }
           case 74: {
             if (buildingInfo_ == null) {
-              BuildingInfo = new global::Proto.Proto_FamilyBuildingInfo();
+              BuildingInfo = new global::Proto_FamilyBuildingInfo();
             }
             input.ReadMessage(BuildingInfo);
             break;
           }
           case 82: {
             if (bossInfo_ == null) {
-              BossInfo = new global::Proto.Proto_FamilyBossInfo();
+              BossInfo = new global::Proto_FamilyBossInfo();
             }
             input.ReadMessage(BossInfo);
             break;
@@ -584,7 +584,7 @@ namespace Proto {
           }
           case 98: {
             if (inviteInfo_ == null) {
-              InviteInfo = new global::Proto.Proto_FamilyInviteInfo();
+              InviteInfo = new global::Proto_FamilyInviteInfo();
             }
             input.ReadMessage(InviteInfo);
             break;

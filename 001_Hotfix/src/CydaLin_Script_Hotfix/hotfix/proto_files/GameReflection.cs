@@ -49,10 +49,10 @@ public sealed class Proto_SC_RedPoint : pb::IMessage<Proto_SC_RedPoint>, pb::IBu
 
   /// <summary>Field number for the "type" field.</summary>
   public const int TypeFieldNumber = 1;
-  private global::PROTO_REDPOINT_TYPE type_;
+  private global::PKSG.PROTO_REDPOINT_TYPE type_;
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
   [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
-  public global::PROTO_REDPOINT_TYPE Type {
+  public global::PKSG.PROTO_REDPOINT_TYPE Type {
     get { return type_; }
     set {
       type_ = value;
@@ -142,7 +142,7 @@ public sealed class Proto_SC_RedPoint : pb::IMessage<Proto_SC_RedPoint>, pb::IBu
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
   [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
   void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
-    if (Type != global::PROTO_REDPOINT_TYPE.None) {
+    if (Type != global::PKSG.PROTO_REDPOINT_TYPE.PROTO_REDPOINT_TYPE_ACTIVITY) {
       output.WriteRawTag(8);
       output.WriteEnum((int) Type);
     }
@@ -186,7 +186,7 @@ public sealed class Proto_SC_RedPoint : pb::IMessage<Proto_SC_RedPoint>, pb::IBu
     if (other == null) {
       return;
     }
-    if (other.Type != global::PROTO_REDPOINT_TYPE.None) {
+    if (other.Type != global::PKSG.PROTO_REDPOINT_TYPE.PROTO_REDPOINT_TYPE_ACTIVITY) {
       Type = other.Type;
     }
     dots_.Add(other.dots_);
@@ -218,7 +218,7 @@ public sealed class Proto_SC_RedPoint : pb::IMessage<Proto_SC_RedPoint>, pb::IBu
         _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
         break;
       case 8: {
-        Type = (global::PROTO_REDPOINT_TYPE) input.ReadEnum();
+        Type = (global::PKSG.PROTO_REDPOINT_TYPE) input.ReadEnum();
         break;
       }
       case 18: {
