@@ -962,10 +962,10 @@ public sealed class Proto_PetInfo : pb::IMessage<Proto_PetInfo>
 
     /// <summary>Field number for the "resetInfo" field.</summary>
     public const int ResetInfoFieldNumber = 70;
-    private global::Proto_PetResetInfo resetInfo_;
+    private global::Hotfix.Core.NetProtobuf.Proto_PetResetInfo resetInfo_;
     [System.Diagnostics.DebuggerNonUserCodeAttribute]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
-    public global::Proto_PetResetInfo ResetInfo {
+    public global::Hotfix.Core.NetProtobuf.Proto_PetResetInfo ResetInfo {
       get { return resetInfo_; }
       set {
         resetInfo_ = value;
@@ -2287,7 +2287,7 @@ public sealed class Proto_PetInfo : pb::IMessage<Proto_PetInfo>
       petSkills_.Add(other.petSkills_);
       if (other.resetInfo_ != null) {
         if (resetInfo_ == null) {
-          ResetInfo = new global::Proto_PetResetInfo();
+          ResetInfo = new global::Hotfix.Core.NetProtobuf.Proto_PetResetInfo();
         }
         ResetInfo.MergeFrom(other.ResetInfo);
       }
@@ -2652,7 +2652,7 @@ public sealed class Proto_PetInfo : pb::IMessage<Proto_PetInfo>
           }
           case 562: {
             if (resetInfo_ == null) {
-              ResetInfo = new global::Proto_PetResetInfo();
+              ResetInfo = new global::Hotfix.Core.NetProtobuf.Proto_PetResetInfo();
             }
             input.ReadMessage(ResetInfo);
             break;

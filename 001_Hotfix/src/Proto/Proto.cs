@@ -91,7 +91,7 @@ public sealed class Proto_CS_Shop : pb::IMessage<Proto_CS_Shop>
 
     /// <summary>Field number for the "Curr" field.</summary>
     public const int CurrFieldNumber = 4;
-    private global::PROTO_CURRENCY curr_ = global::PROTO_CURRENCY.PROTO_CURRENCY_NULL;
+    private global::PROTO_CURRENCY curr_ = global::PROTO_CURRENCY.PROTO_CURRENCY_GOLD;
     /// <summary>
     ///货币类型
     /// </summary>
@@ -149,7 +149,7 @@ public sealed class Proto_CS_Shop : pb::IMessage<Proto_CS_Shop>
       if (Type.Length != 0) hash ^= Type.GetHashCode();
       if (infos_ != null) hash ^= Infos.GetHashCode();
       if (TabIndex != 0) hash ^= TabIndex.GetHashCode();
-      if (Curr != global::PROTO_CURRENCY.PROTO_CURRENCY_NULL) hash ^= Curr.GetHashCode();
+      if (Curr != global::PROTO_CURRENCY.PROTO_CURRENCY_GOLD) hash ^= Curr.GetHashCode();
       if (KUid.Length != 0) hash ^= KUid.GetHashCode();
       if (_unknownFields != null) {
         hash ^= _unknownFields.GetHashCode();
@@ -184,7 +184,7 @@ public sealed class Proto_CS_Shop : pb::IMessage<Proto_CS_Shop>
         output.WriteRawTag(24);
         output.WriteInt32(TabIndex);
       }
-      if (Curr != global::PROTO_CURRENCY.PROTO_CURRENCY_NULL) {
+      if (Curr != global::PROTO_CURRENCY.PROTO_CURRENCY_GOLD) {
         output.WriteRawTag(32);
         output.WriteEnum((int) Curr);
       }
@@ -210,7 +210,7 @@ public sealed class Proto_CS_Shop : pb::IMessage<Proto_CS_Shop>
       if (TabIndex != 0) {
         size += 1 + pb::CodedOutputStream.ComputeInt32Size(TabIndex);
       }
-      if (Curr != global::PROTO_CURRENCY.PROTO_CURRENCY_NULL) {
+      if (Curr != global::PROTO_CURRENCY.PROTO_CURRENCY_GOLD) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) Curr);
       }
       if (KUid.Length != 0) {
@@ -240,7 +240,7 @@ public sealed class Proto_CS_Shop : pb::IMessage<Proto_CS_Shop>
       if (other.TabIndex != 0) {
         TabIndex = other.TabIndex;
       }
-      if (other.Curr != global::PROTO_CURRENCY.PROTO_CURRENCY_NULL) {
+      if (other.Curr != global::PROTO_CURRENCY.PROTO_CURRENCY_GOLD) {
         Curr = other.Curr;
       }
       if (other.KUid.Length != 0) {

@@ -77,7 +77,7 @@ public sealed class Proto_ObjData : pb::IMessage<Proto_ObjData>
 
   /// <summary>Field number for the "type" field.</summary>
   public const int TypeFieldNumber = 3;
-  private global::PROTO_CHAR_OBJTYPE type_ = global::PROTO_CHAR_OBJTYPE.OBJTYPE_NONE;
+  private global::PROTO_CHAR_OBJTYPE type_ = global::PROTO_CHAR_OBJTYPE.PROTO_CHAR_OBJTYPE_NULL;
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
   [global::System.CodeDom.Compiler.GeneratedCodeAttribute("protoc", null)]
   public global::PROTO_CHAR_OBJTYPE Type {
@@ -152,7 +152,7 @@ public sealed class Proto_ObjData : pb::IMessage<Proto_ObjData>
     int hash = 1;
     if (Index != 0) hash ^= Index.GetHashCode();
     if (Orderid != 0) hash ^= Orderid.GetHashCode();
-    if (Type != global::PROTO_CHAR_OBJTYPE.OBJTYPE_NONE) hash ^= Type.GetHashCode();
+    if (Type != global::PROTO_CHAR_OBJTYPE.PROTO_CHAR_OBJTYPE_NULL) hash ^= Type.GetHashCode();
     if (char_ != null) hash ^= Char.GetHashCode();
     if (item_ != null) hash ^= Item.GetHashCode();
     if (gold_ != null) hash ^= Gold.GetHashCode();
@@ -185,7 +185,7 @@ public sealed class Proto_ObjData : pb::IMessage<Proto_ObjData>
       output.WriteRawTag(16);
       output.WriteUInt32(Orderid);
     }
-    if (Type != global::PROTO_CHAR_OBJTYPE.OBJTYPE_NONE) {
+    if (Type != global::PROTO_CHAR_OBJTYPE.PROTO_CHAR_OBJTYPE_NULL) {
       output.WriteRawTag(24);
       output.WriteEnum((int) Type);
     }
@@ -216,7 +216,7 @@ public sealed class Proto_ObjData : pb::IMessage<Proto_ObjData>
     if (Orderid != 0) {
       size += 1 + pb::CodedOutputStream.ComputeUInt32Size(Orderid);
     }
-    if (Type != global::PROTO_CHAR_OBJTYPE.OBJTYPE_NONE) {
+    if (Type != global::PROTO_CHAR_OBJTYPE.PROTO_CHAR_OBJTYPE_NULL) {
       size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) Type);
     }
     if (char_ != null) {
@@ -246,7 +246,7 @@ public sealed class Proto_ObjData : pb::IMessage<Proto_ObjData>
     if (other.Orderid != 0) {
       Orderid = other.Orderid;
     }
-    if (other.Type != global::PROTO_CHAR_OBJTYPE.OBJTYPE_NONE) {
+    if (other.Type != global::PROTO_CHAR_OBJTYPE.PROTO_CHAR_OBJTYPE_NULL) {
       Type = other.Type;
     }
     if (other.char_ != null) {
