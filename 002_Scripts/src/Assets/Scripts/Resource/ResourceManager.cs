@@ -1,0 +1,192 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+/// <summary>
+/// 资源加载（AOT）：按资源路径（assets/res/...）从Resources目录读取；异步加载在下一帧回调，句柄可在回调前移除。
+/// 目录中没有的资源交给MissingAssetHandler生成占位；缺失的预制体默认是一个空白GameObject，DisposeAsset时销毁
+/// </summary>
+public class ResourceManager
+{
+    public static ResourceManager Instance { get; } = new ResourceManager();
+
+    /// <summary>
+    /// 有资源未下载完整（整包下载未完成）
+    /// </summary>
+    public static bool HaveAssetMiss;
+
+    /// <summary>
+    /// 本地资源文件结构（由热更新流程读写）
+    /// </summary>
+    public static object LocalFileStructure;
+
+    /// <summary>
+    /// 资源缺失时生成占位资源（返回null表示没有）
+    /// </summary>
+    public static Func<string, Type, Object> MissingAssetHandler;
+
+    private class LoadRequest
+    {
+        public int handle;
+        public string path;
+        public Type type;
+        public Action<Object> callback;
+    }
+
+    private readonly List<LoadRequest> pending = new List<LoadRequest>();
+    private readonly HashSet<Object> placeholders = new HashSet<Object>();
+    private int nextHandle;
+    private ResourceLoadRunner runner;
+
+    public Object LoadAsset(string path, Type type = null)
+    {
+        if (string.IsNullOrEmpty(path))
+        {
+            return null;
+        }
+        if (type == null)
+        {
+            type = typeof(Object);
+        }
+        var asset = Resources.Load(path.ToLowerInvariant(), type);
+        if (asset != null)
+        {
+            return asset;
+        }
+        warnMissing(path);
+        Object placeholder = MissingAssetHandler != null ? MissingAssetHandler(path, type) : null;
+        if (placeholder == null && type == typeof(GameObject))
+        {
+            placeholder = new GameObject(Path.GetFileNameWithoutExtension(path));
+        }
+        if (placeholder != null)
+        {
+            placeholders.Add(placeholder);
+        }
+        return placeholder;
+    }
+
+    private static void warnMissing(string path)
+    {
+        Debug.LogWarning("Asset not found: " + path);
+    }
+
+    public int LoadAssetAsync(string path, Type type, Action<Object> callback)
+    {
+        var request = new LoadRequest { handle = ++nextHandle, path = path, type = type, callback = callback };
+        pending.Add(request);
+        ensureRunner();
+        return request.handle;
+    }
+
+    public int LoadAssetAsSoon(string path, Type type, Action<Object> callback)
+    {
+        var request = new LoadRequest { handle = ++nextHandle, path = path, type = type, callback = callback };
+        pending.Insert(0, request);
+        ensureRunner();
+        return request.handle;
+    }
+
+    public void RemoveAssetLoadHandle(int handle)
+    {
+        for (int i = 0; i < pending.Count; i++)
+        {
+            if (pending[i].handle == handle)
+            {
+                pending.RemoveAt(i);
+                return;
+            }
+        }
+    }
+
+    public void DisposeAsset(Object asset)
+    {
+        if (asset != null && placeholders.Remove(asset))
+        {
+            Object.Destroy(asset);
+        }
+    }
+
+    /// <summary>
+    /// 按AB包名取资源包（资源根目录下同名的文件夹）
+    /// </summary>
+    public Resource LoadResByABName(string abName)
+    {
+        if (!Directory.Exists(Path.Combine(Resources.RootPath, abName)))
+        {
+            return null;
+        }
+        return new Resource(abName);
+    }
+
+    private void ensureRunner()
+    {
+        if (runner != null)
+        {
+            return;
+        }
+        var go = new GameObject("ResourceManager");
+        Object.DontDestroyOnLoad(go);
+        runner = go.AddComponent<ResourceLoadRunner>();
+    }
+
+    internal void Tick()
+    {
+        if (pending.Count == 0)
+        {
+            return;
+        }
+        var list = pending.ToArray();
+        pending.Clear();
+        for (int i = 0; i < list.Length; i++)
+        {
+            var asset = LoadAsset(list[i].path, list[i].type);
+            list[i].callback?.Invoke(asset);
+        }
+    }
+}
+
+/// <summary>
+/// 每帧完成上一帧发起的异步加载
+/// </summary>
+public class ResourceLoadRunner : MonoBehaviour
+{
+    void Update()
+    {
+        ResourceManager.Instance.Tick();
+    }
+}
+
+/// <summary>
+/// 资源包：带引用计数，按文件名取包内资源
+/// </summary>
+public class Resource
+{
+    private readonly string abName;
+    private int referenceCount;
+
+    public Resource(string abName)
+    {
+        this.abName = abName;
+    }
+
+    public void AddReference()
+    {
+        referenceCount++;
+    }
+
+    public void SubReference()
+    {
+        if (referenceCount > 0)
+        {
+            referenceCount--;
+        }
+    }
+
+    public T GetAsset<T>(string assetName) where T : Object
+    {
+        return Resources.Load(abName + "/" + assetName, typeof(T)) as T;
+    }
+}
