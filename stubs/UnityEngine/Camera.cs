@@ -96,12 +96,29 @@ namespace UnityEngine
 
     [Flags] public enum DepthTextureMode { None = 0, Depth = 1, DepthNormals = 2, MotionVectors = 4 }
 
+    [RequireComponent(typeof(RectTransform))]
     public sealed class Canvas : Behaviour
     {
-        public RenderMode renderMode { get; set; }
+        RenderMode m_RenderMode;
+        float m_ScaleFactor = 1f;
+        public RenderMode renderMode { get => m_RenderMode; set { m_RenderMode = value; FitScreen(); } }
         public Camera worldCamera { get; set; }
         public float planeDistance { get; set; } = 100f;
-        public float scaleFactor { get; set; } = 1f;
+        public float scaleFactor { get => m_ScaleFactor; set { m_ScaleFactor = value > 0f ? value : 1f; FitScreen(); } }
+
+        internal override void OnGameObjectActivated() => FitScreen();
+
+        // A root canvas in screen space covers the screen, as the engine lays it out: centred, screen-sized
+        // (divided by scaleFactor), scaled by scaleFactor; screen pixels are then its world units.
+        void FitScreen()
+        {
+            if (m_RenderMode == RenderMode.WorldSpace || gameObject == null || !(transform is RectTransform rt)) return;
+            for (var p = rt.parent; p != null; p = p.parent) if (p.GetComponent<Canvas>() != null) return;
+            rt.anchorMin = Vector2.zero; rt.anchorMax = Vector2.zero; rt.pivot = new Vector2(0.5f, 0.5f);
+            rt.sizeDelta = new Vector2(Screen.width / m_ScaleFactor, Screen.height / m_ScaleFactor);
+            rt.localScale = new Vector3(m_ScaleFactor, m_ScaleFactor, m_ScaleFactor);
+            rt.position = new Vector3(Screen.width * 0.5f, Screen.height * 0.5f, 0f);
+        }
         public float referencePixelsPerUnit { get; set; } = 100f;
         public bool pixelPerfect { get; set; }
         public bool overrideSorting { get; set; }
