@@ -90,8 +90,7 @@ namespace TMPro
         public void Show()
         {
             if (!IsActive() || !IsInteractable() || m_Dropdown != null) return;
-            m_Dropdown = new GameObject("DropdownList", typeof(RectTransform));
-            m_Dropdown.transform.SetParent(transform, false);
+            m_Dropdown = CreateDropdownList(m_Template != null ? m_Template.gameObject : null);
             for (int i = 0; i < options.Count; i++)
             {
                 int index = i;
@@ -109,8 +108,18 @@ namespace TMPro
         public void Hide()
         {
             if (m_Dropdown == null) return;
-            Destroy(m_Dropdown);
+            DestroyDropdownList(m_Dropdown);
             m_Dropdown = null;
         }
+
+        // the open list: a child object that holds the option items
+        protected virtual GameObject CreateDropdownList(GameObject template)
+        {
+            var list = new GameObject("DropdownList", typeof(RectTransform));
+            list.transform.SetParent(transform, false);
+            return list;
+        }
+
+        protected virtual void DestroyDropdownList(GameObject dropdownList) { Destroy(dropdownList); }
     }
 }

@@ -1,6 +1,7 @@
 // Stands in for TMPro.TMP_TextInfo and its parts (TMP_CharacterInfo, TMP_LineInfo, TMP_LinkInfo): what a
 // parse of a text yields — the visible characters with the rich-text tags taken out, the lines (by line
-// breaks and by wrapping at a width, with a rough glyph measure), and the <link="id">…</link> spans.
+// breaks and by wrapping at a width, with a rough glyph measure, each character with its box), and the
+// <link="id">…</link> spans; TMP_TextUtilities.FindIntersectingLink finds the link under a point by those boxes.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -15,6 +16,9 @@ namespace TMPro
         public int lineNumber;
         public bool isVisible;
         public float pointSize;
+        // the character's box, measured from the top-left corner of the text area (y grows upwards)
+        public Vector3 bottomLeft;
+        public Vector3 topRight;
     }
 
     public struct TMP_LineInfo
@@ -39,6 +43,30 @@ namespace TMPro
 
         public string GetLinkID() => linkId ?? string.Empty;
         public string GetLinkText() => linkText ?? string.Empty;
+    }
+
+    public static class TMP_TextUtilities
+    {
+        // the index in textInfo.linkInfo of the link whose characters hold the point, or -1
+        public static int FindIntersectingLink(TMP_Text text, Vector3 position, Camera camera)
+        {
+            var rt = text != null ? text.rectTransform : null;
+            if (rt == null) return -1;
+            TMP_TextInfo info = text.textInfo;
+            Vector3 local = rt.InverseTransformPoint(position);
+            Rect r = rt.rect;
+            float px = local.x - (r.xMin + text.margin.x), py = local.y - (r.yMax - text.margin.y);
+            for (int l = 0; l < info.linkCount; l++)
+            {
+                TMP_LinkInfo link = info.linkInfo[l];
+                for (int c = link.linkTextfirstCharacterIndex; c < link.linkTextfirstCharacterIndex + link.linkTextLength && c < info.characterCount; c++)
+                {
+                    TMP_CharacterInfo ch = info.characterInfo[c];
+                    if (px >= ch.bottomLeft.x && px <= ch.topRight.x && py >= ch.bottomLeft.y && py <= ch.topRight.y) return l;
+                }
+            }
+            return -1;
+        }
     }
 
     public class TMP_TextInfo
@@ -129,6 +157,8 @@ namespace TMPro
                     x = 0f;
                 }
                 ch.lineNumber = lines.Count;
+                ch.bottomLeft = new Vector3(x, -(ch.lineNumber + 1) * lineHeight, 0f);
+                ch.topRight = new Vector3(x + (ch.character == '\n' ? 0f : adv), -ch.lineNumber * lineHeight, 0f);
                 chars[i] = ch;
                 line.characterCount++;
                 if (ch.character == '\n')
