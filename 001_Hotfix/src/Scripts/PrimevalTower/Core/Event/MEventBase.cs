@@ -120,7 +120,7 @@ namespace Hotfix.Core
 
         public MEventHandle Add(Action<T1, T2> callback) { return AddHandle(callback); }
 
-        public void Dispatch(T1 arg1, T2 arg2)
+        public void Dispatch(T1 arg1, T2 arg2 = default)
         {
             var list = Snapshot();
             for (int i = 0; i < list.Length; i++)
