@@ -9,7 +9,7 @@ using Xunit;
 public class ConfigTableTests
 {
     /// <summary>Writes table data in Luban's binary layout, as the data files hold it.</summary>
-    class LubanWriter
+    internal class LubanWriter
     {
         readonly List<byte> bytes = new List<byte>();
 
@@ -83,12 +83,7 @@ public class ConfigTableTests
 [Collection("Game")]
 public class ConfigManagerTests
 {
-    static cfg.ConfigManager Config()
-    {
-        var config = Manager<cfg.ConfigManager>.Instance;
-        config.Init();
-        return config;
-    }
+    static cfg.ConfigManager Config() => Manager<cfg.ConfigManager>.Instance;
 
     [Fact]
     public void EveryTableLoadsByItsNameFromTheShippedBundle()

@@ -27,7 +27,6 @@ public class HotfixEntry
         lateUpdateBeat = SingletonExt<EventCenter>.Instance.LateUpdateBeat;
 
         ElravexEntry.RegistHotfixAction(Update, FixedUpdate, LateUpdate, OnApplicationPause, OnApplicationQuit, OnLauncherDestroy);
-        Manager<cfg.ConfigManager>.Instance.Init();
         Manager<HotKeyCallBack>.Instance.Init();
         ExternalAbManager.Init();
         SceneLoaderManager.LoadScene("assets/res/art/scenes/login.unity", true, true);

@@ -5788,6 +5788,7 @@ namespace cfg
 
 	    public ByteBuf loadConfigByte(string fileName)
 	    {
+	        Init();
 	        byte[] buffer = null;
 	        
 		    //directReadPathRoot 直读配表路径
