@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
 using System.Security.Cryptography;
@@ -61,6 +62,14 @@ public static class FileUtil
             Directory.CreateDirectory(dir);
         }
         File.WriteAllBytes(path, bytes ?? Array.Empty<byte>());
+    }
+
+    /// <summary>
+    /// 读取文件头列表（filehead.bin），fmtv返回格式版本
+    /// </summary>
+    public static Dictionary<string, FileHead> ReadFileHead(byte[] bytes, ref ushort fmtv)
+    {
+        return FileHead.ReadAll(bytes, ref fmtv, false);
     }
 
     /// <summary>

@@ -20,7 +20,7 @@ public class ResourceManager
     /// <summary>
     /// 本地资源文件结构（由热更新流程读写）
     /// </summary>
-    public static object LocalFileStructure;
+    public static object LocalFileStructure = new LocalFileStructure(FileUtil.AssetPath + "filestructure.bin");
 
     /// <summary>
     /// 资源缺失时生成占位资源（返回null表示没有）
