@@ -1,13 +1,11 @@
 // Stand-in for DOTween (DG.Tweening): the tween, tweener and sequence types, advanced by the
 // Player's frames through DOTweenComponent. Only what the project calls.
 using System;
-using System.Collections.Generic;
 using DG.Tweening.Core;
 
 namespace DG.Tweening
 {
     public delegate void TweenCallback();
-    public delegate void TweenCallback<in T>(T value);
 
     public enum LoopType { Restart, Yoyo }
     public enum UpdateType { Normal, Late, Fixed }
