@@ -125,7 +125,7 @@ namespace UnityEngine
                 bool engine = t.Assembly == s_Engine;
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if ((f.Attributes & FieldAttributes.NotSerialized) != 0 || f.IsInitOnly) continue;
+                    if (f.IsDefined(typeof(NonSerializedAttribute), false) || f.IsInitOnly) continue;
                     if (typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
                     if (typeof(Events.UnityEventBase).IsAssignableFrom(f.FieldType)) continue;
                     if (!engine && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null && f.GetCustomAttribute<SerializeReference>() == null) continue;
@@ -175,7 +175,7 @@ namespace UnityEngine
                 result = nl;
                 return true;
             }
-            bool own = vt.Assembly == s_Engine || ((vt.Attributes & TypeAttributes.Serializable) != 0 && !vt.IsGenericType && !(vt.Namespace ?? "").StartsWith("System"));
+            bool own = vt.Assembly == s_Engine || (vt.IsDefined(typeof(SerializableAttribute), false) && !vt.IsGenericType && !(vt.Namespace ?? "").StartsWith("System"));
             if (own)
             {
                 if (typeof(IDictionary).IsAssignableFrom(vt) || typeof(Delegate).IsAssignableFrom(vt)) return false;
@@ -184,7 +184,7 @@ namespace UnityEngine
                 map[v] = copy;
                 foreach (var f in vt.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
                 {
-                    if ((f.Attributes & FieldAttributes.NotSerialized) != 0 || typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
+                    if (f.IsDefined(typeof(NonSerializedAttribute), false) || typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
                     if (TryCopyValue(f.GetValue(v), f.FieldType, map, out var fv)) f.SetValue(copy, fv);
                 }
                 result = copy;
