@@ -1,6 +1,6 @@
 // The Player: a console host that plays the Unity engine's part for the first scene. It creates the `Launcher`
 // GameObject as the scene would, runs frames (EngineLoop), and reads typed commands on stdin:
-//   tree [PATH]        active objects (under PATH, or every root) with the text of each text component
+//   tree [all|PATH]    active objects under the UI root (all: every root; PATH: that object) with their texts
 //   click PATH         pointer down/up/click on the object whose path ends with PATH (e.g. LoginPanel/m_Btn_Login)
 //   input PATH TEXT    sets the text of the input field there, then calls its onEndEdit and onSubmit
 //   frames N           runs N frames
@@ -28,7 +28,7 @@ public static class Program
         Type launcher = Type.GetType("Launcher, Assembly-CSharp");
         if (launcher == null) { Console.WriteLine("Player: no Launcher class in Assembly-CSharp"); return 1; }
         new GameObject("Launcher").AddComponent(launcher);
-        Console.WriteLine("Player: Launcher created; commands: tree [PATH], click PATH, input PATH TEXT, frames N, quit");
+        Console.WriteLine("Player: Launcher created; commands: tree [all|PATH], click PATH, input PATH TEXT, frames N, quit");
         Run(FramesBetweenCommands);
 
         string line;
@@ -111,17 +111,23 @@ public static class Program
     }
 
     // ---------------- tree ----------------
+    // tree: the UI root (the root object named UIRoot) when there is one; tree all: every root; tree PATH: that object
     static void Tree(string path)
     {
-        if (path != null)
+        if (path != null && path != "all")
         {
             var go = Find(path);
             if (go != null) Print(go.transform, 0);
             return;
         }
-        foreach (var root in EngineLoop.GetRootGameObjects())
+        var roots = EngineLoop.GetRootGameObjects();
+        if (path == null)
+            foreach (var root in roots)
+                if (root.name == UIRootName && root.activeInHierarchy) { Print(root.transform, 0); return; }
+        foreach (var root in roots)
             if (root.activeInHierarchy) Print(root.transform, 0);
     }
+    const string UIRootName = "UIRoot";
 
     static void Print(Transform t, int depth)
     {
