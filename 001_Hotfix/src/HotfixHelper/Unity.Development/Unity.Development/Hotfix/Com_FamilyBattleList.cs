@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
+using Hotfix.Core;
 
 
 public class Com_FamilyBattleList : IUIGeneral

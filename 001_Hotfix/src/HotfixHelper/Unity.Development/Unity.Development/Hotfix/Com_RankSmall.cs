@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System;
 using cfg;
 using TMPro;
+using Hotfix.Core;
 
 
 public class Com_RankSmall : IUIGeneral

@@ -1,5 +1,5 @@
 /// <summary>
-/// 普通单例：首次访问Instance时创建
+/// 普通单例：首次访问Instance时创建并调用OnInit
 /// </summary>
 public class Singleton<T> where T : class, new()
 {
@@ -12,10 +12,13 @@ public class Singleton<T> where T : class, new()
             if (instance == null)
             {
                 instance = new T();
+                (instance as Singleton<T>)?.OnInit();
             }
             return instance;
         }
     }
+
+    protected virtual void OnInit() { }
 }
 
 /// <summary>

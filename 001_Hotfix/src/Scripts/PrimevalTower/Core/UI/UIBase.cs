@@ -220,12 +220,26 @@ public abstract class UIBase
         if (NeedUpdate && pauseCount == 0 && eUIState == EUIState.Open)
         {
             Update();
+            stepTime += deltaTime;
+            if (stepTime >= StepInterval)
+            {
+                stepTime = 0f;
+                UpdateStep();
+            }
         }
     }
+
+    /// <summary>
+    /// NeedUpdate时每StepInterval秒调用一次UpdateStep
+    /// </summary>
+    private const float StepInterval = 1f;
+    private float stepTime;
 
     protected virtual void OnShow() { }
 
     protected virtual void OnDestroy() { }
 
     protected virtual void Update() { }
+
+    protected virtual void UpdateStep() { }
 }

@@ -5,6 +5,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using TMPro;
 using static ReferenceCollector;
+using Hotfix.Core;
 
 public class PlayerTradePanel : UIPanel, IUIGeneral
 {
