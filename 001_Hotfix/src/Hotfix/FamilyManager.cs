@@ -3,6 +3,7 @@ using cfg.Active;
 using cfg.Family;
 using Hotfix.Core;
 using System.Collections.Generic;
+using Proto;
 
 public class FamilyManager : Manager<FamilyManager>
 {

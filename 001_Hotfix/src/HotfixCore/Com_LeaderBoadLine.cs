@@ -6,6 +6,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Hotfix_UI;
 using cfg.Pet;
+using Hotfix;
 
 public class Com_LeaderBoadLine : IUIGeneral
 {

@@ -8,6 +8,7 @@ using UnityEngine.UI;
 using Hotfix_UI;
 using cfg.Pet;
 using SuperScrollView;
+using Hotfix;
 
 public class Com_RankPet : UIChild, IUIGeneral
 {

@@ -7,6 +7,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using Cscmsg;
 using Application = UnityEngine.Application;
 using Button = UnityEngine.UI.Button;
 using Image = UnityEngine.UI.Image;

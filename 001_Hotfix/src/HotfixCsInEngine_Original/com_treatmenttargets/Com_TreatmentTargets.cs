@@ -41,7 +41,7 @@ public class Com_TreatmentTargets: IUIGeneral
 		m_Com_Money.SetData
 		(
 			PlayerDataHolder.MainPlayerUid,
-			Proto.PROTO_CURRENCY.PROTO_CURRENCY_GOLD,
+			PROTO_CURRENCY.PROTO_CURRENCY_GOLD,
 			price,
 			true, "#77C200", "#FF7E56"
 		);
@@ -63,7 +63,7 @@ public class Com_TreatmentTargets: IUIGeneral
 		m_Com_Money.SetData
 		(
 			PlayerDataHolder.MainPlayerUid,
-			Proto.PROTO_CURRENCY.PROTO_CURRENCY_GOLD,
+			PROTO_CURRENCY.PROTO_CURRENCY_GOLD,
 			price,
 			true, "#77C200", "#FF7E56"
 		);

@@ -4,6 +4,7 @@ using cfg;
 using cfg.Collection;
 using cfg.Other;
 using Hotfix.Core;
+using Cscmsg;
 
 public class CollectionManager : Manager<CollectionManager>
 {

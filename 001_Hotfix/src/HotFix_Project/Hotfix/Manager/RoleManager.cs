@@ -5,6 +5,7 @@ using DG.Tweening;
 using Hotfix.Core;
 using Proto;
 using UnityEngine;
+using com.proto.game;
 
 public class RoleManager : Manager<RoleManager>
 {

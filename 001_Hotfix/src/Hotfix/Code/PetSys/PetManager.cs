@@ -17,6 +17,7 @@ using cfg.Pet;
 using Cinemachine;
 using System.Linq;
 using cfg.Shop;
+using Elravex;
 
 
 /// <summary>

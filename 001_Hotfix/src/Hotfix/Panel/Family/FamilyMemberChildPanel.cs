@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using TMPro;
 using UnityEngine.UI;
+using Proto;
 
 public class FamilyMemberChildPanel : UIChild,  IUIGeneral
 {

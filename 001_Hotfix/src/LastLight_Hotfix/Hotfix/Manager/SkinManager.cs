@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using cfg.Title;
 using Hotfix.Core;
 using UnityEngine;
+using Proto;
 
 /// <summary>
 /// 皮肤管理器

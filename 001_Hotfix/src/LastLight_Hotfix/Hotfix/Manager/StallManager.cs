@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Hotfix.Core;
 using Protocol.Clone;
+using Proto;
 
 /// <summary>
 /// 摆摊数据

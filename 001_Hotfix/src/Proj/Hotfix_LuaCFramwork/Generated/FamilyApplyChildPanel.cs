@@ -6,6 +6,7 @@ using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
+using Proto;
 
 public class FamilyApplyChildPanel : UIChild, IUIGeneral
 {

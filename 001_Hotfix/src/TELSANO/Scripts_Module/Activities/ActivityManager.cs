@@ -4,6 +4,7 @@ using Google.Protobuf.Collections;
 using Hotfix.Core;
 using System;
 using System.Collections.Generic;
+using Proto;
 
 public class ActivityManager : Manager<ActivityManager>
 {

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;
+using Proto;
 
 public class HoleChildPanel : UIChild, IUIGeneral
 {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;
+using Proto;
 
 public class RoleEffectsChildPanel : UIChild, IUIGeneral
 {

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
+using Proto;
 
 public class ChatBoxChildPanel : UIChild, IUIGeneral
 {

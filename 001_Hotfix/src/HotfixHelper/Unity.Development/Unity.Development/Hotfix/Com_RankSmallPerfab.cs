@@ -2,6 +2,7 @@ using cfg;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
+using Proto;
 
 public class Com_RankSmallPerfab : IUIGeneral
 {

@@ -1,7 +1,6 @@
 using cfg;
 using cfg.Skill;
 using Hotfix.Core;
-using Hotfix.Core.Protobuf;
 using UnityEngine;
 using UnityEngine.UI;
 

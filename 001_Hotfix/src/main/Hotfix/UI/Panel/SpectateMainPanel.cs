@@ -5,7 +5,6 @@ using cfg;
 using cfg.Battle;
 using System.Collections.Generic;
 using Hotfix.Core;
-using Hotfix.Core.Protobuf;
 
 namespace Hotfix
 {

@@ -1,4 +1,5 @@
 using cfg.Currency;
+using com.proto.game;
 
 public class CurrencyExchangePanel : UIPanel, IUIGeneral
 {

@@ -1,6 +1,7 @@
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
+using Client.Hotfix;
 
 public class Com_UseItemSelectTog : IUIGeneral {
     public const string RESPATH = "assets/res/prefabs/ui/panels/backpackpanel/com_useitemselecttog.prefab";

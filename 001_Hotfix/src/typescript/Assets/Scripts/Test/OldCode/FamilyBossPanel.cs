@@ -5,6 +5,7 @@ using cfg.Family;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
+using Proto;
 
 /// <summary>
 /// 公会BOSS界面

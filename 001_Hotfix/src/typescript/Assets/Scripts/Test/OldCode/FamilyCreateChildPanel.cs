@@ -3,6 +3,7 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using cfg;
+using Proto;
 
 /// <summary>
 /// 公会创建

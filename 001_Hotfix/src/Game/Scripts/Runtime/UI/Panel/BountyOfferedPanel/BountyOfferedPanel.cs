@@ -124,10 +124,10 @@ public class BountyOfferedPanel : UIPanel, IUIGeneral
 	private Hotfix.Core.MEventHandle m_EventHandle;
 
 	//任务列表
-	private Google.Protobuf.Collections.RepeatedField<Proto.Proto_TrustTask> m_tasksList;
+	private Google.Protobuf.Collections.RepeatedField<Proto_TrustTask> m_tasksList;
 
 	//奖励列表
-	private Google.Protobuf.Collections.RepeatedField<Proto.Proto_TrustReward> m_rewardsList;
+	private Google.Protobuf.Collections.RepeatedField<Proto_TrustReward> m_rewardsList;
 
 	//任务提交得模板对象列表（复用主要用）
 	private List<Com_SubmitResource> m_submitResources;

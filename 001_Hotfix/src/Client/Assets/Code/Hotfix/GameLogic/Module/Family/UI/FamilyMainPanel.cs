@@ -4,6 +4,7 @@ using Elravex.UI.Main;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
+using Proto;
 
 public partial class FamilyMainPanel : UIPanel, IUIGeneral
 {

@@ -6,6 +6,7 @@ using DG.Tweening;
 using Hotfix;
 using UnityEngine;
 using UnityEngine.UI;
+using Proto;
 
 public class FamilyPointChildPanel : UIChild,IUIGeneral
 {
