@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// AOT泛型引用：让AOT编译器生成Hotfix跨程序集用到的泛型实例。只为编译保留，Init(null, false)不执行任何代码
+/// AOT泛型引用：让AOT编译器生成Hotfix跨程序集用到的泛型实例。只为编译保留，Init(null, false)不执行
 /// </summary>
 public static class AOTGenericReferencesDef
 {
@@ -12,14 +12,9 @@ public static class AOTGenericReferencesDef
         {
             return;
         }
-        Action<float, float, int> update = null;
-        Action<bool> pause = null;
-        var seDic = new Dictionary<int, string>();
-        var names = new List<string>();
-        GC.KeepAlive(obj);
-        GC.KeepAlive(update);
-        GC.KeepAlive(pause);
-        GC.KeepAlive(seDic);
-        GC.KeepAlive(names);
+        new Dictionary<int, string>();
+        new List<string>();
+        new List<Action<float, float, int>>();
+        new List<Action<bool>>();
     }
 }
