@@ -1,22 +1,53 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UniRx;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using Object = UnityEngine.Object;
 
-// The start as the first scene runs it: the Launcher object, driven by the engine stand-in's frames.
-[Collection("Game")]
-public class StartTests
+// The Launcher object as the first scene holds it, started by the engine stand-in's frames. Launcher loads its own
+// copy of Hotfix from the bytes; what that start leaves in the shared engine is taken away afterwards.
+public class LauncherFixture : IDisposable
 {
-    // One Launcher for the test process, as the first scene holds one.
-    private static readonly Lazy<Launcher> launcher = new Lazy<Launcher>(() =>
+    public readonly Launcher Launcher;
+    private readonly GameObject[] rootsBefore = EngineLoop.GetRootGameObjects();
+    private readonly Dictionary<int, string> seDicBefore = new Dictionary<int, string>(AppManager.SeDic);
+    private readonly Launcher launcherBefore = GameManager.Launcher;
+
+    public LauncherFixture()
     {
-        var l = new GameObject("Launcher").AddComponent<Launcher>();
+        Launcher = new GameObject("Launcher").AddComponent<Launcher>();
         EngineLoop.RunFrame();
-        return l;
-    });
+    }
+
+    public void Dispose()
+    {
+        foreach (GameObject go in EngineLoop.GetRootGameObjects().Except(rootsBefore))
+        {
+            Object.Destroy(go);
+        }
+        EngineLoop.RunFrame();
+        AppManager.SeDic.Clear();
+        foreach (var pair in seDicBefore)
+        {
+            AppManager.SeDic.Add(pair.Key, pair.Value);
+        }
+        GameManager.Launcher = launcherBefore;
+    }
+}
+
+[Collection("Game")]
+public class StartTests : IClassFixture<LauncherFixture>
+{
+    private readonly LauncherFixture fixture;
+
+    public StartTests(LauncherFixture fixture)
+    {
+        this.fixture = fixture;
+    }
 
     // The copy of Hotfix that Launcher loaded from hotfixdata/hotfix.dll.bytes (no file behind it).
     private static Assembly LoadedHotfix()
@@ -38,15 +69,13 @@ public class StartTests
     [Fact]
     public void LauncherLoadsTheHotfixBytesAndStartsHotfixEntry()
     {
-        Assert.NotNull(launcher.Value);
-        Assembly hotfix = LoadedHotfix();
-        Assert.NotNull(hotfix);
+        Assert.Same(fixture.Launcher, GameManager.Launcher);
+        Assert.NotNull(LoadedHotfix());
     }
 
     [Fact]
     public void QuitAsksFirstCancelKeepsRunningOkQuits()
     {
-        Assert.NotNull(launcher.Value);
         int passedLauncher = 0;
         // A handler after Launcher's: reached only when Launcher lets the quit through; it keeps this test process running.
         Func<bool> after = () => { passedLauncher++; return false; };
