@@ -4,11 +4,7 @@ using System.Collections.Generic;
 using Hotfix;
 using Hotfix.Core;
 using cfg;
-using cfg.BattleEffect;
 using cfg.Message;
-using cfg.PartnerEquip;
-using cfg.Talk;
-using God.Utils;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,6 +1,5 @@
 using Hotfix;
 using Elravex;
-using Elravex.Group;
 using Proto;
 using System.Collections.Generic;
 using UnityEngine;

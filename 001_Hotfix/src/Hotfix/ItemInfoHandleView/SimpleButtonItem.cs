@@ -1,4 +1,3 @@
-using HotFix;
 using System;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -5,7 +5,6 @@ using Hotfix.Core;
 using UnityEngine;
 using UnityEngine.UI;
 using cfg;
-using cfg.CommonUtil;
 using cfg.Item;
 using System.IO;
 using cfg.Skill;

@@ -5,8 +5,6 @@ using cfg.Item;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using ZXing;
-using ZXing.QrCode;
 using Debug = UnityEngine.Debug;
 using DG.Tweening;
 

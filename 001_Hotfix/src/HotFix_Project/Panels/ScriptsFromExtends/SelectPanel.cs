@@ -5,7 +5,6 @@ using TMPro;
 using DG.Tweening;
 using Google.Protobuf.Collections;
 using Hotfix.Core;
-using UnityEngine.Playables;
 using System;
 
 public partial class SelectPanel : UIPanel

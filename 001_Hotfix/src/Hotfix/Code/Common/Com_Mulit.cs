@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using DG.Tweening;
 using Hotfix.Core;
-using StertMsg.Team;
 using UnityEngine;
 using UnityEngine.UI;
-using EventType = Elravex.EventType;
 
 /// <summary>
 ///     团队切换界面

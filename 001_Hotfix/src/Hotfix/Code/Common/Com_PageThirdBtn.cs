@@ -2,7 +2,6 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using Hotfix.Core;
-using StertMsg.Task;
 using Elravex;
 using System;
 public class Com_PageThirdBtn : IUIGeneral

@@ -1,5 +1,4 @@
 using TMPro;
-using UI;
 using UnityEngine;
 using UnityEngine.Events;
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using cfg;
 using Hotfix.Core;
 using ProtoBuf;
-using evvatroprotobuf;
+using PKSG;
 
 public class RedDotManager : Manager<RedDotManager>
 {

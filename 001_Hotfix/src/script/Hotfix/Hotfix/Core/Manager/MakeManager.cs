@@ -4,8 +4,6 @@ using cfg;
 using cfg.Item;
 using cfg.Other;
 using Hotfix.Core;
-using Hotfix.UI;
-using ElravexTimer;
 
 public class MakeManager : Manager<MakeManager>
 {

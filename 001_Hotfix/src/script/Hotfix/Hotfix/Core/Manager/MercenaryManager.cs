@@ -1,7 +1,5 @@
 using System;
-using cfg.Card;
 using Hotfix.Core;
-using Special;
 using UnityEngine;
 using Random = UnityEngine.Random;
 

@@ -1,5 +1,4 @@
 using cfg.Common;
-using configEnum;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -4,13 +4,6 @@ using System.Linq;
 using UniRx;
 using UnityEngine;
 
-public enum RunningStatus
-{
-    None,
-    Running,
-    Stop
-}
-
 public class BattleCommandRunner
 {
     private Queue<BattleCommandBase> m_CmdQueue = new Queue<BattleCommandBase>();

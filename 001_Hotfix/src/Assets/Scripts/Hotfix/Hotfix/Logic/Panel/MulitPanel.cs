@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using cfg;
-using Logic.Data;
 using UnityEngine;
-using Logic.Network;
 using Proto;
 using UnityEngine.UI;
 using Hotfix;

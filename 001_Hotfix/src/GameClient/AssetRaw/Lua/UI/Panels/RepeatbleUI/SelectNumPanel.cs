@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
-using GameA.Game;
 using TMPro;
 
 public class SelectNumPanel : UIPanel, IUIGeneral

@@ -1,4 +1,3 @@
-using Elravex.UI;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -3,15 +3,6 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 
-public enum ITEM_INFO_PANEL_TYPE
-{
-    NONE,
-    BACKPACK,
-    WAREHOUSE_PUTIN,
-    WAREHOUSE_TAKEOUT,
-    PET_EXP_POTION_REMOVE
-}
-
 public class ItemInfoPanel : UIPanel, IUIGeneral
 {
     public const string RESPATH = "assets/res/prefabs/ui/panels/iteminfopanel/iteminfopanel.prefab";

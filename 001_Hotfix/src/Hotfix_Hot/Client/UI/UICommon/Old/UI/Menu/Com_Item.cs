@@ -1,4 +1,3 @@
-using Cysharp.Threading.Tasks;
 using cfg;
 using DG.Tweening;
 using Proto;
