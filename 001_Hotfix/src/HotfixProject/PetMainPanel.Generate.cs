@@ -8,7 +8,6 @@ using Elravex;
 using UnityEngine.UI;
 using TMPro;
 using DG.Tweening.Core;
-using Hotfix.Core.Net;
 
 
 /// <summary>

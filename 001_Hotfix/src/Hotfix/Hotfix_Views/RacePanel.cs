@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using cfg;
-using msg;
 using cfg.Pet;
 using DG.Tweening;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using cfg;
-using Cysharp.Threading.Tasks;
 using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -1,22 +1,14 @@
 using System;
 using System.Collections.Generic;
-using DG.Tweening.Plugins;
-using Shared;
 using cfg.Common;
 using Hotfix.Core;
 using Google.Protobuf;
-using StarkPlatformSDK;
 using UnityEngine;
-using cfg.City;
 using cfg.Activity;
 using Proto;
-using Cysharp.Threading.Tasks;
 using cfg;
-using cfg.Unit;
 using cfg.Pet;
-using Cinemachine;
 using System.Linq;
-using cfg.Shop;
 
 
 /// <summary>

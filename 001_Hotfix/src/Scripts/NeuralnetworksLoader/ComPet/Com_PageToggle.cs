@@ -1,8 +1,5 @@
 using System;
-using Config.NotPacked;
 using cfg;
-using cfg.Bless;
-using Lightbox.ImmersiveWidget;
 using Proto;
 using TMPro;
 using UnityEngine;

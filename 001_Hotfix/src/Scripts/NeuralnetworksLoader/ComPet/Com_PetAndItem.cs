@@ -1,4 +1,3 @@
-using Config.Logic;
 using cfg;
 using cfg.Item;
 using cfg.Pet;

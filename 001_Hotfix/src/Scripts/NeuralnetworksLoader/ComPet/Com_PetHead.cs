@@ -1,4 +1,3 @@
-using Config.Logic;
 using cfg;
 using cfg.Pet;
 using Proto;

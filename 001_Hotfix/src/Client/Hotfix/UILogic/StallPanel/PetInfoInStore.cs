@@ -7,8 +7,6 @@ using cfg;
 using cfg.Skill;
 using cfg.Pet;
 using cfg.Item;
-using cfg.Shop;
-using cfg.Status;
 
 public class Com_PetInfoInStore : IUIGeneral
 {

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using Proto;
 using cfg;
-using Common.Config;
-using Common.ConfigDataBase;
 
 public partial class Com_PetSkill : IUIGeneral
 {

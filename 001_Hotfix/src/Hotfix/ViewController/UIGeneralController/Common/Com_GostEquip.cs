@@ -1,6 +1,3 @@
-using Cysharp.Threading.Tasks;
-using Hotfix.UI;
-using Sirenix.OdinInspector;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

@@ -1,9 +1,4 @@
-using Framework;
 using Hotfix.Core;
-using Hotfix.Core.Actors;
-using Hotfix.Core.Battle;
-using Logic;
-using Misc;
 using System;
 using TMPro;
 using UnityEngine;

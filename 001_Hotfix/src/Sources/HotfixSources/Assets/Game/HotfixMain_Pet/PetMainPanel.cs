@@ -1,14 +1,12 @@
 using cfg.Pet;
 using Hotfix.Core;
 using Elravex;
-using pb;
 using System;
 using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using static PetColorManager;
 
 public class PetMainPanel : UIPanel, IUIGeneral
 {

@@ -1,7 +1,5 @@
 using cfg;
 using cfg.Pet;
-using cfg.Role;
-using Velsavan.Helper;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;

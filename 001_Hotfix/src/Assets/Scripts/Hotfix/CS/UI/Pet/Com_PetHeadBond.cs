@@ -1,8 +1,6 @@
-using Velsavan.Helper;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using cfg.Role;
 using System;
 using Proto;
 

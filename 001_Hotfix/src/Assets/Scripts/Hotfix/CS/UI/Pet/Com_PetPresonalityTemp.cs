@@ -1,6 +1,4 @@
 using cfg.Pet;
-using cfg.Role;
-using Velsavan.Helper;
 using System;
 using TMPro;
 using UnityEngine;

@@ -1,8 +1,6 @@
 using cfg;
 using cfg.Item;
 using cfg.Pet;
-using cfg.Role;
-using Velsavan.Helper;
 using Newtonsoft.Json;
 using Proto;
 using System;

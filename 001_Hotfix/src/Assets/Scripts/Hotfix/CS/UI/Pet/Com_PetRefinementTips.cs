@@ -1,4 +1,3 @@
-using Velsavan.Helper;
 using Newtonsoft.Json;
 using Proto;
 using System.Linq;

@@ -1,15 +1,9 @@
-using cfg.Pets;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;
-using static OpenWebRequest;
-using LZ4;
-using ElravexTable;
-using TinyJson;
 using ColorUtility = UnityEngine.ColorUtility;
 using UnityEngine.EventSystems;
 using TMPro;
-using static LoginPanel;
 
 public class PetRarePanel : UIPanel, IUIGeneral
 {

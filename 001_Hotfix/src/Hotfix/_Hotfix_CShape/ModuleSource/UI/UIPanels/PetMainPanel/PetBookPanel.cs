@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Framework;
 using TMPro;
-using Common;
 
 public class PetBookPanel : UIPanel, IUIGeneral
 {

@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Framework;
 using TMPro;
-using Common;
 public class PetBpPanel : UIPanel, IUIGeneral
 {
     public const string RESPATH = "assets/res/prefabs/ui/panels/petmainpanel/petbppanel.prefab";
