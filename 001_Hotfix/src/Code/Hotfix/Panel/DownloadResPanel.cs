@@ -1,4 +1,5 @@
 using cfg.Other;
+using Hotfix.Core;
 using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
