@@ -1,8 +1,10 @@
 using cfg.Other;
+using Hotfix.Core;
 using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
+using Hotfix.Core;
 
 public class DownloadResPanel : UIPanel, IUIGeneral
 {

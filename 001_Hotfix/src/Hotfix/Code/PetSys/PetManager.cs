@@ -9,6 +9,7 @@ using Proto;
 using cfg;
 using cfg.Pet;
 using System.Linq;
+using Elravex;
 
 
 /// <summary>
