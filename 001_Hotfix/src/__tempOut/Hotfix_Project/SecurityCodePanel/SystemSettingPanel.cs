@@ -1,9 +1,5 @@
-using BestHTTP;
-using Cysharp.Text;
 using DG.Tweening;
 using Google.Protobuf;
-using LitJson;
-using LZ4;
 using Elravex;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -13,11 +9,9 @@ using System.Text;
 using TMPro;
 using UniRx;
 using UnityEngine;
-using UnityEngine.AddressableAssets;
 using UnityEngine.Events;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using ZXing;
 
 public class SystemSettingPanel : UIPanel, IUIGeneral
 {
