@@ -202,7 +202,7 @@ public class BankPanel : UIPanel,IUIGeneral
     Proto_SC_Bank m_ItemInfo;
     Proto_SC_Bank m_PetInfo;
 
-    public BankPanel() : base(EUILayer.UIPanel, EUIRepelType.BankPanel, EUIRepelType.Custom)
+    public BankPanel() : base(EUILayer.Normal, EUIRepelType.None, EUIRepelType.None)
     {
         customRepelGroupId = 511;
     }

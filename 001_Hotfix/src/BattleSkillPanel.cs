@@ -69,7 +69,7 @@ public class BattleSkillPanel : UIPanel, IUIGeneral
         m_Com_BattlePlayerTech = null;
     }
 
-    public BattleSkillPanel() : base(EUILayer.MiddleLayer, EUIRepelType.None, EUIRepelType.None, 0)
+    public BattleSkillPanel() : base(EUILayer.Middle, EUIRepelType.None, EUIRepelType.None, 0)
     {
     }
 

@@ -226,7 +226,7 @@ public class PetInfoTemplatePanel : UIPanel, IUIGeneral
     private Action m_CloseCallback;
     private bool sourceInited = false;
 	#endregion
-    public PetInfoTemplatePanel() : base(EUILayer.Bottom, EUIRepelType.Untouchable, EUIRepelType.Untouchable)
+    public PetInfoTemplatePanel() : base(EUILayer.Bottom, EUIRepelType.None, EUIRepelType.None)
     {
     }
 

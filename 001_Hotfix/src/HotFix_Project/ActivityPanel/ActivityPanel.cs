@@ -147,7 +147,7 @@ public class ActivityPanel : UIPanel, IUIGeneral
     }
 
     //构造函数中 规定 本窗口的 所属层 重复点击类型 和 切换场景时的状态
-    public ActivityPanel() : base(EUILayer.Medium, EUIRepelType.Repel_Ohther_Panels, EUIRepelType.Repel_Self_And_AllChildPanel)
+    public ActivityPanel() : base(EUILayer.Middle, EUIRepelType.None, EUIRepelType.None)
     {
         customRepelGroupId = 511; 
     }

@@ -663,7 +663,7 @@ public class CollectionPanel : UIPanel, IUIGeneral
 	private int DelItemIndex = -1;
 	private List<int> m_NowTypeInfos = null;
 
-	public CollectionPanel() : base(EUILayer.Normal, EUIRepelType.ClickOpen, EUIRepelType.ClickOpenAll, 0)
+	public CollectionPanel() : base(EUILayer.Normal, EUIRepelType.None, EUIRepelType.None, 0)
 	{
 		customRepelGroupId = 511;
 	}

@@ -179,7 +179,7 @@ public class RacePanel : UIPanel, IUIGeneral
             m_Currency = null;
         }
 
-        public RacePanel() : base(EUILayer.Small, EUIRepelType.Tip | EUIRepelType.Mask, EUIRepelType.Tip | EUIRepelType.Panel, 0)
+        public RacePanel() : base(EUILayer.Middle, EUIRepelType.None, EUIRepelType.None, 0)
         {
             customRepelGroupId = 511;
         }

@@ -215,7 +215,7 @@ public class MagicCoreRechargePanel : UIPanel, IUIGeneral
                 m_Currency = null;
         }
 
-        public MagicCoreRechargePanel() : base(EUILayer.Small, EUIRepelType.Tip | EUIRepelType.Mask, EUIRepelType.Tip | EUIRepelType.Panel, 0)
+        public MagicCoreRechargePanel() : base(EUILayer.Middle, EUIRepelType.None, EUIRepelType.None, 0)
         {
                 customRepelGroupId = 511;
         }

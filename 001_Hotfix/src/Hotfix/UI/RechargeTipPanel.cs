@@ -208,7 +208,7 @@ public class RechargeTipPanel : UIPanel, IUIGeneral
     #endregion
 
     #region 生命周期
-    public RechargeTipPanel() : base(EUILayer.PopUI, EUIRepelType.None, EUIRepelType.EscapeCloseUC)
+    public RechargeTipPanel() : base(EUILayer.PopUp, EUIRepelType.None, EUIRepelType.None)
     {
         //禁止返回键操作
         customRepelGroupId = 511;

@@ -189,7 +189,7 @@ public class RedPacketPanel : UIPanel, IUIGeneral
     #endregion
 
     #region 生命周期
-    public RedPacketPanel() : base(EUILayer.PopUI, EUIRepelType.SwitchToCloseRnS, EUIRepelType.EscapeCloseUC)
+    public RedPacketPanel() : base(EUILayer.PopUp, EUIRepelType.None, EUIRepelType.None)
     {
         //禁止返回键操作
         customRepelGroupId = 511;

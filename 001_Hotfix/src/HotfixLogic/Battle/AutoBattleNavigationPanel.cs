@@ -166,7 +166,7 @@ public class AutoBattleNavigationPanel : UIPanel, IUIGeneral
 	private bool m_task;
 	private MissionInfoConfig m_missConfig;
 
-	public AutoBattleNavigationPanel() : base(EUILayer.Normal, EUIRepelType.AutoBattleNavigation, EUIRepelType.AutoBattleNavigationGroup, 0)
+	public AutoBattleNavigationPanel() : base(EUILayer.Normal, EUIRepelType.None, EUIRepelType.None, 0)
 	{
 		customRepelGroupId = 511;
 	}

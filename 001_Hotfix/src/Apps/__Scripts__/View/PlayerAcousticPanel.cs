@@ -61,7 +61,7 @@ public class PlayerAcousticPanel : UIPanel, IUIGeneral
     }
     #endregion
 
-    public PlayerAcousticPanel() : base(EUILayer.top1, EUIRepelType.None, EUIRepelType.Chat)
+    public PlayerAcousticPanel() : base(EUILayer.Top, EUIRepelType.None, EUIRepelType.None)
     {
 
     }

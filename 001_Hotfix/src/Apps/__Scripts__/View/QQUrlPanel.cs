@@ -51,7 +51,7 @@ public class QQUrlPanel : UIPanel,IUIGeneral
             m_Btn_Guide = null;
         }
         #endregion
-        public QQUrlPanel() : base(EUILayer.top1)
+        public QQUrlPanel() : base(EUILayer.Top)
         {
         }
 

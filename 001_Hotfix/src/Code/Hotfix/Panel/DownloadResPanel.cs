@@ -108,7 +108,7 @@ public class DownloadResPanel : UIPanel, IUIGeneral
     }
 
 
-    public DownloadResPanel() : base(EUILayer.VirtualMidLayer, EUIRepelType.NotRepel, EUIRepelType.NotRepel, 0) { }
+    public DownloadResPanel() : base(EUILayer.Middle, EUIRepelType.None, EUIRepelType.None, 0) { }
 
     public void Open(string uid)
     {

@@ -146,7 +146,7 @@ public class taskPanel : UIPanel, IUIGeneral
     private List<MissionData> m_MissionList;
 
 
-    public taskPanel() : base(EUILayer.Panel, EUIRepelType.PopPanel, EUIRepelType.SecondaryPanel)
+    public taskPanel() : base(EUILayer.Normal, EUIRepelType.None, EUIRepelType.None)
     {
         customRepelGroupId = 511;
     }

@@ -48,7 +48,7 @@ public class TaskSelectPetPanel : UIPanel, IUIGeneral
     }
 
     private Proto_SC_Choose_Pet m_Info;
-    public TaskSelectPetPanel() : base(EUILayer.Panel, EUIRepelType.PopPanel, EUIRepelType.SecondaryPanel)
+    public TaskSelectPetPanel() : base(EUILayer.Normal, EUIRepelType.None, EUIRepelType.None)
     {
         customRepelGroupId = 511;
     }

@@ -112,7 +112,7 @@ public class BattlePanel : UIPanel , IUIGeneral
     }
 
 	public BattlePanel() : 
-		base(EUILayer.Normal, EUIRepelType.None, (EUIRepelType.Panel | EUIRepelType.Other))
+		base(EUILayer.Normal, EUIRepelType.None, EUIRepelType.None)
 	{
         customRepelGroupId = 256;
     }

@@ -79,7 +79,7 @@ public class BattlePetPanel : UIPanel , IUIGeneral
     }
 
 	public BattlePetPanel() : 
-		base(EUILayer.Pop, EUIRepelType.None, EUIRepelType.None)
+		base(EUILayer.PopUp, EUIRepelType.None, EUIRepelType.None)
 	{
     }
 

@@ -79,7 +79,7 @@ public class EntityInteractionPanel : UIPanel, IUIGeneral
 
 
     #region Function
-    public EntityInteractionPanel() : base(EUILayer.Popup, EUIRepelType.None, EUIRepelType.BlurBackground, 0)
+    public EntityInteractionPanel() : base(EUILayer.PopUp, EUIRepelType.None, EUIRepelType.None, 0)
     {
 
     }

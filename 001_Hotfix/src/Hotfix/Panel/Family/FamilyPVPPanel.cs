@@ -158,7 +158,7 @@ public class FamilyPVPPanel : UIPanel, IUIGeneral
     private DateTime enterTime;
     
     public FamilyPVPPanel()
-        : base(EUILayer.UIMain, EUIRepelType.RepelNone, EUIRepelType.Dont) { customRepelGroupId = 511; }
+        : base(EUILayer.Bottom, EUIRepelType.None, EUIRepelType.None) { customRepelGroupId = 511; }
     
     public void Open(Proto_SC_FamilyBattle data)
     {

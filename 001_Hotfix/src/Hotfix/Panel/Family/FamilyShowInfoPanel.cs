@@ -92,7 +92,7 @@ public class FamilyShowInfoPanel : UIPanel, IUIGeneral
     private Proto_SC_FamilyBattle m_Data;
 
     public FamilyShowInfoPanel()
-         : base(EUILayer.UIMain, EUIRepelType.RepelNone, EUIRepelType.Dont) { customRepelGroupId = 511; }
+         : base(EUILayer.Bottom, EUIRepelType.None, EUIRepelType.None) { customRepelGroupId = 511; }
 
     public void Open(Proto_SC_FamilyBattle data)
     {

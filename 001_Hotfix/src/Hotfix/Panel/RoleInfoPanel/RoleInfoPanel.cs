@@ -82,7 +82,7 @@ public class RoleInfoPanel :UIPanel, IUIGeneral
     private string    m_Uid;
     private PlayerData m_playerData;
     private bool m_OpenFromBullet;
-    public RoleInfoPanel() : base(EUILayer.Middle2, EUIRepelType.Trans_F2L_U2D_MOVE_X5, EUIRepelType.JustTop_Trans_L2R_STATIC, 0) 
+    public RoleInfoPanel() : base(EUILayer.Middle, EUIRepelType.None, EUIRepelType.None, 0) 
     { 
         this.customRepelGroupId = (int)EUIRepelGroup.EQUIPPED;
     }

@@ -99,7 +99,7 @@ public class ToolbarPanel : UIPanel, IUIGeneral
         m_Com_BarExp = null;
     }
 
-	public ToolbarPanel() : base(EUILayer.MidLayer, EUIRepelType.None, EUIRepelType.CloseOther | EUIRepelType.ClosePartner)
+	public ToolbarPanel() : base(EUILayer.Middle, EUIRepelType.None, EUIRepelType.Closable)
 	{
         customRepelGroupId = 256;
 	}

@@ -51,7 +51,7 @@ public class TowChoiceBoxPanel : UIPanel, IUIGeneral
         m_Btn_ChoiceRight   = null;
     }
 
-    public TowChoiceBoxPanel() : base(EUILayer.TopLayer, EUIRepelType.None, EUIRepelType.None)
+    public TowChoiceBoxPanel() : base(EUILayer.Top, EUIRepelType.None, EUIRepelType.None)
     {
     }
 

@@ -2,7 +2,7 @@ using UI;
 using UnityEngine;
 
 public partial class ExitPanel : UIPanel {
-    public ExitPanel() : base(EUILayer.TopLayer, EUIRepelType.CloseOther, EUIRepelType.CloseOther) {
+    public ExitPanel() : base(EUILayer.Top, EUIRepelType.Closable, EUIRepelType.Closable) {
     }
 
     protected override void OnShow() {

@@ -68,9 +68,9 @@ public class FlurryPKPanel : UIPanel,IUIGeneral
     }
 
     public FlurryPKPanel() : base(
-            EUILayer.UIPanel,
-            EUIRepelType.Repel,
-            EUIRepelType.RepelPanel_NotMask | EUIRepelType.RepelPanelByScreenClick | EUIRepelType.RepelScenePopPanel | EUIRepelType.RepelSelect) { }
+            EUILayer.Normal,
+            EUIRepelType.None,
+            EUIRepelType.None) { }
 
     public void Open(Proto_SC_Flurry info)
     {

@@ -93,7 +93,7 @@ public class LoginPanel : UIPanel, IUIGeneral
         m_Txt_Version = null;
     }
 
-    public LoginPanel() : base(EUILayer.Bg, EUIRepelType.None, EUIRepelType.None)
+    public LoginPanel() : base(EUILayer.Bottom, EUIRepelType.None, EUIRepelType.None)
     {
        
     }

@@ -109,7 +109,7 @@ public class UI_INJURY : UIPanel,IUIGeneral
 		this.m_Currency = null;
 	}
     int selectindex = -1;
-    public UI_INJURY() : base(EUILayer.UI, EUIRepelType.ALL, EUIRepelType.NONE) {
+    public UI_INJURY() : base(EUILayer.Normal, EUIRepelType.None, EUIRepelType.None) {
         this.customRepelGroupId = 511;
     }
 

@@ -180,7 +180,7 @@ public class FamilyBankPanel : UIPanel,IUIGeneral
 		m_Currency = null;
 	}
 
-	public FamilyBankPanel() : base(EUILayer.PopUp, EUIRepelType.Hierarchy, EUIRepelType.HierarchyForce, 0)
+	public FamilyBankPanel() : base(EUILayer.PopUp, EUIRepelType.None, EUIRepelType.None, 0)
 	{
 		this.customRepelGroupId = 511;
 	}

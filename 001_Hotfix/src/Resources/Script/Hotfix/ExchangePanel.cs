@@ -83,7 +83,7 @@ public class ExchangePanel : UIPanel,IUIGeneral
     /// 交易行面板
     /// </summary>
     public ExchangePanel() : base(
-         EUILayer.UI,
+         EUILayer.Normal,
          OpenMutexType.Repel,
          MutexRepelTagType.IntentToOpen,
          MultiExecType.None)

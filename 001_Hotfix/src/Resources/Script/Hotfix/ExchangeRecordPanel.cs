@@ -76,7 +76,7 @@ public class ExchangeRecordPanel : UIPanel,IUIGeneral
     /// 交易行公示面板
     /// </summary>
     public ExchangeRecordPanel() : base(
-         EUILayer.RecentlyOpen,
+         EUILayer.Normal,
          OpenMutexType.None,
          MutexRepelTagType.None,
          MultiExecType.None)

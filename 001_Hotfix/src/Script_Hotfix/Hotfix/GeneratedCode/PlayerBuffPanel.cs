@@ -15,7 +15,7 @@ public const string RESPATH = "assets/res/prefabs/ui/panels/playersidebarpanel/p
  		public Com_BuffListTemplate m_Com_BuffListTemplate;
  		public ScrollRect m_URollv_BuffListScrollView;
  		
- 		public PlayerBuffPanel() : base(EUILayer.Fixed, EUIRepelType.Normal, EUIRepelType.Normal, 0)
+ 		public PlayerBuffPanel() : base(EUILayer.Normal, EUIRepelType.None, EUIRepelType.None, 0)
  		{
  		}
  		

@@ -162,7 +162,7 @@ public class FamilyShowMapPanel : UIPanel, IUIGeneral
         m_Currency = null; //Com_Currency
     }
 
-    public FamilyShowMapPanel() : base(EUILayer.FirstPanel, EUIRepelType.CurAndOthers, EUIRepelType.AllScreen, 0)
+    public FamilyShowMapPanel() : base(EUILayer.Bottom, EUIRepelType.None, EUIRepelType.None, 0)
     {
         customRepelGroupId = 511;
     }

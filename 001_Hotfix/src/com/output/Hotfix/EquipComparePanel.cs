@@ -54,7 +54,7 @@ public class EquipComparePanel : UIPanel, IUIGeneral
         m_Com_BaseEquip.ClearGeneralObjects();
         m_Com_BaseEquip = null;
     }
-    public EquipComparePanel() : base(EUILayer.EFixed) { }
+    public EquipComparePanel() : base(EUILayer.Normal) { }
 
     public void Open(Proto_ItemData baseEquip,Proto_ItemData compareEquip,ITEM_INFO_PANEL_TYPE OpenFrom, Action<ITEM_INFO_CLICK_TYPE, int> _callback = null) 
     {

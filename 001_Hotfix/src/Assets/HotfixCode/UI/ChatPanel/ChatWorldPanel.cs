@@ -101,7 +101,7 @@ public class ChatWorldPanel : UIPanel, IUIGeneral
     
     #region 模板方法
 
-    public ChatWorldPanel() : base(EUILayer.MainUI, EUIRepelType.None, EUIRepelType.None)
+    public ChatWorldPanel() : base(EUILayer.Bottom, EUIRepelType.None, EUIRepelType.None)
     {
     }
 

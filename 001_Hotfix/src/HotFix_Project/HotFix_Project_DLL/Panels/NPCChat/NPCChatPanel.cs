@@ -41,7 +41,7 @@ public class NPCChatPanel : UIPanel, IUIGeneral
 		m_Btn_Send = null;
 	}
 
-    public NPCChatPanel() : base(EUILayer.Up, EUIRepelType.None, EUIRepelType.None, 0)
+    public NPCChatPanel() : base(EUILayer.Top, EUIRepelType.None, EUIRepelType.None, 0)
     {
     }
 

@@ -136,7 +136,7 @@ public class NearbyPanel : UIPanel, IUIGeneral
 		m_Currency.ClearGeneralObjects(); m_Currency = null;
 	}
 
-    public NearbyPanel() : base(EUILayer.Mid, EUIRepelType.RepelQueue7 | EUIRepelType.UnSortWeight, EUIRepelType.Panel | EUIRepelType.Scene, 0)
+    public NearbyPanel() : base(EUILayer.Middle, EUIRepelType.None, EUIRepelType.None, 0)
     {
         customRepelGroupId = 511;
     }

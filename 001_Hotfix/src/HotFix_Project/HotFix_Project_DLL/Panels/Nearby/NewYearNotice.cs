@@ -41,7 +41,7 @@ public class NewYearNotice : UIPanel, IUIGeneral
 		m_Txt_Content = null;
 	}
 
-    public NewYearNotice() : base(EUILayer.Mid, EUIRepelType.None, EUIRepelType.None, 0)
+    public NewYearNotice() : base(EUILayer.Middle, EUIRepelType.None, EUIRepelType.None, 0)
     {
         customRepelGroupId = 511;
         eUIQueueGroup = EUIQueueGroup.QueueB;

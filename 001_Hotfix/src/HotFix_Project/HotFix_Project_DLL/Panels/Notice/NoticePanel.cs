@@ -66,7 +66,7 @@ public class NoticePanel : UIPanel, IUIGeneral
 		m_Com_Empty.ClearGeneralObjects(); m_Com_Empty = null;
 	}
 
-    public NoticePanel() : base(EUILayer.Mid, EUIRepelType.None, EUIRepelType.None, 0)
+    public NoticePanel() : base(EUILayer.Middle, EUIRepelType.None, EUIRepelType.None, 0)
     {
         customRepelGroupId = 511;
     }

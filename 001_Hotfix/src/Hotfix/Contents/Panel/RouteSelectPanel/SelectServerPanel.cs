@@ -133,7 +133,7 @@ public class SelectServerPanel : UIPanel, IUIGeneral
 
 
 
-    public SelectServerPanel() : base(EUILayer.MSG, EUIRepelType.AUTH_PANEL, EUIRepelType.AUTH_PANEL|EUIRepelType.MSG|EUIRepelType.TEACHING)
+    public SelectServerPanel() : base(EUILayer.PopUp, EUIRepelType.None, EUIRepelType.None)
     {
         customRepelGroupId = 511;
     }

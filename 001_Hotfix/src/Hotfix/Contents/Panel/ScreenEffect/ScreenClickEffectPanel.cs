@@ -35,7 +35,7 @@ public class ScreenClickEffectPanel : UIPanel, IUIGeneral
         this.m_ScreenClickEffect = null;
     }
 
-    public ScreenClickEffectPanel() : base(EUILayer.Top, EUIRepelType.NONE, EUIRepelType.AUTH_PANEL|EUIRepelType.MSG|EUIRepelType.TEACHING)
+    public ScreenClickEffectPanel() : base(EUILayer.Top, EUIRepelType.None, EUIRepelType.None)
     {
     }
 

@@ -36,7 +36,7 @@ public class ScreenLocker : UIPanel, IUIGeneral
         this.m_Obj_LockHandle = null;
     }
 
-    public ScreenLocker() : base(EUILayer.BlockingLayer, EUIRepelType.NONE, EUIRepelType.AUTH_PANEL|EUIRepelType.MSG|EUIRepelType.TEACHING)
+    public ScreenLocker() : base(EUILayer.Top, EUIRepelType.None, EUIRepelType.None)
     {
     }
 

@@ -41,7 +41,7 @@ public class ScreenTransitionPanel : UIPanel, IUIGeneral
 
     private Dictionary<Type, TransitionEffectBase> m_TransitionEffectDic = new Dictionary<Type, TransitionEffectBase>() ;
 
-    public ScreenTransitionPanel() : base(EUILayer.InScreenLayer, EUIRepelType.NONE, EUIRepelType.NONE)
+    public ScreenTransitionPanel() : base(EUILayer.Bottom, EUIRepelType.None, EUIRepelType.None)
     {
         IsPlayPanelAudioEffect = false;
     }

@@ -298,7 +298,7 @@ public class StallPanel : UIPanel, IUIGeneral
 
 
     public StallPanel()
-        : base(EUILayer.WindowLayer, EUIRepelType.DOWN_OPEN | EUIRepelType.UP_CLOSE)
+        : base(EUILayer.Normal, EUIRepelType.None)
     {
         customRepelGroupId = 511;
     }

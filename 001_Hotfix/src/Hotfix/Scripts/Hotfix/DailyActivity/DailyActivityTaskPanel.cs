@@ -142,7 +142,7 @@ public partial class DailyActivityTaskPanel : UIPanel, IUIGeneral
     }
     #endregion
 
-    public DailyActivityTaskPanel() : base(EUILayer.Normal, EUIRepelType.Center, EUIRepelType.CenterHide, 0)
+    public DailyActivityTaskPanel() : base(EUILayer.Normal, EUIRepelType.None, EUIRepelType.None, 0)
     {
         customRepelGroupId = 511;
     }

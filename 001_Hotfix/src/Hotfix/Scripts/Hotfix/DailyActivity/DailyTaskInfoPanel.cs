@@ -80,7 +80,7 @@ public partial class DailyTaskInfoPanel : UIPanel, IUIGeneral
     }
     #endregion
 
-    public DailyTaskInfoPanel() : base(EUILayer.Tips, EUIRepelType.None, EUIRepelType.None, 0)
+    public DailyTaskInfoPanel() : base(EUILayer.PopUp, EUIRepelType.None, EUIRepelType.None, 0)
     {
 
     }

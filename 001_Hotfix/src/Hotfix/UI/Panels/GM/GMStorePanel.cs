@@ -224,7 +224,7 @@ public partial class GMStorePanel : UIPanel
 
     #region Button
 
-    public GMStorePanel() : base(EUILayer.Middle, EUIRepelType.ReturnPre | EUIRepelType.Mask)
+    public GMStorePanel() : base(EUILayer.Middle, EUIRepelType.None)
     {
         customRepelGroupId = 511;
     }

@@ -68,9 +68,9 @@ public class ChoseItemPanel : UIPanel, IUIGeneral {
     }
 
     public ChoseItemPanel() : base(
-             EUILayer.PopUI,
-             EUIRepelType.Back,
-             EUIRepelType.Back,
+             EUILayer.PopUp,
+             EUIRepelType.None,
+             EUIRepelType.None,
              0) {
 
     }

@@ -53,7 +53,7 @@ public class MiddleBtnsPanel : UIPanel, IUIGeneral
 
     #region 系统函数
 
-    public MiddleBtnsPanel() : base(EUILayer.HUDLayer, EUIRepelType.Null, EUIRepelType.SiblingUIAndInactiveCamera, EUIAnimaType.None)
+    public MiddleBtnsPanel() : base(EUILayer.Bottom, EUIRepelType.None, EUIRepelType.None, EUIAnimaType.None)
 
     {
         customRepelGroupId = 256;

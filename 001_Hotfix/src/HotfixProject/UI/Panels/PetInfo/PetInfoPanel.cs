@@ -311,7 +311,7 @@ public class PetInfoPanel : UIPanel, IUIGeneral
         m_Txt_PresonalityDetail = null;
     }
 
-    public PetInfoPanel():base(EUILayer.POPUP, EUIRepelType.DESTROY, EUIRepelType.DESTROY, 0)
+    public PetInfoPanel():base(EUILayer.PopUp, EUIRepelType.None, EUIRepelType.None, 0)
     {
     
     }

@@ -125,7 +125,7 @@ public class StallCheckPanel : UIPanel, IUIGeneral
     int selectedIndex = -1;
     bool isOpen;
     public StallCheckPanel()
-        : base(EUILayer.Middle, EUIRepelType.PlayerSkill | EUIRepelType.HeadUI, EUIShowMode.DoNothing,0)
+        : base(EUILayer.Middle, EUIRepelType.None, EUIShowMode.DoNothing,0)
     {
         customRepelGroupId = 511;
     }

@@ -116,7 +116,7 @@ public class TradeRecordPanel : UIPanel, IUIGeneral
         this.m_Btn_Close = null;
     }
 
-    public TradeRecordPanel() : base(EUILayer.UI, EUIRepelType.ALL, EUIRepelType.NONE) {
+    public TradeRecordPanel() : base(EUILayer.Normal, EUIRepelType.None, EUIRepelType.None) {
         this.customRepelGroupId = 511;
     }
 

@@ -164,7 +164,7 @@ public class RouteSelectPanel : UIPanel, IUIGeneral
         m_Txt_LoginNumber = null;
     }
     public RouteSelectPanel()
-        : base(EUILayer.Background)
+        : base(EUILayer.Bottom)
     {
     }
 

@@ -81,7 +81,7 @@ public class LoginCodePanel
 
     #endregion
 
-    public LoginCodePanel() : base(EUILayer.Popup, EUIRepelType.None, EUIRepelType.None, 0)
+    public LoginCodePanel() : base(EUILayer.PopUp, EUIRepelType.None, EUIRepelType.None, 0)
     {
 
     }

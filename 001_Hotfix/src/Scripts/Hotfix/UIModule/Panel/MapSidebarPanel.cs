@@ -182,7 +182,7 @@ public class MapSidebarPanel : UIPanel, IUIGeneral
     private Tweener m_ShowPanelTween2;
     private int speed = 2;
 
-    public MapSidebarPanel() : base(EUILayer.Normal, EUIRepelType.NONE, EUIRepelType.REPEL_OTHERS_EXCEPTSELF | EUIRepelType.PRE_AREAA, 0)
+    public MapSidebarPanel() : base(EUILayer.Normal, EUIRepelType.None, EUIRepelType.None, 0)
     {
         customRepelGroupId = 1;
     }

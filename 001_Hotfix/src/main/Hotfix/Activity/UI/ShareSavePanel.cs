@@ -96,7 +96,7 @@ public class ShareSavePanel : UIPanel, IUIGeneral
         this.m_Currency = null;
     }
 
-    public ShareSavePanel() : base(EUILayer.UIRoot, EUIRepelType.WAIT, EUIRepelType.NONE)
+    public ShareSavePanel() : base(EUILayer.Bottom, EUIRepelType.None, EUIRepelType.None)
     {
     }
 

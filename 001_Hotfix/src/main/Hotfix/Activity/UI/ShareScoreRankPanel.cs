@@ -106,7 +106,7 @@ public class ShareScoreRankPanel : UIPanel, IUIGeneral
         this.m_Currency = null;
     }
 
-    public ShareScoreRankPanel() : base(EUILayer.UIRoot, EUIRepelType.WAIT, EUIRepelType.NONE)
+    public ShareScoreRankPanel() : base(EUILayer.Bottom, EUIRepelType.None, EUIRepelType.None)
     {
     }
 

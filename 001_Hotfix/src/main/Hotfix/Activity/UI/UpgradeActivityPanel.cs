@@ -129,7 +129,7 @@ public class UpgradeActivityPanel : UIPanel, IUIGeneral
         this.m_Currency = null;
     }
 
-    public UpgradeActivityPanel() : base( EUILayer.UIRoot, EUIRepelType.REPEL, EUIRepelType.NONE)
+    public UpgradeActivityPanel() : base( EUILayer.Bottom, EUIRepelType.None, EUIRepelType.None)
     {
         this.customRepelGroupId = 511;
     }

@@ -71,7 +71,7 @@ namespace Hotfix
             m_Txt_Memo = null;
         }
 
-        public SkillPanel() : base(EUILayer.Popup, EUIRepelType.Immediate, EUIRepelType.Immediate, 0)
+        public SkillPanel() : base(EUILayer.PopUp, EUIRepelType.None, EUIRepelType.None, 0)
         {
         }
 

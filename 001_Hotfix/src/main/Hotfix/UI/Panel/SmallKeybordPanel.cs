@@ -86,7 +86,7 @@ namespace Hotfix
             m_Btn_Confirm = null;
         }
 
-        public SmallKeybordPanel() : base(EUILayer.Popup, EUIRepelType.Immediate, EUIRepelType.Immediate, 0)
+        public SmallKeybordPanel() : base(EUILayer.PopUp, EUIRepelType.None, EUIRepelType.None, 0)
         {
         }
 

@@ -245,7 +245,7 @@ namespace Hotfix
             m_Currency = null;
         }
 
-        public SpectateMainPanel() : base(EUILayer.Normal, EUIRepelType.Close, EUIRepelType.CloseAll, 0)
+        public SpectateMainPanel() : base(EUILayer.Normal, EUIRepelType.Closable, EUIRepelType.Closable, 0)
         {
             customRepelGroupId = 511;
         }

@@ -60,7 +60,7 @@ public class BlindboxConfirmPanel : UIPanel, IUIGeneral
 		m_Btn_Confirm = null;
 	}
 
-	public BlindboxConfirmPanel() : base(EUILayer.Pop,
+	public BlindboxConfirmPanel() : base(EUILayer.PopUp,
 		EUIRepelType.None,
 		EUIRepelType.None,
 		0)

@@ -54,7 +54,7 @@ public class CreateRolePanel : UIPanel, IUIGeneral
 		this.m_Btn_Confirm = null;
 	}
 
-	public CreateRolePanel() : base(EUILayer.NormalLayer, EUIRepelType.UndisplayAllUI, ~(EUIRepelType.UndisplayUI | EUIRepelType.UndisplayScene))
+	public CreateRolePanel() : base(EUILayer.Normal, EUIRepelType.None, ~EUIRepelType.None)
 	{
 		customRepelGroupId = 511;
 	}

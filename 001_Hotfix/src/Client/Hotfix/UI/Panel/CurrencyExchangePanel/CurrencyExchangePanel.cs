@@ -100,7 +100,7 @@ public class CurrencyExchangePanel : UIPanel, IUIGeneral
 		this.m_Btn_Submit = null;
 	}
 
-	public CurrencyExchangePanel() : base(EUILayer.FixedLayer, EUIRepelType.NULL, EUIRepelType.NULL)
+	public CurrencyExchangePanel() : base(EUILayer.Normal, EUIRepelType.None, EUIRepelType.None)
 	{
 	}
 

@@ -94,7 +94,7 @@ public class DailyPanel : UIPanel, IUIGeneral
         this.m_Currency = null;
     }
 
-    public DailyPanel() : base(EUILayer.NormalLayer, EUIRepelType.UndisplayAllUI, ~(EUIRepelType.UndisplayUI | EUIRepelType.UndisplayScene))
+    public DailyPanel() : base(EUILayer.Normal, EUIRepelType.None, ~EUIRepelType.None)
     {
     }
     private Google.Protobuf.Collections.RepeatedField<Proto_DailyData> m_dailys;

@@ -99,7 +99,7 @@ public class UI_WindowsMessage : UIPanel, IUIGeneral
     private int speed = 2;
 
     public UI_WindowsMessage() : 
-            base(EUILayer.ULTimateTop, EUIRepelType.Group_FULL, EUIRepelType.Group_HALF, 0)
+            base(EUILayer.Top, EUIRepelType.None, EUIRepelType.None, 0)
     {
         customRepelGroupId = 352;
     }

@@ -64,7 +64,7 @@ public class PlayerLearnSkillPanel : UIPanel, IUIGeneral
     private MEventHandle m_EventHandle;
     bool showTip = true;
 
-    public PlayerLearnSkillPanel() : base(EUILayer.PopPanel, EUIRepelType.HideSelf, EUIRepelType.PopupRepel)
+    public PlayerLearnSkillPanel() : base(EUILayer.PopUp, EUIRepelType.None, EUIRepelType.None)
     {
         customRepelGroupId = 511;
     }

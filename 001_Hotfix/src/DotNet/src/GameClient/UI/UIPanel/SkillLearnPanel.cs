@@ -90,7 +90,7 @@ public class SkillLearnPanel : UIPanel, IUIGeneral
     private Dictionary<int, Com_SkillLearnView> describeDict;
     private List<StudySkillConfig> config;
 
-    public SkillLearnPanel() : base(EUILayer.PopPanel, EUIRepelType.HideSelf, EUIRepelType.PopupRepel)
+    public SkillLearnPanel() : base(EUILayer.PopUp, EUIRepelType.None, EUIRepelType.None)
     {
         customRepelGroupId = 511;
     }

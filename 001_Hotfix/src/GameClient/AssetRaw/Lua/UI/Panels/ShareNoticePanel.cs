@@ -54,7 +54,7 @@ public const string RESPATH = "assets/res/prefabs/ui/panels/sharenoticepanel.pre
     #region 模板方法
 
     public ShareNoticePanel()
-        : base(EUILayer.Page, EUIRepelType.CustomWait, EUIRepelType.CustomReplaceExceptPageDialog, 0)
+        : base(EUILayer.Normal, EUIRepelType.None, EUIRepelType.None, 0)
     {
         this.customRepelGroupId = 511;
         this.eUIQueueGroup = 1;

@@ -52,8 +52,8 @@ public const string RESPATH = "assets/res/prefabs/ui/panels/showawardspanel.pref
 	}
 
     public ShowAwardsPanel() : base(EUILayer.PopUp,
-        EUIRepelType.Replace,
-        EUIRepelType.CustomReplaceExceptPageDialog,
+        EUIRepelType.None,
+        EUIRepelType.None,
         0)
     {
 

@@ -71,8 +71,8 @@ public const string RESPATH = "assets/res/prefabs/ui/panels/securitycode/securit
 	}
 
     public SecurityCodePanel() : base(EUILayer.PopUp,
-        EUIRepelType.Replace,
-        EUIRepelType.Replace,
+        EUIRepelType.None,
+        EUIRepelType.None,
         0)
     {
 

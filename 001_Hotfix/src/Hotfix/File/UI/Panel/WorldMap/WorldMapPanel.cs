@@ -253,7 +253,7 @@ public class WorldMapPanel : UIPanel, IUIGeneral
         m_Currency = null;
     }
 
-    public WorldMapPanel() : base(EUILayer.Back, EUIRepelType.ALL, EUIRepelType.UI, 0)
+    public WorldMapPanel() : base(EUILayer.Bottom, EUIRepelType.None, EUIRepelType.None, 0)
     {
         customRepelGroupId = 511; //当前界面的自定义遮蔽组id 
     }

@@ -32,7 +32,7 @@ public partial class OfflineTradeSellPanel : UIPanel
     private PROTO_CURRENCY m_TaxCurrType;
     private RectTransform m_RightBgRect;
 
-    public OfflineTradeSellPanel() : base(EUILayer.Normal, EUIRepelType.NotSameTypeAdd, EUIRepelType.ClickOut, 0)
+    public OfflineTradeSellPanel() : base(EUILayer.Normal, EUIRepelType.None, EUIRepelType.None, 0)
     {
         customRepelGroupId = 511;
     }

@@ -318,7 +318,7 @@ public class GMAnimationSettingPanel : UIPanel, IUIGeneral
 
     #endregion
 
-    public GMAnimationSettingPanel() : base(EUILayer.Top, EUIRepelType.MessageBoxAndLowerPanel, EUIRepelType.MessageBoxAndAllPanel)
+    public GMAnimationSettingPanel() : base(EUILayer.Top, EUIRepelType.None, EUIRepelType.None)
     {
         customRepelGroupId = 511;
     }

@@ -50,7 +50,7 @@ public class BroadcastPanel : UIPanel , IUIGeneral
 
 	#region 构造
 	public const string RESPATH = "assets/res/prefabs/ui/panels/broadcastpanel.prefab";
-	public BroadcastPanel() : base(EUILayer.Layer1)
+	public BroadcastPanel() : base(EUILayer.Normal)
 	{
 
     }

@@ -86,7 +86,7 @@ public class BuyItemPanel : UIPanel , IUIGeneral
 
 	#region 构造
 	public const string RESPATH = "assets/res/prefabs/ui/panels/buyitempanel.prefab";
-	public BuyItemPanel() : base(EUILayer.Layer3)
+	public BuyItemPanel() : base(EUILayer.PopUp)
 	{
 
     }

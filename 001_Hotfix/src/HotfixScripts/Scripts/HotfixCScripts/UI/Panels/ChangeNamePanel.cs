@@ -58,7 +58,7 @@ public class ChangeNamePanel : UIPanel , IUIGeneral
 
 	#region 构造
 	public const string RESPATH = "assets/res/prefabs/ui/panels/changenamepanel.prefab";
-	public ChangeNamePanel() : base(EUILayer.Layer3)
+	public ChangeNamePanel() : base(EUILayer.PopUp)
 	{
 
 	}

@@ -67,7 +67,7 @@ public class buyVigorPanel : UIPanel , IUIGeneral
 
 	#region 构造
 	public const string RESPATH = "assets/res/prefabs/ui/panels/buyvigorpanel.prefab";
-	public buyVigorPanel() : base(EUILayer.Layer3)
+	public buyVigorPanel() : base(EUILayer.PopUp)
 	{
 
 	}

@@ -11,7 +11,7 @@ public partial class FriendPanel : UIPanel
         Mail
     }
     
-    public FriendPanel() : base(EUILayer.TopPanel3, EUIRepelType.FriendGroup, EUIRepelType.FriendGroupAll, EUIShowType.ScaleCur) 
+    public FriendPanel() : base(EUILayer.Top, EUIRepelType.None, EUIRepelType.None, EUIShowType.ScaleCur) 
     {
         customRepelGroupId = 511;
     }

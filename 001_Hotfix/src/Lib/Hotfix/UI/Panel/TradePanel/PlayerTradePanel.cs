@@ -209,8 +209,8 @@ public class PlayerTradePanel : UIPanel, IUIGeneral
     #endregion
     
     public PlayerTradePanel() : base(EUILayer.Bottom,
-        EUIRepelType.IgnoreFade | EUIRepelType.StopUnderTouch | EUIRepelType.HideUnderNothing,
-        EUIRepelType.IgnoreFade | EUIRepelType.StopUnderTouch | EUIRepelType.HideUnderNothing | EUIRepelType.HideUnder,
+        EUIRepelType.None,
+        EUIRepelType.HideOther,
         0)
     {
         this.customRepelGroupId = 511;

@@ -113,7 +113,7 @@ public class MissionSidebarPanel : UIPanel, IUIGeneral
     private MEventHandle m_Event;
     private ChildEctypeInfoPanel m_ChildEctypeInfoPanel;
 
-	public MissionSidebarPanel() : base(EUILayer.Middle, EUIRepelType.None, EUIRepelType.Right | EUIRepelType.Bottom, 0)
+	public MissionSidebarPanel() : base(EUILayer.Middle, EUIRepelType.None, EUIRepelType.None, 0)
 	{
 		this.customRepelGroupId = 32;
 	}

@@ -386,7 +386,7 @@ public class PetMainPanel : UIPanel, IUIGeneral
         this.m_Currency.ClearGeneralObjects();
         this.m_Currency = null;
     }
-    public PetMainPanel() : base(EUILayer.PopUI, EUIRepelType.All, EUIRepelType.IgnoreRedPoint, 0)
+    public PetMainPanel() : base(EUILayer.PopUp, EUIRepelType.None, EUIRepelType.None, 0)
     {
         customRepelGroupId = (int)EUIRepelGroup.SecondPop;
     }

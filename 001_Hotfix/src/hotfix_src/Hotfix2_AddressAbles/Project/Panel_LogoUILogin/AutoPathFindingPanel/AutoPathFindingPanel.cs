@@ -33,7 +33,7 @@ public class AutoPathFindingPanel : UIPanel, IUIGeneral
     {
         collector = null;
     }
-    public AutoPathFindingPanel() : base(EUILayer.Mid)
+    public AutoPathFindingPanel() : base(EUILayer.Middle)
     {
         if (Manager<PlayerManager>.Instance.walkSystem != null)
         {

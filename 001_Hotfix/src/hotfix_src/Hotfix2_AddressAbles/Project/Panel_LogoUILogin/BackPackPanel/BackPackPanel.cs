@@ -91,7 +91,7 @@ public class BackPackPanel : UIPanel, IUIGeneral
         m_Currency.ClearGeneralObjects();
         m_Currency = null;
     }
-    public BackPackPanel() : base(EUILayer.LowerBottom, (EUIRepelType)60, (EUIRepelType)12)
+    public BackPackPanel() : base(EUILayer.Bottom, (EUIRepelType)60, (EUIRepelType)12)
     {
         customRepelGroupId = 511;
     }

@@ -58,7 +58,7 @@ public class ItemOperatePanel : UIPanel, IUIGeneral
         m_Btn_Cancel = null;
     }
 
-    public ItemOperatePanel() : base(EUILayer.FunctionLayer) { }
+    public ItemOperatePanel() : base(EUILayer.Normal) { }
 
     private Proto_ItemData m_Info;
     private int m_Num1 = 0;

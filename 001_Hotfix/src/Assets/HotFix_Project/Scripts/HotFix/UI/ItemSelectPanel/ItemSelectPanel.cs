@@ -86,7 +86,7 @@ public class ItemSelectPanel : UIPanel, IUIGeneral
     private Action<int> m_Callback = null;
     string[] m_EquipTypes = new string[] { "mz", "jz", "xl", "kj", "zd", "zd" };
     int[] m_EquipIndexs = new int[] { 0, 5, 6, 1, 2, 3 };
-    public ItemSelectPanel() : base(EUILayer.FunctionLayer) { }
+    public ItemSelectPanel() : base(EUILayer.Normal) { }
     private RectTransform m_Main;
     private RectTransform m_Equip;
     private Vector2 m_AnchoredPosition;

@@ -68,7 +68,7 @@ public class MoneyTipsPanel : UIPanel, IUIGeneral
         m_Txt_Memo = null;
     }
 
-    public MoneyTipsPanel() : base(EUILayer.FunctionLayer) { }
+    public MoneyTipsPanel() : base(EUILayer.Normal) { }
 
     private string m_Uid;
     private PROTO_CURRENCY m_MoneyType;

@@ -124,7 +124,7 @@ public class BlindboxWarehousePanel : UIPanel, IUIGeneral
 		m_Btn_Sure = null;
 	}
 
-	public BlindboxWarehousePanel() : base(EUILayer.Standard, EUIRepelType.SOLO, EUIRepelType.SOLO | EUIRepelType.IMMERSIVE, 0) { }
+	public BlindboxWarehousePanel() : base(EUILayer.Normal, EUIRepelType.None, EUIRepelType.None, 0) { }
     public void Open(string uid)
     {
         m_Uid = uid;

@@ -90,7 +90,7 @@ public class MulitPanel : UIPanel, IUIGeneral
         }
 
 
-        public MulitPanel() : base(EUILayer.Windows, EUIRepelType.None, EUIRepelType.None)
+        public MulitPanel() : base(EUILayer.Normal, EUIRepelType.None, EUIRepelType.None)
         {
         }
 

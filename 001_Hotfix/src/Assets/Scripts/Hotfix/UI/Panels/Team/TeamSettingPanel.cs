@@ -93,7 +93,7 @@ public class TeamSettingPanel : UIPanel,IUIGeneral
 		m_ITxt_CustomName = null;
 		m_Btn_Add = null;
 	}
-	public TeamSettingPanel():base(EUILayer.Dialog)
+	public TeamSettingPanel():base(EUILayer.PopUp)
 	{
 
 	}

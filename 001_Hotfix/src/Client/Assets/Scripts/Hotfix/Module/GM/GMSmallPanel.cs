@@ -51,7 +51,7 @@ public class GMSmallPanel : UIPanel,IUIGeneral
     }
     #endregion
 
-    public GMSmallPanel() : base(EUILayer.Second, EUIRepelType.None, EUIRepelType.None) { }
+    public GMSmallPanel() : base(EUILayer.Middle, EUIRepelType.None, EUIRepelType.None) { }
 
     public void Open(string uid, int type)
     {

@@ -50,7 +50,7 @@ public class HintMessagePanel : UIPanel, IUIGeneral
     }
     #endregion
 
-    public HintMessagePanel() : base(EUILayer.Root, EUIRepelType.None, EUIRepelType.None) { }
+    public HintMessagePanel() : base(EUILayer.Bottom, EUIRepelType.None, EUIRepelType.None) { }
 
     public void Open(Proto_SC_ToolTip info)
     {

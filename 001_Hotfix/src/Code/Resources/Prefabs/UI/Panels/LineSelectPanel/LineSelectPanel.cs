@@ -57,7 +57,7 @@ public class LineSelectPanel : UIPanel, IUIGeneral
         m_Btn_Submit = null;
     }
 
-    public LineSelectPanel() : base(EUILayer.HUD) { }
+    public LineSelectPanel() : base(EUILayer.Bottom) { }
     protected override void OnShow()
     {
         m_Btn_Background.onClick.AddListener(Close);

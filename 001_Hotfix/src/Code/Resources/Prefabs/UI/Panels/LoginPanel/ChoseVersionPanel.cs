@@ -47,7 +47,7 @@ public class ChoseVersionPanel : UIPanel, IUIGeneral
         m_Btn_Ver60 = null;
     }
 
-    public ChoseVersionPanel() : base(EUILayer.NORMAL) { }
+    public ChoseVersionPanel() : base(EUILayer.Normal) { }
     protected override void OnShow()
     {
         m_Btn_Ver37.onClick.AddListener(() => { OnClickZone("1"); });

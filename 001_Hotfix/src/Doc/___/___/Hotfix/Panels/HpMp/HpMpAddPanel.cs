@@ -42,7 +42,7 @@ public partial class HpMpAddPanel : UIPanel
     private readonly string hpColor = "#E14E27";
     private readonly string mpColor = "#5C5FD4";
 
-    public HpMpAddPanel() : base(EUILayer.MiddleLayer, EUIRepelType.FullScreenCover, EUIRepelType.FullScreenBeCovered)
+    public HpMpAddPanel() : base(EUILayer.Middle, EUIRepelType.None, EUIRepelType.None)
     {
         customRepelGroupId = 511;
     }

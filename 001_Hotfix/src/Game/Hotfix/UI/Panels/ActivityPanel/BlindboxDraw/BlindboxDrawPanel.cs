@@ -241,7 +241,7 @@ public partial class BlindboxDrawPanel : UIPanel,IUIGeneral
         this.m_Currency = null;
     }
     #endregion
-    public BlindboxDrawPanel() : base(EUILayer.Middle, EUIRepelType.FullScreen, EUIRepelType.ShowAndHide)
+    public BlindboxDrawPanel() : base(EUILayer.Middle, EUIRepelType.None, EUIRepelType.None)
     {
         customRepelGroupId = 511;
     }

@@ -93,7 +93,7 @@ public class PetStoragePanel : UIPanel, IUIGeneral
         m_Btn_Submit = null;
     }
 
-    public PetStoragePanel() : base(EUILayer.Middle, EUIPanelRepelType.NotEventAllArea, (EUIRepelType)(EUIRepelType.CANNT_TOPPANEL | EUIRepelType.CANNT_VIEW | EUIRepelType.CANNT_BOTTOMPANEL))
+    public PetStoragePanel() : base(EUILayer.Middle, EUIPanelRepelType.NotEventAllArea, (EUIRepelType)EUIRepelType.None)
     {
 
     }

@@ -84,7 +84,7 @@ public class HpMpNoticePanel : UIPanel, IUIGeneral
     private MEventHandle m_EventHandle;
     private Proto_SC_HpFp m_Info;
 
-    public HpMpNoticePanel() : base(EUILayer.BottomUI, EUIRepelType.NoRepel, EUIRepelType.NoClose, 0) { }
+    public HpMpNoticePanel() : base(EUILayer.Bottom, EUIRepelType.None, EUIRepelType.None, 0) { }
 
     public void Open(Proto_SC_HpFp info)
     {

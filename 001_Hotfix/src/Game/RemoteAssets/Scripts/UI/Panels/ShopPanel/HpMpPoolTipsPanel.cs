@@ -52,7 +52,7 @@ public class HpMpPoolTipsPanel : UIPanel, IUIGeneral
     #endregion [Interface] - Auto-generated method. DO NOT EDIT.
     private string m_string;
 
-    public HpMpPoolTipsPanel() : base(EUILayer.Dialog, EUIRepelType.NoRepel, EUIRepelType.NoRepel) {}
+    public HpMpPoolTipsPanel() : base(EUILayer.PopUp, EUIRepelType.None, EUIRepelType.None) {}
 
     public void Open(string text)
     {

@@ -144,8 +144,8 @@ public class BountyOfferedPanel : UIPanel, IUIGeneral
 	//领取奖励按钮
 	private Com_Item[] m_AwardsBtn;
 
-	public BountyOfferedPanel() : base(EUILayer.Normal, EUIRepelType.StackSelfClearRelief,
-		EUIRepelType.BaseRepelBlackList, 0)
+	public BountyOfferedPanel() : base(EUILayer.Normal, EUIRepelType.None,
+		EUIRepelType.None, 0)
 	{
 		customRepelGroupId = (int) EUIRepelGroup.BOUNTYOFFERED;
 	}

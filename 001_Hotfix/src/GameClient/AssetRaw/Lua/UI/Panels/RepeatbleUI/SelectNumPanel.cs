@@ -82,8 +82,8 @@ public const string RESPATH = "assets/res/prefabs/ui/panels/selectnumpanel.prefa
 	}
 
     public SelectNumPanel() : base(EUILayer.PopUp,
-        EUIRepelType.Replace,
-        EUIRepelType.Replace,
+        EUIRepelType.None,
+        EUIRepelType.None,
         0)
     {
 

@@ -85,7 +85,7 @@ public class GameTimeTipsPanel : UIPanel, IUIGeneral
     /// <summary>
     /// Ctor
     /// </summary>
-    public GameTimeTipsPanel() : base(EUILayer.Bottom, EUIRepelType.OnlyThis)
+    public GameTimeTipsPanel() : base(EUILayer.Bottom, EUIRepelType.None)
     {
 
     }

@@ -82,7 +82,7 @@ public class PetBookPanel : UIPanel, IUIGeneral
     #endregion
 
 
-    public PetBookPanel() : base(EUILayer.Third, EUIRepelType.RepetOpenClose | EUIRepelType.SameLayerOpenClose, EUIRepelType.RecoveryOpenForOtherClose)
+    public PetBookPanel() : base(EUILayer.PopUp, EUIRepelType.None, EUIRepelType.None)
     {
         this.customRepelGroupId = 511;
     }

@@ -118,7 +118,7 @@ public class PetBpPanel : UIPanel, IUIGeneral
     #endregion
 
 
-    public PetBpPanel() : base(EUILayer.Fourth, EUIRepelType.None, EUIRepelType.None)
+    public PetBpPanel() : base(EUILayer.PopUp, EUIRepelType.None, EUIRepelType.None)
     {
     }
 

@@ -97,7 +97,7 @@ public class ActionPanel : UIPanel , IUIGeneral
 
 	#region 构造
 	public const string RESPATH = "assets/res/prefabs/ui/panels/chatpanel/actionpanel.prefab";
-	public ActionPanel() : base(EUILayer.Layer3)
+	public ActionPanel() : base(EUILayer.PopUp)
 	{
 
 	}

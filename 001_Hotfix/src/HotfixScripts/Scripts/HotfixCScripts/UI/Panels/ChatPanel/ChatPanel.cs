@@ -47,7 +47,7 @@ public class ChatPanel : UIPanel , IUIGeneral
 
 	#region 构造
 	public const string RESPATH = "assets/res/prefabs/ui/panels/chatpanel/chatpanel.prefab";
-	public ChatPanel() : base(EUILayer.Layer2, EUIRepelType.None, EUIRepelType.Custom)
+	public ChatPanel() : base(EUILayer.Middle, EUIRepelType.None, EUIRepelType.None)
 	{
 		customRepelGroupId = 64;
 	}

@@ -275,7 +275,7 @@ public class ItemInfoPanel : UIPanel, IUIGeneral
         m_Btn_TakeOut = null;
 
     }
-    public ItemInfoPanel() : base(EUILayer.Tips, EUIRepelType.None, EUIRepelType.None, 0)
+    public ItemInfoPanel() : base(EUILayer.PopUp, EUIRepelType.None, EUIRepelType.None, 0)
     {
     }
 

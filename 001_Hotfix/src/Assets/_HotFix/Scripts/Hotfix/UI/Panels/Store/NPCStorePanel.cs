@@ -236,8 +236,8 @@ public partial class NPCStorePanel
     /// 存储选中的出售物品里的数量
     /// </summary>
     private Dictionary<int, int> sellItemNumDict;
-    public NPCStorePanel() : base(EUILayer.FullScreenGround, EUIRepelType.WalkOrTalk,
-        EUIRepelType.WalkOrTalk)
+    public NPCStorePanel() : base(EUILayer.Bottom, EUIRepelType.None,
+        EUIRepelType.None)
     {
         customRepelGroupId = 511;
     }

@@ -222,8 +222,8 @@ public class GMToolsPanel : UIPanel,IUIGeneral
     private Dictionary<int, Com_PageButton> m_LeftBtns;
     private Com_PageButton leftSelected;
 
-    public GMToolsPanel() : base(EUILayer.HintLayer,
-        EUIRepelType.EUIRepelType_GM,EUIRepelType.EUIRepelType_All)
+    public GMToolsPanel() : base(EUILayer.PopUp,
+        EUIRepelType.None,EUIRepelType.None)
     {
         customRepelGroupId = 511;
         NeedUpdate = true;

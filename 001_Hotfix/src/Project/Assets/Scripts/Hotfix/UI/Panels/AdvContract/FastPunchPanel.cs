@@ -76,7 +76,7 @@ public class FastPunchPanel : UIPanel, IUIGeneral
     /// <summary>
     /// 构造函数
     /// </summary> 
-    public FastPunchPanel() : base(EUILayer.HUDLayer, RepelType: EUIRepelType.None, CelerType: EUIRepelType.None) { }
+    public FastPunchPanel() : base(EUILayer.Bottom, RepelType: EUIRepelType.None, CelerType: EUIRepelType.None) { }
 
     /// <summary>
     /// 打开

@@ -126,7 +126,7 @@ public class FamilyUpgradePanel : UIPanel, IUIGeneral
     /// <summary>
     /// 构造函数
     /// </summary> 
-    public FamilyUpgradePanel() : base(EUILayer.PopUpLayer, RepelType: EUIRepelType.None, CelerType: EUIRepelType.DownToUp) { }
+    public FamilyUpgradePanel() : base(EUILayer.PopUp, RepelType: EUIRepelType.None, CelerType: EUIRepelType.None) { }
 
     public void Open(Proto_SC_Family info)
     {

@@ -137,7 +137,7 @@ public class OnHookAwardPanel : UIPanel,IUIGeneral
         m_Com_PetAndItem = null;
     }
 
-    public OnHookAwardPanel() : base(EUILayer.UI,EUIRepelType.PENETRATE,EUIRepelType.PENETRATE,0)
+    public OnHookAwardPanel() : base(EUILayer.Normal,EUIRepelType.None,EUIRepelType.None,0)
     {
 
     }

@@ -105,7 +105,7 @@ public class OnHookEfficiencyPanel : UIPanel, IUIGeneral
         m_Com_Mulit = null;
     }
 
-    public OnHookEfficiencyPanel() : base(EUILayer.UI, EUIRepelType.PENETRATE, EUIRepelType.PENETRATE, 0)
+    public OnHookEfficiencyPanel() : base(EUILayer.Normal, EUIRepelType.None, EUIRepelType.None, 0)
     {
 
     }

@@ -104,7 +104,7 @@ public class OnHookWindowPanel : UIPanel,IUIGeneral
         m_Btn_Stop = null;
     }
 
-    public OnHookWindowPanel() : base(EUILayer.PANEL, EUIRepelType.PENETRATE, EUIRepelType.PENETRATE, 0)
+    public OnHookWindowPanel() : base(EUILayer.Normal, EUIRepelType.None, EUIRepelType.None, 0)
     {
 
     }

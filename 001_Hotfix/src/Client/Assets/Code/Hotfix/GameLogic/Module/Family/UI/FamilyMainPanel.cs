@@ -92,7 +92,7 @@ public partial class FamilyMainPanel : UIPanel, IUIGeneral
     private FamilyActivityChildPanel m_activityPanel;
     private FamilyPointChildPanel m_pointPanel;
 
-    public FamilyMainPanel() : base(EUILayer.PopUp, EUIRepelType.RepelOthers, EUIRepelType.RepelOthersWithMain)
+    public FamilyMainPanel() : base(EUILayer.PopUp, EUIRepelType.None, EUIRepelType.None)
     {
         customRepelGroupId = 511;
     }
