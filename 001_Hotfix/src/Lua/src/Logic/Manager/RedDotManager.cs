@@ -4,6 +4,7 @@ using cfg;
 using Hotfix.Core;
 using ProtoBuf;
 using evvatroprotobuf;
+using PKSG;
 
 public class RedDotManager : Manager<RedDotManager>
 {
