@@ -1,7 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Net.Sockets;
+using System.Net;
 using System.Reflection;
+using System.Threading;
 using UniRx;
 using UnityEngine;
 using UnityEngine.UI;
@@ -104,5 +108,82 @@ public class StartTests : IClassFixture<LauncherFixture>
         {
             Application.wantsToQuit -= after;
         }
+    }
+}
+
+// The in-game update's download (DownLoadTask), as HotfixUpdateManager drives it: files from a CDN on 127.0.0.1,
+// a file cut off last time goes on from where it stopped, the task completes on a frame.
+[Collection("Game")]
+public class UpdateDownloadTests
+{
+    [Fact]
+    public void DownloadsTheFilesAndGoesOnFromWhereACutOffFileStopped()
+    {
+        var files = new Dictionary<string, byte[]>
+        {
+            ["a.bin"] = Enumerable.Range(0, 5000).Select(i => (byte)i).ToArray(),
+            ["b.bin"] = Enumerable.Range(0, 3000).Select(i => (byte)(i * 7)).ToArray(),
+        };
+        var ranges = new List<string>();
+        int port = FreePort();
+        var listener = new HttpListener();
+        listener.Prefixes.Add($"http://127.0.0.1:{port}/");
+        listener.Start();
+        var server = new Thread(() =>
+        {
+            while (listener.IsListening)
+            {
+                HttpListenerContext ctx;
+                try { ctx = listener.GetContext(); } catch (HttpListenerException) { return; }
+                byte[] body = files[ctx.Request.Url.AbsolutePath.TrimStart('/')];
+                string range = ctx.Request.Headers["Range"];
+                lock (ranges) ranges.Add(range);
+                int from = range == null ? 0 : int.Parse(range.Substring("bytes=".Length).TrimEnd('-'));
+                if (from > 0) { ctx.Response.StatusCode = 206; ctx.Response.AddHeader("Content-Range", $"bytes {from}-{body.Length - 1}/{body.Length}"); }
+                ctx.Response.OutputStream.Write(body, from, body.Length - from);
+                ctx.Response.Close();
+            }
+        }) { IsBackground = true };
+        server.Start();
+
+        string dir = Path.Combine(Path.GetTempPath(), "update_" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        // a.bin was cut off after 1000 bytes: its .meta says it was loading
+        File.WriteAllBytes(Path.Combine(dir, "a.bin"), files["a.bin"].Take(1000).ToArray());
+        new MetaFile(Path.Combine(dir, "a.bin.meta"), -1) { fileState = EDowningFileState.Loading }.Save();
+
+        var infos = files.Keys.Select(name =>
+        {
+            var meta = new MetaFile(Path.Combine(dir, name + ".meta"), File.Exists(Path.Combine(dir, name + ".meta")) ? 1 : -1);
+            return new DownLoadFileInfo($"http://127.0.0.1:{port}/{name}", Path.Combine(dir, name), meta, EDownLoadFileState.WaitLoad)
+            { fileSize = files[name].Length, maxTryLoadTimes = 2 };
+        }).ToList();
+        bool? result = null;
+        var task = new DownLoadTask(infos, (ok, t) => result = ok, p => { }, 2, 1024, increaseToMainThread: false);
+        task.Start();
+        for (var deadline = DateTime.UtcNow.AddSeconds(10); result == null && DateTime.UtcNow < deadline;)
+        {
+            EngineLoop.RunFrame();
+            Thread.Sleep(5);
+        }
+        task.Dispose();
+        listener.Stop();
+
+        Assert.True(result);
+        Assert.Equal(8000, task.LoadedSize);
+        Assert.Equal(files["a.bin"], File.ReadAllBytes(Path.Combine(dir, "a.bin")));
+        Assert.Equal(files["b.bin"], File.ReadAllBytes(Path.Combine(dir, "b.bin")));
+        Assert.Contains("bytes=1000-", ranges);
+        Assert.Equal(EDowningFileState.hasLoadComplete, new MetaFile(Path.Combine(dir, "a.bin.meta"), 1).fileState);
+        Directory.Delete(dir, true);
+    }
+
+    private static int FreePort()
+    {
+        var l = new TcpListener(IPAddress.Loopback, 0);
+        l.Start();
+        int port = ((IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        return port;
     }
 }
