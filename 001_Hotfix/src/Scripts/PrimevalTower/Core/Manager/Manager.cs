@@ -73,6 +73,19 @@ public abstract class Manager<T> : IManager where T : class, new()
         OnDestroy();
     }
 
+    /// <summary>
+    /// 销毁并释放本管理器实例，下次访问Instance时重新创建（如切换版本后重新读取配置）
+    /// </summary>
+    public void DestroySingleton()
+    {
+        ((IManager)this).Destroy();
+        if ((object)instance == this)
+        {
+            ManagerMaster.Unregister(this);
+            instance = null;
+        }
+    }
+
     protected virtual void OnInit() { }
 
     protected virtual void OnDisConnect() { }
@@ -102,6 +115,17 @@ public static class ManagerMaster
     {
         managers.Add(manager);
         freeActions.Add(free);
+    }
+
+    internal static void Unregister(IManager manager)
+    {
+        int index = managers.IndexOf(manager);
+        if (index < 0)
+        {
+            return;
+        }
+        managers.RemoveAt(index);
+        freeActions.RemoveAt(index);
     }
 
     public static void DestroyAllManager()
