@@ -138,7 +138,59 @@ public static class UIPlaceholder
                 map[e.index] = makeEntry(e, root, depth);
             }
         }
+        addAskedComponents(uiType, entries, map, root);
         return map;
+    }
+
+    /// <summary>
+    /// 界面代码对绑定节点（或根节点collector）GetComponent&lt;T&gt;()取的组件，预制体上本就挂着：空白节点也挂上
+    /// </summary>
+    private static void addAskedComponents(Type uiType, List<Entry> entries, Object[] map, Transform root)
+    {
+        if (uiType == null)
+        {
+            return;
+        }
+        var byName = new Dictionary<string, Object>();
+        for (int i = 0; i < entries.Count; i++)
+        {
+            byName[entries[i].name] = map[entries[i].index];
+        }
+        const BindingFlags flags = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+        var methods = new List<MethodBase>();
+        for (Type t = uiType; t != null && t.Module == uiType.Module; t = t.BaseType)
+        {
+            methods.AddRange(t.GetMethods(flags));
+            foreach (var nested in t.GetNestedTypes(BindingFlags.NonPublic))
+            {
+                methods.AddRange(nested.GetMethods(flags));
+            }
+        }
+        foreach (var m in methods)
+        {
+            var list = read(m);
+            for (int i = 0; i + 1 < list.Count; i++)
+            {
+                var field = list[i].operand as FieldInfo;
+                var called = list[i + 1].operand as MethodInfo;
+                if (list[i].code != OpCodes.Ldfld || field == null || called == null || called.Name != "GetComponent" || !called.IsGenericMethod)
+                {
+                    continue;
+                }
+                Type want = called.GetGenericArguments()[0];
+                if (!typeof(Component).IsAssignableFrom(want) || want.IsAbstract || typeof(Transform).IsAssignableFrom(want))
+                {
+                    continue;
+                }
+                Object obj;
+                GameObject go = field.Name == "collector" ? root.gameObject
+                    : byName.TryGetValue(field.Name, out obj) ? (obj as GameObject ?? (obj as Component)?.gameObject) : null;
+                if (go != null && go.GetComponent(want) == null)
+                {
+                    go.AddComponent(want);
+                }
+            }
+        }
     }
 
     private static Object makeEntry(Entry e, Transform root, int depth)
