@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Hotfix.Core;
 using DG.Tweening;
+using PKSG;
 
 
 public class ToolbarPanel : UIPanel, IUIGeneral
