@@ -12,17 +12,15 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour m_Owner;
-        internal IEnumerator m_Routine;
         internal readonly Stack<IEnumerator> m_Stack = new Stack<IEnumerator>();
         internal object m_Wait;
         internal float m_WaitUntil;
         internal int m_LastStepFrame;
-        internal string m_MethodName;
         internal bool m_Done;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
-            m_Owner = owner; m_Routine = routine; m_Stack.Push(routine);
+            m_Owner = owner; m_Stack.Push(routine);
         }
 
         internal void Stop() { m_Done = true; m_Stack.Clear(); }
@@ -134,8 +132,6 @@ namespace UnityEngine
         internal Action m_OnFinish;
         public bool isDone => m_Done;
         public virtual float progress => m_Done ? 1f : 0f;
-        public int priority { get; set; }
-        public bool allowSceneActivation { get; set; } = true;
         public event Action<AsyncOperation> completed
         {
             add { if (m_Done) value?.Invoke(this); else m_Completed += value; }

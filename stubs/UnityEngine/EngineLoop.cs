@@ -58,14 +58,6 @@ namespace UnityEngine
             if (c.m_Done) s_Coroutines.Remove(c);
             return c;
         }
-        internal static void StopCoroutine(MonoBehaviour owner, IEnumerator routine)
-        {
-            foreach (var c in s_Coroutines.ToArray()) if (c.m_Owner == owner && c.m_Routine == routine) { c.Stop(); s_Coroutines.Remove(c); }
-        }
-        internal static void StopCoroutine(MonoBehaviour owner, string method)
-        {
-            foreach (var c in s_Coroutines.ToArray()) if (c.m_Owner == owner && c.m_MethodName == method) { c.Stop(); s_Coroutines.Remove(c); }
-        }
         internal static void StopCoroutinesOf(MonoBehaviour owner)
         {
             foreach (var c in s_Coroutines.ToArray()) if (ReferenceEquals(c.m_Owner, owner)) { c.Stop(); s_Coroutines.Remove(c); }
@@ -162,22 +154,8 @@ namespace UnityEngine
             }
             foreach (var mb in s_Behaviours.ToArray())
                 if (!mb.m_Destroyed && mb.m_GameObject.activeInHierarchy) mb.Call(mb.Msg.OnApplicationQuit);
-            Application.RaiseQuitting();
             HasQuit = true;
             foreach (var root in s_Roots.ToArray()) Object.DestroyNow(root);
-        }
-
-        /// <summary>Sends OnApplicationPause / OnApplicationFocus to every active behaviour.</summary>
-        public static void SendPause(bool paused)
-        {
-            foreach (var mb in s_Behaviours.ToArray())
-                if (!mb.m_Destroyed && mb.m_GameObject.activeInHierarchy) mb.Call(mb.Msg.OnApplicationPause, paused);
-        }
-        public static void SendFocus(bool focus)
-        {
-            Application.s_Focused = focus;
-            foreach (var mb in s_Behaviours.ToArray())
-                if (!mb.m_Destroyed && mb.m_GameObject.activeInHierarchy) mb.Call(mb.Msg.OnApplicationFocus, focus);
         }
 
         // Destroys every root object not kept with DontDestroyOnLoad (a scene load).

@@ -33,7 +33,6 @@ namespace UnityEngine
             return true;
         }
 
-        public static bool RectangleContainsScreenPoint(RectTransform rect, Vector2 screenPoint) => RectangleContainsScreenPoint(rect, screenPoint, null);
         public static bool RectangleContainsScreenPoint(RectTransform rect, Vector2 screenPoint, Camera cam)
             => rect != null && ScreenPointToLocalPointInRectangle(rect, screenPoint, cam, out var l) && rect.rect.Contains(l);
 
@@ -53,7 +52,6 @@ namespace UnityEngine
             }
             return b;
         }
-        public static Bounds CalculateRelativeRectTransformBounds(Transform trans) => CalculateRelativeRectTransformBounds(trans, trans);
         public static Vector2 PixelAdjustPoint(Vector2 point, Transform elementTransform, Canvas canvas) => point;
         public static Rect PixelAdjustRect(RectTransform rectTransform, Canvas canvas) => rectTransform.rect;
         public static void FlipLayoutOnAxis(RectTransform rect, int axis, bool keepPositioning, bool recursive)
@@ -69,8 +67,6 @@ namespace UnityEngine
     {
         /// <summary>The clipboard: kept in memory (no desktop clipboard here).</summary>
         public static string systemCopyBuffer { get; set; } = "";
-        public static int hotControl { get; set; }
-        public static int keyboardControl { get; set; }
     }
 
     public static class QualitySettings
@@ -78,15 +74,6 @@ namespace UnityEngine
         static readonly string[] s_Names = { "Very Low", "Low", "Medium", "High", "Very High", "Ultra" };
         static int s_Level = 3;
         public static int vSyncCount { get; set; } = 1;
-        public static int antiAliasing { get; set; }
-        public static int masterTextureLimit { get; set; }
-        public static int pixelLightCount { get; set; } = 4;
-        public static float shadowDistance { get; set; } = 40f;
-        public static float lodBias { get; set; } = 1f;
-        public static string[] names => (string[])s_Names.Clone();
-        public static int GetQualityLevel() => s_Level;
-        public static void SetQualityLevel(int index) => s_Level = Mathf.Clamp(index, 0, s_Names.Length - 1);
-        public static void SetQualityLevel(int index, bool applyExpensiveChanges) => SetQualityLevel(index);
     }
 
     public enum BatteryStatus { Unknown = 0, Charging = 1, Discharging = 2, NotCharging = 3, Full = 4 }
@@ -97,7 +84,6 @@ namespace UnityEngine
         ulong m_U64_0, m_U64_1;
         public Hash128(ulong u64_0, ulong u64_1) { m_U64_0 = u64_0; m_U64_1 = u64_1; }
         public Hash128(uint u32_0, uint u32_1, uint u32_2, uint u32_3) { m_U64_0 = ((ulong)u32_1 << 32) | u32_0; m_U64_1 = ((ulong)u32_3 << 32) | u32_2; }
-        public bool isValid => m_U64_0 != 0 || m_U64_1 != 0;
 
         /// <summary>Reads 32 hex digits (shorter strings are zero-padded).</summary>
         public static Hash128 Parse(string hashString)
@@ -140,7 +126,6 @@ namespace UnityEngine
         public static implicit operator int(LayerMask mask) => mask.m_Mask;
         public static implicit operator LayerMask(int intVal) => new LayerMask { m_Mask = intVal };
         static readonly string[] s_Layers = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
-        public static string LayerToName(int layer) => layer >= 0 && layer < s_Layers.Length ? s_Layers[layer] : "";
         public static int NameToLayer(string layerName) => string.IsNullOrEmpty(layerName) ? -1 : Array.IndexOf(s_Layers, layerName);
         public static int GetMask(params string[] layerNames)
         {

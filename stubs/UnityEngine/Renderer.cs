@@ -7,11 +7,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum SpriteDrawMode { Simple = 0, Sliced = 1, Tiled = 2 }
-    public enum SpriteMaskInteraction { None = 0, VisibleInsideMask = 1, VisibleOutsideMask = 2 }
     public enum ParticleSystemStopAction { None = 0, Disable = 1, Destroy = 2, Callback = 3 }
-    public enum ParticleSystemStopBehavior { StopEmittingAndClear = 0, StopEmitting = 1 }
-    public enum ParticleSystemRenderMode { Billboard = 0, Stretch = 1, HorizontalBillboard = 2, VerticalBillboard = 3, Mesh = 4, None = 5 }
 
     public class Renderer : Component
     {
@@ -19,12 +15,7 @@ namespace UnityEngine
         bool m_OwnCopies;
         public bool enabled { get; set; } = true;
         public int sortingOrder { get; set; }
-        public int sortingLayerID { get; set; }
         public string sortingLayerName { get; set; } = "Default";
-        public int rendererPriority { get; set; }
-        public bool receiveShadows { get; set; } = true;
-        public bool isVisible => enabled && gameObject != null && gameObject.activeInHierarchy;
-        public Bounds bounds => new Bounds(transform.position, Vector3.zero);
 
         public Material sharedMaterial
         {
@@ -55,9 +46,6 @@ namespace UnityEngine
         public Sprite sprite { get; set; }
         public Color color { get; set; } = Color.white;
         public bool flipX { get; set; }
-        public bool flipY { get; set; }
-        public SpriteDrawMode drawMode { get; set; }
-        public SpriteMaskInteraction maskInteraction { get; set; }
         Vector2? m_Size;
         public Vector2 size
         {
@@ -68,10 +56,6 @@ namespace UnityEngine
 
     public sealed class ParticleSystemRenderer : Renderer
     {
-        public ParticleSystemRenderMode renderMode { get; set; }
-        public float sortingFudge { get; set; }
-        public float lengthScale { get; set; } = 2f;
-        public float velocityScale { get; set; }
     }
 
     public sealed class ParticleSystem : Component
@@ -100,14 +84,7 @@ namespace UnityEngine
         }
 
         public MainModule main => new MainModule(this);
-        public bool isPlaying => m_Playing && !m_Paused;
-        public bool isPaused => m_Paused;
-        public bool isStopped => !m_Playing;
-        public bool isEmitting => isPlaying;
         public float time { get => m_Time; set => m_Time = value; }
-        public int particleCount => 0;
-        public bool IsAlive() => m_Playing;
-        public bool IsAlive(bool withChildren) => m_Playing;
 
         internal override void OnGameObjectActivated()
         {
@@ -127,16 +104,8 @@ namespace UnityEngine
             }
             if (!s_Hooked) { s_Hooked = true; EngineLoop.AfterUpdate += TickAll; }
         }
-        public void Pause() => Pause(true);
-        public void Pause(bool withChildren) { foreach (var ps in Systems(withChildren)) if (ps.m_Playing) ps.m_Paused = true; }
-        public void Stop() => Stop(true, ParticleSystemStopBehavior.StopEmitting);
-        public void Stop(bool withChildren) => Stop(withChildren, ParticleSystemStopBehavior.StopEmitting);
-        public void Stop(bool withChildren, ParticleSystemStopBehavior stopBehavior) { foreach (var ps in Systems(withChildren)) ps.Finish(); }
         public void Clear() => Clear(true);
         public void Clear(bool withChildren) { }
-        public void Simulate(float t) => Simulate(t, true, true);
-        public void Simulate(float t, bool withChildren, bool restart) { foreach (var ps in Systems(withChildren)) { if (restart) ps.m_Time = 0f; ps.m_Time += t; } }
-        public void Emit(int count) { }
 
         void Finish()
         {

@@ -15,7 +15,6 @@ namespace UnityEngine
         internal TextAsset(byte[] bytes, string name) { m_Bytes = bytes; this.name = name; }
         public string text => DecodeText(m_Bytes);
         public byte[] bytes => m_Bytes;
-        public long dataSize => m_Bytes.LongLength;
         public override string ToString() => text;
         static string DecodeText(byte[] b)
         {
@@ -44,13 +43,11 @@ namespace UnityEngine
             }
             return null;
         }
-        public void SetDirty() { }
     }
 
     public class ResourceRequest : AsyncOperation
     {
         internal Object m_Asset;
-        public Object asset => m_Asset;
         internal ResourceRequest() { }
     }
 
@@ -61,7 +58,6 @@ namespace UnityEngine
         /// <summary>The folder that plays the part of the build's Resources.</summary>
         public static string RootPath => Path.Combine(AppContext.BaseDirectory, "Resources");
 
-        public static Object Load(string path) => Load(path, typeof(Object));
         public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
         public static Object Load(string path, Type systemTypeInstance)
         {
@@ -74,8 +70,6 @@ namespace UnityEngine
             return asset;
         }
 
-        public static ResourceRequest LoadAsync(string path) => LoadAsync(path, typeof(Object));
-        public static ResourceRequest LoadAsync<T>(string path) where T : Object => LoadAsync(path, typeof(T));
         public static ResourceRequest LoadAsync(string path, Type type)
         {
             var r = new ResourceRequest();
@@ -90,7 +84,6 @@ namespace UnityEngine
             foreach (var o in all) if (o is T t) r.Add(t);
             return r.ToArray();
         }
-        public static Object[] LoadAll(string path) => LoadAll(path, typeof(Object));
         public static Object[] LoadAll(string path, Type type)
         {
             var dir = Path.Combine(RootPath, path ?? "");
@@ -107,7 +100,6 @@ namespace UnityEngine
 
         public static T[] FindObjectsOfTypeAll<T>() where T : Object => Object.FindObjectsOfType<T>(true);
         public static Object[] FindObjectsOfTypeAll(Type type) => Object.FindObjectsOfType(type, true);
-        public static T GetBuiltinResource<T>(string path) where T : Object => Load<T>(path);
         public static void UnloadAsset(Object assetToUnload)
         {
             foreach (var kv in new List<KeyValuePair<(string, Type), Object>>(s_Loaded))

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 namespace UnityEngine
 {
     public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, RGB565 = 7, R16 = 9, DXT1 = 10, DXT5 = 12, RGBA4444 = 13, BGRA32 = 14, RHalf = 15, RGHalf = 16, RGBAHalf = 17, RFloat = 18, RGFloat = 19, RGBAFloat = 20, ETC_RGB4 = 34, ETC2_RGBA8 = 47, ASTC_4x4 = 48, ASTC_6x6 = 50, R8 = 63 }
-    public enum FilterMode { Point = 0, Bilinear = 1, Trilinear = 2 }
     public enum TextureWrapMode { Repeat = 0, Clamp = 1, Mirror = 2, MirrorOnce = 3 }
 
     public class Texture : Object
@@ -14,27 +13,18 @@ namespace UnityEngine
         internal int m_Width, m_Height;
         public virtual int width { get => m_Width; set => m_Width = value; }
         public virtual int height { get => m_Height; set => m_Height = value; }
-        public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
         public TextureWrapMode wrapMode { get; set; }
-        public int anisoLevel { get; set; } = 1;
-        public float mipMapBias { get; set; }
-        public Vector2 texelSize => new Vector2(m_Width == 0 ? 0f : 1f / m_Width, m_Height == 0 ? 0f : 1f / m_Height);
-        public IntPtr GetNativeTexturePtr() => IntPtr.Zero;
     }
 
     public class Texture2D : Texture
     {
         Color32[] m_Pixels;
         public TextureFormat format { get; private set; } = TextureFormat.RGBA32;
-        public int mipmapCount => 1;
-        public bool isReadable => true;
 
         public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, false) { }
         public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain) { Resize(width, height); format = textureFormat; }
         public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain, bool linear) : this(width, height, textureFormat, mipChain) { }
 
-        public static Texture2D whiteTexture { get { var t = new Texture2D(4, 4); var p = new Color32[16]; for (int i = 0; i < 16; i++) p[i] = new Color32(255, 255, 255, 255); t.SetPixels32(p); return t; } }
-        public static Texture2D blackTexture { get { var t = new Texture2D(4, 4); var p = new Color32[16]; for (int i = 0; i < 16; i++) p[i] = new Color32(0, 0, 0, 255); t.SetPixels32(p); return t; } }
 
         public bool Resize(int w, int h) { m_Width = w; m_Height = h; m_Pixels = new Color32[Math.Max(0, w * h)]; return true; }
         public bool Reinitialize(int w, int h) => Resize(w, h);
@@ -50,15 +40,11 @@ namespace UnityEngine
         }
         public void SetPixels(Color[] colors) { for (int i = 0; i < colors.Length && i < m_Pixels.Length; i++) m_Pixels[i] = colors[i]; }
         public void SetPixels(int x, int y, int w, int h, Color[] colors) { for (int j = 0; j < h; j++) for (int i = 0; i < w; i++) SetPixel(x + i, y + j, colors[j * w + i]); }
-        public Color32[] GetPixels32() => (Color32[])m_Pixels.Clone();
         public void SetPixels32(Color32[] colors) { Array.Copy(colors, m_Pixels, Math.Min(colors.Length, m_Pixels.Length)); }
         public void Apply() { }
-        public void Apply(bool updateMipmaps) { }
-        public void Apply(bool updateMipmaps, bool makeNoLongerReadable) { }
         public void ReadPixels(Rect source, int destX, int destY) { }
         public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps) { }
         public byte[] GetRawTextureData() { var b = new byte[m_Pixels.Length * 4]; for (int i = 0; i < m_Pixels.Length; i++) { b[i * 4] = m_Pixels[i].r; b[i * 4 + 1] = m_Pixels[i].g; b[i * 4 + 2] = m_Pixels[i].b; b[i * 4 + 3] = m_Pixels[i].a; } return b; }
-        public void LoadRawTextureData(byte[] data) { for (int i = 0; i < m_Pixels.Length && i * 4 + 3 < data.Length; i++) m_Pixels[i] = new Color32(data[i * 4], data[i * 4 + 1], data[i * 4 + 2], data[i * 4 + 3]); }
         bool InRange(int x, int y) => x >= 0 && y >= 0 && x < m_Width && y < m_Height;
 
         /// <summary>Reads the image size from PNG or JPEG bytes (pixels are not decoded: no renderer here).</summary>
@@ -98,14 +84,9 @@ namespace UnityEngine
         public float pixelsPerUnit { get; private set; } = 100f;
         public Vector4 border { get; private set; }
         public Bounds bounds => new Bounds(Vector3.zero, new Vector3(rect.width / pixelsPerUnit, rect.height / pixelsPerUnit, 0f));
-        public bool packed => false;
-        public Texture2D associatedAlphaSplitTexture => null;
-        public Vector2[] uv => new[] { new Vector2(0f, 1f), new Vector2(1f, 1f), new Vector2(0f, 0f), new Vector2(1f, 0f) };
 
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => Create(texture, rect, pivot, 100f, 0, SpriteMeshType.Tight, Vector4.zero);
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) => Create(texture, rect, pivot, pixelsPerUnit, 0, SpriteMeshType.Tight, Vector4.zero);
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit, uint extrude) => Create(texture, rect, pivot, pixelsPerUnit, extrude, SpriteMeshType.Tight, Vector4.zero);
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit, uint extrude, SpriteMeshType meshType) => Create(texture, rect, pivot, pixelsPerUnit, extrude, meshType, Vector4.zero);
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit, uint extrude, SpriteMeshType meshType, Vector4 border)
         {
             if (texture == null) return null;
@@ -129,16 +110,8 @@ namespace UnityEngine
         {
             lock (s_Ids) { if (!s_Ids.TryGetValue(name, out int id)) s_Ids[name] = id = s_Ids.Count + 1; return id; }
         }
-        internal static string NameOf(int id) { lock (s_Ids) foreach (var kv in s_Ids) if (kv.Value == id) return kv.Key; return "#" + id; }
-        public bool isSupported => true;
-        public int maximumLOD { get; set; } = 600;
-        public static void SetGlobalFloat(string name, float value) { }
         public static void SetGlobalColor(string name, Color value) { }
-        public static void SetGlobalVector(string name, Vector4 value) { }
-        public static void SetGlobalTexture(string name, Texture value) { }
-        public static void EnableKeyword(string keyword) { }
-        public static void DisableKeyword(string keyword) { }
-        public static void WarmupAllShaders() { }
+        internal static string NameOf(int id) { lock (s_Ids) foreach (var kv in s_Ids) if (kv.Value == id) return kv.Key; return "#" + id; }
     }
 
     public class Material : Object
@@ -166,19 +139,13 @@ namespace UnityEngine
         public void SetFloat(string n, float v) => m_Values[n] = v;
         public void SetFloat(int id, float v) => SetFloat(Shader.NameOf(id), v);
         public float GetFloat(string n) => Get(n, 0f);
-        public float GetFloat(int id) => GetFloat(Shader.NameOf(id));
-        public void SetInt(string n, int v) => m_Values[n] = (float)v;
-        public void SetInt(int id, int v) => SetInt(Shader.NameOf(id), v);
         public int GetInt(string n) => (int)Get(n, 0f);
         public int GetInt(int id) => GetInt(Shader.NameOf(id));
         public void SetColor(string n, Color v) => m_Values[n] = v;
         public void SetColor(int id, Color v) => SetColor(Shader.NameOf(id), v);
         public Color GetColor(string n) => Get(n, Color.white);
-        public Color GetColor(int id) => GetColor(Shader.NameOf(id));
         public void SetVector(string n, Vector4 v) => m_Values[n] = v;
         public void SetVector(int id, Vector4 v) => SetVector(Shader.NameOf(id), v);
-        public Vector4 GetVector(string n) => Get(n, Vector4.zero);
-        public Vector4 GetVector(int id) => GetVector(Shader.NameOf(id));
         public void SetTexture(string n, Texture v) => m_Values[n] = v;
         public void SetTexture(int id, Texture v) => SetTexture(Shader.NameOf(id), v);
         public Texture GetTexture(string n) => Get<Texture>(n, null);
@@ -187,13 +154,8 @@ namespace UnityEngine
         public Vector2 GetTextureOffset(string n) => Get(n + "_ST_offset", Vector2.zero);
         public void SetTextureScale(string n, Vector2 v) => m_Values[n + "_ST_scale"] = v;
         public Vector2 GetTextureScale(string n) => Get(n + "_ST_scale", Vector2.one);
-        public void SetMatrix(string n, Matrix4x4 v) => m_Values[n] = v;
-        public void SetFloatArray(string n, float[] v) => m_Values[n] = v;
-        public void SetVectorArray(string n, Vector4[] v) => m_Values[n] = v;
         public void EnableKeyword(string k) => m_Keywords.Add(k);
         public void DisableKeyword(string k) => m_Keywords.Remove(k);
         public bool IsKeywordEnabled(string k) => m_Keywords.Contains(k);
-        public void CopyPropertiesFromMaterial(Material m) { foreach (var kv in m.m_Values) m_Values[kv.Key] = kv.Value; }
-        public void SetPass(int pass) { }
     }
 }

@@ -6,20 +6,13 @@ using System.Collections.Generic;
 namespace UnityEngine.SceneManagement
 {
     public enum LoadSceneMode { Single = 0, Additive = 1 }
-    public enum UnloadSceneOptions { None = 0, UnloadAllEmbeddedSceneObjects = 1 }
 
     public struct Scene : IEquatable<Scene>
     {
         internal int m_Handle;
         internal string m_Name;
         public int handle => m_Handle;
-        public string name => m_Name;
-        public string path => m_Name == null ? null : "Assets/Scenes/" + m_Name + ".unity";
-        public int buildIndex => -1;
-        public bool isLoaded => m_Handle != 0 && SceneManager.IsLoaded(this);
         public bool IsValid() => m_Handle != 0;
-        public int rootCount => GetRootGameObjects().Length;
-        public GameObject[] GetRootGameObjects() => m_Handle == SceneManager.GetActiveScene().m_Handle ? EngineLoop.GetRootGameObjects() : new GameObject[0];
         public static bool operator ==(Scene a, Scene b) => a.m_Handle == b.m_Handle;
         public static bool operator !=(Scene a, Scene b) => a.m_Handle != b.m_Handle;
         public bool Equals(Scene o) => m_Handle == o.m_Handle;
@@ -37,19 +30,9 @@ namespace UnityEngine.SceneManagement
         public static event Action<Scene> sceneUnloaded;
         public static event Action<Scene, Scene> activeSceneChanged;
 
-        public static int sceneCount => s_Loaded.Count;
-        public static int sceneCountInBuildSettings => s_Loaded.Count;
-        public static Scene GetActiveScene() => s_Active;
-        public static bool SetActiveScene(Scene scene) { if (!IsLoaded(scene)) return false; var old = s_Active; s_Active = scene; activeSceneChanged?.Invoke(old, scene); return true; }
-        public static Scene GetSceneAt(int index) => s_Loaded[index];
         public static Scene GetSceneByName(string name) { foreach (var s in s_Loaded) if (s.m_Name == name) return s; return default; }
         internal static bool IsLoaded(Scene s) { foreach (var l in s_Loaded) if (l.m_Handle == s.m_Handle) return true; return false; }
 
-        public static void LoadScene(string sceneName) => LoadScene(sceneName, LoadSceneMode.Single);
-        public static void LoadScene(int sceneBuildIndex) => LoadScene("Scene" + sceneBuildIndex, LoadSceneMode.Single);
-        public static void LoadScene(string sceneName, LoadSceneMode mode) => DoLoad(sceneName, mode);
-        public static AsyncOperation LoadSceneAsync(string sceneName) => LoadSceneAsync(sceneName, LoadSceneMode.Single);
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) => LoadSceneAsync("Scene" + sceneBuildIndex, LoadSceneMode.Single);
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
         {
             var op = new AsyncOperation();
@@ -62,7 +45,6 @@ namespace UnityEngine.SceneManagement
             op.m_OnFinish = () => { var s = GetSceneByName(sceneName); if (s.IsValid()) { s_Loaded.Remove(s); sceneUnloaded?.Invoke(s); } };
             return op;
         }
-        public static AsyncOperation UnloadSceneAsync(Scene scene) => UnloadSceneAsync(scene.name);
 
         static void DoLoad(string sceneName, LoadSceneMode mode)
         {
@@ -77,7 +59,5 @@ namespace UnityEngine.SceneManagement
             sceneLoaded?.Invoke(scene, mode);
             if (mode == LoadSceneMode.Single) { var prev = s_Active; s_Active = scene; activeSceneChanged?.Invoke(prev, scene); }
         }
-        public static Scene CreateScene(string sceneName) { var s = new Scene { m_Handle = s_NextHandle++, m_Name = sceneName }; s_Loaded.Add(s); return s; }
-        public static void MoveGameObjectToScene(GameObject go, Scene scene) { }
     }
 }

@@ -8,10 +8,6 @@ namespace UnityEngine.U2D
     public class SpriteAtlas : Object
     {
         internal readonly List<Sprite> m_Sprites = new List<Sprite>();
-        public bool isVariant => false;
-        public string tag => name;
-        public int spriteCount => m_Sprites.Count;
-        public bool CanBindTo(Sprite sprite) => sprite != null && m_Sprites.Exists(s => s.name == sprite.name);
 
         public Sprite GetSprite(string name)
         {
