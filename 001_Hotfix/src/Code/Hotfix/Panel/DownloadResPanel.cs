@@ -1,4 +1,5 @@
 using cfg.Other;
+using Hotfix.Core;
 using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
@@ -107,7 +108,7 @@ public class DownloadResPanel : UIPanel, IUIGeneral
     }
 
 
-    public DownloadResPanel() : base(EUILayer.VirtualMidLayer, EUIRepelType.NotRepel, EUIRepelType.NotRepel, 0) { }
+    public DownloadResPanel() : base(EUILayer.Middle, EUIRepelType.None, EUIRepelType.None, 0) { }
 
     public void Open(string uid)
     {

@@ -1,14 +1,12 @@
 using cfg.Pet;
 using Hotfix.Core;
 using Elravex;
-using pb;
 using System;
 using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using static PetColorManager;
 
 public class PetMainPanel : UIPanel, IUIGeneral
 {
@@ -388,7 +386,7 @@ public class PetMainPanel : UIPanel, IUIGeneral
         this.m_Currency.ClearGeneralObjects();
         this.m_Currency = null;
     }
-    public PetMainPanel() : base(EUILayer.PopUI, EUIRepelType.All, EUIRepelType.IgnoreRedPoint, 0)
+    public PetMainPanel() : base(EUILayer.PopUp, EUIRepelType.None, EUIRepelType.None, 0)
     {
         customRepelGroupId = (int)EUIRepelGroup.SecondPop;
     }

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using cfg;
-using Logic.Data;
 using UnityEngine;
-using Logic.Network;
 using Proto;
 using UnityEngine.UI;
 using Hotfix;
@@ -90,7 +88,7 @@ public class MulitPanel : UIPanel, IUIGeneral
         }
 
 
-        public MulitPanel() : base(EUILayer.Windows, EUIRepelType.None, EUIRepelType.None)
+        public MulitPanel() : base(EUILayer.Normal, EUIRepelType.None, EUIRepelType.None)
         {
         }
 

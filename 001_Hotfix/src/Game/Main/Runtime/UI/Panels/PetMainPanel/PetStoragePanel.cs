@@ -2,11 +2,7 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using LZ4;
-using ElravexTable;
 using System.Collections.Generic;
-using TinyJson;
-using static LoadSceneScript;
 using Elravex;
 using cfg;
 using SuperScrollView;
@@ -97,7 +93,7 @@ public class PetStoragePanel : UIPanel, IUIGeneral
         m_Btn_Submit = null;
     }
 
-    public PetStoragePanel() : base(EUILayer.Middle, EUIPanelRepelType.NotEventAllArea, (EUIRepelType)(EUIRepelType.CANNT_TOPPANEL | EUIRepelType.CANNT_VIEW | EUIRepelType.CANNT_BOTTOMPANEL))
+    public PetStoragePanel() : base(EUILayer.Middle, EUIPanelRepelType.NotEventAllArea, (EUIRepelType)EUIRepelType.None)
     {
 
     }

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
-using GameA.Game;
 using TMPro;
 
 public class SelectNumPanel : UIPanel, IUIGeneral
@@ -82,8 +81,8 @@ public const string RESPATH = "assets/res/prefabs/ui/panels/selectnumpanel.prefa
 	}
 
     public SelectNumPanel() : base(EUILayer.PopUp,
-        EUIRepelType.Replace,
-        EUIRepelType.Replace,
+        EUIRepelType.None,
+        EUIRepelType.None,
         0)
     {
 

@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Framework;
 using TMPro;
-using Common;
 public class PetBpPanel : UIPanel, IUIGeneral
 {
     public const string RESPATH = "assets/res/prefabs/ui/panels/petmainpanel/petbppanel.prefab";
@@ -120,7 +118,7 @@ public class PetBpPanel : UIPanel, IUIGeneral
     #endregion
 
 
-    public PetBpPanel() : base(EUILayer.Fourth, EUIRepelType.None, EUIRepelType.None)
+    public PetBpPanel() : base(EUILayer.PopUp, EUIRepelType.None, EUIRepelType.None)
     {
     }
 
