@@ -21,7 +21,7 @@ namespace UniRx
     /// <summary>Where timed observables count their time: scaled game time or real time.</summary>
     public sealed class Scheduler
     {
-        internal static readonly Scheduler MainThread = new Scheduler(false);
+        public static readonly Scheduler MainThread = new Scheduler(false);
         public static readonly Scheduler MainThreadIgnoreTimeScale = new Scheduler(true);
 
         internal readonly bool ignoreTimeScale;
