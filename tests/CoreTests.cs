@@ -202,4 +202,23 @@ public class CoreTests
         Assert.Equal(1, clicks);
         UnityEngine.Object.Destroy(go);
     }
+
+    [Fact]
+    public void ABlankLayoutAlsoCarriesTheComponentsTheLayoutTakesFromItsRoot()
+    {
+        // Com_Setting takes a Button from its own root and flips its switch on a click
+        GameObject go = UIPlaceholder.Create(typeof(Com_Setting), null);
+        var setting = new Com_Setting();
+        setting.InitGeneralObjects(go);
+        float switched = -1;
+        setting.SetAction(v => switched = v);
+
+        go.GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+
+        Assert.Equal(1f, setting.Value);
+        Assert.Equal(1f, switched);
+        Assert.True(setting.m_Obj_On.activeSelf);
+        Assert.False(setting.m_Obj_Off.activeSelf);
+        UnityEngine.Object.Destroy(go);
+    }
 }

@@ -14,6 +14,13 @@ public class CustomButton : Button
     /// </summary>
     public static event Action<Vector3> OnClickEffect;
 
+    /// <summary>
+    /// 调用方附带在按钮上的标记
+    /// </summary>
+    public int SignInt;
+    public string SignString;
+    public object SignObject;
+
     private TextMeshProUGUI title;
     private Action<CustomButton> clickListener;
     private Action<CustomButton> longPressListener;
@@ -71,6 +78,19 @@ public class CustomButton : Button
     public void SetClickListener(Action<CustomButton> callback)
     {
         clickListener = callback;
+    }
+
+    public void RemoveClickListener()
+    {
+        clickListener = null;
+    }
+
+    /// <summary>
+    /// 由代码触发一次点击（与指针点击相同）
+    /// </summary>
+    public void OnPointerClickEx(PointerEventData eventData)
+    {
+        OnPointerClick(eventData);
     }
 
     /// <summary>

@@ -76,7 +76,48 @@ public static class UIPlaceholder
         }
         var collector = go.AddComponent<ReferenceCollector>();
         collector.ReferenceMap = buildMap(uiType, go.transform, 0);
+        addRootComponents(uiType, go);
         return go;
+    }
+
+    /// <summary>
+    /// 导出UI类从collector节点上直接取的组件（collector.GetComponent&lt;T&gt;()等），也挂到占位节点上
+    /// </summary>
+    private static void addRootComponents(Type uiType, GameObject go)
+    {
+        if (uiType == null)
+        {
+            return;
+        }
+        const BindingFlags flags = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+        foreach (var method in uiType.GetMethods(flags))
+        {
+            var list = read(method);
+            for (int i = 0; i < list.Count; i++)
+            {
+                var field = list[i].operand as FieldInfo;
+                if (list[i].code != OpCodes.Ldfld || field == null || !typeof(ReferenceCollector).IsAssignableFrom(field.FieldType))
+                {
+                    continue;
+                }
+                int j = i + 1;
+                var getter = j < list.Count ? list[j].operand as MethodInfo : null;
+                if (getter != null && (getter.Name == "get_gameObject" || getter.Name == "get_transform"))
+                {
+                    j++;
+                }
+                var call = j < list.Count ? list[j].operand as MethodInfo : null;
+                if (call == null || call.Name != "GetComponent" || !call.IsGenericMethod)
+                {
+                    continue;
+                }
+                Type t = call.GetGenericArguments()[0];
+                if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && !typeof(ReferenceCollector).IsAssignableFrom(t) && go.GetComponent(t) == null)
+                {
+                    go.AddComponent(t);
+                }
+            }
+        }
     }
 
     /// <summary>
@@ -152,6 +193,7 @@ public static class UIPlaceholder
             if (e.comType != null && depth < 8)
             {
                 export.ReferenceMap = buildMap(e.comType, child.transform, depth + 1);
+                addRootComponents(e.comType, child);
             }
             return export;
         }
