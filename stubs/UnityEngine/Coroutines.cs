@@ -1,5 +1,5 @@
-// Stands in for UnityEngine's coroutine types: Coroutine, YieldInstruction, WaitForSeconds, WaitForSecondsRealtime,
-// WaitForEndOfFrame, WaitForFixedUpdate, WaitUntil, WaitWhile, CustomYieldInstruction, AsyncOperation.
+// Stands in for UnityEngine's coroutine types: Coroutine, YieldInstruction, WaitForSeconds, WaitForEndOfFrame,
+// WaitUntil, WaitWhile, CustomYieldInstruction, AsyncOperation.
 // EngineLoop resumes them each frame.
 using System;
 using System.Collections;
@@ -62,7 +62,6 @@ namespace UnityEngine
             switch (m_Wait)
             {
                 case WaitForEndOfFrame _: return phase == EngineLoop.Phase.EndOfFrame;
-                case WaitForFixedUpdate _: return phase == EngineLoop.Phase.FixedUpdate;
                 default:
                     if (phase != EngineLoop.Phase.Update || Time.frameCount <= m_LastStepFrame) return false;
                     switch (m_Wait)
@@ -82,7 +81,6 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { m_Seconds = seconds; }
     }
     public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
 
     public abstract class CustomYieldInstruction : IEnumerator
     {
@@ -90,24 +88,6 @@ namespace UnityEngine
         public object Current => null;
         public bool MoveNext() => keepWaiting;
         public virtual void Reset() { }
-    }
-
-    public class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        float m_WaitUntil = -1f;
-        public float waitTime { get; set; }
-        public WaitForSecondsRealtime(float time) { waitTime = time; }
-        public override bool keepWaiting
-        {
-            get
-            {
-                if (m_WaitUntil < 0f) m_WaitUntil = Time.realtimeSinceStartup + waitTime;
-                bool wait = Time.realtimeSinceStartup < m_WaitUntil;
-                if (!wait) m_WaitUntil = -1f;
-                return wait;
-            }
-        }
-        public override void Reset() { m_WaitUntil = -1f; }
     }
 
     public sealed class WaitUntil : CustomYieldInstruction

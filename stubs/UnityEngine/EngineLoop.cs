@@ -9,7 +9,7 @@ namespace UnityEngine
 {
     public static class EngineLoop
     {
-        internal enum Phase { FixedUpdate, Update, EndOfFrame }
+        internal enum Phase { Update, EndOfFrame }
 
         static readonly List<GameObject> s_Roots = new List<GameObject>();
         static readonly HashSet<GameObject> s_RootSet = new HashSet<GameObject>();
@@ -98,7 +98,6 @@ namespace UnityEngine
                 Time.s_FixedTime += Time.fixedDeltaTime;
                 foreach (var mb in s_Behaviours.ToArray()) if (Live(mb)) mb.Call(mb.Msg.FixedUpdate);
                 Safe(AfterFixedUpdate);
-                ResumeCoroutines(Phase.FixedUpdate);
             }
             if (steps >= 10) Time.s_FixedTime = Time.s_Time;
             Time.inFixedTimeStep = false;

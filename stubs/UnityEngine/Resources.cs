@@ -34,15 +34,6 @@ namespace UnityEngine
             Messages.Find(type, "OnEnable")?.Invoke(so, null);
             return so;
         }
-        public static ScriptableObject CreateInstance(string className)
-        {
-            foreach (var a in AppDomain.CurrentDomain.GetAssemblies())
-            {
-                var t = a.GetType(className);
-                if (t != null) return CreateInstance(t);
-            }
-            return null;
-        }
     }
 
     public class ResourceRequest : AsyncOperation
@@ -70,36 +61,8 @@ namespace UnityEngine
             return asset;
         }
 
-        public static ResourceRequest LoadAsync(string path, Type type)
-        {
-            var r = new ResourceRequest();
-            r.m_OnFinish = () => r.m_Asset = Load(path, type);
-            return r;
-        }
 
-        public static T[] LoadAll<T>(string path) where T : Object
-        {
-            var all = LoadAll(path, typeof(T));
-            var r = new List<T>();
-            foreach (var o in all) if (o is T t) r.Add(t);
-            return r.ToArray();
-        }
-        public static Object[] LoadAll(string path, Type type)
-        {
-            var dir = Path.Combine(RootPath, path ?? "");
-            var r = new List<Object>();
-            if (!Directory.Exists(dir)) return r.ToArray();
-            foreach (var f in Directory.GetFiles(dir, "*", SearchOption.AllDirectories))
-            {
-                if (f.EndsWith(".meta")) continue;
-                var a = AssetFiles.Load(f, type);
-                if (a != null) r.Add(a);
-            }
-            return r.ToArray();
-        }
 
-        public static T[] FindObjectsOfTypeAll<T>() where T : Object => Object.FindObjectsOfType<T>(true);
-        public static Object[] FindObjectsOfTypeAll(Type type) => Object.FindObjectsOfType(type, true);
         public static void UnloadAsset(Object assetToUnload)
         {
             foreach (var kv in new List<KeyValuePair<(string, Type), Object>>(s_Loaded))

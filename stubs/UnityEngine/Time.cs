@@ -7,7 +7,7 @@ namespace UnityEngine
     public static class Time
     {
         internal static readonly Stopwatch s_Clock = Stopwatch.StartNew();
-        internal static float s_Time, s_UnscaledTime, s_DeltaTime, s_UnscaledDeltaTime, s_FixedTime, s_LevelLoadTime;
+        internal static float s_Time, s_UnscaledTime, s_DeltaTime, s_UnscaledDeltaTime, s_FixedTime;
         internal static int s_FrameCount;
 
         public static float time => s_Time;

@@ -1,5 +1,5 @@
 // Stands in for UnityEngine.SceneManagement: scenes have no content here; loading a scene destroys the root objects
-// not kept with DontDestroyOnLoad, makes it the active scene and calls sceneLoaded / activeSceneChanged.
+// not kept with DontDestroyOnLoad and calls sceneLoaded.
 using System;
 using System.Collections.Generic;
 
@@ -24,25 +24,15 @@ namespace UnityEngine.SceneManagement
     {
         static int s_NextHandle = 1;
         static readonly List<Scene> s_Loaded = new List<Scene> { new Scene { m_Handle = s_NextHandle++, m_Name = "Launcher" } };
-        static Scene s_Active = s_Loaded[0];
 
         public static event Action<Scene, LoadSceneMode> sceneLoaded;
-        public static event Action<Scene> sceneUnloaded;
-        public static event Action<Scene, Scene> activeSceneChanged;
 
         public static Scene GetSceneByName(string name) { foreach (var s in s_Loaded) if (s.m_Name == name) return s; return default; }
-        internal static bool IsLoaded(Scene s) { foreach (var l in s_Loaded) if (l.m_Handle == s.m_Handle) return true; return false; }
 
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
         {
             var op = new AsyncOperation();
             op.m_OnFinish = () => DoLoad(sceneName, mode);
-            return op;
-        }
-        public static AsyncOperation UnloadSceneAsync(string sceneName)
-        {
-            var op = new AsyncOperation();
-            op.m_OnFinish = () => { var s = GetSceneByName(sceneName); if (s.IsValid()) { s_Loaded.Remove(s); sceneUnloaded?.Invoke(s); } };
             return op;
         }
 
@@ -52,12 +42,10 @@ namespace UnityEngine.SceneManagement
             if (mode == LoadSceneMode.Single)
             {
                 EngineLoop.UnloadSceneObjects();
-                foreach (var old in s_Loaded.ToArray()) { s_Loaded.Remove(old); sceneUnloaded?.Invoke(old); }
-                Time.s_LevelLoadTime = Time.s_Time;
+                s_Loaded.Clear();
             }
             s_Loaded.Add(scene);
             sceneLoaded?.Invoke(scene, mode);
-            if (mode == LoadSceneMode.Single) { var prev = s_Active; s_Active = scene; activeSceneChanged?.Invoke(prev, scene); }
         }
     }
 }
