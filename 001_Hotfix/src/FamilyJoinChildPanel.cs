@@ -3,12 +3,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
 using System;
-using OutGameTikTok.CustomServices;
 using Proto;
 using System.Linq;
-using cfg.Enviroment;
-using OutGameTikTok;
-using Summer.Net.Supports;
 
 public class FamilyJoinChildPanel : UIChild, IUIGeneral
 {

@@ -2,9 +2,6 @@ using System.Collections.Generic;
 using cfg;
 using Hotfix;
 using Hotfix.Core;
-using God.DTO;
-using God.Utils;
-using God.WS;
 
 public class NpcManager :Manager<NpcManager>
 {

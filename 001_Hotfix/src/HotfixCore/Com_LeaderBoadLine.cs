@@ -1,10 +1,8 @@
 using System;
-using Spine.Unity;
 using UnityEngine;
 using TMPro;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using Hotfix_UI;
 using cfg.Pet;
 using Hotfix;
 

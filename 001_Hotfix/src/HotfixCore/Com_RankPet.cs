@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using Spine.Unity;
 using UnityEngine;
 using TMPro;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using Hotfix_UI;
 using cfg.Pet;
 using SuperScrollView;
 using Hotfix;

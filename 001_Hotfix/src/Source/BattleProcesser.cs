@@ -12,7 +12,6 @@ using UniRx;
 using DateTime = System.DateTime;
 using Random = UnityEngine.Random;
 using UnityEngine.SceneManagement;
-using Inter;
 
 public class BattleProcesser : ProcesserBase
 {

@@ -9,7 +9,6 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
 using System.Linq;
-using Hotfix.UI.Panel;
 using cfg.Task;
 using Newtonsoft.Json;
 

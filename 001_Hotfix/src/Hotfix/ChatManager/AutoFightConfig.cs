@@ -1,4 +1,3 @@
-using DG.Tweening.Plugins.Core.PathCore;
 using Google.Protobuf.Collections;
 using Hotfix;
 using UnityEngine;

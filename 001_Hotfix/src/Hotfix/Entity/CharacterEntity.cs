@@ -3,7 +3,6 @@ using System;
 using UnityEngine.Rendering;
 using Elravex;
 using DG.Tweening;
-using HotfixCore;
 
 namespace Hotfix
 {

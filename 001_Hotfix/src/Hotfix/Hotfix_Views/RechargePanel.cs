@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using cfg;
-using msg;
 using cfg.Other;
 using System.Linq;
 

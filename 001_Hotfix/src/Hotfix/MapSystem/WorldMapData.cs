@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Protocol.ServerPush;
 using Hotfix.Core;
 public enum EWalkState
 {

@@ -1,7 +1,4 @@
-using ElravexFrameworkHotfix;
-using ReloadedHotfix;
 using ReloadedHotfix.Features.战斗;
-using cfg.Config;
 using cfg.Other;
 using Newtonsoft.Json;
 using UnityEngine;

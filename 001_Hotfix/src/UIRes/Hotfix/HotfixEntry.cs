@@ -1,10 +1,8 @@
 using cfg.AnimSeConfig;
 using cfg.Other;
-using Cysharp.Threading.Tasks;
 using Hotfix.Core;
 using Elravex;
 using ElravexAssembly;
-using SimpleJSON;
 
 
 /// <summary>

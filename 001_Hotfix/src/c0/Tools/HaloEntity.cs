@@ -1,4 +1,3 @@
-using SharedSoftware;
 using UnityEngine;
 
 public class HaloEntity : ECSEntity

@@ -1,10 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using AB;
 using cfg;
 using DG.Tweening;
-using HGB7;
 using UniRx;
 using UnityEngine;
 using Random = UnityEngine.Random;

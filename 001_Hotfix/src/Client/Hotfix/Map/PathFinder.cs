@@ -7,7 +7,6 @@ using System.IO;
 using UniRx;
 using UnityEngine;
 using static GameplaySystem.GameScenario;
-using ServerProto;
 using System.Linq;
 
 public class PathFinder

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using cfg;
-using Cysharp.Threading.Tasks;
-using ExportNet;
 using SuperScrollView;
 using TMPro;
 using UnityEngine;

@@ -1,8 +1,4 @@
 using DG.Tweening;
-using EquipDataStruct;
-using Framework.Data;
-using Framework.Logic;
-using Framework.Logic.UI;
 using System;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,5 +1,3 @@
-using Framework.Logic;
-using Framework.Logic.UI;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using UnityEngine;
 using System.IO;
 using Elravex;
-using HotFix;
 using UniRx;
 
 public class MiniMapGenerator

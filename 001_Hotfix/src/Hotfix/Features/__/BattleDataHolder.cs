@@ -1,11 +1,8 @@
 using cfg.Other;
-using ElravexFrameworkHotfix;
-using ReloadedHotfix;
 using ReloadedHotfix.Features.战斗;
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using ReloadedHotfix.Features.Battle;
 using Newtonsoft.Json;
 using cfg.Item;
 

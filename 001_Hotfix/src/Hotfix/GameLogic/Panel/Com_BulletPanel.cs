@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using DG.Tweening.Core.Easing;
 using Hotfix.Core;
 using TMPro;
 using UnityEngine;

@@ -5,10 +5,8 @@ using DG.Tweening;
 using UniRx;
 using UnityEngine;
 using UnityEngine.Events;
-using LitJson;
 using System.Linq;
 using cfg;
-using ET;
 public abstract class BaseAction
 {
     // 定义常量

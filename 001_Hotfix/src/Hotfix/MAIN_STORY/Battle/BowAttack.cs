@@ -3,12 +3,10 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using DG.Tweening;
-using Hotfix.Elravex;
 using Elravex;
 using UniRx;
 using UnityEngine;
 using cfg;
-using cfg.type;
 
 /// <summary>
 /// 弓箭攻击

@@ -10,13 +10,8 @@ using UnityEngine.UI;
 using TMPro;
 using DG.Tweening;
 using DG.Tweening.Core;
-using Framework.UI;
-using AOTScripts.Tool;
-using Framework;
-using Assets.Script.Common;
 using cfg;
 using cfg.Active;
-using ILRuntime.Runtime;
 
 
 public class FamilyPVPPanel : UIPanel, IUIGeneral

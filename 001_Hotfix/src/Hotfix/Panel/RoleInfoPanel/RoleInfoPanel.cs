@@ -1,8 +1,5 @@
 using System;
-using Cysharp.Text;
 using DG.Tweening;
-using HedgehogTeam.EasyTouch;
-using LZ4;
 using UnityEngine;
 using UnityEngine.UI;
 

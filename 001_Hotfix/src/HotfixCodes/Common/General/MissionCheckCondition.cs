@@ -1,6 +1,5 @@
 using Elravex;
 using UnityEngine;
-using HotFix;
 
 /// <summary>
 /// 活动时检测的任务对应的条件

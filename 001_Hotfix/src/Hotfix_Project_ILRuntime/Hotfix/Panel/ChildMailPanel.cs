@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using ED;
 using Hotfix.Core;
-using Hotfix.UICore;
 using Newtonsoft.Json;
 using Proto;
 using SuperScrollView;

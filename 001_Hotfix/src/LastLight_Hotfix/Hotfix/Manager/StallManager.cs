@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using Hotfix.Core;
-using Protocol.Clone;
 using Proto;
 
 /// <summary>

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using UGUI;
 public class ExchangePanel : UIPanel,IUIGeneral
 {
     public const string RESPATH = "assets/res/prefabs/ui/panels/exchangepanel/exchangepanel.prefab";

@@ -1,7 +1,6 @@
 using Hotfix.Core;
 using System;
 using System.Collections.Generic;
-using UGUI;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

@@ -3,7 +3,6 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using System;
-using Framework;
 
 public class FamilyShowMapPanel : UIPanel, IUIGeneral
 {

@@ -1,4 +1,3 @@
-using Framework;
 using Proto;
 using System.Collections.Generic;
 using System.Linq;

@@ -2,7 +2,6 @@ using DG.Tweening;
 using System;
 using System.Collections.Generic;
 using System.IO.Compression;
-using LZ4;
 using Proto;
 using System.Linq;
 using UnityEngine;

@@ -2,7 +2,6 @@ using Proto;
 using System;
 using System.Collections.Generic;
 using System.IO.Compression;
-using LZ4;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

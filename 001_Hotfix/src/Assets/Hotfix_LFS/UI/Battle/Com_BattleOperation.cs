@@ -2,7 +2,6 @@ using DG.Tweening;
 using Hotfix;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.Playables;
 using UnityEngine.UI;
 
 public class Com_BattleOperation : IUIGeneral

@@ -2,7 +2,6 @@ using DG.Tweening;
 using Hotfix;
 using System;
 using UnityEngine;
-using UnityEngine.Playables;
 using UnityEngine.UI;
 
 public class Com_BattlePlayerTech : IUIGeneral

@@ -1,7 +1,6 @@
 using DG.Tweening;
 using Hotfix;
 using UnityEngine;
-using UnityEngine.Playables;
 using UnityEngine.UI;
 
 public class Com_BattleReplay : IUIGeneral

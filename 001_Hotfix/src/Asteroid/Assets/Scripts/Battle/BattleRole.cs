@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using DG.Tweening;
-using Elravex.Protocol;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

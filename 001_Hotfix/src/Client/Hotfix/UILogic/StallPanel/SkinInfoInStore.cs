@@ -8,7 +8,6 @@ using cfg;
 using cfg.Skill;
 using cfg.Pet;
 using cfg.Item;
-using cfg.Role;
 
 public class Com_SkinInfoInStore : IUIGeneral
 {

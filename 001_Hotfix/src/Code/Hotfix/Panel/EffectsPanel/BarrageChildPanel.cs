@@ -1,5 +1,4 @@
 using Google.Protobuf.Collections;
-using Listener;
 using System.Collections.Generic;
 using TMPro;
 using UnityEngine;

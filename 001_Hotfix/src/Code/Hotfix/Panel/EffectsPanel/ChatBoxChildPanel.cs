@@ -1,7 +1,6 @@
 using cfg.Chat;
 using cfg.Item;
 using Google.Protobuf.Collections;
-using Listener;
 using System.Collections.Generic;
 using TMPro;
 using UnityEngine;

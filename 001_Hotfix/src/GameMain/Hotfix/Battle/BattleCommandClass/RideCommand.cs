@@ -1,11 +1,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Cysharp.Threading.Tasks.Linq;
 using DG.Tweening;
 using Manager;
-using UI.BattleScene.Service;
-using UI.DebugPanel;
 using UniRx;
 using UnityEngine;
 using UnityEngine.U2D;

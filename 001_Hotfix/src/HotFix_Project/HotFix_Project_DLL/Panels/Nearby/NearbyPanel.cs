@@ -1,7 +1,6 @@
 using cfg;
 using DG.Tweening;
 using Hotfix.Core;
-using Hotfix.Core.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,4 @@
 using Hotfix.Core;
-using Hotfix.Core.Extensions;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,7 +1,5 @@
 using DG.Tweening;
 using Hotfix.Core;
-using Hotfix.Core.Extensions;
-using Hotfix.Core.Res;
 using System;
 using System.Collections.Generic;
 using System.Text;

@@ -1,5 +1,4 @@
 using cfg;
-using cfg.Account;
 using cfg.Active;
 using DG.Tweening;
 using System;

@@ -1,8 +1,4 @@
-using Cysharp.Threading.Tasks;
 using Google.Protobuf.Collections;
-using Hotfix.UI;
-using Zalnomex.Guide;
-using Sirenix.OdinInspector;
 using System;
 using TMPro;
 using UnityEngine;

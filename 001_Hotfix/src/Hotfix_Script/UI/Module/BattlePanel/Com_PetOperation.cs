@@ -1,4 +1,3 @@
-using cfg.BattleBuffer;
 
 using DG.Tweening;
 using System;

@@ -1,7 +1,4 @@
 using DG.Tweening;
-using Framework;
-using Framework.EventSystem;
-using Framework.UI;
 using Hotfix;
 using Hotfix.Core;
 using Elravex;

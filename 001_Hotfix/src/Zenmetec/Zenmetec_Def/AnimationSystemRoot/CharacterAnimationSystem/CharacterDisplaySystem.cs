@@ -1,5 +1,4 @@
 using cfg.Other;
-using cfg.RoleModel;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.Rendering;

@@ -1,13 +1,10 @@
 using UnityEngine;
 using TMPro;
-using LubanTable;
 using UnityEngine.UI;
 
-using HotGame;
 using System;
 using DG.Tweening;
 using Newtonsoft.Json.Linq;
-using proto;
 using Google.Protobuf.Collections;
 
 public class ShareSavePanel : UIPanel, IUIGeneral

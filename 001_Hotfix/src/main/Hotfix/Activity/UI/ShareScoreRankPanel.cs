@@ -1,14 +1,11 @@
 using UnityEngine;
 using TMPro;
-using LubanTable;
 using UnityEngine.UI;
 
 using System.Collections.Generic;
-using HotGame;
 using System;
 using DG.Tweening;
 using Newtonsoft.Json.Linq;
-using proto;
 using Google.Protobuf.Collections;
 
 public class ShareScoreRankPanel : UIPanel, IUIGeneral

@@ -1,16 +1,12 @@
 using UnityEngine;
 using TMPro;
-using LubanTable;
 using UnityEngine.UI;
 
 using System.Collections.Generic;
-using HotGame;
 using System;
 using DG.Tweening;
 using Newtonsoft.Json.Linq;
-using proto;
 using Google.Protobuf;
-using proto.common;
 
 public class UpgradeActivityPanel : UIPanel, IUIGeneral
 {

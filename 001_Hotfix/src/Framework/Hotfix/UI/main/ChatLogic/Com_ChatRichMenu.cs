@@ -1,4 +1,3 @@
-using MOBA_Common;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

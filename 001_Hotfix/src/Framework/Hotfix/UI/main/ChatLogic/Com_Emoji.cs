@@ -1,4 +1,3 @@
-using MOBA_Common;
 using System;
 using TMPro;
 using UnityEngine;

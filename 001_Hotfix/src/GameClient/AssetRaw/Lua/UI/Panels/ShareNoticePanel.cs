@@ -1,4 +1,3 @@
-using GameA.Game;
 using UnityEngine;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;

@@ -1,9 +1,7 @@
-using GameWorld;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
-using GameA.Game;
 
 public class ShowAwardsPanel : UIPanel, IUIGeneral
 { 

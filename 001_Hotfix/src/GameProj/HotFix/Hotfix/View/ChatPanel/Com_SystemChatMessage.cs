@@ -1,5 +1,3 @@
-using Framework.Core;
-using Framework.UI;
 using TMPro;
 using Newtonsoft.Json;
 using UnityEngine;

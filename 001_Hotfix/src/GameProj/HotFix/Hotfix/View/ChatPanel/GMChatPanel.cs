@@ -1,5 +1,4 @@
 using TMPro;
-using Framework.UI;
 using UnityEngine;
 using UnityEngine.UI;
 

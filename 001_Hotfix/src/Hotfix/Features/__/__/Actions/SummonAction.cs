@@ -6,7 +6,6 @@ using DG.Tweening;
 using ReloadedHotfix.Features.表演;
 using UniRx;
 using UnityEngine;
-using NorviVex;
 using Random = UnityEngine.Random;
 
 public class SummonAction : BaseAction

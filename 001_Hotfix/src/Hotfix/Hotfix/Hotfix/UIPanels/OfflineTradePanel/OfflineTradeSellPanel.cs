@@ -1,14 +1,10 @@
 using System;
 using System.Collections.Generic;
 using DG.Tweening;
-using Framework;
-using Google.Protobuf.Protocol;
 using UnityEngine;
 using UnityEngine.UI;
-using DarkTonic.MasterAudio;
 using TMPro;
 using System.Linq;
-using cfg.Encounter;
 using static Google.Protobuf.Protocol.RewardItemPreview.Types;
 using cfg.Other;
 using cfg;

@@ -1,5 +1,4 @@
 using DG.Tweening;
-using LS;
 using System;
 using UnityEngine;
 using UnityEngine.UI;

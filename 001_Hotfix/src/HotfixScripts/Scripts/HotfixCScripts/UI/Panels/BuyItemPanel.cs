@@ -1,6 +1,5 @@
 using cfg;
 using cfg.Battle;
-using cfg.TreasureHunt;
 using System;
 using TMPro;
 using UnityEngine;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using cfg;
 using cfg.Map;
 using Hotfix.Core;
-using Hotfix.UI;
 using UnityEngine;
 
 public class MiniMapManager : Manager<MiniMapManager>

@@ -1,7 +1,6 @@
 using NumType = System.Int32;
 using System;
 using UnityEngine;
-using qy30;
 using cfg.Currency;
 using TMPro;
 using static Util;

@@ -1,7 +1,6 @@
 using DG.Tweening;
 using Hotfix;
 using Hotfix.Core;
-using LZ4;
 using Elravex;
 using System;
 using System.Collections.Generic;

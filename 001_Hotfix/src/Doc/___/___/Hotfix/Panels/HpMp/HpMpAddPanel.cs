@@ -1,12 +1,10 @@
 using cfg;
 using DG.Tweening;
-using API;
 using System;
 using System.Linq;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using Cysharp.Threading.Tasks;
 using TMPro;
 
 public partial class HpMpAddPanel : UIPanel

@@ -1,7 +1,6 @@
 using cfg;
 using DG.Tweening;
 using Google.Protobuf.Collections;
-using HLBJProtocol;
 using Elravex;
 using System.Collections.Generic;
 using System.Linq;

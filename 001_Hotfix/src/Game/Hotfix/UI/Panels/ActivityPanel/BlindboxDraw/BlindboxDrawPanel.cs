@@ -1,5 +1,3 @@
-using Cysharp.Threading.Tasks;
-using Hotfix.Item;
 using UnityEngine;
 using System;
 using UnityEngine.UI;

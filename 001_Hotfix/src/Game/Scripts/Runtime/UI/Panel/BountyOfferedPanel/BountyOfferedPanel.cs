@@ -1,8 +1,5 @@
 using System.Collections.Generic;
-using cfg.Items;
-using Game.Prefab;
 using Proto;
-using Script.Watcher;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Events;

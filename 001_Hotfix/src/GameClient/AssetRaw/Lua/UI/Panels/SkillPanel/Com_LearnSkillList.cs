@@ -1,5 +1,3 @@
-using GameWorld;
-using GameA.Game;
 using UnityEngine;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;

@@ -1,10 +1,4 @@
 using cfg.Map;
-using DobulasRisk;
-using Framework;
-using GameClient;
-using LocalModels.Bean;
-using Misc;
-using RedScriptRuntime;
 using SuperScrollView;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -1,8 +1,5 @@
 using System;
 using cfg.Map;
-using Framework;
-using GameClient;
-using Misc;
 using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;

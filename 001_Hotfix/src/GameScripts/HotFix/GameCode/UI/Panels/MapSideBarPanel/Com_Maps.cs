@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
 using cfg.Map;
-using DobulasRisk;
-using Framework;
-using GameClient;
-using LocalModels.Bean;
 using SuperScrollView;
 using UnityEngine;
 using UnityEngine.EventSystems;

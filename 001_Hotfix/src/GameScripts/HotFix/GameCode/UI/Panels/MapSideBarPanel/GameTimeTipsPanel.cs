@@ -1,4 +1,3 @@
-using LocalModels.Bean;
 using UnityEngine.UI;
 using TMPro;
 using UnityEngine;

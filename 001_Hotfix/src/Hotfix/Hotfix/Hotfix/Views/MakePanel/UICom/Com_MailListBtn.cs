@@ -1,5 +1,4 @@
 using System;
-using Elravex.UI;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

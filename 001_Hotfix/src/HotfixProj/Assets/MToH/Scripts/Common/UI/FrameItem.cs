@@ -1,7 +1,6 @@
 using DG.Tweening;
 using System;
 using UnityEngine;
-using MToH.Event.Event3D;
 
 public class FrameItem : MonoBehaviour
 {

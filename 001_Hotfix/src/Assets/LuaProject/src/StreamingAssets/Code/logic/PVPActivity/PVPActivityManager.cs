@@ -1,10 +1,8 @@
 using System;
 using cfg;
-using cfg.Group;
 using DG.Tweening;
 using Hotfix.Core;
 using Newtonsoft.Json;
-using evvatroprotobuf;
 using ProtoBuf;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,5 +1,3 @@
-using Basic;
-using Summer.Net.Supports;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -10,11 +8,7 @@ using DG.Tweening;
 using Hotfix;
 using Proto;
 using System.Linq;
-using OutGameTikTok;
-using cfg.Community;
-using Coffee.UIEffects;
 using Random = UnityEngine.Random;
-using OutGameTikTok.CustomServices;
 using cfg.Family;
 
 public class FamilyHallChildPanel : UIChild, IUIGeneral

@@ -1,5 +1,4 @@
 using Hotfix.Core;
-using Misc;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

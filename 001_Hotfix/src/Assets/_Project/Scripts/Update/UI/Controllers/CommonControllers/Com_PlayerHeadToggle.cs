@@ -1,5 +1,4 @@
 using Hotfix.Core;
-using Misc;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;

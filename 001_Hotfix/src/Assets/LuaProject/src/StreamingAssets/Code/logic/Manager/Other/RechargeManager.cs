@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using cfg;
 using Hotfix.Core;
-using evvatroprotobuf;
 using Newtonsoft.Json;
 using ProtoBuf;
 using UnityEngine;

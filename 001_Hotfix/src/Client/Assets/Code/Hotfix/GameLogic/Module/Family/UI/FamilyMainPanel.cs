@@ -1,6 +1,4 @@
 using System;
-using Elravex.UI.Base;
-using Elravex.UI.Main;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using cn.game.calvolio.core.game;
 
 public static class BattleRoleContainer
 {

@@ -1,4 +1,3 @@
-using cn.game.calvolio.core.game;
 using System.Collections.Generic;
 using UnityEngine;
 
