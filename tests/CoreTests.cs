@@ -221,4 +221,29 @@ public class CoreTests
         Assert.False(setting.m_Obj_Off.activeSelf);
         UnityEngine.Object.Destroy(go);
     }
+
+    [Fact]
+    public void AListWithoutATemplateCellAsksForEachItemOnCellsLaidOutForTheLayoutItBinds()
+    {
+        var list = new GameObject("list", typeof(RectTransform)).AddComponent<LoopGridScroll>();
+        var items = new List<Com_EquipAttr>();
+        list.OnCellValid = (index, cell) =>
+        {
+            var item = new Com_EquipAttr();
+            item.InitGeneralObjects(cell);
+            item.m_Txt_Attr.text = "attr" + index;
+            items.Add(item);
+        };
+
+        list.Load(3);
+        Assert.Equal(3, items.Count);
+        Assert.Equal("attr2", items[2].m_Txt_Attr.text);
+        Assert.NotSame(items[0].m_Txt_Attr, items[1].m_Txt_Attr);
+
+        items.Clear();
+        list.Load(1);
+        Assert.Single(items);
+        Assert.False(list.transform.Find("Cell1").gameObject.activeSelf);
+        UnityEngine.Object.Destroy(list.gameObject);
+    }
 }

@@ -261,7 +261,19 @@ public static class UIPlaceholder
         {
             return child;
         }
-        return child.GetComponent(t) ?? child.AddComponent(t);
+        Component component = child.GetComponent(t) ?? child.AddComponent(t);
+        var scrollRect = component as UnityEngine.UI.ScrollRect;
+        if (scrollRect != null && scrollRect.content == null)
+        {
+            // 滚动列表：Viewport下的Content承载列表项
+            var viewport = new GameObject("Viewport", typeof(RectTransform));
+            viewport.transform.SetParent(child.transform, false);
+            var content = new GameObject("Content", typeof(RectTransform));
+            content.transform.SetParent(viewport.transform, false);
+            scrollRect.viewport = (RectTransform)viewport.transform;
+            scrollRect.content = (RectTransform)content.transform;
+        }
+        return component;
     }
 
     private static List<Entry> scan(Type uiType)
