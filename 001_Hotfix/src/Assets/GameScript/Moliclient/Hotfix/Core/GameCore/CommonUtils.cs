@@ -18,6 +18,11 @@ public static class CommonUtils
         Timer.AddTimeInvoke(seconds, () => action?.Invoke());
     }
 
+    public static void QuitApplication()
+    {
+        UnityEngine.Application.Quit();
+    }
+
     private static IEnumerator DelayFrames(int frames, Action action)
     {
         for (int i = 0; i < frames; i++)
