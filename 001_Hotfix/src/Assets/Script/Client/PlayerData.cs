@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using cfg.Common;
-using Protocol_GAMELOGIC.Protocol;
 using UnityEngine;
 
 
