@@ -27,10 +27,12 @@ public enum ITEM_INFO_PANEL_TYPE
 
 public enum ITEM_INFO_SHOW_TYPE
 {
-    REAL_DATA = 0,
+    DEFAULT = 0,
     TEMPLATE = 1,
     TRADE_BUY = 2,
     TRADE_SELL = 3,
+    MARKET_BUY = 4,
+    MARKET_SELL = 5,
 }
 
 public enum ITEM_TYPE_EVENT

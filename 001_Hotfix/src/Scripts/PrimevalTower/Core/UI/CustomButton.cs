@@ -24,6 +24,7 @@ public class CustomButton : Button
     private TextMeshProUGUI title;
     private Action<CustomButton> clickListener;
     private Action<CustomButton> longPressListener;
+    private Action<CustomButton> pointerUpListener;
     private int longPressMaxTimes;
     private float longPressInterval;
     private float longPressDelay = 0.5f;
@@ -103,6 +104,14 @@ public class CustomButton : Button
         this.longPressInterval = longPressInterval;
     }
 
+    /// <summary>
+    /// 抬起（长按结束）
+    /// </summary>
+    public void SetPointerUpListener(Action<CustomButton> callback)
+    {
+        pointerUpListener = callback;
+    }
+
     public override void OnPointerClick(PointerEventData eventData)
     {
         if (eventData != null && eventData.button != PointerEventData.InputButton.Left)
@@ -131,6 +140,7 @@ public class CustomButton : Button
     {
         base.OnPointerUp(eventData);
         pressing = false;
+        pointerUpListener?.Invoke(this);
     }
 
     void Update()
