@@ -1,4 +1,4 @@
-// Stands in for UnityEngine.Resources, TextAsset, ScriptableObject and ResourceRequest: assets are files under
+// Stands in for UnityEngine.Resources, TextAsset and ScriptableObject: assets are files under
 // AppContext.BaseDirectory/Resources, found by path without extension; a missing asset is null.
 using System;
 using System.Collections.Generic;
@@ -34,12 +34,6 @@ namespace UnityEngine
             Messages.Find(type, "OnEnable")?.Invoke(so, null);
             return so;
         }
-    }
-
-    public class ResourceRequest : AsyncOperation
-    {
-        internal Object m_Asset;
-        internal ResourceRequest() { }
     }
 
     public static class Resources
