@@ -3,6 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
 using TMPro;
+using Hotfix;
 
 public class SelectNumPanel : UIPanel, IUIGeneral
 { 
