@@ -13,7 +13,6 @@ namespace UnityEngine
         internal bool m_ActiveSelf = true;
         internal bool m_ActiveInHierarchy;
         internal bool m_DontDestroyOnLoad;
-        internal bool m_IsAsset;
         Transform m_Transform;
 
         public GameObject() : this("New Game Object") { }
@@ -58,13 +57,9 @@ namespace UnityEngine
         {
             if (m_Destroyed) return;
             Transform p = m_Transform.m_Parent;
-            bool parentActive = p == null ? !m_IsAsset && EngineLoop.IsRoot(this) : p.gameObject.m_ActiveInHierarchy;
+            bool parentActive = p == null ? EngineLoop.IsRoot(this) : p.gameObject.m_ActiveInHierarchy;
             bool now = m_ActiveSelf && parentActive;
-            if (now == m_ActiveInHierarchy)
-            {
-                // a subtree may still need its first activation (e.g. new components after a clone)
-                return;
-            }
+            if (now == m_ActiveInHierarchy) return;
             m_ActiveInHierarchy = now;
             if (now)
             {
