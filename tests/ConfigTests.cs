@@ -100,6 +100,22 @@ public class ConfigManagerTests
     }
 
     [Fact]
+    public void AfterAVersionSwitchTheNewConfigReadsTheOtherBundle()
+    {
+        Config().DestroySingleton();
+        AppManager.IsAdvancedVerSion = true;
+        try
+        {
+            Assert.NotNull(Config().GetTbExpConfig().Get(1));
+        }
+        finally
+        {
+            Config().DestroySingleton();
+            AppManager.IsAdvancedVerSion = false;
+        }
+    }
+
+    [Fact]
     public void MissingTableFileIsNullAndLogged()
     {
         var config = Config();
