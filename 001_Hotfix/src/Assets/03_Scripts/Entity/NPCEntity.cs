@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using UniRx;
 using Elravex;
+using Hotfix;
 
 public class NPCEntity : CharacterEntity
 {

@@ -5,6 +5,7 @@ using cfg;
 using cfg.Other;
 using Hotfix.Core;
 using UnityEngine;
+using Hotfix;
 
 public class EntityManager : Manager<EntityManager>
 {

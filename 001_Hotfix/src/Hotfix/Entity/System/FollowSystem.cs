@@ -1,4 +1,5 @@
 using UnityEngine;
+using Hotfix;
 
 public class FollowSystem : ECSSystem
 {

@@ -5,6 +5,7 @@ using cfg;
 using cfg.Skill;
 using Object = UnityEngine.Object;
 using cfg.Pet;
+using Hotfix;
 
 public class EntityFactory
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Hotfix.Core;
 using UnityEngine;
+using Hotfix;
 
 /// <summary>
 /// 角色导航系统

@@ -8,6 +8,7 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 using UniRx;
 using Newtonsoft.Json;
+using Hotfix;
 
 /// <summary>
 /// 战斗人物类

@@ -3,6 +3,7 @@ using TMPro;
 using UniRx;
 using UnityEngine;
 using UnityEngine.UI;
+using Hotfix;
 
 public abstract class EntityUIBase : MonoBehaviour
 {

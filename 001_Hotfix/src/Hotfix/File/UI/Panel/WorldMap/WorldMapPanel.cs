@@ -11,6 +11,7 @@ using UnityEngine.EventSystems;
 using DG.Tweening;
 using cfg.Map;
 using UniRx;
+using Hotfix;
 
 public class WorldMapPanel : UIPanel, IUIGeneral
 {

@@ -1,6 +1,7 @@
 using Elravex;
 using System;
 using UnityEngine;
+using Hotfix;
 
 public class CharacterEffectManager : MonoBehaviour
 {

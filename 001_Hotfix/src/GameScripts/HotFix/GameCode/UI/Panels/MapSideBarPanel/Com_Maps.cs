@@ -5,6 +5,7 @@ using SuperScrollView;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using Hotfix;
 
 public class Com_Maps : IUIGeneral
 {
