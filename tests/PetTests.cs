@@ -119,4 +119,27 @@ public class PetTests
         Assert.Equal(1.5f, panel.m_Tran_RareBg.position.y, 3);
         panel.Close();
     }
+
+    // a page toggle (pet book, daily pages) reports its index on a click and shows its name expanded or folded
+    [Fact]
+    public void APageToggleReportsItsIndexAndShowsItsNameExpandedOrFolded()
+    {
+        GameObject go = UIPlaceholder.Create(typeof(Com_PageToggle), null);
+        var page = new Com_PageToggle();
+        page.InitGeneralObjects(go);
+        page.ItemIndex = 3;
+        int clicked = -1;
+        page.SetClickCallBack(i => clicked = i);
+        page.SetName("龙形系");
+
+        page.button.onClick.Invoke();
+        Assert.Equal(3, clicked);
+        page.IsClick = true;
+        Assert.Equal("龙形系", page.m_Txt_Name.text);
+        Assert.True(page.m_Txt_Name.gameObject.activeSelf);
+        Assert.False(page.m_Txt_UnName.gameObject.activeSelf);
+        page.IsClick = false;
+        Assert.True(page.m_Txt_UnName.gameObject.activeSelf);
+        UnityEngine.Object.Destroy(go);
+    }
 }

@@ -214,6 +214,38 @@ public static class UIPlaceholder
             {
                 var field = list[i].operand as FieldInfo;
                 var called = list[i + 1].operand as MethodInfo;
+                if (list[i].code == OpCodes.Ldfld && field != null && called != null && called.Name == "get_transform" && i + 3 < list.Count
+                    && list[i + 2].code == OpCodes.Ldstr && (list[i + 3].operand as MethodInfo)?.Name == "Find")
+                {
+                    // collector.transform.Find("路径")（.GetComponent<T>()）：预制体上本有的子节点
+                    Object at;
+                    GameObject parent = field.Name == "collector" ? root.gameObject
+                        : byName.TryGetValue(field.Name, out at) ? (at as GameObject ?? (at as Component)?.gameObject) : null;
+                    if (parent != null)
+                    {
+                        Transform node = parent.transform;
+                        foreach (var part in ((string)list[i + 2].operand).Split('/'))
+                        {
+                            var next = node.Find(part);
+                            if (next == null)
+                            {
+                                next = new GameObject(part, typeof(RectTransform)).transform;
+                                next.SetParent(node, false);
+                            }
+                            node = next;
+                        }
+                        var get = i + 4 < list.Count ? list[i + 4].operand as MethodInfo : null;
+                        if (get != null && get.Name == "GetComponent" && get.IsGenericMethod)
+                        {
+                            Type asked = get.GetGenericArguments()[0];
+                            if (typeof(Component).IsAssignableFrom(asked) && !asked.IsAbstract && !typeof(Transform).IsAssignableFrom(asked) && node.gameObject.GetComponent(asked) == null)
+                            {
+                                node.gameObject.AddComponent(asked);
+                            }
+                        }
+                    }
+                    continue;
+                }
                 if (list[i].code != OpCodes.Ldfld || field == null || called == null || called.Name != "GetComponent" || !called.IsGenericMethod)
                 {
                     continue;
@@ -457,8 +489,11 @@ public static class UIPlaceholder
                     break;
                 case OperandType.ShortInlineR:
                 case OperandType.InlineBrTarget:
-                case OperandType.InlineString:
                 case OperandType.InlineSig:
+                    pos += 4;
+                    break;
+                case OperandType.InlineString:
+                    ins.operand = module.ResolveString(BitConverter.ToInt32(il, pos));
                     pos += 4;
                     break;
                 case OperandType.InlineSwitch:
