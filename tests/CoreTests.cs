@@ -125,7 +125,11 @@ public class CoreTests
     [Fact]
     public void OpeningAPanelHidesStacksOrClosesTheOthersByTheirFlagsAndClosingRestoresThem()
     {
+        // with no uiroot prefab shipped, the UI root is a blank placeholder holding the camera and the layer canvases
         UIManager.Init();
+        Assert.NotNull(UIManager.UICamera);
+        Assert.Same(UIManager.UICamera, CameraManager.UICamera);
+        Assert.True(UIManager.RootCanvas.isRootCanvas);
         var stacked = UIManager.GetUIPanel<StackablePanel>();
         var closable = UIManager.GetUIPanel<ClosablePanel>();
         var sidebar = UIManager.GetUIPanel<SidebarPanel>();

@@ -68,9 +68,14 @@ public class ResourceManager
         return placeholder;
     }
 
+    private static readonly HashSet<string> warnedMissing = new HashSet<string>();
+
     private static void warnMissing(string path)
     {
-        Debug.LogWarning("Asset not found: " + path);
+        if (warnedMissing.Add(path))
+        {
+            Debug.LogWarning("Asset not found: " + path);
+        }
     }
 
     public int LoadAssetAsync(string path, Type type, Action<Object> callback)
