@@ -305,6 +305,19 @@ public static class UIPlaceholder
             scrollRect.viewport = (RectTransform)viewport.transform;
             scrollRect.content = (RectTransform)content.transform;
         }
+        var tmpInput = component as TMPro.TMP_InputField;
+        if (tmpInput != null && tmpInput.textComponent == null)
+        {
+            // 输入框：Text Area下的Placeholder（提示文字）与Text（输入的文字）
+            var area = new GameObject("Text Area", typeof(RectTransform));
+            area.transform.SetParent(child.transform, false);
+            var placeholder = new GameObject("Placeholder", typeof(RectTransform));
+            placeholder.transform.SetParent(area.transform, false);
+            var text = new GameObject("Text", typeof(RectTransform));
+            text.transform.SetParent(area.transform, false);
+            tmpInput.placeholder = placeholder.AddComponent<TMPro.TextMeshProUGUI>();
+            tmpInput.textComponent = text.AddComponent<TMPro.TextMeshProUGUI>();
+        }
         return component;
     }
 
