@@ -147,8 +147,16 @@ public class ResourceManager
         pending.Clear();
         for (int i = 0; i < list.Length; i++)
         {
-            var asset = LoadAsset(list[i].path, list[i].type);
-            list[i].callback?.Invoke(asset);
+            // 每个加载各自完成：一个回调出错不影响同一帧的其他加载
+            try
+            {
+                var asset = LoadAsset(list[i].path, list[i].type);
+                list[i].callback?.Invoke(asset);
+            }
+            catch (Exception e)
+            {
+                Debug.LogException(e);
+            }
         }
     }
 }
