@@ -1,4 +1,3 @@
-using ReloadedHotfix.Features.战斗;
 using cfg.Other;
 using Newtonsoft.Json;
 using UnityEngine;

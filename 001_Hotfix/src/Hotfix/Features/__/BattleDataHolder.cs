@@ -1,5 +1,4 @@
 using cfg.Other;
-using ReloadedHotfix.Features.战斗;
 using UnityEngine;
 using System;
 using System.Collections.Generic;

@@ -356,7 +356,7 @@ public class DanceAttack : BaseAction
                             entry.defender.debuffEffectManager.ClearDeadEffect();
                             entry.defender.PlayIdle();
                             entry.defender.ModifyHp(entry.num, true);
-                            entry.defender.RoleData.status &= ~BC_FLAG.DEAD;
+                            entry.defender.RoleData.status &= ~BC_FLAG.DEATH;
                             entry.defender.returnCompleted = true;
                         }
                         break;

@@ -3,7 +3,6 @@ using DG.Tweening;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using static SelectSkillTarget;
 
 
 

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using DG.Tweening;
-using ReloadedHotfix.Features.表演;
 using UniRx;
 using UnityEngine;
 using Random = UnityEngine.Random;
