@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Hotfix.Core;
 using UnityEngine;
+using Hotfix;
 
 public class BattleWatchManager : Manager<BattleWatchManager>
 {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Hotfix.Core;
 using UnityEngine;
+using Hotfix;
 
 /// <summary>
 /// 技能模块Manager

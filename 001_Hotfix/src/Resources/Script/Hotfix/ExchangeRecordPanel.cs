@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using Hotfix;
 public class ExchangeRecordPanel : UIPanel,IUIGeneral
 {
     public const string RESPATH = "assets/res/prefabs/ui/panels/exchangepanel/exchangerecordpanel.prefab";

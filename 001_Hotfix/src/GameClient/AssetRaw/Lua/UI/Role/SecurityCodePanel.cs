@@ -4,6 +4,7 @@ using System;
 using TMPro;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
+using Hotfix;
 using Object = UnityEngine.Object;
 
 public class SecurityCodePanel : UIPanel, IUIGeneral

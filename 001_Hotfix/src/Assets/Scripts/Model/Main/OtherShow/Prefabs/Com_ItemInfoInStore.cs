@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
+using Hotfix;
 
 public class Com_ItemInfoInStore:IUIGeneral {
 	public const string RESPATH = "assets/res/prefabs/ui/panels/stallpanel/com_iteminfoinstore.prefab";

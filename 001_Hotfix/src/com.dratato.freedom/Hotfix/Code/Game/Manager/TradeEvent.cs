@@ -1,0 +1,10 @@
+/// <summary>
+/// 交易管理器的事件类型
+/// </summary>
+public enum TradeEvent
+{
+    Player_Trade,
+    Offline_Trade,
+    Trade_Store,
+    TradeEvent_Refresh,
+}
