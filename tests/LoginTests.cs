@@ -91,3 +91,48 @@ public class NetworkClientFramingTests
         Assert.Equal(new short[] { 59 }, frames);
     }
 }
+
+[Collection("network")]
+public class ConnectPacketTests
+{
+    [Fact]
+    public void StartSendPutsTheConnectPacketBeforeTheQueuedLogin()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        var client = NetworkManager.Client;
+        NetOperationResult? result = null;
+        client.Connect("127.0.0.1", port, r => result = r);
+        var server = listener.AcceptSocket();
+        listener.Stop();
+        var deadline = DateTime.UtcNow.AddSeconds(5);
+        while (result == null && DateTime.UtcNow < deadline) { client.Update(); Thread.Sleep(5); }
+        Assert.Equal(NetOperationResult.Succeed, result);
+
+        // the login is sent on connecting, before NetSend starts (NetManager.OnConnected, then the connect callback)
+        client.SendMessageData((short)LSSPROTO.LSSPROTO_LOGIN_FUNC, new Proto_CS_Login { Cdkey = "138000000001" });
+        EncryptionManager.Instance.InitConnectPacket("13800000000", 4242, new[] { 54 });
+        MonoSingleton<NetSend>.instance.StartSend();
+
+        var reader = new FrameReader();
+        var frames = new List<(short id, byte[] body)>();
+        var buffer = new byte[4096];
+        server.ReceiveTimeout = 5000;
+        while (frames.Count < 2)
+        {
+            int n = server.Receive(buffer);
+            reader.Feed(buffer, n, (id, body) => frames.Add((id, body)));
+        }
+        Assert.Equal(EncryptionManager.ConnectPacketId, frames[0].id);
+        var packet = new CodedInputStream(frames[0].body);
+        Assert.Equal(1, WireFormat.GetTagFieldNumber(packet.ReadTag()));
+        Assert.Equal("13800000000", packet.ReadString());
+        Assert.Equal(2, WireFormat.GetTagFieldNumber(packet.ReadTag()));
+        Assert.Equal(4242, packet.ReadInt32());
+        Assert.Equal((short)LSSPROTO.LSSPROTO_LOGIN_FUNC, frames[1].id);
+        Assert.True(EncryptionManager.IsAuth);
+        client.Close();
+        server.Close();
+    }
+}
