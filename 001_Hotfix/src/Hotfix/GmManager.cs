@@ -4,23 +4,6 @@ using cfg;
 using cfg.Gm;
 using System.IO;
 
-public struct GMPetStoryItem
-{
-    public string Name;
-    public int Id;
-    public int ImageNumber;
-    public int Type;
-}
-
-public struct GMStoryItem
-{
-    public string SecretName;
-    public int Type;
-    public int ImageNumber;
-    public int Id;
-    public int Quality;
-}
-
 
 public class GmManager : Manager<GmManager>
 {

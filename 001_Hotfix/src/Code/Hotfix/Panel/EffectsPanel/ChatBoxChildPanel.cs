@@ -1,3 +1,4 @@
+using cfg;
 using cfg.Chat;
 using cfg.Item;
 using Google.Protobuf.Collections;
