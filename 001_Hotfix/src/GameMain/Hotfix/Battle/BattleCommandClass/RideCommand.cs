@@ -2,11 +2,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using DG.Tweening;
-using Manager;
 using UniRx;
 using UnityEngine;
 using UnityEngine.U2D;
-using static Networking.PlayerNetwork;
 using static UIManager;
 using Object = UnityEngine.Object;
 
