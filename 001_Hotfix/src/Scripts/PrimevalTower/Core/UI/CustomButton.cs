@@ -25,6 +25,8 @@ public class CustomButton : Button
     private Action<CustomButton> clickListener;
     private Action<CustomButton> longPressListener;
     private Action<CustomButton> pointerUpListener;
+    private Action<CustomButton> doubleClickListener;
+    private float lastClickTime = -1f;
     private int longPressMaxTimes;
     private float longPressInterval;
     private float longPressDelay = 0.5f;
@@ -112,6 +114,19 @@ public class CustomButton : Button
         pointerUpListener = callback;
     }
 
+    /// <summary>
+    /// 双击：两次点击间隔不超过PointerClickListener.DoubleClickTime
+    /// </summary>
+    public void SetDoubleClickListener(Action<CustomButton> callback)
+    {
+        doubleClickListener = callback;
+    }
+
+    public void RemoveDoubleClickListener()
+    {
+        doubleClickListener = null;
+    }
+
     public override void OnPointerClick(PointerEventData eventData)
     {
         if (eventData != null && eventData.button != PointerEventData.InputButton.Left)
@@ -122,6 +137,14 @@ public class CustomButton : Button
         {
             return;
         }
+        float now = Time.unscaledTime;
+        if (doubleClickListener != null && lastClickTime >= 0 && now - lastClickTime <= PointerClickListener.DoubleClickTime)
+        {
+            lastClickTime = -1f;
+            doubleClickListener(this);
+            return;
+        }
+        lastClickTime = now;
         base.OnPointerClick(eventData);
         clickListener?.Invoke(this);
         OnClickEffect?.Invoke(transform.position);

@@ -8,7 +8,7 @@ using UnityEngine.EventSystems;
 public class PointerClickListener : MonoBehaviour, IPointerClickHandler, IPointerDownHandler, IPointerUpHandler,
     IBeginDragHandler, IDragHandler, IEndDragHandler, IPointerEnterHandler
 {
-    private const float DoubleClickTime = 0.3f;
+    public const float DoubleClickTime = 0.3f;
 
     public Action<GameObject> onClick;
     public Action<GameObject> onDoubleClick;

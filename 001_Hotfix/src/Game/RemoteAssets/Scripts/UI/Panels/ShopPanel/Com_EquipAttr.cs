@@ -92,7 +92,7 @@ public class Com_EquipAttr : IUIGeneral
         return hasAttr;
     }
 
-    public bool SetRealEquip(int value, int modify, int compareValue = 0)
+    public bool SetRealEquip(int value, int modify = 0, int compareValue = 0)
     {
         m_AttrValue = value;
         if (value != 0)
