@@ -140,7 +140,7 @@ public class FamilyApplyChildPanel : UIChild, IUIGeneral
     {
         switch (type)
         {
-            case FamilyEventType.FamilyInfo:
+            case FamilyEventType.Normal:
                 var info = (Proto_SC_Family)_obj;
                 if (info.Type == "成员信息")
                 {

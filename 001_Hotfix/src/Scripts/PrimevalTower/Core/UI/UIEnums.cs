@@ -35,4 +35,7 @@ public enum EUIState
     Loading = 1,
     Open = 2,
     Opened = Open,
+    Show = Open,
+    Active = Open,
+    Inited = Open,
 }

@@ -110,7 +110,7 @@ public class Com_Message : IUIGeneral
     {
         m_Tweens.Add(m_Txt_None.DOFade(endValue, duration));
     }
-    public void SetData(Proto_SC_ToolTip info, bool messagetype)
+    public void SetData(Proto_SC_ToolTip info, bool messagetype = false)
     {
         if (!string.IsNullOrEmpty(PlayerDataHolder.MainPlayerUid)) { info.KUid = PlayerDataHolder.MainPlayerUid; }
         m_Obj_None.SetActive(true);

@@ -7,7 +7,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using Elravex;
-using LSSPROTO = SharedProtocol.SharedProtocol;
 
 public class TeamManager : Manager<TeamManager>
 {

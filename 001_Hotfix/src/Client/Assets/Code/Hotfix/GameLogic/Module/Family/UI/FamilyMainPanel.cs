@@ -222,7 +222,7 @@ public partial class FamilyMainPanel : UIPanel, IUIGeneral
     {
         switch (type)
         {
-            case FamilyEventType.Match:
+            case FamilyEventType.Normal:
                 m_Info = (Proto_SC_Family)_obj;
                 m_Uid = m_Info.KUid;
                 NormalInfoRefresh(m_Info);
