@@ -1,0 +1,152 @@
+using System;
+using Hotfix.Core;
+using UnityEngine;
+
+/// <summary>
+/// 场景实体基类：地图坐标(location)与世界坐标(position)，头顶UI(worldUI)，对象池回收，点击
+/// </summary>
+public abstract class EntityBase : ECSEntityMono, IPool, IDescriptor
+{
+    [SerializeField]
+    protected EntityUIBase m_WorldUI;
+
+    public EntityUIBase worldUI
+    {
+        get { return m_WorldUI; }
+    }
+
+    /// <summary>
+    /// 服务器下发的对象序号，旧的序号的包会被丢弃
+    /// </summary>
+    public int curOrderid { get; set; }
+
+    /// <summary>
+    /// 地图坐标
+    /// </summary>
+    public Vector2Int location { get; private set; }
+
+    public Vector3 position
+    {
+        get { return transform.position; }
+    }
+
+    public Vector2 position2D
+    {
+        get { return transform.position; }
+    }
+
+    private MEvent<Vector2> m_OnPositionChange = MEvent<Vector2>.Create();
+    private MEvent<Vector2Int> m_OnLocationCenterChange = MEvent<Vector2Int>.Create();
+    private MEvent3DTrigger m_Trigger;
+
+    public virtual void Init()
+    {
+        if (m_WorldUI == null)
+        {
+            m_WorldUI = GetComponentInChildren<EntityUIBase>(true);
+        }
+        if (m_WorldUI != null)
+        {
+            m_WorldUI.SetOwner(this);
+        }
+        if (m_Trigger == null)
+        {
+            m_Trigger = GetComponent<MEvent3DTrigger>();
+            if (m_Trigger == null)
+            {
+                m_Trigger = gameObject.AddComponent<MEvent3DTrigger>();
+            }
+            m_Trigger.AddMouseDownCallBack(onMouseDown);
+        }
+    }
+
+    private void onMouseDown(GameObject go)
+    {
+        OnDown();
+    }
+
+    /// <summary>
+    /// 实体被点击
+    /// </summary>
+    public virtual void OnDown()
+    {
+    }
+
+    /// <summary>
+    /// 监听世界坐标变化
+    /// </summary>
+    public MEventHandle AddPositionListener(Action<Vector2> callback)
+    {
+        return m_OnPositionChange.Add(callback);
+    }
+
+    /// <summary>
+    /// 监听到达格子中心(地图坐标确定)
+    /// </summary>
+    public MEventHandle AddLocationCenterListerner(Action<Vector2Int> callback)
+    {
+        return m_OnLocationCenterChange.Add(callback);
+    }
+
+    /// <summary>
+    /// 直接放到地图坐标上
+    /// </summary>
+    public virtual void SetLocation(Vector2Int targetLoc)
+    {
+        InternalSetLocation(targetLoc);
+        InternalSetPostion(MapManager.LocationToWorldPos(targetLoc), true);
+    }
+
+    /// <summary>
+    /// 只改地图坐标
+    /// </summary>
+    public void InternalSetLocation(Vector2Int targetLoc)
+    {
+        location = targetLoc;
+    }
+
+    /// <summary>
+    /// 改世界坐标(带深度)；isLocationCenter为真时按位置取整得到地图坐标并通知
+    /// </summary>
+    public void InternalSetPostion(Vector2 worldPos, bool isLocationCenter)
+    {
+        transform.position = MapManager.GetPositionWithDepth(worldPos);
+        m_OnPositionChange.Dispatch(worldPos);
+        if (isLocationCenter)
+        {
+            location = MapManager.WorldPosToLocation(worldPos);
+            m_OnLocationCenterChange.Dispatch(location);
+        }
+    }
+
+    public virtual string GetDescription()
+    {
+        return name;
+    }
+
+    public virtual Color GetDescriptionColor()
+    {
+        return Color.white;
+    }
+
+    public virtual void OnSpawned()
+    {
+    }
+
+    public virtual void OnDespawned()
+    {
+        curOrderid = 0;
+    }
+
+    protected new virtual void OnDestroy()
+    {
+        base.OnDestroy();
+        if (m_Trigger != null)
+        {
+            m_Trigger.RemoveMouseDownCallBack(onMouseDown);
+            m_Trigger = null;
+        }
+        m_OnPositionChange.Clear();
+        m_OnLocationCenterChange.Clear();
+    }
+}
