@@ -1,16 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Hotfix.Core;
-public enum EWalkState
-{
-    Enter,
-    BeginGeneralPath,
-    OnGeneralPath,
-    BeginFindPath,
-    OnPathFind,
-    Moving,
-    Exit,
-}
 
 public struct WalkRequestInfo
 {

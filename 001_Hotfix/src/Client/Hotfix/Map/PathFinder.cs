@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.IO;
 using UniRx;
 using UnityEngine;
-using static GameplaySystem.GameScenario;
 using System.Linq;
 
 public class PathFinder

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using static DBDataDefine.OtherDataDefine_600001;
 using static MapManager;
 
 /// <summary>

@@ -141,7 +141,7 @@ public class MapBuild : MapObject
         }
         if (sqLoadHandle != 0)
         {
-            Manager<MapManager>.Instance.RemoveSquareBuildingHandle(sqLoadHandle);
+            MonoSingleton<MapManager>.instance.RemoveSquareBuildingHandle(sqLoadHandle);
             sqLoadHandle = 0; ;
         }
         SetSprite(null);
@@ -185,7 +185,7 @@ public class MapBuild : MapObject
                 {
                     entity = new AnimatorBaseEntity(this.gameObject);
                 }
-                BuildingAnimInfo animInfo = Manager<MapManager>.Instance.currentMapData.GetBuildingAnimInfo(spriteId);
+                BuildingAnimInfo animInfo = MonoSingleton<MapManager>.instance.currentMapData.GetBuildingAnimInfo(spriteId);
                 curOffset.x = animInfo.offsetX * 0.01f;
                 curOffset.y = -animInfo.offsetY * 0.01f;
                 entity.Animator.SetAnimId(animInfo.animId);
@@ -365,7 +365,7 @@ public class MapBuild : MapObject
         }
         if (sqLoadHandle != 0)
         {
-            Manager<MapManager>.Instance.RemoveSquareBuildingHandle(sqLoadHandle);
+            MonoSingleton<MapManager>.instance.RemoveSquareBuildingHandle(sqLoadHandle);
             sqLoadHandle = 0; ;
         }
         if (curAsset)

@@ -25,6 +25,14 @@ namespace Hotfix.Core
             return Pop(typeof(T)) as T;
         }
 
+        /// <summary>
+        /// 取一个池中的对象，池空时新建
+        /// </summary>
+        public T Spawn<T>() where T : class, new()
+        {
+            return Pop<T>() ?? new T();
+        }
+
         public void Push(object obj)
         {
             if (obj == null)
