@@ -109,4 +109,34 @@ public class CommonTests
         panel.m_Btn_Submit.onClick.Invoke();
         Assert.Equal("ABC", named);
     }
+
+    // job: exit the game — Back closes the dialog; Exit asks the application to quit (refused here by a wantsToQuit handler)
+    [Fact]
+    public void ExitAsksTheApplicationToQuitAndBackCloses()
+    {
+        UIManager.Init();
+        var panel = UIManager.GetUIPanel<ExitPanel>();
+        panel.Open();
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        panel.m_Btn_Back.onClick.Invoke();
+        Assert.Equal(EUIState.Destroy, panel.eUIState);
+
+        int asked = 0;
+        Func<bool> refuse = () => { asked++; return false; };
+        Application.wantsToQuit += refuse;
+        try
+        {
+            panel.Open();
+            RunUntil(() => panel.eUIState == EUIState.Open);
+            panel.m_Btn_Exit.onClick.Invoke();
+            EngineLoop.RunFrame();
+            Assert.Equal(1, asked);
+            Assert.False(EngineLoop.HasQuit);
+        }
+        finally
+        {
+            Application.wantsToQuit -= refuse;
+            panel.Close();
+        }
+    }
 }
