@@ -1,5 +1,9 @@
+using System;
+using System.IO;
 using System.Security.Cryptography;
 using System.Text;
+using Newtonsoft.Json;
+using UnityEngine;
 
 /// <summary>
 /// 转换工具
@@ -16,6 +20,19 @@ public static class ConvertUtils
             foreach (byte b in hash)
                 sb.Append(b.ToString("x2"));
             return sb.ToString();
+        }
+    }
+
+    /// <summary>对象以JSON写入文件（聊天记录入库）</summary>
+    public static void ObjectToFile(string path, object obj)
+    {
+        try
+        {
+            File.WriteAllText(path, JsonConvert.SerializeObject(obj));
+        }
+        catch (Exception e)
+        {
+            Debug.LogError("ObjectToFile " + path + ": " + e.Message);
         }
     }
 }
