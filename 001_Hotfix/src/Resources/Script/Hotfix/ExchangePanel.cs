@@ -83,9 +83,8 @@ public class ExchangePanel : UIPanel,IUIGeneral
     /// </summary>
     public ExchangePanel() : base(
          EUILayer.Normal,
-         OpenMutexType.Repel,
-         MutexRepelTagType.IntentToOpen,
-         MultiExecType.None)
+         EUIRepelType.None,
+         EUIRepelType.None)
     {
         customRepelGroupId = 511;
     }

@@ -77,9 +77,8 @@ public class ExchangeRecordPanel : UIPanel,IUIGeneral
     /// </summary>
     public ExchangeRecordPanel() : base(
          EUILayer.Normal,
-         OpenMutexType.None,
-         MutexRepelTagType.None,
-         MultiExecType.None)
+         EUIRepelType.None,
+         EUIRepelType.None)
     {
     }
 

@@ -5,7 +5,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
 using System.Linq;
-using static Google.Protobuf.Protocol.RewardItemPreview.Types;
 using cfg.Other;
 using cfg;
 using System.Text.RegularExpressions;

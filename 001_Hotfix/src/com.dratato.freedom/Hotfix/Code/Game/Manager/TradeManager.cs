@@ -7,7 +7,6 @@ using Elravex;
 using cfg;
 using cfg.Trade;
 
-using LSSPROTO = SharedProtocol.SharedProtocol;
 
 public class TradeManager : Manager<TradeManager>
 {

@@ -7,7 +7,6 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using static Elravex.XAsset.XAssetLoader;
 using Object = UnityEngine.Object;
 
 //商店主面板，缓存并暴露每一个子对象的引用

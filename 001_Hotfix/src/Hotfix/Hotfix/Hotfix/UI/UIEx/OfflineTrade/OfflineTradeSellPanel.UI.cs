@@ -13,16 +13,8 @@ using UnityEngine.Networking;
 using UnityEngine.Rendering;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using static Google.Protobuf.Protocol.RewardItemPreview.Types;
 using DG.Tweening;
 using Random = UnityEngine.Random;
-using CfgEncounter = cfg.Encounter.Encounter;
-using CfgItem = cfg.Item.Item;
-using CfgReward = cfg.Reward.Reward;
-using CfgRole = cfg.Role.Role;
-using CfgTimedTask = cfg.TimedTask.TimedTask;
-using CfgTitle = cfg.Title.Title;
-using HexearkLang = Lansabex.Lang;
 using Image = UnityEngine.UI.Image;
 using Object = UnityEngine.Object;
 
