@@ -6,7 +6,6 @@ using SuperScrollView;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using static PageTabPanel;
 
 public class StrategyPanel : UIPanel,IUIGeneral
 {
