@@ -119,7 +119,7 @@ public class buyVigorPanel : UIPanel , IUIGeneral
     {
 		switch (type)
 		{
-		case ROLE_TYPE_EVENT.ROLE_BUY_VIGOR:
+		case ROLE_TYPE_EVENT.BUY_VIGOR:
 			m_Info = _obj as Proto_SC_Vigor;
 			OnRefresh();
 			break;
