@@ -1,4 +1,5 @@
 using Hotfix.Core;
+using Google.Protobuf;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
