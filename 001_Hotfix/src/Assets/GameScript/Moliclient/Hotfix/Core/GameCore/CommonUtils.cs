@@ -23,6 +23,20 @@ public static class CommonUtils
         UnityEngine.Application.Quit();
     }
 
+    /// <summary>图片等比缩小到长边不超过maxSize（保存到相册前压缩）</summary>
+    public static UnityEngine.Texture2D ScaleImg(UnityEngine.Texture2D source, int maxSize)
+    {
+        float scale = Math.Min(1f, (float)maxSize / Math.Max(1, Math.Max(source.width, source.height)));
+        int w = Math.Max(1, (int)Math.Round(source.width * scale));
+        int h = Math.Max(1, (int)Math.Round(source.height * scale));
+        var result = new UnityEngine.Texture2D(w, h);
+        for (int y = 0; y < h; y++)
+            for (int x = 0; x < w; x++)
+                result.SetPixel(x, y, source.GetPixelBilinear((x + 0.5f) / w, (y + 0.5f) / h));
+        result.Apply();
+        return result;
+    }
+
     private static IEnumerator DelayFrames(int frames, Action action)
     {
         for (int i = 0; i < frames; i++)
