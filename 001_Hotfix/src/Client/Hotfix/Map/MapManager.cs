@@ -473,6 +473,82 @@ public class MapManager : MonoSingleton<MapManager>
 
     #endregion
 
+    #region 地图图块
+
+    private static readonly Vector3 s_IdlePosition = new Vector3(-999999, -999999, -999999);
+    private SquareMapSpriteAtlas m_SquareAtlas = new SquareMapSpriteAtlas();
+    private DiamondTileSpriteAtlas m_DiamondAtlas;
+    private Dictionary<uint, Queue<RoadLamp>> m_IdleRoadLamps = new Dictionary<uint, Queue<RoadLamp>>();
+
+    /// <summary>
+    /// 载入地块精灵：正方形地图按地图图集异步载入(返回句柄)，菱形地图从地块图集直接取(返回0)
+    /// </summary>
+    public int LoadTileSprite(uint spriteId, Action<Sprite> callBack)
+    {
+        if (currentMapData.type == EMapDatType.BMAP_FLAG)
+        {
+            m_SquareAtlas.Load(currentFloor);
+            return m_SquareAtlas.LoadTileSprite(spriteId, callBack);
+        }
+        if (m_DiamondAtlas == null)
+        {
+            m_DiamondAtlas = new DiamondTileSpriteAtlas();
+        }
+        callBack?.Invoke(m_DiamondAtlas.GetTileSprite(spriteId));
+        return 0;
+    }
+
+    public void RemoveTileLoadHandle(int handle)
+    {
+        if (handle != 0)
+        {
+            m_SquareAtlas.RemoveTileLoadHandle(handle);
+        }
+    }
+
+    public int LoadSquareBuildingSprite(uint spriteId, Action<Sprite> callBack)
+    {
+        m_SquareAtlas.Load(currentFloor);
+        return m_SquareAtlas.LoadBuildingSprite(spriteId, callBack);
+    }
+
+    public void RemoveSquareBuildingHandle(int handle)
+    {
+        if (handle != 0)
+        {
+            m_SquareAtlas.RemoveBuildingLoadHandle(handle);
+        }
+    }
+
+    /// <summary>
+    /// 取一个路灯(先用回收的)
+    /// </summary>
+    public RoadLamp GetRoadLamp(uint id)
+    {
+        if (m_IdleRoadLamps.TryGetValue(id, out var queue) && queue.Count > 0)
+        {
+            return queue.Dequeue();
+        }
+        return new RoadLamp(id);
+    }
+
+    public void RecyleRoadLamp(RoadLamp roadLamp)
+    {
+        if (roadLamp == null)
+        {
+            return;
+        }
+        roadLamp.SetParent(transform, s_IdlePosition);
+        if (!m_IdleRoadLamps.TryGetValue(roadLamp.id, out var queue))
+        {
+            queue = new Queue<RoadLamp>();
+            m_IdleRoadLamps.Add(roadLamp.id, queue);
+        }
+        queue.Enqueue(roadLamp);
+    }
+
+    #endregion
+
     #region 战斗地图
 
     public void LoadBattleMapByIndex(int battleMapIndex)
@@ -503,7 +579,7 @@ public class MapManager : MonoSingleton<MapManager>
     public void ShineBack(Color color, float duration)
     {
         backShining = true;
-        Observable.Timer(TimeSpan.FromSeconds(duration)).Subscribe(_ => backShining = false);
+        Observable.Timer(TimeSpan.FromSeconds(duration), Scheduler.MainThread).Subscribe(_ => backShining = false);
     }
 
     #endregion

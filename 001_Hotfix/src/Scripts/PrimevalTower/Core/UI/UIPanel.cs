@@ -18,6 +18,11 @@ public abstract class UIPanel : UIBase
     /// </summary>
     protected int customRepelGroupId;
 
+    /// <summary>
+    /// 打开时是否播放面板音效(转场之类的面板不播)
+    /// </summary>
+    protected bool IsPlayPanelAudioEffect = true;
+
     private readonly List<RepelRecord> repelled = new List<RepelRecord>();
 
     private struct RepelRecord

@@ -132,7 +132,7 @@ public class Com_Maps : IUIGeneral
 
     private void MoveCallback(bool succ, EWalkError type)
     {
-        if (succ && type == EWalkError.NO)
+        if (succ && type == EWalkError.None)
         {
 
             foreach (EntityBase entity in EntityContainer.entities.Values)

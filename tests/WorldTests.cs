@@ -1,0 +1,106 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+// The map and movement: the path finder of one map (FastAStar) as MapManager and PathFinder use it.
+public class WorldTests
+{
+    /// <summary>A map from rows of text ('.' walkable, '#' wall, 'W' warp), row y = line y, column x = char x.</summary>
+    private static FastAStar Map(params string[] rows)
+    {
+        int w = rows[0].Length, h = rows.Length;
+        var hit = new byte[w, h];
+        var events = new ushort[w, h];
+        for (int y = 0; y < h; y++)
+        {
+            for (int x = 0; x < w; x++)
+            {
+                char c = rows[y][x];
+                hit[x, y] = (byte)(c == '#' ? 0 : 2);
+                events[x, y] = (ushort)(c == 'W' ? (int)MapEventType.Warp : 0);
+            }
+        }
+        var astar = new FastAStar();
+        astar.InitializePathfinder(w, h, hit, events);
+        return astar;
+    }
+
+    private static void AssertSteps(List<Vector2Int> path)
+    {
+        for (int i = 1; i < path.Count; i++)
+        {
+            var d = path[i] - path[i - 1];
+            Assert.True(Mathf.Abs(d.x) <= 1 && Mathf.Abs(d.y) <= 1 && d != Vector2Int.zero, $"step {path[i - 1]} -> {path[i]}");
+        }
+    }
+
+    [Fact]
+    public void PathGoesAroundAWallInSingleSteps()
+    {
+        var astar = Map(
+            ".....",
+            ".###.",
+            ".#...",
+            ".#.#.",
+            ".....");
+        var result = astar.FindPath(0, 2, 2, 2);
+        Assert.True(result.isFound);
+        Assert.Equal(new Vector2Int(0, 2), result.path[0]);
+        Assert.Equal(new Vector2Int(2, 2), result.path[result.path.Count - 1]);
+        Assert.Equal(result.path.Count - 1, result.distance);
+        AssertSteps(result.path);
+        foreach (var p in result.path)
+        {
+            Assert.True(astar.IsWalkable(p.x, p.y));
+        }
+    }
+
+    [Fact]
+    public void NoPathToAnEnclosedCellOrAWallOrOutsideTheMap()
+    {
+        var astar = Map(
+            ".....",
+            ".###.",
+            ".#.#.",
+            ".###.",
+            ".....");
+        Assert.Equal(-1, astar.FindPath(0, 0, 2, 2).distance);
+        Assert.Null(astar.FindPath(0, 0, 2, 2).path);
+        Assert.Equal(-1, astar.FindPath(0, 0, 1, 1).distance);
+        Assert.Equal(-1, astar.FindPath(0, 0, 9, 0).distance);
+        var same = astar.FindPath(4, 4, 4, 4);
+        Assert.Equal(0, same.distance);
+        Assert.Single(same.path);
+    }
+
+    [Fact]
+    public void WarpsAreWalkableOnlyWhenAllowedOrWhenTheTarget()
+    {
+        // a warp in the way is walked around
+        var open = Map(
+            "..W..",
+            ".....");
+        var around = open.FindPath(0, 0, 4, 0);
+        Assert.True(around.isFound);
+        Assert.DoesNotContain(new Vector2Int(2, 0), around.path);
+
+        // the only way leads through the warp: no path unless warps count as walkable (PathFinder's distances)
+        var astar = Map(
+            "..W..",
+            "#####");
+        Assert.True(astar.IsWarp(2, 0));
+        Assert.False(astar.IsWalkable(2, 0));
+        Assert.Equal(-1, astar.FindPath(0, 0, 4, 0).distance);
+        astar.warpWalkable = true;
+        var across = astar.FindPath(0, 0, 4, 0);
+        Assert.Equal(4, across.distance);
+        Assert.Contains(new Vector2Int(2, 0), across.path);
+
+        // the warp that ends the walk is allowed, the others stay closed
+        astar.warpWalkable = false;
+        astar.validWarpPoint = new Vector2Int(2, 0);
+        Assert.Equal(2, astar.FindPath(0, 0, 2, 0).distance);
+        astar.validWarpPoint = new Vector2Int(3, 0);
+        Assert.Equal(-1, astar.FindPath(0, 0, 2, 0).distance);
+    }
+}
