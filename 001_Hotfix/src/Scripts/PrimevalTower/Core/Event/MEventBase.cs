@@ -11,6 +11,11 @@ namespace Hotfix.Core
         internal MEventBase owner;
         internal Delegate callback;
 
+        /// <summary>
+        /// 为false时分发跳过这个监听(暂停而不移除)
+        /// </summary>
+        public bool isValid = true;
+
         public void Destroy()
         {
             if (owner != null)
@@ -92,7 +97,7 @@ namespace Hotfix.Core
             for (int i = 0; i < list.Length; i++)
             {
                 var cb = list[i].callback as Action;
-                if (cb != null) cb();
+                if (cb != null && list[i].isValid) cb();
             }
         }
     }
@@ -109,7 +114,7 @@ namespace Hotfix.Core
             for (int i = 0; i < list.Length; i++)
             {
                 var cb = list[i].callback as Action<T>;
-                if (cb != null) cb(arg);
+                if (cb != null && list[i].isValid) cb(arg);
             }
         }
     }
@@ -126,7 +131,7 @@ namespace Hotfix.Core
             for (int i = 0; i < list.Length; i++)
             {
                 var cb = list[i].callback as Action<T1, T2>;
-                if (cb != null) cb(arg1, arg2);
+                if (cb != null && list[i].isValid) cb(arg1, arg2);
             }
         }
     }
@@ -143,7 +148,7 @@ namespace Hotfix.Core
             for (int i = 0; i < list.Length; i++)
             {
                 var cb = list[i].callback as Action<T1, T2, T3>;
-                if (cb != null) cb(arg1, arg2, arg3);
+                if (cb != null && list[i].isValid) cb(arg1, arg2, arg3);
             }
         }
     }
