@@ -1,4 +1,5 @@
 using Hotfix.Core;
+using Google.Protobuf;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -77,9 +78,8 @@ public class ExchangeRecordPanel : UIPanel,IUIGeneral
     /// </summary>
     public ExchangeRecordPanel() : base(
          EUILayer.Normal,
-         OpenMutexType.None,
-         MutexRepelTagType.None,
-         MultiExecType.None)
+         EUIRepelType.None,
+         EUIRepelType.None)
     {
     }
 
