@@ -1,9 +1,40 @@
 using System;
+using System.Collections;
+using UnityEngine;
 using Xunit;
 
 // Activities, missions and rankings (issue 14): mission condition checks through MissionCondition as written.
+[Collection("Game")]
 public class ActivityTests
 {
+    private static IEnumerator Countdown(int[] left)
+    {
+        while (left[0] > 0)
+        {
+            yield return null;
+            left[0]--;
+        }
+    }
+
+    [Fact]
+    public void CountDowns_EndOnTime_AndAKeyRunsOnlyOne()
+    {
+        var a = new[] { 3 };
+        var b = new[] { 3 };
+        var c = new[] { 3 };
+        CountDownManager.instance.StartCoroutineDic(Countdown(a), "actTestA");
+        CountDownManager.instance.StartCoroutineDic(Countdown(b), "actTestB");
+        for (int i = 0; i < 2; i++) EngineLoop.RunFrame();
+        CountDownManager.instance.StopCoroutineDic("actTestB");
+        CountDownManager.instance.StartCoroutineDic(Countdown(c), "actTestA"); // same key: replaces a
+        int aLeft = a[0], bLeft = b[0];
+        for (int i = 0; i < 6; i++) EngineLoop.RunFrame();
+        Assert.Equal(aLeft, a[0]);
+        Assert.Equal(bLeft, b[0]);
+        Assert.True(aLeft > 0);
+        Assert.Equal(0, c[0]);
+    }
+
     [Fact]
     public void MissionEndCondition_FollowsTheRegisteredVariable()
     {
