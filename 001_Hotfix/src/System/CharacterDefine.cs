@@ -141,6 +141,7 @@ public enum CharacterEntityType
 [System.Flags]
 public enum CharacterStatus
 {
+    None = 0,
     CHR_STATUS_P = 1,
     CHR_STATUS_N = 2,
     CHR_STATUS_Q = 4,

@@ -111,7 +111,7 @@ public struct CharacterData
     {
         category = CHAROBJ_TYPE.OBJTYPE_NOUSE,
         objindex = -1,
-        direction = Direction.DIR_UP,
+        direction = Direction.Up,
         status = CharacterStatus.NONE,
         use = CharacterUse.NONE,
         name = null

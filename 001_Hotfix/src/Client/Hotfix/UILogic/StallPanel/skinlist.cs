@@ -80,7 +80,7 @@ public class Com_skinlist : IUIGeneral
         {
             AnimatorEnity.Animator.ResetData();
             AnimatorEnity.Animator.SetAnimId(animId);
-            AnimatorEnity.Animator.PlayIdle(Direction.B_Down);
+            AnimatorEnity.Animator.PlayIdle(Direction.Down);
         }
     }
 }

@@ -38,4 +38,8 @@ public enum EUIState
     Show = Open,
     Active = Open,
     Inited = Open,
+    NORMAL = Open,
+    IsOpen = Open,
+    Shown = Open,
+    Showing = Open,
 }
