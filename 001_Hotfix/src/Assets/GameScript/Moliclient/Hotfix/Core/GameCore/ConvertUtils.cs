@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Security.Cryptography;
-using System.Text;
 using Newtonsoft.Json;
 using UnityEngine;
 
@@ -13,14 +11,7 @@ public static class ConvertUtils
     /// <summary>字符串（UTF8）的MD5，32位小写十六进制</summary>
     public static string Md5(string str)
     {
-        using (var md5 = MD5.Create())
-        {
-            byte[] hash = md5.ComputeHash(Encoding.UTF8.GetBytes(str ?? ""));
-            var sb = new StringBuilder(32);
-            foreach (byte b in hash)
-                sb.Append(b.ToString("x2"));
-            return sb.ToString();
-        }
+        return FileUtil.GetStrMd5(str ?? "", true).ToLowerInvariant();
     }
 
     /// <summary>对象以JSON写入文件（聊天记录入库）</summary>
