@@ -50,7 +50,7 @@ public class BattleProcesser : ProcesserBase
     private int m_NowDp;
     private List<Proto_SC_ToolTip> m_BattleTools;
     
-    private BC_FIELD_FLAG m_PropertyIndex = BC_FIELD_FLAG.NULL;
+    private BC_FIELD_FLAG m_PropertyIndex = BC_FIELD_FLAG.NORMAL;
 
     private GameObject m_ObservableDisposer = null;
 
