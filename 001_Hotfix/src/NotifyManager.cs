@@ -394,7 +394,7 @@ public class NotifyManager: Manager<NotifyManager>
 
         Proto_SC_ToolTip info = new Proto_SC_ToolTip();
         info.Type = PROTO_MESSAGETIP_TYPE.PROTO_MESSAGETIP_TYPE_CURRENCY;
-        info.Currency = new Proto_MessageTip_Currency();
+        info.Currency = new Proto_ToolTipCurrency();
         info.Currency.Ctype = type;
         info.Currency.Operation = (int)MessageTip_CurrencyType.MessageTip_CurrencyType_NotEnough;
         info.Currency.Num = difnum;

@@ -47,6 +47,18 @@ public enum EChatBottomPanelType
     ItemShare = 1,
     ChatHostory = 2,
     ChatFace = 3,
+    None = 4,
+}
+
+/// <summary>
+/// 小聊天框可选的发言频道，取值即 PROTO_CHANNEL_TYPE 的值
+/// </summary>
+public enum ChatChennelType
+{
+    World = PROTO_CHANNEL_TYPE.PROTO_CHANNEL_TYPE_WORLD,
+    Now = PROTO_CHANNEL_TYPE.PROTO_CHANNEL_TYPE_NORMAL,
+    Family = PROTO_CHANNEL_TYPE.PROTO_CHANNEL_TYPE_FAMILY,
+    Team = PROTO_CHANNEL_TYPE.PROTO_CHANNEL_TYPE_PARTY,
 }
 
 public enum FRIEND_INFO_TYPE

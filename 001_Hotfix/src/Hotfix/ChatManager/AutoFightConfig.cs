@@ -114,3 +114,12 @@ public class AutoFightConfig
         set { petTechID = value; }
     }
 }
+
+/// <summary>
+/// 实体数据的 useFlag：0 为空位，1 为在用（出战宠物即为在用）
+/// </summary>
+public enum EntityUseState
+{
+    None = 0,
+    Battle = 1,
+}

@@ -20,6 +20,8 @@ public enum MINI_MAP_TYPE_EVENT
     MAP_CHANGE = 2,
     MIMICHAT_EXPAND = 3,
     ACOUSTIC_SHOW = 4,
+    PANELINIT = 5,
+    MAP_CUR_FLOOR = 6,
 }
 
 public enum MagicTarget
@@ -137,6 +139,7 @@ public enum NOTIFY_TYPE_EVENT
     NEW_MESSAGE = 1,
     HINT_MESSAGE = 2,
     BROADCAST_ADD = 3,
+    OPEN_VERIFICATIONPANEL = 4,
 }
 
 public enum NPC_TYPE_EVENT

@@ -135,6 +135,13 @@ public enum PROTO_MESSAGETIP_TYPE
     [OriginalName("PROTO_MESSAGETIP_TYPE_LEVELUP")] PROTO_MESSAGETIP_TYPE_LEVELUP = 5,
 }
 
+public enum MessageTip_CurrencyType
+{
+    [OriginalName("MessageTip_CurrencyType_Get")] MessageTip_CurrencyType_Get = 0,
+    [OriginalName("MessageTip_CurrencyType_Deduct")] MessageTip_CurrencyType_Deduct = 1,
+    [OriginalName("MessageTip_CurrencyType_NotEnough")] MessageTip_CurrencyType_NotEnough = 2,
+}
+
 public enum PROTO_MESSAGE_TYPE
 {
     [OriginalName("PROTO_MESSAGE_TYPE_ALL")] PROTO_MESSAGE_TYPE_ALL = 0,

@@ -1194,7 +1194,7 @@ public class ChatManager : Manager<ChatManager>
     #endregion
 
     #region SendChat
-    public void SendChatMessage(string msg, PROTO_CHANNEL_TYPE channel, string uid, bool recordToHistory)
+    public void SendChatMessage(string msg, PROTO_CHANNEL_TYPE channel, string uid, bool recordToHistory = true)
     {
         if (channel == PROTO_CHANNEL_TYPE.PROTO_CHANNEL_TYPE_SYSTEM)
         {

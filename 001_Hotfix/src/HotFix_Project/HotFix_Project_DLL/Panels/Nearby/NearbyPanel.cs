@@ -324,7 +324,7 @@ public class NearbyPanel : UIPanel, IUIGeneral
         }
         else
         {
-            Manager<Hotfix.Core.NotifyManager>.Instance.Tip("您操作太快了，休息一下吧！");
+            Manager<NotifyManager>.Instance.Tip("您操作太快了，休息一下吧！");
             return;
         }
         foreach (var unit in EntityDataHolder.characterDatas)

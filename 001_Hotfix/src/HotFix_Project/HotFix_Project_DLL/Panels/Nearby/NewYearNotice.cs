@@ -54,7 +54,7 @@ public class NewYearNotice : UIPanel, IUIGeneral
     protected override void OnShow()
     {
         m_Btn_Close.onClick.AddListener(Close);
-        this.m_Txt_Content.text = Hotfix.Core.Manager<Hotfix.Core.NotifyManager>.Instance.WindowsTips;
+        this.m_Txt_Content.text = Manager<NotifyManager>.Instance.WindowsTips;
     }
 
     protected override void OnDestroy()

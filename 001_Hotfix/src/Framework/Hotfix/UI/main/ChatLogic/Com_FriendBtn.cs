@@ -132,8 +132,8 @@ public class Com_FriendBtn : IUIGeneral
             var talk = info.FriendMessage.Get(0);
             m_Txt_Time.text = TimeFormat.GetDateTime(talk.talk.Time.ToString()).ToString("HH:mm");
             string msg = Manager<ChatManager>.Instance.InitChatMessageColor(talk, 0, 0);
-            int index = Manager<ChatManager>.Instance.MatchChatFace(msg);
-            m_Txt_Msg.text = index < 0 ? msg : $"……";
+            int faceIndex = Manager<ChatManager>.Instance.MatchChatFace(msg);
+            m_Txt_Msg.text = faceIndex < 0 ? msg : $"……";
         }
         else
         {

@@ -93,6 +93,7 @@ public enum SCREEN_EFFECT_TYPE
     BATTLE_OUT_BACK, //背景    （用于退出战斗屏幕特效）
     MAP_FRONT, //前景       （用于只是地图）
     MAP_BACK, //背景        （用于只是地图）
+    BLACK, //黑屏
 }
 
 public enum SCREEN_TYPE

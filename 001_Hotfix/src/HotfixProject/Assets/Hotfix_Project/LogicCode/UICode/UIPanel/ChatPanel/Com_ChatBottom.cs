@@ -513,7 +513,7 @@ public class Com_ChatBottom : IUIGeneral
             case CHAT_PANEL_TYPE.NORMAL:
                 if (curBottomPanelType == EChatBottomPanelType.ChatFace)
                 {
-                    Manager<ChatManager>.Instance.SendChatMessage(msg);
+                    Manager<ChatManager>.Instance.SendChatMessage(msg, false);
                 }
                 else
                 {

@@ -3,6 +3,7 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using Proto;
+using PKSG;
 
 public partial class FamilyMainPanel : UIPanel, IUIGeneral
 {
