@@ -6,6 +6,7 @@ using Hotfix.Core;
 using Proto;
 using UnityEngine;
 using com.proto.game;
+using PKSG;
 
 public class RoleManager : Manager<RoleManager>
 {
