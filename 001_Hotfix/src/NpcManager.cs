@@ -314,7 +314,7 @@ public class NpcManager :Manager<NpcManager>
         {
             entity.Animator.ResetData();
             entity.Animator.SetAnimId(npcAniId);
-            entity.Animator.PlayIdle(God.Direction.down);
+            entity.Animator.PlayIdle(Direction.Down);
         }
     }
 }

@@ -71,6 +71,7 @@ public enum CharacterEffectType
     Mind = 9,
     CountTime = 10,
     ChangeBody = 11,
+    Title = 12,
 }
 
 public enum CharacterEntityType
@@ -212,6 +213,7 @@ public enum Direction : byte
 
 public enum EAttachType
 {
+    None = -1,
     Root = 0,
     CharacterRoot = 1,
     Middle = 2,

@@ -18,7 +18,7 @@ public abstract class EntityBase : ECSEntityMono, IPool, IDescriptor
     /// <summary>
     /// 服务器下发的对象序号，旧的序号的包会被丢弃
     /// </summary>
-    public int curOrderid { get; set; }
+    public uint curOrderid { get; set; }
 
     /// <summary>
     /// 地图坐标
@@ -37,10 +37,27 @@ public abstract class EntityBase : ECSEntityMono, IPool, IDescriptor
 
     private MEvent<Vector2> m_OnPositionChange = MEvent<Vector2>.Create();
     private MEvent<Vector2Int> m_OnLocationCenterChange = MEvent<Vector2Int>.Create();
-    private MEvent3DTrigger m_Trigger;
+    private MEvent<Vector2Int> m_OnLocationChange = MEvent<Vector2Int>.Create();
+    /// <summary>
+    /// 点击触发器(关掉则不响应点击)
+    /// </summary>
+    protected MEvent3DTrigger trigger;
+
+    /// <summary>
+    /// 点在UI上时也响应点击
+    /// </summary>
+    public bool ignoreRaycast;
+
+    /// <summary>
+    /// 池中状态：取出后为Using，回收后为Despawned
+    /// </summary>
+    public EntityState valid { get; private set; }
+
+    protected Transform m_SelfTrans;
 
     public virtual void Init()
     {
+        m_SelfTrans = transform;
         if (m_WorldUI == null)
         {
             m_WorldUI = GetComponentInChildren<EntityUIBase>(true);
@@ -49,14 +66,14 @@ public abstract class EntityBase : ECSEntityMono, IPool, IDescriptor
         {
             m_WorldUI.SetOwner(this);
         }
-        if (m_Trigger == null)
+        if (trigger == null)
         {
-            m_Trigger = GetComponent<MEvent3DTrigger>();
-            if (m_Trigger == null)
+            trigger = GetComponent<MEvent3DTrigger>();
+            if (trigger == null)
             {
-                m_Trigger = gameObject.AddComponent<MEvent3DTrigger>();
+                trigger = gameObject.AddComponent<MEvent3DTrigger>();
             }
-            m_Trigger.AddMouseDownCallBack(onMouseDown);
+            trigger.AddMouseDownCallBack(onMouseDown);
         }
     }
 
@@ -89,6 +106,14 @@ public abstract class EntityBase : ECSEntityMono, IPool, IDescriptor
     }
 
     /// <summary>
+    /// 监听地图坐标变化
+    /// </summary>
+    public MEventHandle AddLocationListener(Action<Vector2Int> callback)
+    {
+        return m_OnLocationChange.Add(callback);
+    }
+
+    /// <summary>
     /// 直接放到地图坐标上
     /// </summary>
     public virtual void SetLocation(Vector2Int targetLoc)
@@ -102,7 +127,17 @@ public abstract class EntityBase : ECSEntityMono, IPool, IDescriptor
     /// </summary>
     public void InternalSetLocation(Vector2Int targetLoc)
     {
+        changeLocation(targetLoc);
+    }
+
+    private void changeLocation(Vector2Int targetLoc)
+    {
+        if (location == targetLoc)
+        {
+            return;
+        }
         location = targetLoc;
+        m_OnLocationChange.Dispatch(targetLoc);
     }
 
     /// <summary>
@@ -114,7 +149,7 @@ public abstract class EntityBase : ECSEntityMono, IPool, IDescriptor
         m_OnPositionChange.Dispatch(worldPos);
         if (isLocationCenter)
         {
-            location = MapManager.WorldPosToLocation(worldPos);
+            changeLocation(MapManager.WorldPosToLocation(worldPos));
             m_OnLocationCenterChange.Dispatch(location);
         }
     }
@@ -131,22 +166,35 @@ public abstract class EntityBase : ECSEntityMono, IPool, IDescriptor
 
     public virtual void OnSpawned()
     {
+        valid = EntityState.Using;
     }
 
     public virtual void OnDespawned()
     {
         curOrderid = 0;
+        valid = EntityState.Despawned;
     }
 
     protected new virtual void OnDestroy()
     {
         base.OnDestroy();
-        if (m_Trigger != null)
+        if (trigger != null)
         {
-            m_Trigger.RemoveMouseDownCallBack(onMouseDown);
-            m_Trigger = null;
+            trigger.RemoveMouseDownCallBack(onMouseDown);
+            trigger = null;
         }
         m_OnPositionChange.Clear();
         m_OnLocationCenterChange.Clear();
+        m_OnLocationChange.Clear();
     }
+}
+
+/// <summary>
+/// 实体在对象池中的状态
+/// </summary>
+public enum EntityState
+{
+    None,
+    Using,
+    Despawned,
 }

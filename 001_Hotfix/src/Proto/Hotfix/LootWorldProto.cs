@@ -164,6 +164,14 @@ namespace PKSG {
     [pbr::OriginalName("PROTO_REDPOINT_TYPE_OFFLINE_TRADE")] PROTO_REDPOINT_TYPE_OFFLINE_TRADE = 8,
   }
 
+  /// <summary>
+  /// 红点子类型(Proto_SC_RedPoint的Dots[].Subtype)
+  /// </summary>
+  public enum PROTO_REDPOINT_SUB_TYPE {
+    [pbr::OriginalName("PROTO_REDPOINT_SUB_TYPE_NONE")] PROTO_REDPOINT_SUB_TYPE_NONE = 0,
+    [pbr::OriginalName("PROTO_REDPOINT_SUB_TYPE_BP")] PROTO_REDPOINT_SUB_TYPE_BP = 1,
+  }
+
   public enum PROTO_SHOP_TYPE {
     [pbr::OriginalName("PROTO_SHOP_TYPE_BUY")] PROTO_SHOP_TYPE_BUY = 0,
     [pbr::OriginalName("PROTO_SHOP_TYPE_SELL")] PROTO_SHOP_TYPE_SELL = 1,

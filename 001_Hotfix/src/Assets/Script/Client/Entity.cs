@@ -112,8 +112,8 @@ public struct CharacterData
         category = CHAROBJ_TYPE.OBJTYPE_NOUSE,
         objindex = -1,
         direction = Direction.Up,
-        status = CharacterStatus.NONE,
-        use = CharacterUse.NONE,
+        status = CharacterStatus.None,
+        use = CharacterUse.Free,
         name = null
     };
 

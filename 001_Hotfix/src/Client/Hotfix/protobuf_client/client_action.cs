@@ -40,6 +40,7 @@ public enum ACTIVITY_TYPE_EVENT
     UpgradeActivityTime,//限时提升
     BlindboxDraw,//不要998盲抽 系统缘分
     BlindboxDraw_WAREHOUSE_DATA_REFRESH,//不要998盲抽 仓库数据刷新
+    CHEST_SEVEN,
 }
 public enum BATTLE_TYPE_EVENT {
     OPEN_BATTLEINFO,

@@ -1,5 +1,6 @@
 using System;
 using DG.Tweening;
+using PKSG;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -167,7 +167,7 @@ public class RoleEffectsChildPanel : UIChild, IUIGeneral
     {
         switch (type)
         {
-            case SKIN_TYPE_EVENT.INFO_EVENT:
+            case SKIN_TYPE_EVENT.FRAME:
                 {
                     var info = (Proto_SC_Frame)_obj;
                     m_Uid = info.KUid;

@@ -1,6 +1,7 @@
 using System;
 using DG.Tweening;
 using TMPro;
+using PKSG;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

@@ -29,7 +29,7 @@ public class CharacterDisplaySystem : AnimatorBaseSystem
     private HaloEntity haloEntity;
     private int characterLocalTopPixelHPos = 0;
     private int characterMidHPixelOffset;
-    private int displayLayer = ZenmetecDef.DefaultLayer;
+    private int displayLayer = HotfixDef.DefaultLayer;
     private bool isOpenOcclusion = false;
     private CameraEvent occlusionCameraEvent = CameraEvent.BeforeImageEffects;
     private bool characterIsAnim = false;
@@ -418,7 +418,7 @@ public class CharacterDisplaySystem : AnimatorBaseSystem
 
     public static CharacterDisplaySystem Create(GameObject characterGameObject)
     {
-        CharacterDisplaySystem _cp = SingletonExt<Zenmetec.Core.ClassPool>.Instance.Pop<CharacterDisplaySystem>();
+        CharacterDisplaySystem _cp = SingletonExt<Hotfix.Core.ClassPool>.Instance.Pop<CharacterDisplaySystem>();
         if (_cp == null)
         {
             _cp = new CharacterDisplaySystem();
@@ -440,7 +440,7 @@ public class CharacterDisplaySystem : AnimatorBaseSystem
         characterEntity.gameObjectSys.SetLocalPosition(0.0f, 0f, 0f);
         characterAttachDes = new AttachDes(EAttachType.Head, 0, 0);
 
-        SetLayer(ZenmetecDef.DefaultLayer);
+        SetLayer(HotfixDef.DefaultLayer);
     }
 
     protected override void OnAdd()
@@ -452,7 +452,7 @@ public class CharacterDisplaySystem : AnimatorBaseSystem
     public void SetCharacter(uint animId, uint weaponsAnimid = 0, uint baseAnimid = 0, string materialName = "")
     {
         characterWaitLoader?.Dispose();
-        characterIsAnim = ZenmetecDef.CheckIsAnimator(animId);
+        characterIsAnim = HotfixDef.CheckIsAnimator(animId);
         if (characterIsAnim)
         {
             if (characterPicInfo.IsValid)
@@ -539,7 +539,7 @@ public class CharacterDisplaySystem : AnimatorBaseSystem
                 rideAnimItemSys.ResetData();
                 rideAnimItemSys.animatorBaseSys = null;
                 rideEntity.renderSys.CloseOcclusionShowEffect();
-                rideEntity.gameObjectSys.SetLayer(ZenmetecDef.DefaultLayer);
+                rideEntity.gameObjectSys.SetLayer(HotfixDef.DefaultLayer);
                 bShowRide = false;
                 animItemSys.animatorBaseSys = this;
                 Play(curAnimType, curAnimDirection, IsLoop, true);
@@ -590,7 +590,7 @@ public class CharacterDisplaySystem : AnimatorBaseSystem
         else
         {
             accessoryWaitLoader?.Dispose();
-            if (ZenmetecDef.CheckIsAnimator(animId) && Manager<AnimationManager>.Instance.CanWaitAnimDownLoad(animId))
+            if (HotfixDef.CheckIsAnimator(animId) && Manager<AnimationManager>.Instance.CanWaitAnimDownLoad(animId))
             {
                 if (accessoryWaitLoader == null)
                 {
@@ -620,7 +620,7 @@ public class CharacterDisplaySystem : AnimatorBaseSystem
             }
             haloSys.SetHalo(haloId);
             haloEntity.renderSys.CloseOcclusionShowEffect();
-            haloEntity.gameObjectSys.SetLayer(ZenmetecDef.DefaultLayer);
+            haloEntity.gameObjectSys.SetLayer(HotfixDef.DefaultLayer);
             bShowHalo = false;
         }
         else
@@ -696,7 +696,7 @@ public class CharacterDisplaySystem : AnimatorBaseSystem
     /// <param name="isPoison"></param>
     public void SetPoison(bool isPoison)
     {
-        Color col = isPoison ? ZenmetecDef.ColorPurple : ZenmetecDef.ColorWhite;
+        Color col = isPoison ? HotfixDef.ColorPurple : HotfixDef.ColorWhite;
         characterEntity.renderSys.SetBlendColor(col);
         if (bShowRide)
         {
@@ -893,7 +893,7 @@ public class CharacterDisplaySystem : AnimatorBaseSystem
         }
         accessoryAnimItemSys.ResetData();
         accessoryEntity.renderSys.CloseOcclusionShowEffect();
-        accessoryEntity.gameObjectSys.SetLayer(ZenmetecDef.DefaultLayer);
+        accessoryEntity.gameObjectSys.SetLayer(HotfixDef.DefaultLayer);
         accessoryWaitLoader?.Dispose();
         bShowAccessory = false;
         OnAccessoryChange?.Invoke();

@@ -65,7 +65,7 @@ public class Com_BpPointInfo : IUIGeneral
         set => m_Txt_NameText.text = value;
     }
 
-    public void SetValue(int value, int addValue)
+    public void SetValue(int value, int addValue = 0)
     {
         if (addValue == 0)
         {

@@ -1,0 +1,85 @@
+namespace Hotfix.Proto
+{
+    /// <summary>
+    /// 角色动作(服务器对象更新的act)：CharacterEntity.ChangeAction按它切换动作、特效与状态
+    /// </summary>
+    public enum Action
+    {
+        ACT_STAND = 0,
+        ACT_WALK = 1,
+        ACT_BACK_WALK = 2,
+        ACT_BACK_STAND = 3,
+        ACT_STAND_ATTACK = 4,
+        ACT_ATTACK = 5,
+        ACT_MAGIC = 6,
+        ACT_RUN = 7,
+        ACT_THROW = 8,
+        ACT_SIT = 9,
+        ACT_DEAD = 10,
+        ACT_HAND_SWING = 11,
+        ACT_ALTERNATE_HAND = 12,
+        ACT_RIDE_ATTACK = 13,
+        ACT_RIDE_MAGIC = 14,
+        ACT_RIDE_THROW = 15,
+        ACT_CLAP = 16,
+        ACT_STROKE = 17,
+        ACT_KICK = 18,
+        ACT_SALUTE = 19,
+        ACT_COMBINE_TRYPOSE = 20,
+        ACT_YANJIAO = 21,
+        ACT_WELCOME = 22,
+        ACT_FLYUP = 23,
+        ACT_FLYING = 24,
+        ACT_FLYDOWN = 25,
+        ACT_BATTLEEFFECT = 26,
+        ACT_LEADEREFFECT = 27,
+        ACT_WATCHEFFECT = 28,
+        ACT_NAMECOLOR = 29,
+        ACT_DUALEFFECT = 30,
+        ACT_INJLEVEL = 31,
+        ACT_CHANGEIMAGE = 32,
+        ACT_NOTE = 33,
+        ACT_EFFECT = 34,
+        ACT_FAMILY_BATTLE_ANTIWAR = 35,
+        ACT_SPRITE = 36,
+        ACT_BADGE_INDEX = 37,
+        ACT_FREEZING = 38,
+        ACT_SWING = 39,
+        ACT_SWORD_SHADOW = 40,
+        ACT_SIT_DOWN = 41,
+        ACT_SIT_SQUAT_DOWN = 42,
+        ACT_REFBRAIN = 43,
+        ACT_SPEAK = 44,
+        ACT_SAY = 45,
+        ACT_FAINT = 46,
+        ACT_STAND_FAINT = 47,
+        ACT_DELAY = 48,
+        ACT_RAMBLE = 49,
+        ACT_FREEZE = 50,
+        ACT_DRELAX = 51,
+        ACT_DOEMOTION = 52,
+        ACT_DOWALK = 53,
+        ACT_DOSAY = 54,
+        ACT_RIDE = 55,
+        ACT_DOATTACK = 56,
+        ACT_DOWITCHCRAFT = 57,
+        ACT_DOSALUTE = 58,
+        ACT_DOTHROW = 59,
+        ACT_DOSIT = 60,
+    }
+}
+
+/// <summary>
+/// 服务器下发的对象动作(与Hotfix.Proto.Action同值)：站立/走/跑只改位置，其余交给CharacterEntity.ChangeAction
+/// </summary>
+public enum CHAR_ACTION
+{
+    PROTONPC_STAND = Hotfix.Proto.Action.ACT_STAND,
+    PROTONPC_WALK = Hotfix.Proto.Action.ACT_WALK,
+    PROTONPC_RUN = Hotfix.Proto.Action.ACT_RUN,
+    PROTONPC_BATTLE = Hotfix.Proto.Action.ACT_BATTLEEFFECT,
+    PROTONPC_PARTYLEADER = Hotfix.Proto.Action.ACT_LEADEREFFECT,
+    PROTONPC_INJURY = Hotfix.Proto.Action.ACT_INJLEVEL,
+    PROTONPC_PETINJURY = 61,
+    PROTONPC_RESURRECTION = 62,
+}
