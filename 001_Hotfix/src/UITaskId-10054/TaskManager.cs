@@ -822,7 +822,7 @@ public class TaskManager : Manager<TaskManager>
     {
         Proto_SC_Choose_Pet msg = NetManager.ReadMsg<Proto_SC_Choose_Pet>(data);
         var p = UIManager.GetUIPanel<TaskSelectPetPanel>();
-        if (p.eUIState != EUIState.Awake)
+        if (p.eUIState != EUIState.Open)
         {
             p.Open(msg);
         }

@@ -99,7 +99,7 @@ public class BattlePetPanel : UIPanel , IUIGeneral
         m_Index = -1;
         m_Uid = uid;
         IsHideFlag = false;
-        if (eUIState == EUIState.WillHide)
+        if (eUIState == EUIState.Open)
         {
             RefreshUI();
         }else {

@@ -87,7 +87,7 @@ public class EntityInteractionPanel : UIPanel, IUIGeneral
     public void Open(List<object> info)
     {
         m_Info = info;
-        if (eUIState == EUIState.Loaded)
+        if (eUIState == EUIState.Open)
         {
             SetData(m_Info);
         }

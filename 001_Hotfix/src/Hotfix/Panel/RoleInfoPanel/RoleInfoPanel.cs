@@ -100,7 +100,7 @@ public class RoleInfoPanel :UIPanel, IUIGeneral
             if (ison)
             {
                 var childPanel = UIManager.GetChildPanel<RoleChildPanel>();
-                if (childPanel.eUIState == EUIState.HideComplete)
+                if (childPanel.eUIState == EUIState.Open)
                 {
                     childPanel.SetPlayerData(m_playerData);
                     Proto_SC_RedPoint point = Manager<RedDotManager>.Instance.GetRedPointInfoByType(PROTO_REDPOINT_TYPE.PROTO_REDPOINT_TYPE_PLAYER, m_Uid);
@@ -124,7 +124,7 @@ public class RoleInfoPanel :UIPanel, IUIGeneral
             if (ison)
             {
                 var childPanel = UIManager.GetChildPanel<RoleBPChildPanel>();
-                if (childPanel.eUIState != EUIState.HideComplete)
+                if (childPanel.eUIState != EUIState.Open)
                 {
                     childPanel.Open(this, m_Obj_Default.transform, m_playerData, m_Uid);
                 }
@@ -139,7 +139,7 @@ public class RoleInfoPanel :UIPanel, IUIGeneral
             if (ison)
             {
                 var childPanel = UIManager.GetChildPanel<RoleSkillChildPanel>();
-                if (childPanel.eUIState == EUIState.HideComplete)
+                if (childPanel.eUIState == EUIState.Open)
                 {
                     childPanel.ShowSkillPanel(m_Uid);
                 }
@@ -158,7 +158,7 @@ public class RoleInfoPanel :UIPanel, IUIGeneral
             if (ison)
             {
                 var childPanel = UIManager.GetChildPanel<RoleEffectsChildPanel>();
-                if (childPanel.eUIState == EUIState.HideComplete)
+                if (childPanel.eUIState == EUIState.Open)
                 {
                     childPanel.isOpenFromBullet = m_OpenFromBullet;
                     childPanel.OnShowLeftType();
@@ -178,7 +178,7 @@ public class RoleInfoPanel :UIPanel, IUIGeneral
             if (ison)
             {
                 var childPanel = UIManager.GetChildPanel<PetRideChildPanel>();
-                if (childPanel.eUIState != EUIState.HideComplete)
+                if (childPanel.eUIState != EUIState.Open)
                 {
                     childPanel.Open(this, m_Obj_Main.transform, m_Uid);
                 }

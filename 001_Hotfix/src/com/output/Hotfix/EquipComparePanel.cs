@@ -100,7 +100,7 @@ public class EquipComparePanel : UIPanel, IUIGeneral
 
     private void SetPosition()
     {
-        if(eUIState != EUIState.eReady)
+        if(eUIState != EUIState.Open)
         {
             return; 
         }

@@ -173,7 +173,7 @@ public class Com_PetOperation : IUIGeneral
         if (m_TimeId != 0)
         {
             BattleSkillPanel panel = UIManager.GetUIPanel<BattleSkillPanel>();
-            if (panel.eUIState == EUIState.PreClose)
+            if (panel.eUIState == EUIState.Open)
             {
                 panel.IsHideFlag = false;
             }

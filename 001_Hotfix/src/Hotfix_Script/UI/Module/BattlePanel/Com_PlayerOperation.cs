@@ -192,7 +192,7 @@ public class Com_PlayerOperation : IUIGeneral
         if (m_TimeId != 0)
         {
             BattleSkillPanel panel = UIManager.GetUIPanel<BattleSkillPanel>();
-            if (panel.eUIState == EUIState.PreClose)
+            if (panel.eUIState == EUIState.Open)
             {
                 panel.IsHideFlag = false;
             }
@@ -404,7 +404,7 @@ public class Com_PlayerOperation : IUIGeneral
         if (m_TimeId != 0)
         {
             ItemSelectPanel panel = UIManager.GetUIPanel<ItemSelectPanel>();
-            if (panel.eUIState == EUIState.PreClose)
+            if (panel.eUIState == EUIState.Open)
             {
                 panel.IsHideFlag = false;
             }
@@ -503,7 +503,7 @@ public class Com_PlayerOperation : IUIGeneral
         if (m_TimeId != 0)
         {
             BattlePetPanel panel = UIManager.GetUIPanel<BattlePetPanel>();
-            if (panel.eUIState == EUIState.PreClose)
+            if (panel.eUIState == EUIState.Open)
             {
                 panel.IsHideFlag = false;
             }

@@ -50,7 +50,7 @@ public class AutoPathFindingPanel : UIPanel, IUIGeneral
     public void Open(int requestId)
     {
         wantToOpenRequestId = requestId;
-        if (eUIState == EUIState.LoadCmp)
+        if (eUIState == EUIState.Open)
         {
             tryOpen();
         }

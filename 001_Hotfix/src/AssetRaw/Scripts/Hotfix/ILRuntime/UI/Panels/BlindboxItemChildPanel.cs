@@ -308,7 +308,7 @@ public class BlindboxItemChildPanel : UIChild,IUIGeneral
         {
             Manager<ActivityManager>.Instance.SendBlindboxDraw("开始抽奖", m_Uid);
             var bb = UIManager.GetUIPanel<BlindboxDrawPanel>();
-            if(bb.eUIState == EUIState.Closed)
+            if(bb.eUIState == EUIState.Destroy)
             {
                 bb.ResetBlindBoxIndex();
             }

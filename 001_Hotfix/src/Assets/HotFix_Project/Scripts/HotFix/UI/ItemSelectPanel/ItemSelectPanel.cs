@@ -116,7 +116,7 @@ public class ItemSelectPanel : UIPanel, IUIGeneral
         IsHideFlag = false;
         m_HideCallbackFlag = false;
         m_isChangeBtnName = ischangeBtnName;
-        if (eUIState == EUIState.ReadyShow)
+        if (eUIState == EUIState.Open)
         {
             RefreshUI();
         }
