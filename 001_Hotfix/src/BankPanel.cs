@@ -288,7 +288,7 @@ public class BankPanel : UIPanel,IUIGeneral
         {
             int index = i;
             var par = m_URollv_ScrollViewBackPack.content.GetChild(i / 20);
-            var itemGo = Instantiate(m_Com_item.collector.gameObject, par);
+            var itemGo = GameObject.Instantiate(m_Com_item.collector.gameObject, par);
             var itemBtn = new Com_Item();
             itemBtn.InitGeneralObjects(itemGo);
             itemGo.SetActive(true);
@@ -319,7 +319,7 @@ public class BankPanel : UIPanel,IUIGeneral
         {
             int index = i;
             Com_Item m_Com_ItemLeft = new Com_Item();
-            var itemGoLeft = Instantiate(m_Com_Itemleft.collector.gameObject, m_URollv_ItemScrollLeft.content.transform);
+            var itemGoLeft = GameObject.Instantiate(m_Com_Itemleft.collector.gameObject, m_URollv_ItemScrollLeft.content.transform);
             m_Com_ItemLeft = new Com_Item();
             m_Com_ItemLeft.InitGeneralObjects(itemGoLeft);
             itemGoLeft.SetActive(true);
@@ -880,7 +880,7 @@ public class BankPanel : UIPanel,IUIGeneral
                 else
                 {
                     itemTog = new Com_PetListTog();
-                    var pGo = Instantiate(m_Com_PetListTog.collector.gameObject, m_URollv_PetScrollviewLeft.content);
+                    var pGo = GameObject.Instantiate(m_Com_PetListTog.collector.gameObject, m_URollv_PetScrollviewLeft.content);
                     itemTog.InitGeneralObjects(pGo);
                     petStoreBtnList.Add(itemTog);
                 }

@@ -153,6 +153,9 @@ public enum EUIRepelGroup
     Middle_Bottom = 128,
     Right_Bottom = 256,
     ALL = 511,
+    BOUNTYOFFERED = 512,
+    EQUIPPED = 1024,
+    SecondPop = 2048,
 }
 
 public enum EnumEventType

@@ -323,7 +323,7 @@ public class PetBondPanel : UIPanel, IUIGeneral
         m_Com_TipBtn = null;
     }
     public PetBondPanel()
-        : base(EUILayer.PopUp, EUIRepelType.None, 62, 0)
+        : base(EUILayer.PopUp, EUIRepelType.None, (EUIRepelType)62, 0)
     { }
 
     private string m_Uid;

@@ -133,11 +133,11 @@ public class ExchangePanel : UIPanel,IUIGeneral
         m_Currency.SetUid(uid);
         if (!isOpen)
         {
-            if (m_BuyPanel != null && m_BuyPanel.eUIState == UIState.Open)
+            if (m_BuyPanel != null && m_BuyPanel.eUIState == EUIState.Open)
             {
                 m_BuyPanel.Uid = m_Uid;
             }
-            if (m_SellPanel != null && m_SellPanel.eUIState == UIState.Open)
+            if (m_SellPanel != null && m_SellPanel.eUIState == EUIState.Open)
             {
                 m_SellPanel.RefreshBackpackAndPet(m_Uid);
                 Manager<TradeManager>.Instance.SendExchangeNormalMsg("我的商品", m_Uid);
@@ -171,7 +171,7 @@ public class ExchangePanel : UIPanel,IUIGeneral
                 m_Info = info;
                 m_SellPanel?.Close();
                 m_SellPanel = null;
-                if (m_BuyPanel == null || m_BuyPanel.eUIState != UIState.Open)
+                if (m_BuyPanel == null || m_BuyPanel.eUIState != EUIState.Open)
                 {
                     m_BuyPanel = UIManager.GetChildPanel<ExchangeBuyPanel>();
                     m_BuyPanel.Open(this, m_Obj_Default.transform, m_Info);
@@ -184,7 +184,7 @@ public class ExchangePanel : UIPanel,IUIGeneral
             else if (info.Type == "道具详情" || info.Type == "宠物详情" || info.Type == "道具搜索" || info.Type == "宠物搜索")
             {
                 m_Info = info;
-                if (m_BuyPanel != null && m_BuyPanel.eUIState == UIState.Open)
+                if (m_BuyPanel != null && m_BuyPanel.eUIState == EUIState.Open)
                 {
                     m_BuyPanel.RefreshPanel(1, m_Info);
                 }
@@ -194,7 +194,7 @@ public class ExchangePanel : UIPanel,IUIGeneral
                 m_Info = info;
                 m_BuyPanel?.Close();
                 m_BuyPanel = null;
-                if (m_SellPanel == null || m_SellPanel.eUIState != UIState.Open)
+                if (m_SellPanel == null || m_SellPanel.eUIState != EUIState.Open)
                 {
                     m_SellPanel = UIManager.GetChildPanel<ExchangeSellPanel>();
                     m_SellPanel.Open(this, m_Obj_Default.transform, m_Info);
@@ -206,7 +206,7 @@ public class ExchangePanel : UIPanel,IUIGeneral
             }
             else if (info.Type == "开启格子")
             {
-                if (m_SellPanel != null && m_SellPanel.eUIState == UIState.Open)
+                if (m_SellPanel != null && m_SellPanel.eUIState == EUIState.Open)
                 {
                     m_Info.GridCount = info.GridCount;
                     m_SellPanel.ReSetSellData(m_Info);
@@ -214,7 +214,7 @@ public class ExchangePanel : UIPanel,IUIGeneral
             }
             else if (info.Type == "购买成功")
             {
-                if (m_BuyPanel != null && m_BuyPanel.eUIState == UIState.Open)
+                if (m_BuyPanel != null && m_BuyPanel.eUIState == EUIState.Open)
                 {
                     m_BuyPanel.ReSendNowPage();
                 }

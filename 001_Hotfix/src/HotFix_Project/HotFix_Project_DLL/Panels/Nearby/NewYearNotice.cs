@@ -43,7 +43,7 @@ public class NewYearNotice : UIPanel, IUIGeneral
     public NewYearNotice() : base(EUILayer.Middle, EUIRepelType.None, EUIRepelType.None, 0)
     {
         customRepelGroupId = 511;
-        eUIQueueGroup = EUIQueueGroup.QueueB;
+        eUIQueueGroup = EUIQueueGroup.OpeningPop;
     }
 
     public string GetResPath()

@@ -352,7 +352,7 @@ public class Com_PetBook: IUIGeneral
 		// -------------------++ 绑定宠物的事件注册 ++---------------------
 
 		// 从管理器中注册进入宠物界面事件
-		_EventHandle = Manager<PetManager>.Instance.OnEvent.Add<PET_TYPE_EVENT, object>(OnEvent);
+		_EventHandle = Manager<PetManager>.Instance.OnEvent.Add(OnEvent);
 
 		// -------------------++ 属性提示 ++---------------------
 

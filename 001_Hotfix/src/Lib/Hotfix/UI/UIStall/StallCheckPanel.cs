@@ -125,7 +125,7 @@ public class StallCheckPanel : UIPanel, IUIGeneral
     int selectedIndex = -1;
     bool isOpen;
     public StallCheckPanel()
-        : base(EUILayer.Middle, EUIRepelType.None, EUIShowMode.DoNothing,0)
+        : base(EUILayer.Middle, EUIRepelType.None, EUIRepelType.None,0)
     {
         customRepelGroupId = 511;
     }

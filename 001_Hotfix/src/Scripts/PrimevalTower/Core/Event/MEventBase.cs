@@ -58,7 +58,7 @@ namespace Hotfix.Core
             dirty = true;
         }
 
-        public void Clear()
+        public void Clean()
         {
             for (int i = 0; i < handles.Count; i++)
             {
@@ -71,7 +71,7 @@ namespace Hotfix.Core
 
         public void Destroy()
         {
-            Clear();
+            Clean();
         }
 
         protected MEventHandle[] Snapshot()

@@ -174,6 +174,14 @@ public abstract class UIBase
         refreshActive();
     }
 
+    /// <summary>
+    /// 显示/隐藏界面（不关闭），同SetHide(!active)
+    /// </summary>
+    public void SetActive(bool active)
+    {
+        SetHide(!active);
+    }
+
     internal void refreshActive()
     {
         if (gameObject != null)

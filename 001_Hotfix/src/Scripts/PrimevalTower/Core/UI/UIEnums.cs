@@ -43,3 +43,13 @@ public enum EUIState
     Shown = Open,
     Showing = Open,
 }
+
+/// <summary>
+/// 面板打开动画
+/// </summary>
+public enum EUIAnimaType
+{
+    None = 0,
+    /// <summary>从当前缩放的0.8倍放大到当前缩放</summary>
+    ScaleCur = 1,
+}

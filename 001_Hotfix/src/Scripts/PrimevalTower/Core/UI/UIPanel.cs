@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using DG.Tweening;
 using ElravexUI;
 using UnityEngine;
 
@@ -33,16 +34,64 @@ public abstract class UIPanel : UIBase
         public bool custom;
     }
 
-    protected UIPanel(EUILayer layer, EUIRepelType repelType = EUIRepelType.None, EUIRepelType beRepelType = EUIRepelType.None, int priority = 0)
+    /// <summary>
+    /// 打开动画
+    /// </summary>
+    public EUIAnimaType eUIAnimaType { get; private set; }
+
+    /// <summary>
+    /// 排队组：同组的面板依次打开，前一个关闭后才打开下一个
+    /// </summary>
+    protected EUIQueueGroup eUIQueueGroup;
+
+    private static readonly List<UIPanel> queuedPanels = new List<UIPanel>();
+
+    protected UIPanel(EUILayer layer = EUILayer.Default, EUIRepelType RepelType = EUIRepelType.None, EUIRepelType CelerType = EUIRepelType.None, EUIAnimaType animaType = EUIAnimaType.None)
     {
         eUILayer = layer;
-        this.repelType = repelType;
-        this.beRepelType = beRepelType;
+        this.repelType = RepelType;
+        this.beRepelType = CelerType;
+        eUIAnimaType = animaType;
     }
 
     public void Open()
     {
+        if (eUIQueueGroup != EUIQueueGroup.None && eUIState == EUIState.Destroy)
+        {
+            if (queuedPanels.Contains(this))
+            {
+                return;
+            }
+            for (int i = 0; i < openPanels.Count; i++)
+            {
+                if (openPanels[i] != this && openPanels[i].eUIQueueGroup == eUIQueueGroup)
+                {
+                    queuedPanels.Add(this);
+                    return;
+                }
+            }
+        }
         LoadAndShow(null);
+    }
+
+    public override void Close()
+    {
+        queuedPanels.Remove(this);
+        base.Close();
+    }
+
+    private void openNextQueued()
+    {
+        for (int i = 0; i < queuedPanels.Count; i++)
+        {
+            if (queuedPanels[i].eUIQueueGroup == eUIQueueGroup)
+            {
+                var next = queuedPanels[i];
+                queuedPanels.RemoveAt(i);
+                next.Open();
+                return;
+            }
+        }
     }
 
     protected override Transform GetParentTransform()
@@ -57,6 +106,12 @@ public abstract class UIPanel : UIBase
         for (int i = 0; i < others.Length; i++)
         {
             repel(others[i]);
+        }
+        if (eUIAnimaType == EUIAnimaType.ScaleCur)
+        {
+            Vector3 scale = transform.localScale;
+            transform.localScale = scale * 0.8f;
+            transform.DOScale(scale, 0.2f);
         }
         UIBaseConfiger.DispatchPanelShow(this);
     }
@@ -149,6 +204,10 @@ public abstract class UIPanel : UIBase
         }
         customRepelCount = 0;
         UIBaseConfiger.DispatchPanelClose(this);
+        if (eUIQueueGroup != EUIQueueGroup.None)
+        {
+            openNextQueued();
+        }
     }
 
     /// <summary>

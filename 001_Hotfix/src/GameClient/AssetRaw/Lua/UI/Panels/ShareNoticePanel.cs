@@ -56,7 +56,7 @@ public const string RESPATH = "assets/res/prefabs/ui/panels/sharenoticepanel.pre
         : base(EUILayer.Normal, EUIRepelType.None, EUIRepelType.None, 0)
     {
         this.customRepelGroupId = 511;
-        this.eUIQueueGroup = 1;
+        this.eUIQueueGroup = EUIQueueGroup.OpeningPop;
     }
 
     protected override void OnShow()

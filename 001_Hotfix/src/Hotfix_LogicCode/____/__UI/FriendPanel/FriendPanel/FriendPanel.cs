@@ -11,7 +11,7 @@ public partial class FriendPanel : UIPanel
         Mail
     }
     
-    public FriendPanel() : base(EUILayer.Top, EUIRepelType.None, EUIRepelType.None, EUIShowType.ScaleCur) 
+    public FriendPanel() : base(EUILayer.Top, EUIRepelType.None, EUIRepelType.None, EUIAnimaType.ScaleCur) 
     {
         customRepelGroupId = 511;
     }
