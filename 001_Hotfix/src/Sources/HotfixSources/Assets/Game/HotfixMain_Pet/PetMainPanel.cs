@@ -827,7 +827,7 @@ public class PetMainPanel : UIPanel, IUIGeneral
         {
             OnClickSecurityCallback(info.data.LockStatus, info.data.Index);
         });
-        m_Txt_Rate.text = Utils.CommonUtils.FormatNumToSpriteNum(info.data.Power);
+        m_Txt_Rate.text = CommonUtils.FormatNumToSpriteNum(info.data.Power);
         m_Txt_Loyalty.text = info.data.Ai.ToString();
         m_Com_Race.SetData(info.data.Tribe);
         SetPetAttr(info.data.Fire, info.data.Earth, info.data.Water, info.data.Wind);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using UniRx;
 
 /// <summary>
 /// 通用工具：延时执行
@@ -12,10 +13,30 @@ public static class CommonUtils
         GameManager.Launcher.StartCoroutine(DelayFrames(frames, action));
     }
 
-    /// <summary>seconds秒之后执行action（Timer）</summary>
-    public static void DelaySecondDoAction(float seconds, Action action)
+    /// <summary>seconds秒之后执行action；ignoreTimeScale为true时按真实时间计；Dispose返回值取消</summary>
+    public static IDisposable DelaySecondDoAction(float seconds, Action action, bool ignoreTimeScale = false)
     {
-        Timer.AddTimeInvoke(seconds, () => action?.Invoke());
+        var scheduler = ignoreTimeScale ? Scheduler.MainThreadIgnoreTimeScale : Scheduler.MainThread;
+        return Observable.Timer(TimeSpan.FromSeconds(seconds), scheduler).Subscribe(_ => action?.Invoke());
+    }
+
+    /// <summary>数字转成图文混排的数字图片：每位数字一个&lt;sprite=数字&gt;</summary>
+    public static string FormatNumToSpriteNum(long num)
+    {
+        var sb = new System.Text.StringBuilder();
+        string digits = num.ToString();
+        for (int i = 0; i < digits.Length; i++)
+        {
+            if (char.IsDigit(digits[i]))
+            {
+                sb.Append("<sprite=").Append(digits[i]).Append('>');
+            }
+            else
+            {
+                sb.Append(digits[i]);
+            }
+        }
+        return sb.ToString();
     }
 
     public static void QuitApplication()

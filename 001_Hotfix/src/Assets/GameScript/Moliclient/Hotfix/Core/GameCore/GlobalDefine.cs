@@ -17,5 +17,17 @@ public static class GlobalDefine
     /// </summary>
     public const float HideTime = 0.1f;
 
+    /// <summary>
+    /// 像素完美的窗口分辨率(宽,高)：640*360的整数倍，设置界面的分辨率下拉框
+    /// </summary>
+    public static readonly int[][] PIXELS_PERFECT_RESOLUTIONS =
+    {
+        new[] { 1280, 720 },
+        new[] { 1920, 1080 },
+        new[] { 2560, 1440 },
+        new[] { 3200, 1800 },
+        new[] { 3840, 2160 },
+    };
+
     public static string MAP_PATH => Path.Combine(Application.persistentDataPath, "map");
 }
