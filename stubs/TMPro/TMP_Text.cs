@@ -51,6 +51,8 @@ namespace TMPro
             get => m_text;
             set { value = value ?? string.Empty; if (m_text == value) return; m_text = value; m_havePropertiesChanged = true; SetVerticesDirty(); }
         }
+        /// <summary>The project's TextMesh Pro takes a weather tint (its shader multiplies it into the text colour).</summary>
+        public Color WeatherColor { get; set; } = Color.white;
         public TMP_FontAsset font { get => m_fontAsset; set { m_fontAsset = value; m_havePropertiesChanged = true; } }
         public virtual Material fontSharedMaterial { get => m_sharedMaterial != null ? m_sharedMaterial : m_fontAsset?.material; set => m_sharedMaterial = value; }
         public virtual Material fontMaterial { get => fontSharedMaterial; set => m_sharedMaterial = value; }

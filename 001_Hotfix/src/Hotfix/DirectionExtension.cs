@@ -53,7 +53,7 @@ public static class DirectionExtension
     /// </summary>
     /// <param name="vec2Int"></param>
     /// <returns></returns>
-    public static Direction DiamondVector2IntToDirection(Vector2Int vec2Int)
+    public static Direction DiamondVector2IntToDirection(this Vector2Int vec2Int)
     {
         if (vec2Int.x == 0 && vec2Int.y < 0)
         {
@@ -128,7 +128,7 @@ public static class DirectionExtension
     /// </summary>
     /// <param name="vec2"></param>
     /// <returns></returns>
-    public static Direction Vector2ToDirection(Vector2 vec2)
+    public static Direction Vector2ToDirection(this Vector2 vec2)
     {
         if (vec2.x > -sin22 && vec2.x < sin22 && vec2.y > 0f)
         {
@@ -169,6 +169,14 @@ public static class DirectionExtension
     }
 
     /// <summary>
+    /// 三维向量按xy转换为方向
+    /// </summary>
+    public static Direction Vector2ToDirection(this Vector3 vec3)
+    {
+        return Vector2ToDirection((Vector2)vec3);
+    }
+
+    /// <summary>
     /// 归一化的行动方向向量，例如 left 需要乘以速度系数
     /// </summary>
     /// <param name="direction"></param>
@@ -204,7 +212,7 @@ public static class DirectionExtension
     * Vector2.right + Vector2.down ≈ (0.7f, -0.7f)
     */
 
-    public static char DirectionToChar(Direction dir, int mode)
+    public static char DirectionToChar(this Direction dir, int mode = 0)
     {
         int intDir = (int)dir;
         char chDir;

@@ -186,6 +186,7 @@ public enum FontStyleColor
     Red = 2,
     Yellow = 3,
     Orange = 4,
+    White = 5,
 }
 
 public struct EasterEggStruct

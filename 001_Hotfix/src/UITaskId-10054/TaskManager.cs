@@ -690,7 +690,7 @@ public class TaskManager : Manager<TaskManager>
         }
 
         MissionSystem.TaskMoveTo(new MapPoint((ushort)mapId, (ushort)info.scriptData.movePoint[index].y,
-            (ushort)info.scriptData.movePoint[index].z, null), OnTaskCallback);
+            (ushort)info.scriptData.movePoint[index].z), OnTaskCallback);
     }
 
 

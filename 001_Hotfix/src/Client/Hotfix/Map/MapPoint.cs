@@ -1,4 +1,5 @@
 using System;
+using UnityEngine;
 
 /// <summary>
 /// 地图上的一点：地图(楼层)编号与格子坐标
@@ -16,6 +17,14 @@ public struct MapPoint : IEquatable<MapPoint>
         this.mapIndex = mapIndex;
         this.x = x;
         this.y = y;
+    }
+
+    /// <summary>
+    /// 格子坐标
+    /// </summary>
+    public Vector2Int GetLocation()
+    {
+        return new Vector2Int(x, y);
     }
 
     public bool IsValid()

@@ -126,6 +126,50 @@ public class ResourceManager
         return new Resource(abName);
     }
 
+    /// <summary>
+    /// 资源所在的资源包（资源根目录下资源路径所在的文件夹）；包既不在本地也不在等待下载时为null
+    /// </summary>
+    public BundleData GetBundleData(string assetPath)
+    {
+        if (string.IsNullOrEmpty(assetPath))
+        {
+            return null;
+        }
+        string name = bundleNameOf(assetPath);
+        if (!IsExistBundleInAssetPath(name) && !isWaitLoad(name))
+        {
+            return null;
+        }
+        return new BundleData(name);
+    }
+
+    /// <summary>
+    /// 资源包已在本地
+    /// </summary>
+    public bool IsExistBundleInAssetPath(string bundleName)
+    {
+        return !string.IsNullOrEmpty(bundleName) && Directory.Exists(Path.Combine(Resources.RootPath, bundleName));
+    }
+
+    /// <summary>
+    /// 资源所在的包还在等待下载（可以等它下载完再用）
+    /// </summary>
+    public bool CanWaitDownLoading(string assetPath)
+    {
+        return !string.IsNullOrEmpty(assetPath) && isWaitLoad(bundleNameOf(assetPath));
+    }
+
+    private static string bundleNameOf(string assetPath)
+    {
+        return (Path.GetDirectoryName(assetPath.ToLowerInvariant()) ?? "").Replace('\\', '/');
+    }
+
+    private static bool isWaitLoad(string bundleName)
+    {
+        var structure = LocalFileStructure as LocalFileStructure;
+        return structure != null && structure.IsWaitLoad(bundleName);
+    }
+
     private void ensureRunner()
     {
         if (runner != null)
@@ -158,6 +202,19 @@ public class ResourceManager
                 Debug.LogException(e);
             }
         }
+    }
+}
+
+/// <summary>
+/// 资源包信息
+/// </summary>
+public class BundleData
+{
+    public string Name { get; private set; }
+
+    public BundleData(string name)
+    {
+        Name = name;
     }
 }
 

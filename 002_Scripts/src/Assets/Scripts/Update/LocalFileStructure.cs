@@ -38,6 +38,15 @@ public class LocalFileStructure
         }
     }
 
+    /// <summary>文件（相对路径）还在等待下载</summary>
+    public bool IsWaitLoad(string path)
+    {
+        lock (locker)
+        {
+            return waitLoadFiles.ContainsKey(path);
+        }
+    }
+
     public void AddWaitLoadFile(FileHead head)
     {
         lock (locker)

@@ -14,6 +14,12 @@ public class CustomToggle : Toggle
     /// </summary>
     public static event Action<Vector3> OnClickEffect;
 
+    /// <summary>
+    /// 双击（两次点击间隔不超过PointerClickListener.DoubleClickTime；参数为当前是否选中），双击的第二下不再切换
+    /// </summary>
+    public event Action<bool> OnDoubleClick;
+
+    private float lastClickTime = -1f;
     private TextMeshProUGUI txtName;
     private TextMeshProUGUI txtUnName;
     private GameObject redDot;
@@ -62,8 +68,27 @@ public class CustomToggle : Toggle
         SetIsOnWithoutNotify(value);
     }
 
+    /// <summary>
+    /// 移除onValueChanged上的所有监听（复用的页签重新绑定前）
+    /// </summary>
+    public void ResetListener()
+    {
+        onValueChanged.RemoveAllListeners();
+    }
+
     public override void OnPointerClick(PointerEventData eventData)
     {
+        if (OnDoubleClick != null && IsActive() && IsInteractable())
+        {
+            float now = Time.unscaledTime;
+            if (lastClickTime >= 0 && now - lastClickTime <= PointerClickListener.DoubleClickTime)
+            {
+                lastClickTime = -1f;
+                OnDoubleClick(isOn);
+                return;
+            }
+            lastClickTime = now;
+        }
         base.OnPointerClick(eventData);
         if (IsActive() && IsInteractable())
         {

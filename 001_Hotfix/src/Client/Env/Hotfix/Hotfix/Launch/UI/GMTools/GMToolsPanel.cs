@@ -416,7 +416,7 @@ public class GMToolsPanel : UIPanel,IUIGeneral
 
         if (xy != null && xy.Length == 3)
         {
-            MissionSystem.TaskMoveTo(new MapPoint((ushort)xy[0].ToInt(), (ushort)xy[1].ToInt(), (ushort)xy[2].ToInt(), null), OnMoveCallback);
+            MissionSystem.TaskMoveTo(new MapPoint((ushort)xy[0].ToInt(), (ushort)xy[1].ToInt(), (ushort)xy[2].ToInt()), OnMoveCallback);
         }
     }
 
