@@ -101,7 +101,7 @@ public class RoleInfoPanel :UIPanel, IUIGeneral
             if (ison)
             {
                 var childPanel = UIManager.GetChildPanel<RoleChildPanel>();
-                if (childPanel.eUIState == EUIState.HideComplete)
+                if (childPanel.eUIState == EUIState.Open)
                 {
                     childPanel.SetPlayerData(m_playerData);
                     Proto_SC_RedPoint point = Manager<RedDotManager>.Instance.GetRedPointInfoByType(PROTO_REDPOINT_TYPE.PROTO_REDPOINT_TYPE_PLAYER, m_Uid);
@@ -125,7 +125,7 @@ public class RoleInfoPanel :UIPanel, IUIGeneral
             if (ison)
             {
                 var childPanel = UIManager.GetChildPanel<RoleBPChildPanel>();
-                if (childPanel.eUIState != EUIState.HideComplete)
+                if (childPanel.eUIState != EUIState.Open)
                 {
                     childPanel.Open(this, m_Obj_Default.transform, m_playerData, m_Uid);
                 }
@@ -140,7 +140,7 @@ public class RoleInfoPanel :UIPanel, IUIGeneral
             if (ison)
             {
                 var childPanel = UIManager.GetChildPanel<RoleSkillChildPanel>();
-                if (childPanel.eUIState == EUIState.HideComplete)
+                if (childPanel.eUIState == EUIState.Open)
                 {
                     childPanel.ShowSkillPanel(m_Uid);
                 }
@@ -159,7 +159,7 @@ public class RoleInfoPanel :UIPanel, IUIGeneral
             if (ison)
             {
                 var childPanel = UIManager.GetChildPanel<RoleEffectsChildPanel>();
-                if (childPanel.eUIState == EUIState.HideComplete)
+                if (childPanel.eUIState == EUIState.Open)
                 {
                     childPanel.isOpenFromBullet = m_OpenFromBullet;
                     childPanel.OnShowLeftType();
@@ -179,7 +179,7 @@ public class RoleInfoPanel :UIPanel, IUIGeneral
             if (ison)
             {
                 var childPanel = UIManager.GetChildPanel<PetRideChildPanel>();
-                if (childPanel.eUIState != EUIState.HideComplete)
+                if (childPanel.eUIState != EUIState.Open)
                 {
                     childPanel.Open(this, m_Obj_Main.transform, m_Uid);
                 }
