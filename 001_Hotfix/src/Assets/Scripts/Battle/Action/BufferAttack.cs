@@ -336,7 +336,7 @@ public class BufferAttack : BaseAction
                                 entry.defender.debuffEffectManager.ClearDeadEffect();
                                 entry.defender.PlayIdle();
                                 entry.defender.ModifyHp(entry.num);
-                                entry.defender.RoleData.status &= ~BC_FLAG.CAN_REBORN;
+                                entry.defender.RoleData.status &= ~BC_FLAG.REBIRTH;
                                 entry.defender.returnCompleted = true;
                             }
                         }

@@ -144,7 +144,7 @@ public class Com_PetOperation : IUIGeneral
     {
         Manager<BattleManager>.Instance.OnEvent.Dispatch(BATTLE_TYPE_EVENT.SHOW_PLAYER_UI, true);
     }
-    public void RefreshBtnStatus(int type)
+    public void RefreshBtnStatus(int type = 0)
     {
         m_Obj_Attck.SetActive(type == 0);
         m_Obj_UnAttck.SetActive(type != 0);
@@ -211,7 +211,7 @@ public class Com_PetOperation : IUIGeneral
         SetVisible(false);
     }
 
-    public void SetData(Action<int, Proto_TechData> _callback, string uid, bool flg)
+    public void SetData(Action<int, Proto_TechData> _callback, string uid, bool flg = false)
     {
         m_Uid = uid;
         m_Callback = _callback;

@@ -169,7 +169,7 @@ public class Com_PlayerOperation : IUIGeneral
         OnClickSkillCallback(m_FastSkill);
     }
 
-    public void RefreshBtnStatus(int type)
+    public void RefreshBtnStatus(int type = 0)
     {
         m_Obj_Attck.SetActive(type == 0);
         m_Obj_UnAttck.SetActive(type != 0);
@@ -239,7 +239,7 @@ public class Com_PlayerOperation : IUIGeneral
         this.collector.gameObject.SetActive(flg);
     }
 
-    public void SetData(string uid, Action<int, object> _callback, bool flg)
+    public void SetData(string uid, Action<int, object> _callback, bool flg = false)
     {
         m_Callback = _callback;
         m_Uid = uid;

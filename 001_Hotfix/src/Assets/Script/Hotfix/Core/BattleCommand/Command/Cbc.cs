@@ -40,7 +40,7 @@ public class Cbc : BattleCommandBase
         Manager<BattleManager>.Instance.BattleLog("Cbc 装备损坏 开始执行");
         if (this.unitDic.TryGetValue(index, out var role))
         {
-            role.RoleData.status &= ~BC_FLAG.BC_FLG_BASE;
+            role.RoleData.status &= ~BC_FLAG.MORPH;
             role.RoleData.Char.AnimationId = this.baseImageNo;
             
             role.RoleData.Char.Hp = this.hp;
