@@ -46,6 +46,25 @@ public enum ITEM_TYPE_EVENT
     FAST_EQUIP = 6,
 }
 
+/// <summary>
+/// 装备栏位：手上的发射器（主武器栏）与弹药（副手栏）
+/// </summary>
+public enum ITEM_EQU
+{
+    EMIT = 2,
+    BULLET = 3,
+}
+
+/// <summary>
+/// 枪械类道具类型（接在 ItemCategory 之后）：装备时战斗中不能选中玩家
+/// </summary>
+public enum ITEM_TYPE
+{
+    AK47 = 56,
+    UIZI = 57,
+    PUMP = 58,
+}
+
 public enum ItemCategory
 {
     SWORD = 0,

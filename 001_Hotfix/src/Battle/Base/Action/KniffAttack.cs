@@ -507,7 +507,7 @@ public class KniffAttack : BaseAction
             if (entry.exnum > 0)
             {
                 def.ModifyHp(-(entry.num - entry.exnum));
-                def.ModifyHp(-entry.exnum, isCrit:true);
+                def.ModifyHp(-entry.exnum, exdamage:true);
             }
             else
             {

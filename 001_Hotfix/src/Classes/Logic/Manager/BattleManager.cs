@@ -12,6 +12,10 @@ public class BattleWatchData
 
 public class BattleManager : Manager<BattleManager>
 {
+    //普通攻击、防御的技能ID
+    public const int BATTLE_ATTACK = 73;
+    public const int BATTLE_DEFENSE = 74;
+
     //日常任务关卡第一只宠物是否计算行动
     public bool LevelOnePetStop { get; set; }
 
@@ -285,7 +289,7 @@ public class BattleManager : Manager<BattleManager>
         cspos.Floor = MapManager.instance.currentFloor;
         cspos.X = PlayerDataHolder.location.x;
         cspos.Y = PlayerDataHolder.location.y;
-        NetManager.Instance.SendMessage<Proto_CS_PlayerFixDungeon>(LSSPROTO.LSSPROTO_FIX_DUNGEON_FUNC, cspos);
+        NetManager.Instance.SendMessage(LSSPROTO.LSSPROTO_FIX_DUNGEON_FUNC, cspos);
     }
 
     public void SendBattleCommond(string commond)

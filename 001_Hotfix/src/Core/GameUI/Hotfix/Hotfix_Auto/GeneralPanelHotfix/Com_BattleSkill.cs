@@ -375,7 +375,7 @@ public class Com_BattleSkill : IUIGeneral
                     {
                         for (var i = 0; i < 15; i++)
                         {
-                            m_ComSkills[i].SetData(null);
+                            m_ComSkills[i].SetData(null, null, null);
                         }
                     }
                     if (type == BATTLE_SKILL_OPERATION.AUTO_ONE || type == BATTLE_SKILL_OPERATION.AUTO_TWO)

@@ -197,7 +197,7 @@ public class PlayerLearnSkillPanel : UIPanel, IUIGeneral
     {
         switch (type)
         {
-            case SKILL_EVENT_TYPE.GET_NPC_SKILL:
+            case SKILL_EVENT_TYPE.PLAYER:
                 m_Info = obj as Proto_SC_Skill;
                 RefreshUI();
                 break;
