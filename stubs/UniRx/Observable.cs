@@ -1,4 +1,4 @@
-// Stand-in for UniRx (UniRx): Unit, the schedulers, Observable.FromCoroutine/Timer/Interval/EveryUpdate/Start,
+// Stand-in for UniRx (UniRx): Unit, the schedulers, Observable.FromCoroutine/SelectMany/Timer/Interval/EveryUpdate/Start,
 // ObserveOnMainThread, DoOnError, Subscribe and AddTo — run on the Player's frames by MainThreadDispatcher.
 using System;
 using System.Collections;
@@ -120,6 +120,34 @@ namespace UniRx
             }
             observer.OnNext(Unit.Default);
             observer.OnCompleted();
+        }
+
+        /// <summary>For each value of the source runs the coroutine (FromCoroutine) and emits Unit when it ends;
+        /// completes when the source and every started coroutine have completed.</summary>
+        public static IObservable<Unit> SelectMany<T>(this IObservable<T> source, Func<IEnumerator> coroutine)
+        {
+            return new AnonymousObservable<Unit>(observer =>
+            {
+                var inner = new List<IDisposable>();
+                int running = 0;
+                bool sourceDone = false;
+                IDisposable outer = null;
+                var cancel = new Cancel(() => { outer?.Dispose(); foreach (var d in inner.ToArray()) d.Dispose(); });
+                outer = source.Subscribe(new Observer<T>(_ =>
+                {
+                    running++;
+                    inner.Add(FromCoroutine(coroutine).Subscribe(new Observer<Unit>(observer.OnNext, observer.OnError, () =>
+                    {
+                        running--;
+                        if (sourceDone && running == 0) observer.OnCompleted();
+                    })));
+                }, observer.OnError, () =>
+                {
+                    sourceDone = true;
+                    if (running == 0) observer.OnCompleted();
+                }));
+                return cancel;
+            });
         }
 
         /// <summary>Emits 0 once after dueTime and completes.</summary>

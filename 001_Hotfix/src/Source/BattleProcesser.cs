@@ -574,7 +574,7 @@ public class BattleProcesser : ProcesserBase
             {
                 msg = new Proto_SC_ToolTip();
                 msg.Type = PROTO_MESSAGETIP_TYPE.PROTO_MESSAGETIP_TYPE_EXP;
-                msg.Exp = new Proto_MessageTip_Exp();
+                msg.Exp = new Proto_ToolTipExp();
                 if (info.Exps[m].Index == -2)
                 {
                     msg.Exp.Type = PROTO_EXP_TYPE.PROTO_EXP_TYPE_PLAYER;
@@ -592,7 +592,7 @@ public class BattleProcesser : ProcesserBase
                     m_AudioFlag = true;
                     msg = new Proto_SC_ToolTip();
                     msg.Type = PROTO_MESSAGETIP_TYPE.PROTO_MESSAGETIP_TYPE_LEVELUP;
-                    msg.Levelup = new Proto_LevelUp();
+                    msg.Levelup = new Proto_ToolTipLevelup();
                     if (info.Exps[m].Index == -2)
                     {
                         msg.Levelup.Type = PROTO_EXP_TYPE.PROTO_EXP_TYPE_PLAYER;
@@ -611,7 +611,7 @@ public class BattleProcesser : ProcesserBase
             {
                 msg = new Proto_SC_ToolTip();
                 msg.Type = PROTO_MESSAGETIP_TYPE.PROTO_MESSAGETIP_TYPE_ITEM;
-                msg.Item = new Proto_MessageTip_Item();
+                msg.Item = new Proto_ToolTipItem();
                 msg.Item.Grano = info.Items[m].Grano;
                 msg.Item.Name = info.Items[m].Name;
                 msg.Item.Num = 1;
@@ -624,7 +624,7 @@ public class BattleProcesser : ProcesserBase
                 {
                     msg = new Proto_SC_ToolTip();
                     msg.Type = PROTO_MESSAGETIP_TYPE.PROTO_MESSAGETIP_TYPE_EXP;
-                    msg.Exp = new Proto_MessageTip_Exp();
+                    msg.Exp = new Proto_ToolTipExp();
                     msg.Exp.Type = PROTO_EXP_TYPE.PROTO_EXP_TYPE_SKILL;
                     msg.Exp.Index = info.Skills[i].Index;
                     msg.Exp.Total = info.Skills[i].Num;
@@ -634,7 +634,7 @@ public class BattleProcesser : ProcesserBase
                         m_AudioFlag = true;
                         msg = new Proto_SC_ToolTip();
                         msg.Type = PROTO_MESSAGETIP_TYPE.PROTO_MESSAGETIP_TYPE_LEVELUP;
-                        msg.Levelup = new Proto_LevelUp();
+                        msg.Levelup = new Proto_ToolTipLevelup();
                         msg.Levelup.Type = PROTO_EXP_TYPE.PROTO_EXP_TYPE_SKILL;
                         msg.Levelup.Index = info.Skills[i].Index;
                         var techs = PlayerDataHolder.magicDatas[info.Skills[i].Index].techs;

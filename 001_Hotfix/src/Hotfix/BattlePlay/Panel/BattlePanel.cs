@@ -303,7 +303,7 @@ public class BattlePanel : UIPanel , IUIGeneral
         if(PlayerDataHolder.GetPlayerFromUid(m_Uid).MonthCardTime - TimeManager.GetServerTime() <= 0)
         {
             string stc = "您尚未开通月卡功能，无法进行战斗加速，是否开通月卡权限?";
-            Manager<ActivityManager>.Instance.ShowActiveMonthCard(activityManager.MonthCardActivationType.BattleAccelerate, stc, () => { 
+            Manager<ActivityManager>.Instance.ShowActiveMonthCard(3, stc, () => { 
               UIManager.GetUIPanel<BackPackPanel>().Close();
             });
             return;

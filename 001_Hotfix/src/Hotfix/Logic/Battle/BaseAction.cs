@@ -1018,7 +1018,7 @@ public abstract class BaseAction
                         
                         if (entry.ChangeAnimatorNo >= 100000)
                         {
-                            defender.RoleData.Char.AnimationId = (uint)entry.ChangeAnimatorNo;
+                            defender.RoleData.Char.AnimationId = (int)entry.ChangeAnimatorNo;
                             defender.Entity.DisplaySys.SetCharacter((uint)entry.ChangeAnimatorNo, 0, 0);
                             defender.RefreshAnimator();
                         }
@@ -1121,7 +1121,7 @@ public abstract class BaseAction
                 //战斗技能改变角色动画 主角战斗技能ID，目前主角和角色共用一套动画ID
                 if (entry.ChangeAnimatorNo >= 100000)
                 {
-                    defender.RoleData.Char.AnimationId = (uint)entry.ChangeAnimatorNo;
+                    defender.RoleData.Char.AnimationId = (int)entry.ChangeAnimatorNo;
                     defender.Entity.DisplaySys.SetCharacter((uint)entry.ChangeAnimatorNo, 0, 0);
                     defender.RefreshAnimator();
                 }

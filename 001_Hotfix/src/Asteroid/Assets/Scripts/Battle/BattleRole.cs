@@ -871,6 +871,14 @@ public class BattleRole : IDisposable, IDescriptor
         SetAlpha(1f);
     }
 
+    /// <summary>
+    /// 闪烁次数
+    /// </summary>
+    public static class ShineType
+    {
+        public const int battle_step1_alpha_time = 3;
+    }
+
     public IEnumerator Shine(int shineTimes)
     {
         if (BattleCommandRunner.runningStatus == RunningStatus.Stop) yield break;
@@ -894,9 +902,15 @@ public class BattleRole : IDisposable, IDescriptor
         Manager<BattleManager>.Instance.BattleLog("Shine 完毕");
     }
 
-    public IEnumerator EchoesMove(Vector3 targetPos, Vector3 dir, float speed, ActionType type = ActionType.Run, bool look = true)
+    public IEnumerator EchoesMove(Vector3 targetPos, Vector3 dir, float speed, ActionType type = ActionType.Run, bool look = true, bool checkWall = false)
     {
         if (BattleCommandRunner.runningStatus == RunningStatus.Stop) yield break;
+
+        if (checkWall)//不移出屏幕
+        {
+            var bounds = MonoSingleton<CameraManager>.instance.MainCamera.OrthographicBounds();
+            targetPos = new Vector3(Mathf.Clamp(targetPos.x, bounds.min.x, bounds.max.x), Mathf.Clamp(targetPos.y, bounds.min.y, bounds.max.y), targetPos.z);
+        }
 
         Manager<BattleManager>.Instance.BattleLog("EchoesMove 开始");
 

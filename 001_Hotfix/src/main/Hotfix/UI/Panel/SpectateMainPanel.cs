@@ -297,7 +297,7 @@ namespace Hotfix
 
         private void OnEvent(BATTLE_WATCH_TYPE_EVENT type, object _obj)
         {
-            if (type == BATTLE_WATCH_TYPE_EVENT.WATCH_BASE)
+            if (type == BATTLE_WATCH_TYPE_EVENT.WATCH_DATA)
             {
                 var info = (Proto_SC_WatchBattle)_obj;
                 if (info.Type == "观战信息")
