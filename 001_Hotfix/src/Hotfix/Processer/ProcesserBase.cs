@@ -3,11 +3,11 @@
 /// </summary>
 public abstract class ProcesserBase
 {
-    protected GameManagerHotfix gameManager { get; private set; }
+    protected GameManagerHotfix MGameManagerHotfix { get; private set; }
 
     protected ProcesserBase(GameManagerHotfix gameManagerHotfix)
     {
-        gameManager = gameManagerHotfix;
+        MGameManagerHotfix = gameManagerHotfix;
         gameManagerHotfix.RegisterProcesser(this);
     }
 

@@ -1,3 +1,4 @@
+using cfg;
 using cfg.Other;
 using Hotfix.Core;
 using System.Collections.Generic;
@@ -195,7 +196,7 @@ public class DownloadResPanel : UIPanel, IUIGeneral
         m_Obj_Btns.SetActive(true);
         m_Sld_Status.value = state.CurProgress;
         m_Txt_Status.text = (state.CurProgress * 100).ToString("F2") + "%";
-        if (state.State == EInnerUpdateState.StandBy || state.State == EInnerUpdateState.PauseDownLoading)
+        if (state.State == EInnerUpdateState.WaitDownLoad || state.State == EInnerUpdateState.PauseDownLoading)
         {
             m_Btn_Start.Title.text = "开始下载";
             m_Btn_Start.gameObject.SetActive(true);

@@ -32,6 +32,14 @@ public class TMPOcclusionShowEffect : MonoBehaviour
         this.outlineOnly = outlineOnly;
     }
 
+    /// <summary>
+    /// 文字物体移动或变化后重新取要绘制的文字
+    /// </summary>
+    public void RefreshRenderCmd()
+    {
+        text = GetComponent<TMP_Text>();
+    }
+
     private void OnDestroy()
     {
         curCamera = null;

@@ -238,6 +238,7 @@ public class RoleManager : Manager<RoleManager>
         var msg = NetManager.ReadMsg<Proto_SC_Palette>(data);
         var palNumber = msg.Palnumber;
         var frameCnt = msg.FrameCnt;
+        Palette.SetCurrent(palNumber);
     }
 
 

@@ -704,7 +704,7 @@ public class Com_ChatMiniPC : UIChild, IUIGeneral
         m_Com_DownloadBtn.m_Img_Slid.fillAmount = state.CurProgress;
         m_Com_DownloadBtn.m_Img_Pause.gameObject.SetActive(false);
         m_Com_DownloadBtn.m_Img_Play.gameObject.SetActive(true);
-        if (state.State == EInnerUpdateState.Prepare ||
+        if (state.State == EInnerUpdateState.DownLoading ||
            state.State == EInnerUpdateState.PauseDownLoading)
         {
             m_Com_DownloadBtn.m_Img_Pause.gameObject.SetActive(true);

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// 循环列表：Load(数量)后为每个数据项准备一个格子（克隆模板格子）并通过OnCellValid(序号, 格子)让调用方填充；
 /// 模板是content下的第一个子节点，没有时按OnCellValid里绑定的导出UI生成空白格子
 /// </summary>
-public class LoopGridScroll : MonoBehaviour
+public class LoopGridScroll : MonoBehaviour, IDestroy
 {
     public Action<int, GameObject> OnCellValid;
 

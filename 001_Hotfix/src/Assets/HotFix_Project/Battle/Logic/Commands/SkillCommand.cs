@@ -120,7 +120,7 @@ public class SkillCommand : BattleCommandBase
 					EntryInfo infoEntry = new EntryInfo();
 					infoEntry.index = getIntNum(this.subCmdArr[++subCmdIndex]);
                     actionRoleSet.Add(infoEntry.index);
-                    infoEntry.name = NetworkUtils.UStr(this.subCmdArr[++subCmdIndex]);
+                    infoEntry.name = NetworkUtils.UnEscapeString(this.subCmdArr[++subCmdIndex]);
 					infoEntry.baseimageNo = getIntNum(this.subCmdArr[++subCmdIndex]);
 					infoEntry.lv = getIntNum(this.subCmdArr[++subCmdIndex]);
 					infoEntry.hp = getIntNum(this.subCmdArr[++subCmdIndex]);

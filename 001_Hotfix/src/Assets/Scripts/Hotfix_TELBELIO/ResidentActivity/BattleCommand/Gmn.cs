@@ -27,7 +27,7 @@ public class Gmn : BattleCommandBase
 
             seNo = int.Parse(subCmdArr[++subCmdIndex]);
             bgNo = int.Parse(subCmdArr[++subCmdIndex]);
-            name = NetworkUtils.UStr(subCmdArr[++subCmdIndex]);
+            name = NetworkUtils.UnEscapeString(subCmdArr[++subCmdIndex]);
             baseimageNo = int.Parse(subCmdArr[++subCmdIndex]);
             lv = int.Parse(subCmdArr[++subCmdIndex]);
             hp = int.Parse(subCmdArr[++subCmdIndex]);

@@ -725,7 +725,7 @@ public class Com_ChatMini : UIChild, IUIGeneral
         m_Com_DownloadBtn.m_Img_Slid.fillAmount = state.CurProgress;
         m_Com_DownloadBtn.m_Img_Pause.gameObject.SetActive(false);
         m_Com_DownloadBtn.m_Img_Play.gameObject.SetActive(true);
-        if (state.State == EInnerUpdateState.Downloading || state.State == EInnerUpdateState.PauseDownLoading)
+        if (state.State == EInnerUpdateState.DownLoading || state.State == EInnerUpdateState.PauseDownLoading)
         {
             m_Com_DownloadBtn.m_Img_Pause.gameObject.SetActive(true);
             m_Com_DownloadBtn.m_Img_Play.gameObject.SetActive(false);
