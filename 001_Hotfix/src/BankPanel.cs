@@ -303,7 +303,7 @@ public class BankPanel : UIPanel,IUIGeneral
         }
         //仓库最大格子
         int bankItemTotal = 0;
-        if (bankType == BANK_TYPE.PERSON_BANK)
+        if (bankType == BANK_TYPE.PERSONAL_BANK)
         {
             TbRoleBankBaseConfig config = Manager<ConfigManager>.Instance.GetTbRoleBankBaseConfig();
             bankItemTotal = config.ITEMPOOLMAX;
@@ -349,7 +349,7 @@ public class BankPanel : UIPanel,IUIGeneral
 
         //初始化标题
         string title = "";
-        if (bankType == BANK_TYPE.PERSON_BANK)
+        if (bankType == BANK_TYPE.PERSONAL_BANK)
         {
             m_Btn_tidyBank.gameObject.SetActive(true);
             m_Btn_takeOutItem.transform.rectTransform().anchoredPosition = new Vector2(134f, -248f);
@@ -383,7 +383,7 @@ public class BankPanel : UIPanel,IUIGeneral
         RefreshPet(m_Uid);
 
         Dictionary<string, Proto_SC_Bank> dataDic = null;
-        if (bankType == BANK_TYPE.PERSON_BANK)
+        if (bankType == BANK_TYPE.PERSONAL_BANK)
         {
             dataDic = Manager<RoleManager>.Instance.GetBankDataByUid(uid);
             if (dataDic == null)
@@ -629,7 +629,7 @@ public class BankPanel : UIPanel,IUIGeneral
                 }
                 else
                 {
-                    if ((bankType == BANK_TYPE.ACCOUNT_BANK && (!item.data.Flg.HasFlag(PROTO_ITEM_FLAG.PROTO_ITEM_FLAG_LOGOUT_PASS) && !item.data.Flg.HasFlag(PROTO_ITEM_FLAG.PROTO_ITEM_FLAG_DICE_PASS) && item.data.Type != 60)) || (bankType == BANK_TYPE.PERSON_BANK &&  (!item.data.Flg.HasFlag(PROTO_ITEM_FLAG.PROTO_ITEM_FLAG_LOGOUT_PASS) && item.data.Type != 60)))
+                    if ((bankType == BANK_TYPE.ACCOUNT_BANK && (!item.data.Flg.HasFlag(PROTO_ITEM_FLAG.PROTO_ITEM_FLAG_LOGOUT_PASS) && !item.data.Flg.HasFlag(PROTO_ITEM_FLAG.PROTO_ITEM_FLAG_DICE_PASS) && item.data.Type != 60)) || (bankType == BANK_TYPE.PERSONAL_BANK &&  (!item.data.Flg.HasFlag(PROTO_ITEM_FLAG.PROTO_ITEM_FLAG_LOGOUT_PASS) && item.data.Type != 60)))
                     {
                         backpackItemBtnList[index].m_Obj_Select.SetActive(true);
                         multipleBackList.Add(index);
@@ -666,7 +666,7 @@ public class BankPanel : UIPanel,IUIGeneral
         }
         else if (selectedSaveItem != -1)//选中了道具
         {
-            if (bankType == BANK_TYPE.PERSON_BANK)//个人仓库取出 
+            if (bankType == BANK_TYPE.PERSONAL_BANK)//个人仓库取出 
             {
                 OnClickTakeOutItemBtn();
             }
@@ -675,7 +675,7 @@ public class BankPanel : UIPanel,IUIGeneral
                 Proto_Bank_UpdateItem item = storeItemInfo[selectedSaveItem];
                 if (item.Pile > 1)
                 {
-                    Manager<NotifyManager>.Instance.ShowSelectNum("请选择要取出的数量", "取出物品", "取出数量：", item.Pile, AccountBankTakeOut, colorMin : "1");
+                    Manager<NotifyManager>.Instance.ShowSelectNum("请选择要取出的数量", "取出物品", "取出数量：", item.Pile, AccountBankTakeOut, defaultNum : "1");
                 }
                 else
                 {
@@ -730,7 +730,7 @@ public class BankPanel : UIPanel,IUIGeneral
 
                 if (item != null && item.useFlag == 1)
                 {
-                    if (bankType == BANK_TYPE.PERSON_BANK && (item.data.Flg.HasFlag(PROTO_ITEM_FLAG.PROTO_ITEM_FLAG_LOGOUT_PASS)))
+                    if (bankType == BANK_TYPE.PERSONAL_BANK && (item.data.Flg.HasFlag(PROTO_ITEM_FLAG.PROTO_ITEM_FLAG_LOGOUT_PASS)))
                     {
                         itemBtn.UseFlag = false;
                     }
@@ -803,7 +803,7 @@ public class BankPanel : UIPanel,IUIGeneral
 
     private void RefreshUI(Proto_SC_Bank info)
     {
-        if (bankType == BANK_TYPE.PERSON_BANK)
+        if (bankType == BANK_TYPE.PERSONAL_BANK)
         {
             if (info.KUid != m_Uid)
             {
@@ -846,7 +846,7 @@ public class BankPanel : UIPanel,IUIGeneral
         }
         else if (info.Type == "宠物信息")//点击宠物显示宠物属性
         {
-            if (bankType == BANK_TYPE.PERSON_BANK)
+            if (bankType == BANK_TYPE.PERSONAL_BANK)
             {
                 Manager<PetManager>.Instance.ShowPet(info.PetInfo, Vector2.zero);
             }
@@ -885,7 +885,7 @@ public class BankPanel : UIPanel,IUIGeneral
                     petStoreBtnList.Add(itemTog);
                 }
 
-                if (bankType == BANK_TYPE.PERSON_BANK)
+                if (bankType == BANK_TYPE.PERSONAL_BANK)
                 {
                     itemTog.SetData(info.UpdatePet[index].Pet, delegate (object obj) {
                         OnClickPet(0, index);
@@ -913,7 +913,7 @@ public class BankPanel : UIPanel,IUIGeneral
         }
         else if (info.Type == "更新道具详细信息")
         {
-            if (bankType == BANK_TYPE.PERSON_BANK)
+            if (bankType == BANK_TYPE.PERSONAL_BANK)
             {
                 InitItemInfo(0, info.ItemDetail);
             }
@@ -1087,7 +1087,7 @@ public class BankPanel : UIPanel,IUIGeneral
                     return;
                 }
             }
-            if (bankType == BANK_TYPE.PERSON_BANK && item.data.Flg.HasFlag(PROTO_ITEM_FLAG.PROTO_ITEM_FLAG_LOGOUT_PASS))
+            if (bankType == BANK_TYPE.PERSONAL_BANK && item.data.Flg.HasFlag(PROTO_ITEM_FLAG.PROTO_ITEM_FLAG_LOGOUT_PASS))
             {
                 Manager<NotifyManager>.Instance.Tip("这个道具不能存银行哦！");
                 return;
@@ -1128,7 +1128,7 @@ public class BankPanel : UIPanel,IUIGeneral
             }
 
             Proto_Bank_UpdateItem item = storeItemInfo[index];
-            if (bankType == BANK_TYPE.PERSON_BANK)
+            if (bankType == BANK_TYPE.PERSONAL_BANK)
             {
                 List<int> list = new List<int>
                 { item.Index };
@@ -1139,7 +1139,7 @@ public class BankPanel : UIPanel,IUIGeneral
             {
                 if (item.Pile > 1)
                 {
-                    Manager<NotifyManager>.Instance.ShowSelectNum("请选择要取出的数量", "取出物品", "取出数量：", item.Pile, AccountBankTakeOut, colorMin : "1");
+                    Manager<NotifyManager>.Instance.ShowSelectNum("请选择要取出的数量", "取出物品", "取出数量：", item.Pile, AccountBankTakeOut, defaultNum : "1");
                 }
                 else
                 {

@@ -745,7 +745,7 @@ public class ItemManager : Manager<ItemManager>
             panel.Open(baseEquip, equiped, OpenFrom, _callback);
         }
     }
-    public void ShowTradePanel(Proto_ItemData item, TradeData tradeData, bool buy)
+    public void ShowTradePanel(Proto_ItemData item, TradeData tradeData, bool buy = false)
     {
         ItemInfoData itemInfoData = new ItemInfoData();
         itemInfoData.info = item;

@@ -78,13 +78,13 @@ public class Com_StoreItem : IUIGeneral
 			this.m_Txt_Name.text = info.Pet.Name;
 			this.m_Txt_UnName.text = info.Pet.Name;
 		}
-		PROTO_CURRENCY currency = (info.PricType == 0) ? PROTO_CURRENCY.PROTO_CURRENCY_GOLD : PROTO_CURRENCY.PROTO_CURRENCY_COUPONS;
+		PROTO_CURRENCY currency = (info.PricType == 0) ? PROTO_CURRENCY.PROTO_CURRENCY_GOLD : PROTO_CURRENCY.PROTO_CURRENCY_COINS;
 		this.m_Com_Money.collector.gameObject.SetActive(false);
 		this.m_Com_Money.SetStoreItemData(PlayerDataHolder.SelectPlayerUid, currency, info.Pric);
 		this.m_Com_Money.collector.gameObject.SetActive(true);
 	}
 
-	public void SetShopItemData(Proto_ShopItemData info, PROTO_CURRENCY moneyType, string uid, int classIndex)
+	public void SetShopItemData(Proto_ShopItemData info, PROTO_CURRENCY moneyType, string uid, int classIndex = 0)
 	{
 		int price;
 		if (info == null)
@@ -264,7 +264,7 @@ public class Com_StoreItem : IUIGeneral
 				Manager<PetManager>.Instance.ShowPet(info.Pet, default(Vector2), PET_INFO_CLICK_TYPE.NONE, null, null);
 			});
 		}
-		PROTO_CURRENCY moneyType = (info.PricType == 0) ? PROTO_CURRENCY.PROTO_CURRENCY_NONE : PROTO_CURRENCY.PROTO_CURRENCY_COUPONS;
+		PROTO_CURRENCY moneyType = (info.PricType == 0) ? PROTO_CURRENCY.PROTO_CURRENCY_GOLD : PROTO_CURRENCY.PROTO_CURRENCY_COINS;
 		this.m_Com_Money.collector.gameObject.SetActive(false);
 		this.m_Com_Money.SetData(PlayerDataHolder.MainPlayerUid, moneyType, info.Pric, true, "#77C200", "#FF7E56");
 		this.m_Com_Money.collector.gameObject.SetActive(true);

@@ -741,7 +741,7 @@ public class PetManager : Manager<PetManager>
         }
     }
 
-    public void ShowPetTrade(Proto_PetInfo info, TradeData tradeData, bool buy)
+    public void ShowPetTrade(Proto_PetInfo info, TradeData tradeData, bool buy = false)
     {
         PetInfoData data = new PetInfoData();
         data.info = info;

@@ -310,7 +310,7 @@ public class FamilyStoreChildPanel : UIChild, IUIGeneral
     {
         m_Info = obj as Proto_SC_Shop;
         m_Uid = m_Info.KUid;
-        if (type == SHOP_TYPE_EVENT.NORMAL)
+        if (type == SHOP_TYPE_EVENT.REFRESH)
         {
             commodityList = m_Info.Items.ToList();
         }

@@ -1078,7 +1078,7 @@ public class ActivityManager : Manager<ActivityManager>
 		}
 	}
 
-	public void SendBlindboxDraw(string type, string uid, List<int> ints, List<int> boxIndexs = null)
+	public void SendBlindboxDraw(string type, string uid, List<int> ints = null, List<int> boxIndexs = null)
 	{
 		Proto_CS_BlindBox proto_CS_BlindBox = new Proto_CS_BlindBox();
 		proto_CS_BlindBox.Type = type;

@@ -116,7 +116,7 @@ public class Com_ExchangeItem : IUIGeneral
         set { m_Obj_Selected.SetActive(value); }
     }
 
-    public void ShowType(string name, int totleNum, cfg.Trade.TradeSubTypeConfig config)
+    public void ShowType(string name, int totleNum, cfg.Trade.TradeSubTypeConfig config = null)
     {
         this.m_TotleNum = totleNum;
         m_Obj_Empty.SetActive(false);

@@ -1,3 +1,4 @@
+using PKSG;
 using System;
 using System.Collections.Generic;
 using Hotfix.Core;
@@ -677,7 +678,7 @@ public class StallPanel : UIPanel, IUIGeneral
             OnClickClose();
         });
 
-        m_Com_Mulit.Init(OnChangeUid, skipSelectUID: true);
+        m_Com_Mulit.Init(OnChangeUid);
 
         RefreshUI(m_Info);
 

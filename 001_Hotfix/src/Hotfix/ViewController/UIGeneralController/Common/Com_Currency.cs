@@ -72,12 +72,12 @@ public class Com_Currency : IUIGeneral
 
     private void OnClickCrystalCallback()
     {
-        Manager<RoleManager>.Instance.ShowMoneyTips(PROTO_CURRENCY.PROTO_CURRENCY_CRYSTAL, m_Btn_Crystal.transform.rectTransform());
+        Manager<RoleManager>.Instance.ShowMoneyTips(PROTO_CURRENCY.PROTO_CURRENCY_CRYSTAL, m_Btn_Crystal.transform.rectTransform(), 0, 0, Vector2.up);
     }
 
     private void OnClickMagicCoreCallback()
     {
-        Manager<RoleManager>.Instance.ShowMoneyTips(PROTO_CURRENCY.PROTO_CURRENCY_MAGIC_CORE, m_Btn_MagicCore.transform.rectTransform());
+        Manager<RoleManager>.Instance.ShowMoneyTips(PROTO_CURRENCY.PROTO_CURRENCY_MAGIC_CORE, m_Btn_MagicCore.transform.rectTransform(), 0, 0, Vector2.up);
     }
 
     private void OnClickIntegralCallback()

@@ -358,7 +358,7 @@ public class StallCheckPanel : UIPanel, IUIGeneral
     {
         switch (type)
         {
-            case STALLTYPE.QUERY:
+            case STALLTYPE.CHECK_OTHER_STALL:
                 //刷新摊位。。
                 Proto_SC_Street info = obj as Proto_SC_Street;
                 RefreshUI(info);

@@ -107,7 +107,7 @@ public partial class Com_OfflineTradeRecord
             commodityPetors.SetData(itemData);
             commodityPetors.button.onClick.AddListener(() =>
             {
-                Manager<ItemManager>.Instance.ShowItem(itemData);
+                Manager<ItemManager>.Instance.ShowItem(itemData, Vector2.zero, new Vector2(0.5f, 0.5f), new Vector2(0.5f, 0.5f));
             });
         }
         //显示宠物信息
@@ -125,7 +125,7 @@ public partial class Com_OfflineTradeRecord
             commodityPetors.SetData(petData);
             commodityPetors.button.onClick.AddListener(() =>
             {
-                Manager<PetManager>.Instance.ShowPet(petData);
+                Manager<PetManager>.Instance.ShowPet(petData, Vector2.zero);
             });
         }
         //货币

@@ -409,7 +409,7 @@ public class BlindboxWarehousePanel : UIPanel, IUIGeneral
             if (m_ItemDatas.ContainsKey(itemIndex))
             {
                 var itemData = m_ItemDatas[itemIndex];
-                elem.SetData(itemData, canClick: true, checkActivity: false, canTakeOut: true);
+                elem.SetData(itemData);
                 elem.m_Button.onClick.AddListener(() =>
                 {
                     if (!multiChose)

@@ -290,7 +290,7 @@ public void ClearGeneralObjects() {
     /// <param name="max">最大可购买数量</param>
     /// <param name="ShowAppaisal">是否显示能力</param>
     /// <param name="startNum">初始显示购买数量</param>
-    public void SetData(Proto_ItemData info, Action<int> callback, int max = 0, bool ShowAppaisal = true, int startNum = 1) {
+    public void SetData(Proto_ItemData info, Action<int> callback = null, int max = 0, bool ShowAppaisal = true, int startNum = 1) {
         if(max == 0) {
             maxNum = info.Pile;
         }
@@ -325,7 +325,7 @@ public void ClearGeneralObjects() {
 			strFlag += "登出消失 ";
 		}
 
-		if (strFlag.IsNullOrEmpty() == false)
+		if (string.IsNullOrEmpty(strFlag) == false)
 		{
 			m_Txt_dropDescrib.text = strFlag;
 			m_Txt_dropDescrib.gameObject.SetActive(true);
@@ -336,7 +336,7 @@ public void ClearGeneralObjects() {
 		}
 
 		//宝石宝珠
-		if (info.Jewelry.IsNullOrEmpty())
+		if (string.IsNullOrEmpty(info.Jewelry))
 		{
 			m_Txt_dropJewelry.gameObject.SetActive(false);
 		}
@@ -598,7 +598,7 @@ public void ClearGeneralObjects() {
 			strFlag += "登出消失 ";
 		}
 
-		if (strFlag.IsNullOrEmpty() == false)
+		if (string.IsNullOrEmpty(strFlag) == false)
 		{
 			m_Txt_dropDescrib.text = strFlag;
 			m_Txt_dropDescrib.gameObject.SetActive(true);

@@ -2,6 +2,7 @@ using cfg;
 using DG.Tweening;
 using Hotfix;
 using Hotfix.Core;
+using PKSG;
 using System.Collections.Generic;
 using System;
 using TMPro;
