@@ -1,4 +1,5 @@
 using Hotfix.Core;
+using PKSG;
 using Proto;
 using System;
 using UnityEngine;

@@ -335,7 +335,7 @@ public partial class NPCStorePanel
         priceType = (PROTO_CURRENCY)m_Info.Currency;
         m_Obj_StoreBox.SetActive(true);
         m_Obj_SellBox.SetActive(false);
-        switch (m_Info.Type)
+        switch ((PROTO_SHOP_TYPE)m_Info.Type)
         {
             case PROTO_SHOP_TYPE.PROTO_SHOP_TYPE_BUY:
                 m_Txt_Title.text = "商  店";
@@ -508,7 +508,7 @@ public partial class NPCStorePanel
     private string m_Uid;
     private void ShowRight(int index)
     {
-        switch (m_Info.Type)
+        switch ((PROTO_SHOP_TYPE)m_Info.Type)
         {
             case PROTO_SHOP_TYPE.PROTO_SHOP_TYPE_BUY:
                 m_Obj_Right_Empty.SetActive(false);
@@ -614,7 +614,7 @@ public partial class NPCStorePanel
     }
     private void ShowCommodityList(int id, int index)
     {
-        switch (m_Info.Type)
+        switch ((PROTO_SHOP_TYPE)m_Info.Type)
         {
             case PROTO_SHOP_TYPE.PROTO_SHOP_TYPE_BUY:
                 var commodity = m_Info.Buys[index];
@@ -637,7 +637,7 @@ public partial class NPCStorePanel
     private void RefreshCurr(int num)
     {
         itemNum = num;
-        switch (m_Info.Type)
+        switch ((PROTO_SHOP_TYPE)m_Info.Type)
         {
             case PROTO_SHOP_TYPE.PROTO_SHOP_TYPE_BUY:
                 m_Com_BuyMoney.SetData(PlayerDataHolder.MainPlayerUid, priceType, itemNum * price, true, "#77C200", "#FF7E56");
