@@ -320,7 +320,7 @@ public class PetManager : Manager<PetManager>
         for (int i = 0; i < msg.Pets.Count; i++)
         {
             Proto_PetData temp = msg.Pets[i];
-            switch (temp.Type)
+            switch ((PROTO_PET_TYPE)temp.Type)
             {
                 case PROTO_PET_TYPE.PROTO_PET_TYPE_ID:
                     pet.data.Id = temp.Pet.Id;
@@ -680,7 +680,7 @@ public class PetManager : Manager<PetManager>
     /// <param name="type">点击事件类型</param>
     /// <param name="_callback">点击按钮回调</param>
     /// <param name="_hidecallback">隐藏物品回调</param>
-    public void ShowPet(Proto_PetInfo info, Vector2 anchoredPosition, PET_INFO_CLICK_TYPE type = PET_INFO_CLICK_TYPE.NONE, Action<PET_INFO_CLICK_TYPE, int> _callback = null, Action _hidecallback = null)
+    public void ShowPet(Proto_PetInfo info, Vector2 anchoredPosition = default, PET_INFO_CLICK_TYPE type = PET_INFO_CLICK_TYPE.NONE, Action<PET_INFO_CLICK_TYPE, int> _callback = null, Action _hidecallback = null)
     {
         PetInfoData data = new PetInfoData();
         data.info = info;
@@ -707,7 +707,7 @@ public class PetManager : Manager<PetManager>
     /// <param name="type">点击事件类型</param>
     /// <param name="_callback">点击按钮回调</param>
     /// <param name="_hidecallback">隐藏物品回调</param>
-    public void ShowPet(PetData info, Vector2 anchoredPosition, PET_INFO_CLICK_TYPE type = PET_INFO_CLICK_TYPE.NONE, Action<PET_INFO_CLICK_TYPE, int> _callback = null, Action _hidecallback = null)
+    public void ShowPet(PetData info, Vector2 anchoredPosition = default, PET_INFO_CLICK_TYPE type = PET_INFO_CLICK_TYPE.NONE, Action<PET_INFO_CLICK_TYPE, int> _callback = null, Action _hidecallback = null)
     {
 
         PetInfoData data = new PetInfoData();
@@ -741,7 +741,7 @@ public class PetManager : Manager<PetManager>
         }
     }
 
-    public void ShowPetTrade(Proto_PetInfo info, TradeData tradeData, bool buy)
+    public void ShowPetTrade(Proto_PetInfo info, TradeData tradeData, bool buy = false)
     {
         PetInfoData data = new PetInfoData();
         data.info = info;

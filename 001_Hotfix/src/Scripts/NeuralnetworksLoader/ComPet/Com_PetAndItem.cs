@@ -182,7 +182,7 @@ public class Com_PetAndItem : IUIGeneral
             m_Com_Money1.collector.gameObject.SetActive(false);
             m_Com_Item.collector.gameObject.SetActive(true);
             m_Com_Item.SetDataById(info.Id, info.Count, false, false, true);
-            button.onClick.AddListener(() => { Manager<ItemManager>.Instance.ShowItemTemplate(info.Id); });
+            button.onClick.AddListener(() => { Manager<ItemManager>.Instance.ShowItemTemplate(info.Id, Vector2.zero, new Vector2(0.5f, 0.5f), new Vector2(0.5f, 0.5f), new Vector2(0.5f, 0.5f)); });
         }
         else if (info.Type == 2)
         {

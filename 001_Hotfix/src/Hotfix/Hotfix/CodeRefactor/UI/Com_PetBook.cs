@@ -352,7 +352,7 @@ public class Com_PetBook: IUIGeneral
 		// -------------------++ 绑定宠物的事件注册 ++---------------------
 
 		// 从管理器中注册进入宠物界面事件
-		_EventHandle = Manager<PetManager>.Instance.OnEvent.Add<PET_TYPE_EVENT, object>(OnEvent);
+		_EventHandle = Manager<PetManager>.Instance.OnEvent.Add(OnEvent);
 
 		// -------------------++ 属性提示 ++---------------------
 
@@ -792,7 +792,7 @@ public class Com_PetBook: IUIGeneral
 	{
 		switch (type)
 		{
-			case PET_TYPE_EVENT.BOOKUNLOCK: // 有宠物解锁了,刷新目前的解锁状态
+			case PET_TYPE_EVENT.BOOK: // 有宠物解锁了,刷新目前的解锁状态
 				var _proto = _obj as Proto_SC_PetBook;
 				if (_proto.KUid != m_Uid)
 				{

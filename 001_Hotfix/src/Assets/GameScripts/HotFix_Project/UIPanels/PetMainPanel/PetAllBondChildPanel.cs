@@ -338,7 +338,7 @@ public class PetAllBondChildPanel : UIChild, IUIGeneral
 	{
 		switch (type)
 		{
-			case PET_TYPE_EVENT.OnPetBook_SC:
+			case PET_TYPE_EVENT.BOOK:
 				var ee = _obj as Proto_SC_PetBook;
 				if (ee.KUid != m_Uid && ee.Type != "发送宠物图鉴列表")
                 {

@@ -440,7 +440,7 @@ public class PetMainPanel : UIPanel, IUIGeneral
             Manager<NotifyManager>.Instance.ShowChangeName("请输入宠物名", "名字更改", string.IsNullOrEmpty(m_CurrentPet.data.FreeName) ? m_CurrentPet.data.Name : m_CurrentPet.data.FreeName, (string name) =>
             {
                 Manager<PetManager>.Instance.SendChangePetName(m_Uid, m_CurrentPet.data.Index, name);
-            }, cfg.Common.ChangeNameData.ChangeNameType.Pet);
+            }, ChangeNameData.ChangeNameType.Pet);
         });
         for (int i = 0; i < m_TabToggles.Length; i++)
         {
