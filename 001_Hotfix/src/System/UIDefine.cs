@@ -153,6 +153,9 @@ public enum EUIRepelGroup
     Middle_Bottom = 128,
     Right_Bottom = 256,
     ALL = 511,
+    BOUNTYOFFERED = 512,
+    EQUIPPED = 1024,
+    SecondPop = 2048,
 }
 
 public enum EnumEventType
@@ -183,6 +186,7 @@ public enum FontStyleColor
     Red = 2,
     Yellow = 3,
     Orange = 4,
+    White = 5,
 }
 
 public struct EasterEggStruct
