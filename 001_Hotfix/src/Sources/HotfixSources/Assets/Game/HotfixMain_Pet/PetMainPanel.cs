@@ -440,7 +440,7 @@ public class PetMainPanel : UIPanel, IUIGeneral
             Manager<NotifyManager>.Instance.ShowChangeName("请输入宠物名", "名字更改", string.IsNullOrEmpty(m_CurrentPet.data.FreeName) ? m_CurrentPet.data.Name : m_CurrentPet.data.FreeName, (string name) =>
             {
                 Manager<PetManager>.Instance.SendChangePetName(m_Uid, m_CurrentPet.data.Index, name);
-            }, cfg.Common.ChangeNameData.ChangeNameType.Pet);
+            }, ChangeNameData.ChangeNameType.Pet);
         });
         for (int i = 0; i < m_TabToggles.Length; i++)
         {
@@ -827,7 +827,7 @@ public class PetMainPanel : UIPanel, IUIGeneral
         {
             OnClickSecurityCallback(info.data.LockStatus, info.data.Index);
         });
-        m_Txt_Rate.text = Utils.CommonUtils.FormatNumToSpriteNum(info.data.Power);
+        m_Txt_Rate.text = CommonUtils.FormatNumToSpriteNum(info.data.Power);
         m_Txt_Loyalty.text = info.data.Ai.ToString();
         m_Com_Race.SetData(info.data.Tribe);
         SetPetAttr(info.data.Fire, info.data.Earth, info.data.Water, info.data.Wind);
