@@ -1,4 +1,5 @@
 using Hotfix.Core;
+using PKSG;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;

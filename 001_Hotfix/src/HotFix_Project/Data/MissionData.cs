@@ -276,7 +276,7 @@ public static class MissionDataHolder
                 }
                 else
                 {
-                    md.taskstatus = isStart ? MissionStatus.processing : MissionStatus.NoStart;
+                    md.taskstatus = isStart ? MissionStatus.Started : MissionStatus.NotStart;
                     md.times = 2000;
                 }
 

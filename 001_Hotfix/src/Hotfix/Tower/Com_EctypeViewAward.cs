@@ -9,6 +9,7 @@ public class Com_EctypeViewAward : IUIGeneral
 	public const string RESPATH = "assets/res/prefabs/ui/panels/towerectypepanel/com_ectypeviewaward.prefab";
     private readonly int itemPerPage = 6;
     #region public
+    public ReferenceCollector collector = null;
     public TextMeshProUGUI m_Txt_Title = null;
     public ScrollRect m_Rollv_AwardPage = null;
     public Com_AwardList m_Com_AwardList = null;

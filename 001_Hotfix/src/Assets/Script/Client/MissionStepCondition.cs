@@ -52,6 +52,22 @@ public class MissionStepCondition
     {
         interpreter.SetFunction(name, function);
     }
+
+    // 匿名方法不能直接转成Delegate，按参数个数给出带类型的重载
+    public static void RegisterFunction<T1, TResult>(string name, Func<T1, TResult> function)
+    {
+        RegisterFunction(name, (Delegate)function);
+    }
+
+    public static void RegisterFunction<T1, T2, TResult>(string name, Func<T1, T2, TResult> function)
+    {
+        RegisterFunction(name, (Delegate)function);
+    }
+
+    public static void RegisterFunction<T1, T2, T3, TResult>(string name, Func<T1, T2, T3, TResult> function)
+    {
+        RegisterFunction(name, (Delegate)function);
+    }
     
     /// <summary>
     /// 清除所有已注册的变量和函数。

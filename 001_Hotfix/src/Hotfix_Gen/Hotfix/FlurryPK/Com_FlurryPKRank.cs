@@ -107,7 +107,7 @@ public class Com_FlurryPKRank : IUIGeneral
 
     private void OnEvent(PVP_ACTIVITY_TYPE type, object obj)
     {
-        if(type == PVP_ACTIVITY_TYPE.FLURRY_PK)
+        if(type == PVP_ACTIVITY_TYPE.Flurry_PK)
         {
             m_Info = obj as Proto_SC_FlurryPkRank;
             if (m_Info.MatchEndtime <= 0)

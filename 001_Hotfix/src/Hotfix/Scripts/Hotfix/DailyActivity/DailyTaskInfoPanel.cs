@@ -170,7 +170,7 @@ public partial class DailyTaskInfoPanel : UIPanel, IUIGeneral
                 com.SetDataById(awardsData[i].Id, awardsData[i].Count, false, false, true);
                 com.m_Button.onClick.AddListener(() =>
                 {
-                    Manager<ItemManager>.Instance.ShowItemTemplate(awardsData[index].Id, new Vector2(409, -74));
+                    Manager<ItemManager>.Instance.ShowItemTemplate(awardsData[index].Id, new Vector2(409, -74), new Vector2(0.5f, 0.5f), new Vector2(0.5f, 0.5f), new Vector2(0.5f, 0.5f));
                 });
             }
             else if (awardsData[i].Type == 3)

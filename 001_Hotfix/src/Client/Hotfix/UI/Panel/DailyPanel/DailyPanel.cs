@@ -169,7 +169,7 @@ public class DailyPanel : UIPanel, IUIGeneral
     {
         switch (type)
         {
-            case ACTIVITY_TYPE_EVENT.REFRICH:
+            case ACTIVITY_TYPE_EVENT.DAILY_EXPAND:
                 RefreshUi((Proto_SC_DailyExpand)_obj);
                 break;
         }

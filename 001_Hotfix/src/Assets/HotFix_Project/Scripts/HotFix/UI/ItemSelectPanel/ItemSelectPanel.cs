@@ -100,6 +100,10 @@ public class ItemSelectPanel : UIPanel, IUIGeneral
     private bool m_HideCallbackFlag;
     private Com_Item[] m_ComItems;
     private bool m_isChangeBtnName = false;
+    public void Open(string uid, string btnname, Action<int> _callback, Func<int, bool> _conditioncallback)
+    {
+        Open(uid, btnname, _callback, _conditioncallback, Vector2.zero, new Vector2(0.5f, 0.5f), new Vector2(0.5f, 0.5f));
+    }
     public void Open(string uid, string btnname, Action<int> _callback, Func<int, bool> _conditioncallback, Vector2 anchoredPosition, Vector2 anchorMin, Vector2 anchorMax, int index = -1, bool isequip = false
         ,bool ischangeBtnName = true, Action _hidecallback = null)
     {
