@@ -257,7 +257,7 @@ public class TaskManager : Manager<TaskManager>
             {
                 int collectionLevel = 0;
                 string uid = MissionDataHolder.EventsUid;
-                Dictionary<string, Proto_SC_AREA> dic = Manager<CollectionManager>.Instance.AreaInfos;
+                Dictionary<string, Cscmsg.Proto_SC_AREA> dic = Manager<CollectionManager>.Instance.AreaInfos;
                 if (dic.ContainsKey(uid))
                 {
                     collectionLevel = dic[uid].Level[index];
