@@ -250,7 +250,7 @@ public class NotifyManager: Manager<NotifyManager>
         UIManager.GetUIPanel<SelectNumPanel>().Open(data);
     }
 
-    public void ShowBuyItemPanel(string title, PROTO_CURRENCY currType, int currNum, int itemNum, System.Action _callback, Proto_ItemData itemdata, Proto_PetInfo petdata, bool showAppaisal = true, string txtBtnSubmit = "", string txtBtnCancel = "")
+    public void ShowBuyItemPanel(string title, PROTO_CURRENCY currType, int currNum, int itemNum, System.Action _callback, Proto_ItemData itemdata, Proto_PetInfo petdata = null, bool showAppaisal = true, string txtBtnSubmit = "", string txtBtnCancel = "")
     {
         BuyItemData data = new BuyItemData();
 
