@@ -1066,7 +1066,7 @@ public class CollectionPanel : UIPanel, IUIGeneral
 
 	void OnClickAddAreaTime()
 	{
-		Manager<RoleManager>.Instance.SendCurrencyExchange(m_Uid, "获取信息", PROTO_CURRENCY.PROTO_CURRENCY_AREA_TIME);
+		Manager<RoleManager>.Instance.SendCurrencyExchange(m_Uid, "获取信息", PROTO_CURRENCY.PROTO_CURRENCY_AREA_TIME, 0);
 	}
 
 	void OnClickDelItem(int index)
