@@ -1,0 +1,171 @@
+using cfg;
+using Google.Protobuf.Collections;
+using System.Collections.Generic;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+using Proto;
+
+public class HeadBoxChildPanel : UIChild, IUIGeneral
+{
+    public const string RESPATH = "assets/res/prefabs/ui/panels/effectspanel/headboxchildpanel.prefab";
+
+    public ReferenceCollector collector;
+    public LoopGridScroll m_GRoll_ScrollView;
+    public Com_HeadBoxItem m_Com_HeadBoxItem;
+    public Image m_Img_HeadBox;
+    public TextMeshProUGUI m_Txt_HeadBoxName;
+    public TextMeshProUGUI m_Txt_HeadBoxDetial;
+    public TextMeshProUGUI m_Txt_HeadBoxObtain;
+    public CustomButton m_Btn_HeadBoxSubmit;
+
+    private string m_Uid;
+    private Proto_SC_Frame m_Info;
+    private Dictionary<int, Com_HeadBoxItem> m_ItemDic;
+    private List<Proto_FrameData> m_InfoList;
+    private int selectIndex = -1;
+
+    private PlayerData m_playerData;
+
+    private int m_firstId;
+
+    public string GetResPath() => RESPATH;
+
+    public void InitGeneralObjects(GameObject collectorObj)
+    {
+        var collector = collectorObj.GetComponent<ReferenceCollector>();
+        if (collector != null) InitGeneralObjects(collector);
+    }
+
+    public void InitGeneralObjects(ReferenceCollector collector)
+    {
+        this.collector = collector;
+
+        var objs = collector.ReferenceMap;
+        m_GRoll_ScrollView = objs[0] as LoopGridScroll;
+        m_Com_HeadBoxItem = new Com_HeadBoxItem();
+        m_Com_HeadBoxItem.InitGeneralObjects(objs[1] as ExportUI);
+        m_Img_HeadBox = objs[2] as Image;
+        m_Txt_HeadBoxName = objs[3] as TextMeshProUGUI;
+        m_Txt_HeadBoxDetial = objs[4] as TextMeshProUGUI;
+        m_Txt_HeadBoxObtain = objs[5] as TextMeshProUGUI;
+        m_Btn_HeadBoxSubmit = objs[6] as CustomButton;
+    }
+
+    public void ClearGeneralObjects()
+    {
+        collector = null;
+        m_GRoll_ScrollView = null;
+        m_Com_HeadBoxItem.ClearGeneralObjects();
+        m_Com_HeadBoxItem = null;
+        m_Img_HeadBox = null;
+        m_Txt_HeadBoxName = null;
+        m_Txt_HeadBoxDetial = null;
+        m_Txt_HeadBoxObtain = null;
+        m_Btn_HeadBoxSubmit = null;
+    }
+
+    public void Open(UIBase ui, Transform trans, string uid, Proto_SC_Frame info)
+    {
+        m_Uid = uid;
+        m_Info = info;
+        m_InfoList = new List<Proto_FrameData>(m_Info.Data);
+        Open(ui, trans);
+    }
+
+
+    protected override void OnShow()
+    {
+        m_Btn_HeadBoxSubmit.onClick.AddListener(OnClickHeadBoxCallback);
+
+        m_ItemDic = new Dictionary<int, Com_HeadBoxItem>();
+        m_GRoll_ScrollView.OnCellValid = OnCellValidCallback;
+
+        RefreshUI();
+    }
+
+    protected override void OnDestroy()
+    {
+        foreach (var item in m_ItemDic)
+        {
+            item.Value.ClearGeneralObjects();
+        }
+        m_ItemDic.Clear();
+        m_ItemDic = null;
+
+        m_playerData = null;
+    }
+
+    public void RefreshUI(string uid, Proto_SC_Frame info)
+    {
+        m_Uid = uid;
+        m_Info = info;
+        m_InfoList = new List<Proto_FrameData>(m_Info.Data);
+        RefreshUI();
+    }
+
+    private void RefreshUI()
+    {
+        m_playerData = PlayerDataHolder.GetPlayerFromUid(m_Uid);
+        m_GRoll_ScrollView.Load(m_InfoList.Count);
+        Timer.AddFrameInvoke(1, OnFrameCallback);
+    }
+
+    private void OnFrameCallback()
+    {
+        m_ItemDic[m_firstId].m_Button.onClick?.Invoke();
+    }
+
+    private void OnCellValidCallback(int rIndex, GameObject rObj)
+    {
+        var id = rObj.GetInstanceID();
+        if (!m_ItemDic.ContainsKey(id))
+        {
+            var item = new Com_HeadBoxItem();
+            item.InitGeneralObjects(rObj);
+            m_ItemDic.Add(id, item);
+        }
+
+        var dataId = m_InfoList[rIndex];
+        m_ItemDic[id].SetData(dataId, rIndex, m_Uid, OnClickItemCallabck);
+        m_ItemDic[id].SetSelect(rIndex == selectIndex);
+        if (rIndex == 0) m_firstId = id;
+    }
+
+    private void OnClickItemCallabck(int index)
+    {
+        selectIndex = index;
+        foreach (var item in m_ItemDic.Values)
+        {
+            item.SetSelect(item.Index == index);
+        }
+
+        var tid = m_InfoList[selectIndex];
+        m_Img_HeadBox.LoadSpriteFromProject("assets/res/art/ui/atlastex/CommonIconResource/headbox_" + tid.Image + ".png");
+        m_Txt_HeadBoxName.text = tid.Name;
+        m_Txt_HeadBoxDetial.text = tid.Buff;
+        m_Txt_HeadBoxObtain.text = "获取路径：" + tid.Desc;
+
+        if (m_playerData.headID != tid.Id)
+        {
+            m_Btn_HeadBoxSubmit.SetNormal();
+            m_Btn_HeadBoxSubmit.Title.text = "使用";
+        }
+        else
+        {
+            m_Btn_HeadBoxSubmit.SetGray();
+            m_Btn_HeadBoxSubmit.Title.text = "已使用";
+        }
+    }
+
+    private void OnClickHeadBoxCallback()
+    {
+        if (PlayerDataHolder.GetPlayerFromUid(m_Uid).headID != m_InfoList[selectIndex].Id) {
+            Manager<SkinManager>.Instance.SendFrame("使用头像框",m_Uid, m_InfoList[selectIndex].Id);
+        }
+        else
+        {
+            Manager<NotifyManager>.Instance.Tip("正在使用!", false);
+        }
+    }
+}
