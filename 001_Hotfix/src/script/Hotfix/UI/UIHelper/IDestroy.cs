@@ -1,5 +1,5 @@
 /// <summary>
-/// 预制体上需要随MPrefab销毁一起清理的组件：MPrefab销毁前对其子节点上的每个IDestroy调用Destroy
+/// 预制体上需要在预制体销毁前清理的组件（MPrefab销毁时对其下所有实现者调用Destroy）
 /// </summary>
 public interface IDestroy
 {
