@@ -1,5 +1,5 @@
 // Stand-in for UniRx (UniRx): Unit, the schedulers, Observable.FromCoroutine/Timer/Interval/EveryUpdate/Start,
-// ObserveOnMainThread, DoOnError, Subscribe and AddTo — run on the Player's frames by MainThreadDispatcher.
+// ObserveOnMainThread, SelectMany (a coroutine after each value), DoOnError, Subscribe and AddTo — run on the Player's frames by MainThreadDispatcher.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -203,6 +203,32 @@ namespace UniRx
                     ex => MainThreadDispatcher.Post(() => { if (!cancel.disposed) observer.OnError(ex); }),
                     () => MainThreadDispatcher.Post(() => { if (!cancel.disposed) observer.OnCompleted(); })));
                 return new Cancel(() => { cancel.Dispose(); inner.Dispose(); });
+            });
+        }
+
+        /// <summary>For each value of the source runs the coroutine and passes its end on (as Unit); completes
+        /// when the source and every run have ended.</summary>
+        public static IObservable<Unit> SelectMany<T>(this IObservable<T> source, Func<IEnumerator> coroutine)
+        {
+            return new AnonymousObservable<Unit>(observer =>
+            {
+                var cancel = new Cancel();
+                var inners = new List<IDisposable>();
+                int running = 0;
+                bool sourceDone = false;
+                void tryComplete() { if (sourceDone && running == 0 && !cancel.disposed) observer.OnCompleted(); }
+                var outer = source.Subscribe(new Observer<T>(
+                    _ =>
+                    {
+                        running++;
+                        inners.Add(FromCoroutine(coroutine).Subscribe(new Observer<Unit>(
+                            u => { if (!cancel.disposed) observer.OnNext(u); },
+                            ex => { if (!cancel.disposed) observer.OnError(ex); },
+                            () => { running--; tryComplete(); })));
+                    },
+                    ex => { if (!cancel.disposed) observer.OnError(ex); },
+                    () => { sourceDone = true; tryComplete(); }));
+                return new Cancel(() => { cancel.Dispose(); outer.Dispose(); foreach (var d in inners) d.Dispose(); });
             });
         }
 

@@ -110,7 +110,9 @@ namespace UnityEngine
         {
             lock (s_Ids) { if (!s_Ids.TryGetValue(name, out int id)) s_Ids[name] = id = s_Ids.Count + 1; return id; }
         }
-        public static void SetGlobalColor(string name, Color value) { }
+        static readonly Dictionary<int, Color> s_GlobalColors = new Dictionary<int, Color>();
+        public static void SetGlobalColor(string name, Color value) => SetGlobalColor(PropertyToID(name), value);
+        public static void SetGlobalColor(int nameID, Color value) { lock (s_GlobalColors) s_GlobalColors[nameID] = value; }
         internal static string NameOf(int id) { lock (s_Ids) foreach (var kv in s_Ids) if (kv.Value == id) return kv.Key; return "#" + id; }
     }
 

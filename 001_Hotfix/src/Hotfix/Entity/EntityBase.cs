@@ -183,9 +183,9 @@ public abstract class EntityBase : ECSEntityMono, IPool, IDescriptor
             trigger.RemoveMouseDownCallBack(onMouseDown);
             trigger = null;
         }
-        m_OnPositionChange.Clear();
-        m_OnLocationCenterChange.Clear();
-        m_OnLocationChange.Clear();
+        m_OnPositionChange.Clean();
+        m_OnLocationCenterChange.Clean();
+        m_OnLocationChange.Clean();
     }
 }
 

@@ -10,4 +10,13 @@ public static class CameraExtension
         float height = camera.orthographicSize * 2f;
         return new Bounds(camera.transform.position, new Vector3(height * camera.aspect, height, 0f));
     }
+
+    /// <summary>
+    /// 世界坐标是否在相机视野内
+    /// </summary>
+    public static bool ContainsWorldPosition(this Camera camera, Vector3 worldPosition)
+    {
+        Vector3 viewport = camera.WorldToViewportPoint(worldPosition);
+        return viewport.x >= 0f && viewport.x <= 1f && viewport.y >= 0f && viewport.y <= 1f;
+    }
 }

@@ -33,11 +33,14 @@ namespace Hotfix.Core
             return Pop<T>() ?? new T();
         }
 
-        public void Push(object obj)
+        /// <summary>
+        /// 回收对象，返回是否放进了池中（放进池的对象由调用方清理后等待复用）
+        /// </summary>
+        public bool Push(object obj)
         {
             if (obj == null)
             {
-                return;
+                return false;
             }
             Stack<object> pool;
             if (!pools.TryGetValue(obj.GetType(), out pool))
@@ -46,6 +49,7 @@ namespace Hotfix.Core
                 pools.Add(obj.GetType(), pool);
             }
             pool.Push(obj);
+            return true;
         }
     }
 }
