@@ -1,3 +1,4 @@
+using Hotfix.Core;
 using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
