@@ -401,7 +401,7 @@ public class ItemManager : Manager<ItemManager>
             var panel = UIManager.GetUIPanel<SelectPanel>();
             if (panel.eUIState != EUIState.Opened)
             {
-                panel.Open(SELECTPANEL_OPEN_FROM.BACK, sc);
+                panel.Open(SELECTPANEL_OPEN_FROM.BACKPACK, sc);
                 return;
             }
             OnEvent.Dispatch(ITEM_TYPE_EVENT.CHOSE_USE_ITEM_TARGET, sc);

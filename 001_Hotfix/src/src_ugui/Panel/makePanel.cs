@@ -434,7 +434,7 @@ public partial class makePanel : UIPanel
             item.InitGeneralObjects(rObj);
             m_ItemList.Add(insID, item);
         }
-        item.SetDataById(itemData[index].MakeId);
+        item.SetDataById(itemData[index].MakeId, 1);
         item.IsNameFlag = true;
         item.m_Txt_Name.text = Manager<ItemManager>.Instance.ItemDic[itemData[index].MakeId].Secretname;
         item.m_Button.onClick.RemoveAllListeners();

@@ -52,7 +52,7 @@ public enum ROLE_TYPE_EVENT
 
 public enum SELECTPANEL_OPEN_FROM
 {
-    BACK,
+    BACKPACK,
     PLAYERINFO,
 }
 
