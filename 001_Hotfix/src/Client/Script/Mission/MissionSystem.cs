@@ -8,7 +8,7 @@ public class MissionSystem : MonoSingleton<MissionSystem>
     }
 
     private static System.Action<bool, EWalkError> OnTaskRunCallback;
-    public static void TaskMoveTo(MapPoint targetPoint, System.Action<bool, EWalkError> _callback)
+    public static void TaskMoveTo(MapPoint targetPoint, System.Action<bool, EWalkError> _callback = null)
     {
         var playerData = PlayerDataHolder.playerData;
         if (playerData.gmMode != 999)

@@ -1,3 +1,4 @@
+using cfg;
 using cfg.Other;
 using Hotfix.Core;
 using System.Collections.Generic;

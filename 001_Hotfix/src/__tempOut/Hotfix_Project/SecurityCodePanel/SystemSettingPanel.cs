@@ -829,7 +829,7 @@ public class SystemSettingPanel : UIPanel, IUIGeneral
 
 	private void OnClickBackRegistrationCallback()
 	{
-		UIManager.GetUIPanel<SecurityCodePanel>().Open(m_Uid, 1, showSkip: false);
+		UIManager.GetUIPanel<SecurityCodePanel>().Open(m_Uid, 1);
 	}
 
 	private void OnClickLockScreeenCallback()

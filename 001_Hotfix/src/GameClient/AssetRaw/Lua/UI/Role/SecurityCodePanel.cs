@@ -82,7 +82,7 @@ public const string RESPATH = "assets/res/prefabs/ui/panels/securitycode/securit
     /// <summary>
     /// 打开界面
     /// </summary>
-    public void Open(string uid, int type, bool isPet,int haveIndex = 0)
+    public void Open(string uid, int type, bool isPet = false,int haveIndex = 0)
     {
         this.m_uid = uid;
         this.m_haveIndex = haveIndex;

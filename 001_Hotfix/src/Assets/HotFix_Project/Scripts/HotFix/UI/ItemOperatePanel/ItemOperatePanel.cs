@@ -89,9 +89,9 @@ public class ItemOperatePanel : UIPanel, IUIGeneral
         m_Btn_Cancel.onClick.AddListener(Close);
 
         m_Btn_Add.SetClickListener(OnClickAdd);
-        m_Btn_Add.SetLongPressListener(OnClickAdd, 99999999u, 0.02f);
+        m_Btn_Add.SetLongPressListener(OnClickAdd, 99999999, 0.02f);
         m_Btn_Cut.SetClickListener(OnClickCnt);
-        m_Btn_Cut.SetLongPressListener(OnClickCnt, 99999999u, 0.02f);
+        m_Btn_Cut.SetLongPressListener(OnClickCnt, 99999999, 0.02f);
         m_Btn_Submit.onClick.AddListener(OnClickSubmit);
 
         m_Sld_Num.minValue = 1;
