@@ -185,7 +185,7 @@ public class DownloadResPanel : UIPanel, IUIGeneral
         var rewardItemCfg = Manager<ConfigManager>.Instance.GetTbCommonRewardConfig().GetOrDefault(1).Award[signInt];
         if(rewardItemCfg.Type == 1)
         {
-            Manager<ItemManager>.Instance.ShowItemTemplate(rewardItemCfg.Id);
+            Manager<ItemManager>.Instance.ShowItemTemplate(rewardItemCfg.Id, Vector2.zero, new Vector2(0.5f, 0.5f), new Vector2(0.5f, 0.5f), new Vector2(0.5f, 0.5f));
         }
     }
 
