@@ -165,6 +165,48 @@ public class CoreTests
         Assert.Equal(EUIState.Destroy, stacked.eUIState);
     }
 
+    // opening notices (ShareNoticePanel, NewYearNotice) share a queue group
+    private class NoticePanel : TestPanel
+    {
+        public NoticePanel() : base(EUIRepelType.None, EUIRepelType.None, 0) { eUIQueueGroup = EUIQueueGroup.OpeningPop; }
+    }
+
+    private class OtherNoticePanel : NoticePanel { }
+
+    [Fact]
+    public void PanelsOfOneQueueGroupOpenOneAfterAnother()
+    {
+        UIManager.Init();
+        var first = UIManager.GetUIPanel<NoticePanel>();
+        var second = UIManager.GetUIPanel<OtherNoticePanel>();
+        first.Open();
+        RunUntil(() => first.eUIState == EUIState.Open);
+        second.Open();
+        EngineLoop.RunFrame();
+        EngineLoop.RunFrame();
+        Assert.Equal(EUIState.Destroy, second.eUIState);
+
+        first.Close();
+        RunUntil(() => second.eUIState == EUIState.Open);
+        second.Close();
+        Assert.Equal(1, second.shows);
+    }
+
+    [Fact]
+    public void ADelayedActionRunsAfterItsSecondsUnlessItsHandleIsDisposedFirst()
+    {
+        // CharacterEffectManager disposes the pending hide of the talk effect when the talk starts again
+        int ran = 0, cancelled = 0;
+        CommonUtils.DelaySecondDoAction(0.5f, () => ran++, true);
+        var pending = CommonUtils.DelaySecondDoAction(0.5f, () => cancelled++);
+        EngineLoop.RunFrame(0.3f);
+        Assert.Equal(0, ran);
+        pending.Dispose();
+        EngineLoop.RunFrame(0.3f);
+        Assert.Equal(1, ran);
+        Assert.Equal(0, cancelled);
+    }
+
     [Fact]
     public void AMissingPrefabOpensOnABlankLayoutThatTheGeneratedBindingFills()
     {
