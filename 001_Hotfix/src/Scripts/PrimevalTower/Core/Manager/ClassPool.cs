@@ -33,11 +33,14 @@ namespace Hotfix.Core
             return Pop<T>() ?? new T();
         }
 
-        public void Push(object obj)
+        /// <summary>
+        /// 放回池中；返回是否收下(收下的对象由调用方清理后复用，没收下的由调用方销毁)
+        /// </summary>
+        public bool Push(object obj)
         {
             if (obj == null)
             {
-                return;
+                return false;
             }
             Stack<object> pool;
             if (!pools.TryGetValue(obj.GetType(), out pool))
@@ -46,6 +49,7 @@ namespace Hotfix.Core
                 pools.Add(obj.GetType(), pool);
             }
             pool.Push(obj);
+            return true;
         }
     }
 }
