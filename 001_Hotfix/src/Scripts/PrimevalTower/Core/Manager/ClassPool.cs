@@ -34,7 +34,7 @@ namespace Hotfix.Core
         }
 
         /// <summary>
-        /// 放回池中；返回是否收下(收下的对象由调用方清理后复用，没收下的由调用方销毁)
+        /// 回收对象，返回是否放进了池中（放进池的对象由调用方清理后等待复用）
         /// </summary>
         public bool Push(object obj)
         {
