@@ -120,7 +120,7 @@ public class HoleChildPanel : UIChild, IUIGeneral
         var isOutline = EntityFactory.GetPlayerAniMatConfig((int)m_playerData.animationDataID,out matPath);
         objHoleAnimSys.SetCharacter(m_playerData.animationDataID, 0, 0,matPath);
         objHoleAnimSys.SetOutline(isOutline);
-        objHoleAnimSys.PlayIdle(Direction.Down_SouthEast);
+        objHoleAnimSys.PlayIdle(Direction.Down);
         m_GRoll_ScrollView.Load(m_InfoList.Count, 0);
         Timer.AddFrameInvoke(1, OnFrameCallback);
     }
