@@ -1,10 +1,71 @@
+using System;
 using System.Collections.Generic;
+using System.Reflection;
+using Google.Protobuf;
+using PKSG;
 using UnityEngine;
 using Xunit;
 
-// The map and movement: the path finder of one map (FastAStar) as MapManager and PathFinder use it.
+// The map and movement: the path finder of one map (FastAStar) as MapManager and PathFinder use it;
+// the map's coordinates; the role's values as the server's messages change them.
+[Collection("Game")]
 public class WorldTests
 {
+    /// <summary>A server message handed to the handler registered for it, as NetManager does with what the client reads.</summary>
+    private static void Receive(LSSPROTO id, IMessage msg)
+    {
+        typeof(NetManager).GetMethod("receiveMsg", BindingFlags.Instance | BindingFlags.NonPublic)
+            .Invoke(Manager<NetManager>.Instance, new object[] { (short)id, msg.ToByteArray() });
+    }
+
+    // job: see the role's info — the server's player update sets each value that its type names, and tells the screens
+    [Fact]
+    public void PlayerUpdateSetsTheValuesItsTypesNameAndTellsTheScreens()
+    {
+        Manager<RoleManager>.Instance.Init();
+        const string uid = "world-role";
+        var player = PlayerDataHolder.GetPlayerFromUid(uid);
+        player.hp = 1;
+        player.gold = 7;
+        var update = new Proto_SC_UpdatePlayer { KUid = uid };
+        update.Players.Add(new Proto_PlayerUpdate { Type = PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_HP, Hp = 120, Gold = 999 });
+        update.Players.Add(new Proto_PlayerUpdate { Type = PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_NAME, Name = "Kuro" });
+        update.Players.Add(new Proto_PlayerUpdate { Type = PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_EXP, Exp = 1L << 40 });
+        string told = null;
+        Action<string> listener = u => told = u;
+        PlayerDataHolder.OnPlayerDataChanged += listener;
+        try
+        {
+            Receive(LSSPROTO.LSSPROTO_UPDATE_PLAYER_FUNC, update);
+        }
+        finally
+        {
+            PlayerDataHolder.OnPlayerDataChanged -= listener;
+        }
+
+        Assert.Equal(120, player.hp);
+        Assert.Equal("Kuro", player.name);
+        Assert.Equal(1L << 40, player.exp);
+        Assert.Equal(7, player.gold);   // the HP entry carries a gold value, but only its type's value is taken
+        Assert.Equal(uid, told);
+    }
+
+    [Fact]
+    public void MapCellsAndWorldPositionsConvertBothWays()
+    {
+        // x runs to the upper right, y to the lower right, each a half tile
+        Assert.Equal(new Vector2(0.64f, 0f), MapManager.LocationToWorldPos(1, 1));
+        Assert.Equal(new Vector2(0.32f, -0.24f), MapManager.LocationToWorldPos(0, 1));
+        foreach (var cell in new[] { new Vector2Int(0, 0), new Vector2Int(37, 5), new Vector2Int(3, 120), new Vector2Int(250, 250) })
+        {
+            Assert.Equal(cell, MapManager.WorldPosToLocation(MapManager.LocationToWorldPos(cell)));
+        }
+        // a point off the cell's centre belongs to the nearest cell
+        Assert.Equal(new Vector2Int(37, 5), MapManager.WorldPosToLocation(MapManager.LocationToWorldPos(37, 5) + new Vector2(0.1f, 0.05f)));
+        // the lower on the screen, the nearer
+        Assert.True(MapManager.GetLocationDepth(0, 1) < MapManager.GetLocationDepth(1, 0));
+    }
+
     /// <summary>A map from rows of text ('.' walkable, '#' wall, 'W' warp), row y = line y, column x = char x.</summary>
     private static FastAStar Map(params string[] rows)
     {
