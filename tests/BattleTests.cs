@@ -1,0 +1,60 @@
+using System.Collections.Generic;
+using System.Reflection;
+using Xunit;
+
+// Battle (issue 12): the round's command string as BattleCommandRunner reads it, and the rule that orders the round.
+[Collection("Game")]
+public class BattleTests
+{
+    private static BattleCommandBase[] Parse(string command)
+    {
+        var runner = new BattleCommandRunner();
+        runner.ParseCommand(command, new Dictionary<int, BattleRole>());
+        var queue = (Queue<BattleCommandBase>)typeof(BattleCommandRunner)
+            .GetField("m_CmdQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(runner);
+        return queue.ToArray();
+    }
+
+    [Fact]
+    public void CommandString_IsReadIntoItsCommandsInOrder_WithHexFields()
+    {
+        var cmds = Parse("M|@R|7|E5|@B|10F5|2006|2007|@I|3|@H|A|@Y");
+        Assert.Equal(new[] { typeof(Cfp), typeof(EQUCommand), typeof(POSCommand), typeof(PNOCommand) }, System.Array.ConvertAll(cmds, c => c.GetType()));
+        var cfp = (Cfp)cmds[0];
+        Assert.Equal(7, cfp.index);
+        Assert.Equal(0xE5, cfp.mp);
+        var equ = (EQUCommand)cmds[1];
+        Assert.Equal(0x10F5, equ.index);
+        Assert.Equal(0x2006u, equ.newimageNo);
+        Assert.Equal(0x2007u, equ.oldimageNo);
+        Assert.Equal(3, ((POSCommand)cmds[2]).index);
+        Assert.Equal(10, ((PNOCommand)cmds[3]).index);
+    }
+
+    [Fact]
+    public void CommandString_NotARound_OrABadCommand_IsLeftOut()
+    {
+        Assert.Empty(Parse("X|@R|7|E5|"));          // only "M" strings are rounds
+        var cmds = Parse("M|@R|zz|1|@I|4|");        // a field that is no hex number drops that command only
+        Assert.Single(cmds);
+        Assert.Equal(4, ((POSCommand)cmds[0]).index);
+    }
+
+    [Fact]
+    public void CommandsOnTheSameRole_PlayInLaterSteps_OthersTogether()
+    {
+        var cmds = Parse("M|@I|5|@H|6|@I|5|");
+        var step = new HashSet<int>();
+        Assert.False(cmds[0].InterfereCheck(step));
+        Assert.False(cmds[1].InterfereCheck(step)); // role 6: same step
+        Assert.True(cmds[2].InterfereCheck(step));  // role 5 again: waits for the next step
+    }
+
+    [Fact]
+    public void BattleFieldAttribute_ShowsItsSprite_NoneForNormal()
+    {
+        Assert.Equal(MapSpriteDefine.SPR_BATTLE_FIRE, DebuffEffectManager.GetPropertySpriteNo(BC_FIELD_FLAG.FIRE));
+        Assert.Equal(MapSpriteDefine.SPR_BATTLE_SILENCE, DebuffEffectManager.GetPropertySpriteNo(BC_FIELD_FLAG.SILENCE));
+        Assert.Equal(0u, DebuffEffectManager.GetPropertySpriteNo(BC_FIELD_FLAG.NORMAL));
+    }
+}
