@@ -66,6 +66,21 @@ public class WorldTests
         Assert.True(MapManager.GetLocationDepth(0, 1) < MapManager.GetLocationDepth(1, 0));
     }
 
+    // the walk faces each step by its cell offset and sends that facing to the server as a letter
+    [Fact]
+    public void EachStepFacesWhereItsCellLiesOnTheScreen()
+    {
+        var letters = "";
+        foreach (Direction dir in Enum.GetValues(typeof(Direction)))
+        {
+            Vector2Int step = DirectionExtension.GetFront(dir);
+            Assert.Equal(dir, step.DiamondVector2IntToDirection());
+            Assert.Equal(dir, MapManager.LocationToWorldPos(step).normalized.Vector2ToDirection());
+            letters += dir.DirectionToChar();
+        }
+        Assert.Equal("abcdefgh", letters);
+    }
+
     /// <summary>A map from rows of text ('.' walkable, '#' wall, 'W' warp), row y = line y, column x = char x.</summary>
     private static FastAStar Map(params string[] rows)
     {
