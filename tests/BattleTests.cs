@@ -57,4 +57,19 @@ public class BattleTests
         Assert.Equal(MapSpriteDefine.SPR_BATTLE_SILENCE, DebuffEffectManager.GetPropertySpriteNo(BC_FIELD_FLAG.SILENCE));
         Assert.Equal(0u, DebuffEffectManager.GetPropertySpriteNo(BC_FIELD_FLAG.NORMAL));
     }
+    [Fact]
+    public void Round_PlaysThroughTheRunner_StepByStep_ToItsEnd()
+    {
+        var runner = new BattleCommandRunner();
+        runner.Init();
+        runner.Run();
+        runner.ParseCommand("M|@I|5|@H|6|@I|5|@G|5|", new Dictionary<int, BattleRole>());
+        int started = 0, completed = 0;
+        runner.OnStarted += () => started++;
+        runner.OnCompleted += () => completed++;
+        UniRx.ObservableExtensions.Subscribe(UniRx.Observable.FromCoroutine(runner.RunProcess));
+        for (int i = 0; i < 10 && completed == 0; i++) UnityEngine.EngineLoop.RunFrame();
+        Assert.Equal(1, started);
+        Assert.Equal(1, completed);
+    }
 }
