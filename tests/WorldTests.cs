@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using Google.Protobuf;
 using PKSG;
@@ -84,6 +85,11 @@ public class WorldTests
     /// <summary>A map from rows of text ('.' walkable, '#' wall, 'W' warp), row y = line y, column x = char x.</summary>
     private static FastAStar Map(params string[] rows)
     {
+        return Map(new FastAStar(), rows);
+    }
+
+    private static FastAStar Map(FastAStar astar, params string[] rows)
+    {
         int w = rows[0].Length, h = rows.Length;
         var hit = new byte[w, h];
         var events = new ushort[w, h];
@@ -96,7 +102,6 @@ public class WorldTests
                 events[x, y] = (ushort)(c == 'W' ? (int)MapEventType.Warp : 0);
             }
         }
-        var astar = new FastAStar();
         astar.InitializePathfinder(w, h, hit, events);
         return astar;
     }
@@ -178,5 +183,76 @@ public class WorldTests
         Assert.Equal(2, astar.FindPath(0, 0, 2, 0).distance);
         astar.validWarpPoint = new Vector2Int(3, 0);
         Assert.Equal(-1, astar.FindPath(0, 0, 2, 0).distance);
+    }
+
+    /// <summary>A square map file (MapData's BMAP layout) from rows of text: '#' is a cell whose event blocks the way.</summary>
+    private static void WriteMapFile(string path, params string[] rows)
+    {
+        Directory.CreateDirectory(Path.GetDirectoryName(path));
+        using (var w = new BinaryWriter(File.Create(path)))
+        {
+            w.Write((int)EMapDatType.BMAP_FLAG);
+            w.Write(new byte[8]);
+            w.Write(rows[0].Length);
+            w.Write(rows.Length);
+            foreach (var row in rows)
+            {
+                foreach (char c in row)
+                {
+                    w.Write((ushort)0);
+                    w.Write(0u);
+                    w.Write((ushort)(c == '#' ? 193 << 8 : 0));
+                }
+            }
+            w.Write(0);
+            w.Write(false);
+        }
+    }
+
+    // job: find a path across warps to a far point — the route to another map goes through the warp that leads there
+    [Fact]
+    public void PathToAnotherMapGoesThroughTheWarpThatLeadsThere()
+    {
+        // the standing map 901 has a warp at (4,1) that leads to (0,0) on map 902
+        Map(MonoSingleton<MapManager>.instance.AStar,
+            ".....",
+            "....W",
+            ".....");
+        string graph = Path.Combine(Path.GetTempPath(), "world_graph_" + Guid.NewGuid().ToString("N") + ".dat");
+        using (var w = new BinaryWriter(File.Create(graph)))
+        {
+            w.Write(2);
+            foreach (var node in new ushort[][] { new ushort[] { 901, 4, 1 }, new ushort[] { 902, 0, 0 } })
+            {
+                foreach (var v in node) w.Write(v);
+            }
+            w.Write(1);   // one warp: node 1 -> node 2 (the graph's keys start at 1)
+            w.Write((ushort)1);
+            w.Write((ushort)2);
+            w.Write(0);
+        }
+        string floor902 = MapManager.GetMapFileNameByFloor(0, PlayerDataHolder.serverNumber, 902);
+        WriteMapFile(floor902,
+            ".....",
+            "...##",
+            "...#.");
+        try
+        {
+            var finder = new PathFinder { graphDataPath = graph };
+            var start = new MapPoint(901, 0, 1);
+
+            var path = finder.GeneratePath(start, new MapPoint(902, 4, 0));
+            Assert.Equal(new[] { start, new MapPoint(901, 4, 1), new MapPoint(902, 0, 0), new MapPoint(902, 4, 0) }, path);
+            Assert.True(finder.CanReach(start, new MapPoint(902, 4, 0)));
+
+            // walled in on the far map, or on a map no warp leads to: no route
+            Assert.Empty(finder.GeneratePath(start, new MapPoint(902, 4, 2)));
+            Assert.Empty(finder.GeneratePath(start, new MapPoint(903, 1, 1)));
+        }
+        finally
+        {
+            File.Delete(graph);
+            File.Delete(floor902);
+        }
     }
 }
