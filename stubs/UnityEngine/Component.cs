@@ -185,8 +185,8 @@ namespace UnityEngine
     // The lifecycle methods of a MonoBehaviour type, found by name the way the engine finds them.
     internal sealed class Messages
     {
-        static readonly Dictionary<Type, Messages> s_Cache = new Dictionary<Type, Messages>();
-        static readonly Dictionary<(Type, string), MethodInfo> s_Find = new Dictionary<(Type, string), MethodInfo>();
+        static readonly System.Collections.Concurrent.ConcurrentDictionary<Type, Messages> s_Cache = new System.Collections.Concurrent.ConcurrentDictionary<Type, Messages>();   // tests start objects from parallel threads
+        static readonly System.Collections.Concurrent.ConcurrentDictionary<(Type, string), MethodInfo> s_Find = new System.Collections.Concurrent.ConcurrentDictionary<(Type, string), MethodInfo>();
         public MethodInfo Awake, OnEnable, Start, Update, FixedUpdate, LateUpdate, OnDisable, OnDestroy,
             OnApplicationQuit, OnTransformParentChanged,
             OnRectTransformDimensionsChange;
