@@ -353,7 +353,13 @@ public static class UIPlaceholder
             }
             if (ins.code == OpCodes.Ldfld || ins.code == OpCodes.Ldflda)
             {
-                lastField = (ins.operand as FieldInfo)?.Name;
+                // m_Com_X.InitGeneralObjects(collector.ReferenceMap[i] as ExportUI)：节点以m_Com_X命名，不以ReferenceMap
+                var loaded = ins.operand as FieldInfo;
+                if (loaded != null && loaded.DeclaringType == typeof(ReferenceCollector))
+                {
+                    continue;
+                }
+                lastField = loaded?.Name;
                 continue;
             }
             if (ins.code != OpCodes.Ldelem_Ref || lastInt < 0)
