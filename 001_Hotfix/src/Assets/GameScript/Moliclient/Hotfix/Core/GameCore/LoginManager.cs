@@ -213,6 +213,8 @@ public class LoginManager : Manager<LoginManager>
             NetworkManager.Client.Close();
             return;
         }
+        // 进入游戏：创建游戏管理器（初始化游戏内管理器、清空上一角色的数据、打开主界面组），再记下角色
+        GameManagerHotfix game = MonoSingleton<GameManagerHotfix>.instance;
         PlayerDataHolder.MainPlayerUid = msg.KUid;
         Manager<NetManager>.Instance.IsClientLogin = true;
         stopwatch.Stop();
