@@ -210,6 +210,8 @@ public class ServerStandIn
                     if (method == "DelRole") answer["deltime"] = "86400";
                     return answer;
                 }
+                case "createPayOrder": // the payment: no order is ever paid here
+                    return Fail("订单未支付");
                 default:
                     return Fail("未知请求:" + method);
             }

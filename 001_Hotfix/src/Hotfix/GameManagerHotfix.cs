@@ -87,6 +87,7 @@ public class GameManagerHotfix : MonoSingleton<GameManagerHotfix>
         Manager<NotifyManager>.Instance.Init();
         Manager<NpcManager>.Instance.Init();
         Manager<PetManager>.Instance.Init();
+        Manager<RechargeManager>.Instance.Init();
         Manager<RedDotManager>.Instance.Init();
         Manager<ShopManager>.Instance.Init();
         Manager<SkillManager>.Instance.Init();

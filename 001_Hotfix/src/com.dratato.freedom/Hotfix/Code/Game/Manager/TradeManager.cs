@@ -60,7 +60,7 @@ public class TradeManager : Manager<TradeManager>
         else 
         {
             var ui = UIManager.GetUIPanel<PlayerTradePanel>();
-            if (ui.eUIState != EUIState.Destroy)
+            if (ui.eUIState == EUIState.Destroy)
             {
                 if (info.Type == "开始交易" && info.KUid == PlayerDataHolder.MainPlayerUid)
                     ui.Open(info);
@@ -192,7 +192,7 @@ public class TradeManager : Manager<TradeManager>
         if (info.Type != "交易记录")
         {
             var ui = UIManager.GetUIPanel<ExchangePanel>();
-            if (ui.eUIState == EUIState.Destroy)
+            if (ui.eUIState != EUIState.Destroy)
             {
                 OnEvent.Dispatch(TradeEvent.Trade_Store, info);
             }
@@ -202,7 +202,7 @@ public class TradeManager : Manager<TradeManager>
         else
         {
             var ui = UIManager.GetUIPanel<ExchangeRecordPanel>();
-            if (ui.eUIState != EUIState.Destroy)
+            if (ui.eUIState == EUIState.Destroy)
                 ui.Open(info);
             else
                 ui.Refresh(info);
@@ -234,7 +234,7 @@ public class TradeManager : Manager<TradeManager>
         if (info.Type == "更新订单") //说明是个人订单更新了
         {
             OfflineTradeBuyPanel ui = UIManager.GetUIPanel<OfflineTradeBuyPanel>();
-            if (ui.eUIState != EUIState.Destroy)
+            if (ui.eUIState == EUIState.Destroy)
                 ui.Open(info.Orders[0], info.KUid);
             else
                 OnEvent.Dispatch(TradeEvent.Offline_Trade, info.Orders[0]);
@@ -242,7 +242,7 @@ public class TradeManager : Manager<TradeManager>
         else if (info.Type == "出售列表" || info.Type == "购买列表") //个人订单列表
         {
             OfflineTradeRecordPanel ui = UIManager.GetUIPanel<OfflineTradeRecordPanel>();
-            if (ui.eUIState != EUIState.Destroy)
+            if (ui.eUIState == EUIState.Destroy)
                 ui.Open(info);
             else
                 OnEvent.Dispatch(TradeEvent.Offline_Trade, info);
