@@ -34,6 +34,14 @@ public static class UIPlaceholder
         {
             return CreateUIRoot();
         }
+        if (type == typeof(Material))
+        {
+            return new Material((Shader)null) { name = System.IO.Path.GetFileNameWithoutExtension(path) };
+        }
+        if (type == typeof(UnityEngine.U2D.SpriteAtlas))
+        {
+            return new UnityEngine.U2D.SpriteAtlas { name = System.IO.Path.GetFileNameWithoutExtension(path) };
+        }
         return null;
     }
 
@@ -353,7 +361,13 @@ public static class UIPlaceholder
             }
             if (ins.code == OpCodes.Ldfld || ins.code == OpCodes.Ldflda)
             {
-                lastField = (ins.operand as FieldInfo)?.Name;
+                // m_Com_X.InitGeneralObjects(collector.ReferenceMap[i] as ExportUI)：节点以m_Com_X命名，不以ReferenceMap
+                var loaded = ins.operand as FieldInfo;
+                if (loaded != null && loaded.DeclaringType == typeof(ReferenceCollector))
+                {
+                    continue;
+                }
+                lastField = loaded?.Name;
                 continue;
             }
             if (ins.code != OpCodes.Ldelem_Ref || lastInt < 0)
