@@ -51,6 +51,45 @@ public class WorldTests
         Assert.Equal(uid, told);
     }
 
+    // job: pray — the server's pray data opens the pray screen, and its updates change the points and the count shown
+    [Fact]
+    public void PrayDataOpensThePrayScreenAndItsUpdatesShow()
+    {
+        UIManager.Init();
+        Manager<RoleManager>.Instance.Init();
+        Manager<PetManager>.Instance.Init();
+        PlayerDataHolder.MainPlayerUid = PlayerDataHolder.SelectPlayerUid = "world-pray";
+        // one prayer row: pet 11 of race 2
+        var prayRows = Manager<cfg.ConfigManager>.Instance.GetTbPrayBaseConfig();
+        var prayRow = new cfg.Pet.PrayBaseConfig(new ConfigTableTests.LubanWriter().Int(1).Int(11).Str("力量").Int(10).Buf());
+        prayRows.DataList.Add(prayRow);
+        var pet = new ConfigTableTests.LubanWriter().Str("");
+        for (int i = 0; i < 47; i++) pet.Int(i == 3 ? 2 : 0);
+        Manager<cfg.ConfigManager>.Instance.GetTbCommEnemyBaseConfig().DataMap[11] = new cfg.Pet.EnemyCommBaseConfig(pet.Buf());
+        var data = new Proto_SC_Pray { KUid = "world-pray", Type = "获取数据", Point = 5, PrayNum = 2 };
+        data.PrayInfoMap[11] = new Proto_PrayInfo { PetId = 11, Level = 1 };
+        Receive(LSSPROTO.LSSPROTO_PRAY_FUNC, data);
+        var panel = UIManager.GetUIPanel<PrayPanel>();
+        for (int i = 0; i < 10 && panel.eUIState != EUIState.Open; i++)
+        {
+            EngineLoop.RunFrame();
+        }
+        Assert.Equal(EUIState.Open, panel.eUIState);
+        Assert.Equal("5", panel.m_Txt_UnUsed.text);
+
+        var update = new Proto_SC_Pray { KUid = "world-pray", Type = "更新数据", Point = 4, PrayNum = 3, UpdateData = new Proto_PrayInfo { PetId = 11, Level = 2 } };
+        Receive(LSSPROTO.LSSPROTO_PRAY_FUNC, update);
+        Assert.Equal("4", panel.m_Txt_UnUsed.text);
+        Assert.StartsWith("3/", panel.m_Txt_PrayNum.text);
+
+        // another role's update leaves this screen as it is
+        Receive(LSSPROTO.LSSPROTO_PRAY_FUNC, new Proto_SC_Pray { KUid = "someone-else", Type = "更新数据", Point = 9, UpdateData = new Proto_PrayInfo { PetId = 11 } });
+        Assert.Equal("4", panel.m_Txt_UnUsed.text);
+        panel.Close();
+        prayRows.DataList.Remove(prayRow);
+        Manager<cfg.ConfigManager>.Instance.GetTbCommEnemyBaseConfig().DataMap.Remove(11);
+    }
+
     [Fact]
     public void MapCellsAndWorldPositionsConvertBothWays()
     {
