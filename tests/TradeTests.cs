@@ -140,4 +140,67 @@ public class TradeTests
         }
         panel.Close();
     }
+
+    // job: trade with another player — a request to this player asks to accept; accepting starts it, the server's start opens
+    // the trade panel, and the server's close reaches the open panel
+    [Fact]
+    public void APlayersTradeRequestIsAcceptedAndTheTradeOpensAndCloses()
+    {
+        var applies = new List<ApplyInfo>();
+        var handle = Manager<RoleManager>.Instance.OnEvent.Add((type, obj) => { if (type == ROLE_TYPE_EVENT.APPLY_INFO) applies.Add((ApplyInfo)obj); });
+        try
+        {
+            Receive(LSSPROTO.LSSPROTO_TRADE_FUNC, new Proto_SC_Trade { Type = "请求交易", KUid = "other", Cdkey = "30001" });
+            Assert.Empty(applies);
+            Receive(LSSPROTO.LSSPROTO_TRADE_FUNC, new Proto_SC_Trade { Type = "请求交易", KUid = Uid, Cdkey = "30001", Role = new Proto_PlayerInfo { Uid = "30001" } });
+            Assert.Equal(APPLY_TYPE.TRADE, Assert.Single(applies).m_Type);
+        }
+        finally
+        {
+            Manager<RoleManager>.Instance.OnEvent.Remove(handle);
+        }
+        applies[0].m_ActionSure();
+        var start = Last<Proto_CS_Trade>(LSSPROTO.LSSPROTO_TRADE_FUNC);
+        Assert.Equal(("开始交易", "30001"), (start.Type, start.Id));
+
+        Receive(LSSPROTO.LSSPROTO_TRADE_FUNC, new Proto_SC_Trade { Type = "开始交易", KUid = Uid, Id = "Rival", Cdkey = "30001" });
+        var panel = Opened<PlayerTradePanel>();
+        Receive(LSSPROTO.LSSPROTO_TRADE_FUNC, new Proto_SC_Trade { Type = "关闭交易", KUid = Uid });
+        Assert.Equal(EUIState.Destroy, panel.eUIState);
+    }
+
+    // job: buy from the main store — the store list, then the first tab's goods open the store; buying asks for a choice first
+    [Fact]
+    public void TheStoreOpensOnItsGoodsAndBuysOnlyAChosenOne()
+    {
+        var currencies = Manager<cfg.ConfigManager>.Instance.GetTbCurrencyTypeConfig().DataMap;
+        currencies[7] = new cfg.Currency.CurrencyTypeConfig(new ConfigTableTests.LubanWriter().Int(7).Str("银票").Int(1).Str("").Str("").Int(0).Int(0).Str("").Buf());
+        Manager<ShopManager>.Instance.Open(Uid);
+        Assert.Equal("商店列表", Last<Proto_CS_Shop>(LSSPROTO.LSSPROTO_SHOP_FUNC).Type);
+
+        var list = new Proto_SC_Shop { Type = "商店列表", KUid = Uid, TabIndex = 1 };
+        list.Tabs.Add(new Proto_ShopTabData { Name = "杂货", Index = 1, CurrencyType = 1 });
+        Receive(LSSPROTO.LSSPROTO_SHOP_FUNC, list);
+        var ask = Last<Proto_CS_Shop>(LSSPROTO.LSSPROTO_SHOP_FUNC);
+        Assert.Equal(("商品列表", 1), (ask.Type, ask.TabIndex));
+
+        var goods = new Proto_SC_Shop { Type = "商品列表", KUid = Uid, TabIndex = 1 };
+        var good = new Proto_ShopItemData { Index = 4, Price = 10 };
+        good.Item.Add(new Proto_AwardData { Tp = 3, Id = 7, Count = 100 });
+        goods.Items.Add(good);
+        Receive(LSSPROTO.LSSPROTO_SHOP_FUNC, goods);
+        var panel = Opened<StoreMainPanel>();
+        panel.m_Btn_Buy.onClick.Invoke();
+        Assert.DoesNotContain(Sent(), f => f.id == LSSPROTO.LSSPROTO_SHOP_FUNC);
+
+        var cell = panel.m_GRoll_itemList.GetComponentsInChildren<UnityEngine.UI.Toggle>()[0];
+        cell.isOn = true;
+        panel.m_Btn_Buy.onClick.Invoke();
+        var confirm = Opened<BuyItemPanel>();
+        confirm.m_Btn_confirm.onClick.Invoke();
+        var buy = Last<Proto_CS_Shop>(LSSPROTO.LSSPROTO_SHOP_FUNC);
+        Assert.Equal(("购买商品", 1, 4, 1), (buy.Type, buy.TabIndex, buy.Infos.Index, buy.Infos.Num));
+        panel.Close();
+        currencies.Remove(7);
+    }
 }

@@ -6,5 +6,5 @@ public enum TradeEvent
     Player_Trade,
     Offline_Trade,
     Trade_Store,
-    TradeEvent_Refresh,
+    TradeEvent_Refresh = Player_Trade, // the player trade panel listens under this name for what TradeManager sends as Player_Trade
 }
