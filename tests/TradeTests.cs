@@ -63,6 +63,14 @@ public class TradeTests
         return port;
     }
 
+    /// <summary>A currency's row (CurrencyTypeConfig) while the test runs; removed by the returned action.</summary>
+    private static Action Currency(int id, string name)
+    {
+        var map = Manager<cfg.ConfigManager>.Instance.GetTbCurrencyTypeConfig().DataMap;
+        map[id] = new cfg.Currency.CurrencyTypeConfig(new ConfigTableTests.LubanWriter().Int(id).Str(name).Int(1).Str("").Str("").Int(0).Int(0).Str("").Buf());
+        return () => map.Remove(id);
+    }
+
     private static void RunUntil(Func<bool> done, int maxFrames = 10)
     {
         for (int i = 0; i < maxFrames && !done(); i++) EngineLoop.RunFrame();
@@ -173,8 +181,7 @@ public class TradeTests
     [Fact]
     public void TheStoreOpensOnItsGoodsAndBuysOnlyAChosenOne()
     {
-        var currencies = Manager<cfg.ConfigManager>.Instance.GetTbCurrencyTypeConfig().DataMap;
-        currencies[7] = new cfg.Currency.CurrencyTypeConfig(new ConfigTableTests.LubanWriter().Int(7).Str("银票").Int(1).Str("").Str("").Int(0).Int(0).Str("").Buf());
+        var removeCurrency = Currency(7, "银票");
         Manager<ShopManager>.Instance.Open(Uid);
         Assert.Equal("商店列表", Last<Proto_CS_Shop>(LSSPROTO.LSSPROTO_SHOP_FUNC).Type);
 
@@ -201,6 +208,47 @@ public class TradeTests
         var buy = Last<Proto_CS_Shop>(LSSPROTO.LSSPROTO_SHOP_FUNC);
         Assert.Equal(("购买商品", 1, 4, 1), (buy.Type, buy.TabIndex, buy.Infos.Index, buy.Infos.Num));
         panel.Close();
-        currencies.Remove(7);
+        removeCurrency();
+    }
+
+    // job: buy vigor — the server's offer opens the panel, confirming buys, the next offer refreshes it
+    [Fact]
+    public void VigorIsOfferedBoughtAndRefreshed()
+    {
+        Receive(LSSPROTO.LSSPROTO_VIGOR_FUNC, new Proto_SC_Vigor { KUid = Uid, Vigor = 50, Crystal = 20, Message = "购买50点活力" });
+        var panel = Opened<buyVigorPanel>();
+        Assert.Equal("购买50点活力", panel.m_Txt_Content.text);
+        panel.m_Btn_Confirm.onClick.Invoke();
+        Assert.Equal("购买活力", Last<Proto_CS_Vigor>(LSSPROTO.LSSPROTO_VIGOR_FUNC).Type);
+        Receive(LSSPROTO.LSSPROTO_VIGOR_FUNC, new Proto_SC_Vigor { KUid = Uid, Vigor = 50, Crystal = 40, Message = "再购买50点活力" });
+        Assert.Equal("再购买50点活力", panel.m_Txt_Content.text);
+        panel.Close();
+    }
+
+    // job: exchange currencies — the server's rate opens the panel; the count stays between 1 and what is held
+    [Fact]
+    public void CurrencyExchangeCountsBetweenOneAndTheHeldAmount()
+    {
+        var remove = (Currency(1, "魔币"), Currency(2, "钻石"));
+        try
+        {
+            Receive(LSSPROTO.LSSPROTO_CURRENCY_EXCHANGE_FUNC, new com.proto.game.Proto_SC_CurrencyExchange
+            {
+                KUid = Uid, ExchangedCurrencyType = (PROTO_CURRENCY)1, ExchangedCurrencyAmount = 2, TargetCurrencyType = (PROTO_CURRENCY)2, RateDescribe = "1:100",
+            });
+            var panel = Opened<CurrencyExchangePanel>();
+            Assert.Equal("钻石兑换", panel.m_Txt_Title.text);
+            panel.m_Btn_Cut.OnPointerClick(null);
+            for (int i = 0; i < 3; i++) panel.m_Btn_Add.OnPointerClick(null);
+            panel.m_Btn_Submit.onClick.Invoke();
+            var ask = Last<Proto_CS_CurrencyExchange>(LSSPROTO.LSSPROTO_CURRENCY_EXCHANGE_FUNC);
+            Assert.Equal(("兑换货币", (PROTO_CURRENCY)2, 2), (ask.Type, ask.CurrencyType, ask.ExchangeAmount));
+            Assert.Equal(EUIState.Destroy, panel.eUIState);
+        }
+        finally
+        {
+            remove.Item1();
+            remove.Item2();
+        }
     }
 }
