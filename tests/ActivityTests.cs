@@ -1,5 +1,9 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using Elravex.Client;
+using Google.Protobuf;
 using UnityEngine;
 using Xunit;
 
@@ -7,6 +11,212 @@ using Xunit;
 [Collection("Game")]
 public class ActivityTests
 {
+    /// <summary>A server message handed to the handler registered for it, as NetManager does with what the client reads.</summary>
+    private static void Receive(LSSPROTO id, IMessage msg)
+    {
+        typeof(NetManager).GetMethod("receiveMsg", BindingFlags.Instance | BindingFlags.NonPublic)
+            .Invoke(Manager<NetManager>.Instance, new object[] { (short)id, msg.ToByteArray() });
+    }
+
+    /// <summary>The messages of one id that the client has queued for the server (NetManager.SendMessage).</summary>
+    private static List<T> Sent<T>(LSSPROTO id) where T : IMessage<T>, new()
+    {
+        var queue = (List<byte[]>)typeof(NetworkClient).GetField("m_SendQueue", BindingFlags.Instance | BindingFlags.NonPublic)
+            .GetValue(NetworkManager.Client);
+        var found = new List<T>();
+        var reader = new FrameReader();
+        foreach (var frame in queue.ToArray())
+        {
+            reader.Feed(frame, frame.Length, (msgId, body) =>
+            {
+                if (msgId == (short)id) found.Add(new MessageParser<T>(() => new T()).ParseFrom(body));
+            });
+        }
+        return found;
+    }
+
+    private static void RunUntil(Func<bool> done, int maxFrames = 10)
+    {
+        for (int i = 0; i < maxFrames && !done(); i++) EngineLoop.RunFrame();
+        Assert.True(done());
+    }
+
+    private static void InitManagers()
+    {
+        if (string.IsNullOrEmpty(PlayerDataHolder.MainPlayerUid)) PlayerDataHolder.MainPlayerUid = "act-role";
+        UIManager.Init();
+        Manager<NetManager>.Instance.Init();
+        Manager<RoleManager>.Instance.Init();
+        Manager<TeamManager>.Instance.Init();
+        Manager<NotifyManager>.Instance.Init();
+        Manager<RedDotManager>.Instance.Init();
+        Manager<ActivityManager>.Instance.Init();
+        Manager<BountyOfferedManager>.Instance.Init();
+        Manager<PVPActivityManager>.Instance.Init();
+    }
+
+    // job: open the activity screen — the list asked for, the first activity's info asked for, the screen opened on it
+    [Fact]
+    public void OpeningActivitiesAsksForTheListThenTheFirstActivityAndOpensTheScreen()
+    {
+        InitManagers();
+        var manager = Manager<ActivityManager>.Instance;
+        manager.activeListInfo = null;
+        int before = Sent<Proto_CS_Activity>(LSSPROTO.LSSPROTO_ACTIVITY_FUNC).Count;
+        manager.OpenActivity();
+        var list = new Proto_SC_Activity { Type = "活动列表", KUid = "act-role" };
+        list.Titles.Add(new Proto_ActivityTitleData { Id = 5, Name = "签到" });
+        list.Titles.Add(new Proto_ActivityTitleData { Id = 9, Name = "分享" });
+        Receive(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, list);
+
+        var sent = Sent<Proto_CS_Activity>(LSSPROTO.LSSPROTO_ACTIVITY_FUNC);
+        Assert.Equal(before + 2, sent.Count);
+        Assert.Equal("活动列表", sent[before].Type);
+        Assert.Equal("活动信息", sent[before + 1].Type);
+        Assert.Equal(5, sent[before + 1].Id);
+        Assert.Equal("act-role", sent[before + 1].KUid);
+
+        Receive(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, new Proto_SC_Activity { Type = "活动信息", KUid = "act-role", ActivityId = 5 });
+        var panel = UIManager.GetUIPanel<ActivityPanel>();
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        panel.Close();
+        manager.activeListInfo = null;
+    }
+
+    // an activity asked for by id that the list does not hold is refused, and the list is asked for again next time
+    [Fact]
+    public void AnActivityNotInTheListIsRefused()
+    {
+        InitManagers();
+        var manager = Manager<ActivityManager>.Instance;
+        manager.activeListInfo = null;
+        manager.OpenActivity(7);
+        int before = Sent<Proto_CS_Activity>(LSSPROTO.LSSPROTO_ACTIVITY_FUNC).Count;
+        var list = new Proto_SC_Activity { Type = "活动列表", KUid = "act-role" };
+        list.Titles.Add(new Proto_ActivityTitleData { Id = 5 });
+        Receive(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, list);
+        Assert.Equal(before, Sent<Proto_CS_Activity>(LSSPROTO.LSSPROTO_ACTIVITY_FUNC).Count);
+        Assert.Null(manager.activeListInfo);
+
+        list.Titles.Add(new Proto_ActivityTitleData { Id = 7 });
+        Receive(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, list);
+        var sent = Sent<Proto_CS_Activity>(LSSPROTO.LSSPROTO_ACTIVITY_FUNC);
+        Assert.Equal(7, sent[sent.Count - 1].Id);
+        manager.activeListInfo = null;
+        manager.OpenActivityId = -1;
+    }
+
+    // job: the daily tasks the server sent — a full list, then updates of single tasks and of the award flags
+    [Fact]
+    public void DailyTasksTakeTheFullListThenUpdatesOfSingleTasksAndAwardFlags()
+    {
+        InitManagers();
+        var full = new Proto_SC_DailyActivityEx { KUid = "act-daily", Type = 0, DayActivePoint = 10 };
+        full.TaskInfo.Add(new Proto_DailyTaskInfo { Id = 1, FinishTimes = 0 });
+        full.TaskInfo.Add(new Proto_DailyTaskInfo { Id = 2, FinishTimes = 1 });
+        Receive(LSSPROTO.LSSPROTO_DAILY_ACTIVITY_EX_FUNC, full);
+
+        var update = new Proto_SC_DailyActivityEx { KUid = "act-daily", Type = 1, DayActivePoint = 40, WeekActivePoint = 90, AwardFlag = 1 };
+        update.TaskInfo.Add(new Proto_DailyTaskInfo { Id = 2, FinishTimes = 3 });
+        update.TaskInfo.Add(new Proto_DailyTaskInfo { Id = 8, FinishTimes = 1 });   // not in the list: ignored
+        Receive(LSSPROTO.LSSPROTO_DAILY_ACTIVITY_EX_FUNC, update);
+        Receive(LSSPROTO.LSSPROTO_DAILY_ACTIVITY_EX_FUNC, new Proto_SC_DailyActivityEx { KUid = "act-daily", Type = 2, AwardFlag = 3, DayActivePoint = 99 });
+
+        var data = Manager<ActivityManager>.Instance.GetDailyTashData("act-daily");
+        Assert.Equal(new[] { 0, 3 }, new[] { data.TaskInfo[0].FinishTimes, data.TaskInfo[1].FinishTimes });
+        Assert.Equal(2, data.TaskInfo.Count);
+        Assert.Equal(40, data.DayActivePoint);   // an award flag message changes only the flags
+        Assert.Equal(90, data.WeekActivePoint);
+        Assert.Equal(3, data.AwardFlag);
+    }
+
+    // job: claim a task's award — a progress award with enough points and not yet taken is asked for, else nothing is sent
+    [Fact]
+    public void ADailyAwardIsClaimedOnlyWithEnoughPointsAndNotYetTaken()
+    {
+        InitManagers();
+        var table = Manager<cfg.ConfigManager>.Instance.GetTbDailyActivityAwardConfig();
+        GameObject go = UIPlaceholder.Create(typeof(Com_DailyTaskProgress), null);
+        var progress = new Com_DailyTaskProgress();
+        progress.InitGeneralObjects(go);
+        progress.SetData(2);    // no row for award 2: it needs no points
+        int before = Sent<Proto_CS_DailyActivityEx>(LSSPROTO.LSSPROTO_DAILY_ACTIVITY_EX_FUNC).Count;
+
+        progress.SetAwardStatus(0, true, "act-daily");           // taken already
+        progress.m_Btn_Award.onClick.Invoke();
+        progress.SetAwardStatus(0, false, "act-daily");
+        progress.m_Btn_Award.onClick.Invoke();
+
+        var sent = Sent<Proto_CS_DailyActivityEx>(LSSPROTO.LSSPROTO_DAILY_ACTIVITY_EX_FUNC);
+        Assert.Equal(before + 1, sent.Count);
+        Assert.Equal(2, sent[before].AwardId);
+        Assert.Equal("act-daily", sent[before].KUid);
+        UnityEngine.Object.Destroy(go);
+    }
+
+    // job: take a bounty — the server's bounty info opens the board; a reward with enough stars is claimed by a click
+    [Fact]
+    public void TheBountyInfoOpensTheBoardAndAReachedRewardIsClaimed()
+    {
+        InitManagers();
+        var info = new Proto_SC_Trust { Type = "显示信息", Maxcnt = 12 };
+        var reward = new Proto_TrustReward { Starneed = 10 };
+        reward.Items.Add(new Proto_AwardData { Tp = 3, Id = 1, Count = 500 });
+        info.Rewards.Add(reward);
+        var far = new Proto_TrustReward { Starneed = 20 };
+        far.Items.Add(new Proto_AwardData { Tp = 3, Id = 1, Count = 900 });
+        info.Rewards.Add(far);
+        Receive(LSSPROTO.LSSPROTO_TRUST_FUNC, info);
+
+        var panel = UIManager.GetUIPanel<BountyOfferedPanel>();
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        Assert.Equal("12", panel.m_Txt_StarNum.text);
+        Assert.True(panel.m_Obj_Empty.activeSelf);    // no tasks
+        int before = Sent<Proto_CS_Trust>(LSSPROTO.LSSPROTO_TRUST_FUNC).Count;
+        panel.m_Com_Item2.m_Button.onClick.Invoke();  // 20 stars needed: not claimed
+        panel.m_Com_Item1.m_Button.onClick.Invoke();
+        var sent = Sent<Proto_CS_Trust>(LSSPROTO.LSSPROTO_TRUST_FUNC);
+        Assert.Equal(before + 1, sent.Count);
+        Assert.Equal("领取奖励", sent[before].Type);
+        Assert.Equal(1, sent[before].RewardIdx);
+        panel.Close();
+    }
+
+    // job: the flurry PK screen — the server's answer opens it; signing up alone is refused before anything is sent
+    [Fact]
+    public void TheFlurryPkAnswerOpensItsScreenAndSigningUpOutsideATeamIsRefused()
+    {
+        InitManagers();
+        Receive(LSSPROTO.LSSPROTO_FLURRYPK_BATTLE_FUNC, new Proto_SC_Flurry());
+        var panel = UIManager.GetUIPanel<FlurryPKPanel>();
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        int before = Sent<Proto_CS_Flurry>(LSSPROTO.LSSPROTO_FLURRYPK_BATTLE_FUNC).Count;
+        panel.m_Btn_SiginIn.onClick.Invoke();
+        Assert.Equal(before, Sent<Proto_CS_Flurry>(LSSPROTO.LSSPROTO_FLURRYPK_BATTLE_FUNC).Count);
+        Assert.Equal(EUIState.Open, panel.eUIState);
+        panel.Close();
+    }
+
+    // job: redeem a code — an empty code is refused, a gift code and a CD key go by their own types
+    [Fact]
+    public void ACodeIsRedeemedByItsKindAndAnEmptyCodeIsRefused()
+    {
+        InitManagers();
+        var cdkey = UIManager.GetChildPanel<Com_Cdkey>();
+        cdkey.Open(null, UIManager.RootCanvas.transform, "act-role");
+        RunUntil(() => cdkey.eUIState == EUIState.Open);
+        int before = Sent<Proto_CS_Activity>(LSSPROTO.LSSPROTO_ACTIVITY_FUNC).Count;
+        foreach (var code in new[] { "", "N_8KQ2", "ABCD-1234" })
+        {
+            cdkey.m_ITxt_Input.text = code;
+            cdkey.m_Btn_Submit.onClick.Invoke();
+        }
+        var sent = Sent<Proto_CS_Activity>(LSSPROTO.LSSPROTO_ACTIVITY_FUNC);
+        Assert.Equal(before + 2, sent.Count);
+        Assert.Equal(("giftCode", "N_8KQ2", 4), (sent[before].Type, sent[before].Code, sent[before].ActivityId));
+        Assert.Equal(("CDKey兑换", "ABCD-1234", "act-role"), (sent[before + 1].Type, sent[before + 1].Code, sent[before + 1].KUid));
+        cdkey.Close();
+    }
     private static IEnumerator Countdown(int[] left)
     {
         while (left[0] > 0)

@@ -73,6 +73,8 @@ public class GameManagerHotfix : MonoSingleton<GameManagerHotfix>
     {
         Manager<WeatherSystem>.Instance.Init();
         Manager<ActivityManager>.Instance.Init();
+        Manager<BountyOfferedManager>.Instance.Init();
+        Manager<PVPActivityManager>.Instance.Init();
         Manager<ChatDBServiceManager>.Instance.Init();
         Manager<BattleManager>.Instance.Init();
         Manager<BattleWatchManager>.Instance.Init();
