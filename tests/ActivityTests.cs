@@ -79,8 +79,46 @@ public class ActivityTests
         Receive(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, new Proto_SC_Activity { Type = "活动信息", KUid = "act-role", ActivityId = 5 });
         var panel = UIManager.GetUIPanel<ActivityPanel>();
         RunUntil(() => panel.eUIState == EUIState.Open);
+        Assert.Equal("签到", panel.m_Txt_Title.text);    // the list's pages, the first one chosen
         panel.Close();
+    }
+
+    // job: sign in for the day — the day the server marks as today, not yet taken, is the one that can be signed
+    [Fact]
+    public void SigningInTakesTheDayTheServerMarksAsToday()
+    {
+        InitManagers();
+        var manager = Manager<ActivityManager>.Instance;
         manager.activeListInfo = null;
+        manager.OpenActivityId = 12;
+        var list = new Proto_SC_Activity { Type = "活动列表", KUid = "act-role" };
+        list.Titles.Add(new Proto_ActivityTitleData { Id = 12, Name = "签到" });
+        Receive(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, list);
+        var panel = UIManager.GetUIPanel<ActivityPanel>();
+        panel.Open(list);
+        RunUntil(() => panel.eUIState == EUIState.Open);
+
+        var week = new Proto_SC_Activity { Type = "周期14日签到", KUid = "act-role", ActivityId = 12, Status = 2 };
+        for (int day = 0; day < 3; day++)
+        {
+            week.WekItem.Add(new Proto_AwardData { Tp = 3, Id = 1, Count = 100 * (day + 1) });
+        }
+        week.Month.Add(new[] { true, false, false });
+        Receive(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, week);
+        var signIn = UIManager.FindChildPanelByType<SingInChildPanel>();
+        RunUntil(() => signIn != null && signIn.eUIState == EUIState.Open);
+
+        var days = new List<Transform>();
+        foreach (Transform day in signIn.m_Tran_SingInRoot) if (day.gameObject.activeSelf) days.Add(day);
+        Assert.Equal(3, days.Count);
+        Assert.Equal(new[] { false, true, false }, days.ConvertAll(d => d.Find("m_Btn_Get").gameObject.activeSelf).ToArray());
+        int before = Sent<Proto_CS_Activity>(LSSPROTO.LSSPROTO_ACTIVITY_FUNC).Count;
+        days[1].Find("m_Btn_Get").GetComponent<CustomButton>().onClick.Invoke();
+        var sent = Sent<Proto_CS_Activity>(LSSPROTO.LSSPROTO_ACTIVITY_FUNC);
+        Assert.Equal(before + 1, sent.Count);
+        Assert.Equal(("每日签到", 2, 12), (sent[before].Type, sent[before].Id, sent[before].ActivityId));
+        panel.Close();
+        manager.OpenActivityId = -1;
     }
 
     // an activity asked for by id that the list does not hold is refused, and the list is asked for again next time
