@@ -235,6 +235,86 @@ public class ActivityTests
         panel.Close();
     }
 
+    // job: follow a mission — the server's event bits start it (its start condition) and end it (its end condition)
+    [Fact]
+    public void AMissionStartsAndEndsAsTheServersEventBitsMeetItsConditions()
+    {
+        InitManagers();
+        var config = Manager<cfg.ConfigManager>.Instance;
+        var check = new cfg.Task.MissionCheckConfig(new ConfigTableTests.LubanWriter().Int(35).Buf());
+        var w = new ConfigTableTests.LubanWriter().Int(9101).Str("寻找宠物").Int(0).Int(1).Int(1).Int(1).Str("说明");
+        w.Int(1).Str("now(35)").Str("接到任务");
+        w.Str("end(35)").Int(0).Bool(true).Int(0).Int(0).Int(0);
+        var mission = new cfg.Task.MissionInfoConfig(w.Buf());
+        config.GetTbMissionCheckConfig().DataList.Add(check);
+        config.GetTbMissionInfoConfig().DataList.Add(mission);
+        config.GetTbMissionInfoConfig().DataMap[9101] = mission;
+        try
+        {
+            Manager<TaskManager>.Instance.Init();
+            MissionDataHolder.LoadConfigInfo();
+            Manager<TaskManager>.Instance.InitTaskCondition();
+            var states = new List<MissionStatus>();
+            foreach (var (now, end) in new[] { (0, 0), (1 << 3, 0), (1 << 3, 1 << 3) })
+            {
+                var msg = new Proto_SC_MissionEx { KUid = "act-mission" };
+                msg.Progress.Add(new[] { 0, now });     // event 35: second word, bit 3
+                msg.Completeds.Add(new[] { 0, end });
+                msg.Resetarray.Add(new[] { 0, 0 });
+                Receive(LSSPROTO.LSSPROTO_MISSIONEX_FUNC, msg);
+                states.Add(MissionDataHolder.GetMissionDataFromUid("act-mission")[9101].taskstatus);
+            }
+            Assert.Equal(new[] { MissionStatus.NotStart, MissionStatus.Started, MissionStatus.Ended }, states);
+        }
+        finally
+        {
+            config.GetTbMissionCheckConfig().DataList.Remove(check);
+            config.GetTbMissionInfoConfig().DataList.Remove(mission);
+            config.GetTbMissionInfoConfig().DataMap.Remove(9101);
+            MissionDataHolder.LoadConfigInfo();
+            Manager<TaskManager>.Instance.InitTaskCondition();
+        }
+    }
+
+    // job: climb the tower and view its awards — a floor's info sets the floor and award kind, the awards won are
+    // shown, and the award view lists each floor of the table
+    [Fact]
+    public void TheTowerTakesTheFloorShowsTheAwardsWonAndListsEachFloorsAwards()
+    {
+        InitManagers();
+        var manager = Manager<BountyOfferedManager>.Instance;
+        Receive(LSSPROTO.LSSPROTO_MONSTERTOWER_FUNC, new Proto_SC_MonsterTower { Type = "副本信息", Layer = 4, RewardType = 2 });
+        Assert.Equal((4, 2), (manager.TowerNowFloor, manager.TowerMoneyType));
+
+        var awards = new Proto_SC_MonsterTower { Type = "奖励展示" };
+        awards.Items.Add(new Proto_AwardData { Tp = 3, Id = 1, Count = 25000 });
+        Receive(LSSPROTO.LSSPROTO_MONSTERTOWER_FUNC, awards);
+        var shown = UIManager.GetUIPanel<ShowAwardsPanel>();
+        RunUntil(() => shown.eUIState == EUIState.Open);
+        var item = shown.m_URollv_AwardsList.content.GetChild(0);
+        Assert.Equal("2万", item.Find("m_Txt_Num").GetComponent<TMPro.TextMeshProUGUI>().text);
+        shown.Close();
+
+        var floors = Manager<cfg.ConfigManager>.Instance.GetTbMonsterTowerMonsterConfig();
+        var floor = new cfg.Activity.MonsterTowerMonsterConfig(new ConfigTableTests.LubanWriter()
+            .Int(4).Int(0).Int(10).Int(0).Str("第四层").Str("").Str("").Int(30).Int(1).Buf());
+        floors.DataList.Add(floor);
+        try
+        {
+            var view = UIManager.GetUIPanel<TowerEctypeViewAwardsPanel>();
+            view.Open();
+            RunUntil(() => view.eUIState == EUIState.Open);
+            var row = view.m_URollv_List.content.GetChild(0);
+            Assert.Equal("第四层奖励", row.Find("m_Txt_Title").GetComponent<TMPro.TextMeshProUGUI>().text);
+            view.Close();
+        }
+        finally
+        {
+            floors.DataList.Remove(floor);
+            manager.TowerNowFloor = manager.TowerMoneyType = 0;
+        }
+    }
+
     // job: redeem a code — an empty code is refused, a gift code and a CD key go by their own types
     [Fact]
     public void ACodeIsRedeemedByItsKindAndAnEmptyCodeIsRefused()

@@ -34,6 +34,11 @@ public static class UIPlaceholder
         {
             return CreateUIRoot();
         }
+        if (type == typeof(Material))
+        {
+            // 缺失的材质：空白材质（如MaterialManager的Sprites_Default）
+            return new Material(Shader.Find(System.IO.Path.GetFileNameWithoutExtension(path)));
+        }
         return null;
     }
 
