@@ -36,8 +36,11 @@ public static class UIPlaceholder
         }
         if (type == typeof(Material))
         {
-            // 缺失的材质：空白材质（如MaterialManager的Sprites_Default）
-            return new Material(Shader.Find(System.IO.Path.GetFileNameWithoutExtension(path)));
+            return new Material((Shader)null) { name = System.IO.Path.GetFileNameWithoutExtension(path) };
+        }
+        if (type == typeof(UnityEngine.U2D.SpriteAtlas))
+        {
+            return new UnityEngine.U2D.SpriteAtlas { name = System.IO.Path.GetFileNameWithoutExtension(path) };
         }
         return null;
     }
@@ -358,7 +361,13 @@ public static class UIPlaceholder
             }
             if (ins.code == OpCodes.Ldfld || ins.code == OpCodes.Ldflda)
             {
-                lastField = (ins.operand as FieldInfo)?.Name;
+                // m_Com_X.InitGeneralObjects(collector.ReferenceMap[i] as ExportUI)：节点以m_Com_X命名，不以ReferenceMap
+                var loaded = ins.operand as FieldInfo;
+                if (loaded != null && loaded.DeclaringType == typeof(ReferenceCollector))
+                {
+                    continue;
+                }
+                lastField = loaded?.Name;
                 continue;
             }
             if (ins.code != OpCodes.Ldelem_Ref || lastInt < 0)
