@@ -1,4 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Reflection;
+using Elravex.Client;
+using Google.Protobuf;
 using UnityEngine;
 using Xunit;
 
@@ -34,6 +38,119 @@ public class PetTests
         var status = new Com_PetAttrStatus();
         status.InitGeneralObjects(go);
         return (status, button);
+    }
+
+    /// <summary>The managers the pet screens use, as HotfixEntry.Start and GameManagerHotfix bring them up on entering the game.</summary>
+    private static void EnterGame(string uid)
+    {
+        UIManager.Init();
+        ExternalAbManager.Init();
+        Manager<ResourceManagerHotfix>.Instance.Init();
+        Manager<NetManager>.Instance.Init();
+        Manager<RoleManager>.Instance.Init();
+        Manager<TeamManager>.Instance.Init();
+        Manager<ItemManager>.Instance.Init();
+        Manager<RedDotManager>.Instance.Init();
+        Manager<PetManager>.Instance.Init();
+        PlayerDataHolder.MainPlayerUid = uid;
+        Sent();
+    }
+
+    /// <summary>A server message handed to the handler registered for it, as NetManager does with what the client reads.</summary>
+    private static void Receive(LSSPROTO id, IMessage msg)
+    {
+        typeof(NetManager).GetMethod("receiveMsg", BindingFlags.Instance | BindingFlags.NonPublic)
+            .Invoke(Manager<NetManager>.Instance, new object[] { (short)id, msg.ToByteArray() });
+    }
+
+    /// <summary>The frames queued for the server since the last call (id, body), taken off the client's send queue.</summary>
+    private static List<(LSSPROTO id, byte[] body)> Sent()
+    {
+        var queue = (List<byte[]>)typeof(NetworkClient).GetField("m_SendQueue", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(NetworkManager.Client);
+        var frames = new List<(LSSPROTO, byte[])>();
+        lock (queue)
+        {
+            var reader = new FrameReader();
+            foreach (var frame in queue) reader.Feed(frame, frame.Length, (id, body) => frames.Add(((LSSPROTO)id, body)));
+            queue.Clear();
+        }
+        return frames;
+    }
+
+    /// <summary>The server's update of one pet slot: each value under its type.</summary>
+    private static void UpdatePet(string uid, int index, params (PROTO_PET_TYPE type, Proto_PetInfo value)[] values)
+    {
+        var msg = new Proto_SC_UpdatePet { KUid = uid, Index = index, Useflg = true };
+        foreach (var (type, value) in values) msg.Pets.Add(new Proto_PetData { Type = (int)type, Pet = value });
+        Receive(LSSPROTO.LSSPROTO_UPDATE_PET_FUNC, msg);
+    }
+
+    private static PetMainPanel OpenPetScreen()
+    {
+        Manager<PetManager>.Instance.OpenPetMain();
+        var panel = UIManager.GetUIPanel<PetMainPanel>();
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        return panel;
+    }
+
+    // job: open the pet screen — the pets the server sent show with their attributes; the ride button asks the server
+    [Fact]
+    public void ThePetScreenShowsThePetTheServerSentAndAsksToRideIt()
+    {
+        EnterGame("pet-screen");
+        UpdatePet("pet-screen", 0,
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_NAME, new Proto_PetInfo { Name = "Ruby" }),
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_LEVEL, new Proto_PetInfo { Level = 12 }),
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_ATTACKPOWER, new Proto_PetInfo { AttackPower = 345 }),
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_FIRE, new Proto_PetInfo { Fire = 75 }),
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_CAN_RIDE, new Proto_PetInfo { CanRide = true }));
+        var panel = OpenPetScreen();
+
+        Assert.Equal("Ruby", panel.m_Txt_PetName.text);
+        Assert.Equal("LV.12", panel.m_Com_PetAttribute.m_Txt_Level.text);
+        Assert.Equal("345", panel.m_Com_PetAttribute.m_Txt_AttackPower.text);
+        Assert.Equal("7.5", panel.m_Txt_PetFireNum.text);
+        Assert.False(panel.m_Img_PetWater.gameObject.activeSelf);
+
+        Assert.True(panel.m_Btn_Ride.gameObject.activeSelf);
+        panel.m_Btn_Ride.onClick.Invoke();
+        var (id, body) = Assert.Single(Sent());
+        Assert.Equal(LSSPROTO.LSSPROTO_PET_RIDE_FUNC, id);
+        Assert.Equal(new Proto_CS_Pet_Ride { Type = "改变骑乘状态", Tribe = -2, Index = 0, KUid = "pet-screen" }, Proto_CS_Pet_Ride.Parser.ParseFrom(body));
+        panel.Close();
+    }
+
+    // job: assign BP points — each add is capped at half of all points, the points left count down, submit sends them
+    [Fact]
+    public void BpPointsAddUpToHalfOfAllPointsAndTheSubmitSendsThem()
+    {
+        EnterGame("pet-bp");
+        UpdatePet("pet-bp", 0,
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_NAME, new Proto_PetInfo { Name = "Bp" }),
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_VITAL, new Proto_PetInfo { Vital = 900 }),
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_ATK, new Proto_PetInfo { Atk = 500 }),
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_POINTVALUE, new Proto_PetInfo { Pointvalue = 5 }));
+        var screen = OpenPetScreen();
+        screen.m_Btn_Bp.onClick.Invoke();
+        var bp = UIManager.GetUIPanel<PetBpPanel>();
+        RunUntil(() => bp.eUIState == EUIState.Open);
+        Assert.Equal("5", bp.m_Txt_Num.text);
+
+        // all points 9 + 5 + 5 = 19: no attribute may pass 9
+        var addVital = bp.m_Com_Vital.m_Btn_add.GetComponent<PointerClickListener>();
+        var addAtk = bp.m_Com_Str.m_Btn_add.GetComponent<PointerClickListener>();
+        addVital.onClick(addVital.gameObject);  // 9 is the cap already
+        for (int i = 0; i < 5; i++) addAtk.onClick(addAtk.gameObject);  // 5 + 4 is the cap
+        Assert.Equal("1", bp.m_Txt_Num.text);
+        Assert.Equal("+0", bp.m_Com_Vital.m_Txt_AddText.text);
+        Assert.Equal("+4", bp.m_Com_Str.m_Txt_AddText.text);
+
+        bp.m_Btn_Submit.onClick.Invoke();
+        var (id, body) = Assert.Single(Sent());
+        Assert.Equal(LSSPROTO.LSSPROTO_PET_POINT_FUNC, id);
+        Assert.Equal(new Proto_CS_PetPoint { KUid = "pet-bp", Type = "加点", Havepetindex = 0, Str = 4 }, Proto_CS_PetPoint.Parser.ParseFrom(body));
+        bp.Close();
+        screen.Close();
     }
 
     // job: see rare pets — the gear status of a rare pet opens the rare panel with that gear's bonuses

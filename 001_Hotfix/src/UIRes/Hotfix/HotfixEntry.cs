@@ -31,6 +31,7 @@ public class HotfixEntry
         Manager<HotfixUpdateManager>.Instance.Init();
         Manager<HotfixUpdateManager>.Instance.PauseLoad();
         UIManager.Init();
+        Manager<ResourceManagerHotfix>.Instance.Init();
         Manager<LoginManager>.Instance.Init();
         InitChangeColorAnimData();
         InitLoadAnimSeConfig();

@@ -34,6 +34,14 @@ public static class UIPlaceholder
         {
             return CreateUIRoot();
         }
+        if (type == typeof(Material))
+        {
+            return new Material((Shader)null) { name = System.IO.Path.GetFileNameWithoutExtension(path) };
+        }
+        if (type == typeof(UnityEngine.U2D.SpriteAtlas))
+        {
+            return new UnityEngine.U2D.SpriteAtlas { name = System.IO.Path.GetFileNameWithoutExtension(path) };
+        }
         return null;
     }
 
@@ -256,7 +264,10 @@ public static class UIPlaceholder
                     continue;
                 }
                 Object obj;
-                GameObject go = field.Name == "collector" ? root.gameObject
+                // m_Com_X.collector.GetComponent<T>()：组件挂在该子布局的根节点上
+                var owner = field.Name == "collector" && i > 0 && list[i - 1].code == OpCodes.Ldfld ? list[i - 1].operand as FieldInfo : null;
+                GameObject go = owner != null ? (byName.TryGetValue(owner.Name, out obj) ? (obj as Component)?.gameObject : null)
+                    : field.Name == "collector" ? root.gameObject
                     : byName.TryGetValue(field.Name, out obj) ? (obj as GameObject ?? (obj as Component)?.gameObject) : null;
                 if (go != null && go.GetComponent(want) == null)
                 {

@@ -42,7 +42,7 @@ public class Com_BlueBat : IUIGeneral
         var referenceMap = collector.ReferenceMap;
         m_Obj_Fill = referenceMap[0] as GameObject;
         m_Txt_Value = referenceMap[1] as TMPro.TextMeshProUGUI;
-        m_Slider = collector.gameObject.GetComponent<Slider>();
+        m_Slider = this.collector.gameObject.GetComponent<Slider>();
     }
 
     public void ClearGeneralObjects()
