@@ -12,6 +12,9 @@ using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
+// The engine stand-in's object lists are the one engine of the process, as in Unity: test classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 // The Launcher object as the first scene holds it, started by the engine stand-in's frames. Launcher loads its own
 // copy of Hotfix from the bytes; what that start leaves in the shared engine is taken away afterwards.
 public class LauncherFixture : IDisposable
