@@ -20,6 +20,7 @@ public class TradeTests
         Manager<NotifyManager>.Instance.Init();
         Manager<ItemManager>.Instance.Init();
         Manager<PetManager>.Instance.Init();
+        Manager<RedDotManager>.Instance.Init();
         Manager<TradeManager>.Instance.Init();
         Manager<ShopManager>.Instance.Init();
         Manager<StallManager>.Instance.Init();
@@ -250,5 +251,58 @@ public class TradeTests
             remove.Item1();
             remove.Item2();
         }
+    }
+
+    // job: buy in offline trade — a 6-digit code looks the order up; the buyer locks an open order, pays a locked one
+    [Fact]
+    public void AnOfflineOrderIsFoundLockedAndPaid()
+    {
+        UIManager.GetUIPanel<OfflineTradeMainPanel>().Open();
+        var main = Opened<OfflineTradeMainPanel>();
+        main.m_ITxt_Code.text = "12345";
+        main.m_Btn_Confirm.onClick.Invoke();
+        Assert.DoesNotContain(Sent(), f => f.id == LSSPROTO.LSSPROTO_OFFLINE_TRADE);
+        main.m_ITxt_Code.text = "123456";
+        main.m_Btn_Confirm.onClick.Invoke();
+        var ask = Last<Proto_CS_OfflineTrade>(LSSPROTO.LSSPROTO_OFFLINE_TRADE);
+        Assert.Equal(("查询订单", "123456"), (ask.Type, ask.Token));
+
+        var order = new OfflineTradeOrderInfo { OrderId = 88, State = 1, RoleCdkey = "30001", PlayerName = "卖家", Price = 30, Token = "123456" };
+        var update = new Proto_SC_OfflineTrade { Type = "更新订单", KUid = Uid };
+        update.Orders.Add(order);
+        Receive(LSSPROTO.LSSPROTO_OFFLINE_TRADE, update);
+        var panel = Opened<OfflineTradeBuyPanel>();
+        Assert.Equal(("未完成", "锁 定"), (panel.m_Txt_State.text, panel.m_Btn_Operate.Title.text));
+        panel.m_Btn_Operate.onClick.Invoke();
+        Assert.True(panel.m_Obj_LockConfirm.activeSelf);
+        panel.m_Btn_Confirm.onClick.Invoke();
+        var lockOrder = Last<Proto_CS_OfflineTrade>(LSSPROTO.LSSPROTO_OFFLINE_TRADE);
+        Assert.Equal(("锁定订单", 88L), (lockOrder.Type, lockOrder.OrderId));
+
+        order.State = 2;
+        Receive(LSSPROTO.LSSPROTO_OFFLINE_TRADE, update);
+        Assert.Equal(("已锁定", "已付款"), (panel.m_Txt_State.text, panel.m_Btn_Operate.Title.text));
+        panel.m_Btn_Operate.onClick.Invoke();
+        Assert.Equal("支付成功", Last<Proto_CS_OfflineTrade>(LSSPROTO.LSSPROTO_OFFLINE_TRADE).Type);
+        panel.Close();
+        main.Close();
+    }
+
+    // the seller's side of the order states: an open order is taken down, a locked one is not
+    [Fact]
+    public void TheSellerTakesDownAnOpenOrderButNotALockedOne()
+    {
+        var order = new OfflineTradeOrderInfo { OrderId = 89, State = 2, RoleCdkey = Uid, Token = "654321", OperateTime = 0 };
+        UIManager.GetUIPanel<OfflineTradeBuyPanel>().Open(order, Uid);
+        var panel = Opened<OfflineTradeBuyPanel>();
+        panel.m_Btn_Operate.onClick.Invoke();
+        Assert.DoesNotContain(Sent(), f => f.id == LSSPROTO.LSSPROTO_OFFLINE_TRADE);
+
+        order.State = 1;
+        Receive(LSSPROTO.LSSPROTO_OFFLINE_TRADE, new Proto_SC_OfflineTrade { Type = "更新订单", KUid = Uid, Orders = { order } });
+        Assert.Equal("下 架", panel.m_Btn_Operate.Title.text);
+        panel.m_Btn_Operate.onClick.Invoke();
+        Assert.Equal("删除订单", Last<Proto_CS_OfflineTrade>(LSSPROTO.LSSPROTO_OFFLINE_TRADE).Type);
+        Assert.Equal(EUIState.Destroy, panel.eUIState);
     }
 }
