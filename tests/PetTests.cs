@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using Elravex;
 using Elravex.Client;
+using Hotfix.Core.NetProtobuf;
 using Google.Protobuf;
 using UnityEngine;
 using Xunit;
@@ -51,6 +53,8 @@ public class PetTests
         Manager<TeamManager>.Instance.Init();
         Manager<ItemManager>.Instance.Init();
         Manager<RedDotManager>.Instance.Init();
+        Manager<NotifyManager>.Instance.Init();
+        Manager<ChatManager>.Instance.Init();
         Manager<PetManager>.Instance.Init();
         PlayerDataHolder.MainPlayerUid = uid;
         Sent();
@@ -150,6 +154,74 @@ public class PetTests
         Assert.Equal(LSSPROTO.LSSPROTO_PET_POINT_FUNC, id);
         Assert.Equal(new Proto_CS_PetPoint { KUid = "pet-bp", Type = "加点", Havepetindex = 0, Str = 4 }, Proto_CS_PetPoint.Parser.ParseFrom(body));
         bp.Close();
+        screen.Close();
+    }
+
+    // job: pick a pet where the server asks for one — the window opens on the pets it lists, the pick goes back with its type
+    [Fact]
+    public void TheServersPetWindowOpensOnItsPetsAndSendsThePick()
+    {
+        EnterGame("pet-pick");
+        UpdatePet("pet-pick", 2, (PROTO_PET_TYPE.PROTO_PET_TYPE_NAME, new Proto_PetInfo { Name = "Two" }));
+        var select = UIManager.GetUIPanel<PetSelectPanel>();
+
+        // a slot that holds no pet: nothing is picked, the submit sends nothing
+        Receive(LSSPROTO.LSSPROTO_SELECT_PET_WINDOWS_FUNC, new Proto_SC_PetSelectWindows { KUid = "pet-pick", Type = "献祭", List = { 4 } });
+        RunUntil(() => select.eUIState == EUIState.Open);
+        select.m_Btn_Submit.onClick.Invoke();
+        Assert.Empty(Sent());
+        select.Close();
+
+        Receive(LSSPROTO.LSSPROTO_SELECT_PET_WINDOWS_FUNC, new Proto_SC_PetSelectWindows { KUid = "pet-pick", Type = "献祭", List = { 2 } });
+        RunUntil(() => select.eUIState == EUIState.Open);
+        Assert.True(select.m_Com_PetListTog1.collector.gameObject.activeSelf);
+        select.m_Btn_Submit.onClick.Invoke();
+        var (id, body) = Assert.Single(Sent());
+        Assert.Equal(LSSPROTO.LSSPROTO_SELECT_PET_WINDOWS_FUNC, id);
+        Assert.Equal(new Proto_CS_PetSelectWindows { KUid = "pet-pick", Type = "献祭", PetIndex = 2 }, Proto_CS_PetSelectWindows.Parser.ParseFrom(body));
+        Assert.NotEqual(EUIState.Open, select.eUIState);
+    }
+
+    // job: refine a pet — the confirmation asks first; without the crystals nothing goes out; the result is kept only by replacing
+    [Fact]
+    public void RefiningAsksFirstNeedsItsCrystalsAndKeepsTheResultOnlyByReplacing()
+    {
+        EnterGame("pet-refine");
+        var player = PlayerDataHolder.GetPlayerFromUid("pet-refine");
+        player.crystal = 5;
+        UpdatePet("pet-refine", 0,
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_NAME, new Proto_PetInfo { Name = "Refi" }),
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_RESET_INFO, new Proto_PetInfo { ResetInfo = new Proto_PetResetInfo { IsReset = true, Crystal = 10 } }));
+        var screen = OpenPetScreen();
+        screen.m_Tog_Tab_4.IsOn = true;
+        var refine = screen.m_Com_PetRefinement;
+        var confirm = UIManager.GetUIPanel<PetResetConfirmPanel>();
+        Assert.False(refine.m_Btn_Replace.gameObject.activeSelf);   // no result yet to keep
+
+        // 5 crystals of 10: confirmed, but nothing is sent
+        refine.m_Btn_Refinement.onClick.Invoke();
+        RunUntil(() => confirm.eUIState == EUIState.Open);
+        Assert.Equal("10", confirm.m_Txt_Num.text);
+        confirm.m_Btn_Confirm.onClick.Invoke();
+        Assert.Empty(Sent());
+
+        player.crystal = 10;
+        screen.m_Tog_Tab_4.IsOn = false;
+        screen.m_Tog_Tab_4.IsOn = true;
+        refine.m_Btn_Refinement.onClick.Invoke();
+        RunUntil(() => confirm.eUIState == EUIState.Open);
+        confirm.m_Btn_Confirm.onClick.Invoke();
+        var (id, body) = Assert.Single(Sent());
+        Assert.Equal(LSSPROTO.LSSPROTO_PET_RESET_FUNC, id);
+        Assert.Equal(new Proto_CS_PetReset { KUid = "pet-refine", Type = "宠物洗档", Index = 0 }, Proto_CS_PetReset.Parser.ParseFrom(body));
+
+        // the server's random result: now it can be kept
+        UpdatePet("pet-refine", 0, (PROTO_PET_TYPE.PROTO_PET_TYPE_RESET_INFO, new Proto_PetInfo { ResetInfo = new Proto_PetResetInfo { IsReset = true, Crystal = 10, UseFlag = true, Vitalbase = 30 } }));
+        Receive(LSSPROTO.LSSPROTO_PET_RESET_FUNC, new Proto_SC_PetReset { Type = "宠物洗档" });
+        RunUntil(() => refine.m_Btn_Replace.gameObject.activeSelf, 100);
+        refine.m_Btn_Replace.onClick.Invoke();
+        (id, body) = Assert.Single(Sent());
+        Assert.Equal(new Proto_CS_PetReset { KUid = "pet-refine", Type = "替换洗档", Index = 0 }, Proto_CS_PetReset.Parser.ParseFrom(body));
         screen.Close();
     }
 
