@@ -1,4 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.Reflection;
+using Elravex.Client;
+using Hotfix;
+using PKSG;
+using Google.Protobuf;
 using UnityEngine;
 using Xunit;
 
@@ -13,6 +19,235 @@ public class CommonTests
             EngineLoop.RunFrame();
         }
         Assert.True(done());
+    }
+
+    /// <summary>A server message handed to the handler registered for it, as NetManager does with what the client reads.</summary>
+    private static void Receive(LSSPROTO id, IMessage msg)
+    {
+        typeof(NetManager).GetMethod("receiveMsg", BindingFlags.Instance | BindingFlags.NonPublic)
+            .Invoke(Manager<NetManager>.Instance, new object[] { (short)id, msg.ToByteArray() });
+    }
+
+    /// <summary>The last message of one id that the client has queued for the server (NetManager.SendMessage).</summary>
+    private static T LastSent<T>(LSSPROTO id) where T : IMessage<T>, new()
+    {
+        var queue = (List<byte[]>)typeof(NetworkClient).GetField("m_SendQueue", BindingFlags.Instance | BindingFlags.NonPublic)
+            .GetValue(NetworkManager.Client);
+        T found = default(T);
+        var reader = new FrameReader();
+        foreach (var frame in queue.ToArray())
+        {
+            reader.Feed(frame, frame.Length, (msgId, body) =>
+            {
+                if (msgId == (short)id) found = new MessageParser<T>(() => new T()).ParseFrom(body);
+            });
+        }
+        return found;
+    }
+
+    private static void InitManagers()
+    {
+        UIManager.Init();
+        ExternalAbManager.Init();
+        Manager<NetManager>.Instance.Init();
+        Manager<ItemManager>.Instance.Init();
+        Manager<NotifyManager>.Instance.Init();
+        Manager<RedDotManager>.Instance.Init();
+        Manager<RoleManager>.Instance.Init();
+        Manager<TeamManager>.Instance.Init();
+        Manager<PetManager>.Instance.Init();
+        Manager<MakeManager>.Instance.Init();
+        Manager<ActivityManager>.Instance.Init();
+    }
+
+    private static T OpenPanel<T>(Action<T> open) where T : UIPanel, new()
+    {
+        var panel = UIManager.GetUIPanel<T>();
+        open(panel);
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        return panel;
+    }
+
+    /// <summary>A role whose bag the server fills: 20 cells open, the given items sent as the item update.</summary>
+    private static string BagRole(string uid, params Proto_ItemData[] items)
+    {
+        PlayerDataHolder.GetPlayerFromUid(uid).itemGridNum = 20;
+        var update = new Proto_SC_Item { KUid = uid };
+        foreach (var item in items)
+        {
+            item.UseFlag = true;
+            item.Flg = PROTO_ITEM_FLAG.PROTO_ITEM_FLAG_APPRAISAL;
+            update.Items.Add(item);
+        }
+        Receive(LSSPROTO.LSSPROTO_ITEM_FUNC, update);
+        return uid;
+    }
+
+    /// <summary>An item's config row: its name and id, every other value left at its default.</summary>
+    private static void ItemRow(int id, string name)
+    {
+        var w = new ConfigTableTests.LubanWriter().Str(name).Str("").Str("").Int(id);
+        for (int i = 0; i < 512; i++) w.Int(0);
+        Manager<cfg.ConfigManager>.Instance.GetTbItemConfig().DataMap[id] = new cfg.Item.ItemConfig(w.Buf());
+    }
+
+    // job: open the backpack and see the server's items; discard one through its info and the item operate dialog
+    [Fact]
+    public void BackpackShowsTheServersItemsAndDiscardSendsTheChosenCount()
+    {
+        InitManagers();
+        ItemRow(2001, "面包");
+        string main = PlayerDataHolder.MainPlayerUid;
+        PlayerDataHolder.MainPlayerUid = BagRole("bag-role", new Proto_ItemData { Index = 9, Id = 2001, Name = "面包", Pile = 5, Type = 30 });
+        try
+        {
+            var bag = OpenPanel<BackPackPanel>(p => p.Open());
+            bag.m_Tog_Tab_1.isOn = true;   // the bag tab and its "all" page, as the prefab has them on
+            bag.m_ChildBackPackPanel.m_Tog_All.isOn = true;
+            var cell = bag.m_ChildBackPackPanel.m_Com_Back.m_Com_Items[1];
+            Assert.Equal("5", cell.m_Txt_Num.text);
+            Assert.Equal("获取数据", LastSent<Proto_CS_PetExpPotion>(LSSPROTO.LSSPROTO_PETEXPPOTION_FUNC).Type);
+
+            cell.Button.onClick(cell.collector.gameObject);
+            var info = UIManager.GetUIPanel<ItemInfoPanel>();
+            RunUntil(() => info.eUIState == EUIState.Open);
+            info.m_Btn_ItemDiscard.onClick.Invoke();
+            var op = UIManager.GetUIPanel<ItemOperatePanel>();
+            RunUntil(() => op.eUIState == EUIState.Open);
+            Assert.Equal("丢弃物品", op.m_Txt_Title.text);
+            op.m_Sld_Num.value = 3;
+            op.m_Btn_Submit.onClick.Invoke();
+
+            var sent = LastSent<Proto_CS_Backpack>(LSSPROTO.LSSPROTO_BACKPACK_FUNC);
+            Assert.Equal("丢弃道具", sent.Type);
+            Assert.Equal(9, sent.Haveitemindex);
+            Assert.Equal(3, sent.Num);
+            Assert.Equal("bag-role", sent.KUid);
+            info.Close();
+            bag.Close();
+        }
+        finally
+        {
+            PlayerDataHolder.MainPlayerUid = main;
+        }
+    }
+
+    // an item move swaps the two cells; the first empty cell is the first unused one past the 8 equipment cells, 0 when the bag is full
+    [Fact]
+    public void ItemMoveSwapsCellsAndTheFirstEmptyCellSkipsEquipment()
+    {
+        InitManagers();
+        string uid = BagRole("move-role", new Proto_ItemData { Index = 8, Id = 3001, Pile = 1, Type = 30 }, new Proto_ItemData { Index = 2, Id = 10, Pile = 1, Type = 0 });
+        var items = PlayerDataHolder.GetItemDatasFromUid(uid);
+        Assert.Equal(9, Manager<ItemManager>.Instance.GetFirtEmptyCell(uid));
+
+        Receive(LSSPROTO.LSSPROTO_ITEM_MOVE_FUNC, new Proto_SC_ItemMove { Fromindex = 2, Toindex = 12, KUid = uid });
+        Assert.Equal(0, items[2].useFlag);
+        Assert.Equal(10, items[12].data.Id);
+        Assert.Equal(12, items[12].data.Index);
+
+        var fill = new Proto_SC_Item { KUid = uid };
+        for (int i = 8; i < 20; i++) fill.Items.Add(new Proto_ItemData { Index = i, Id = 3001, Pile = 1, Type = 30, UseFlag = true });
+        Receive(LSSPROTO.LSSPROTO_ITEM_FUNC, fill);
+        Assert.Equal(0, Manager<ItemManager>.Instance.GetFirtEmptyCell(uid));
+    }
+
+    // job: a notice tip shows its text
+    [Fact]
+    public void ATipOpensTheHintPanelWithItsText()
+    {
+        InitManagers();
+        Manager<NotifyManager>.Instance.Tip("背包已满");
+        var hint = UIManager.GetUIPanel<HintMessagePanel>();
+        RunUntil(() => hint.eUIState == EUIState.Open);
+        Assert.Contains("背包已满", string.Join("|", TextsUnder(hint.collector.gameObject)));
+        Manager<NotifyManager>.Instance.Tip("无法拆分");
+        Assert.Contains("无法拆分", string.Join("|", TextsUnder(hint.collector.gameObject)));
+    }
+
+    private static List<string> TextsUnder(GameObject root)
+    {
+        var texts = new List<string>();
+        foreach (var t in root.GetComponentsInChildren<TMPro.TextMeshProUGUI>(true)) texts.Add(t.text);
+        return texts;
+    }
+
+    // job: the two-choice dialog calls the left action on the left answer, the right one on the right, and closes
+    [Fact]
+    public void TwoChoiceDialogCallsBackOnEachAnswer()
+    {
+        InitManagers();
+        string answer = null;
+        Manager<NotifyManager>.Instance.ShowTowChoicePanel("取消", "确定", "要离开吗？", () => answer = "left", () => answer = "right");
+        var panel = UIManager.GetUIPanel<TowChoiceBoxPanel>();
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        Assert.Equal("要离开吗？", panel.m_Txt_ContentClient.text);
+        panel.m_Btn_ChoiceLeft.onClick.Invoke();
+        Assert.Equal("left", answer);
+        Assert.Equal(EUIState.Destroy, panel.eUIState);
+
+        Manager<NotifyManager>.Instance.ShowTowChoicePanel("取消", "确定", "要离开吗？", () => answer = "left", () => answer = "right");
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        panel.m_Btn_ChoiceRight.onClick.Invoke();
+        Assert.Equal("right", answer);
+    }
+
+    // job: the toolbar — the bag button opens the backpack; the server's area red point lights and clears the collection dot
+    [Fact]
+    public void ToolbarOpensTheBackpackAndShowsTheAreaRedPoint()
+    {
+        InitManagers();
+        string main = PlayerDataHolder.MainPlayerUid;
+        PlayerDataHolder.MainPlayerUid = "bar-role";
+        try
+        {
+            var bar = OpenPanel<ToolbarPanel>(p => p.Open());
+            var dot = bar.m_Btn_Collection.transform.Find("dot").gameObject;
+            dot.SetActive(false);
+            Receive(LSSPROTO.LSSPROTO_RED_POINT_FUNC, new Proto_SC_RedPoint { Type = PROTO_REDPOINT_TYPE.PROTO_REDPOINT_TYPE_AREA, Status = true, KUid = "bar-role" });
+            Assert.True(dot.activeSelf);
+            Receive(LSSPROTO.LSSPROTO_RED_POINT_FUNC, new Proto_SC_RedPoint { Type = PROTO_REDPOINT_TYPE.PROTO_REDPOINT_TYPE_AREA, Status = false, KUid = "other-role" });
+            Assert.True(dot.activeSelf);   // another role's point leaves it
+            Receive(LSSPROTO.LSSPROTO_RED_POINT_FUNC, new Proto_SC_RedPoint { Type = PROTO_REDPOINT_TYPE.PROTO_REDPOINT_TYPE_AREA, Status = false, KUid = "bar-role" });
+            Assert.False(dot.activeSelf);
+
+            bar.m_Btn_Item.onClick.Invoke();
+            var bag = UIManager.GetUIPanel<BackPackPanel>();
+            RunUntil(() => bag.eUIState == EUIState.Open);
+            bag.Close();
+            bar.Close();
+        }
+        finally
+        {
+            PlayerDataHolder.MainPlayerUid = main;
+        }
+    }
+
+    // a red dot lights its parents up the tree; a parent clears only when none of its children is lit
+    [Fact]
+    public void RedDotsPropagateFromChildToParent()
+    {
+        InitManagers();
+        var dots = Manager<RedDotManager>.Instance;
+        var told = new List<(ERedDot, bool)>();
+        var handle = dots.RegistRedEvent(ERedDot.Friend, (d, on) => told.Add((d, on)));
+        try
+        {
+            dots.SetRed(ERedDot.Friend_Channel_Group, true);
+            Assert.True(dots.GetRed(ERedDot.Friend_TempMessage));
+            Assert.True(dots.GetRed(ERedDot.Friend));
+            dots.SetRed(ERedDot.Friend_Add, true);
+            dots.SetRed(ERedDot.Friend_Channel_Group, false);
+            Assert.False(dots.GetRed(ERedDot.Friend_TempMessage));
+            Assert.True(dots.GetRed(ERedDot.Friend));
+            dots.SetRed(ERedDot.Friend_Add, false);
+            Assert.False(dots.GetRed(ERedDot.Friend));
+            Assert.Equal(new[] { (ERedDot.Friend, true), (ERedDot.Friend, false) }, told);
+        }
+        finally
+        {
+            dots.UnRegistRedEvent(handle);
+        }
     }
 
     private static SelectNumPanel OpenSelectNum(int max, Action<int> callback)

@@ -34,6 +34,14 @@ public static class UIPlaceholder
         {
             return CreateUIRoot();
         }
+        if (type == typeof(Material))
+        {
+            return new Material((Shader)null) { name = System.IO.Path.GetFileNameWithoutExtension(path) };
+        }
+        if (type == typeof(UnityEngine.U2D.SpriteAtlas))
+        {
+            return new UnityEngine.U2D.SpriteAtlas { name = System.IO.Path.GetFileNameWithoutExtension(path) };
+        }
         return null;
     }
 
@@ -219,8 +227,11 @@ public static class UIPlaceholder
                 {
                     // collector.transform.Find("路径")（.GetComponent<T>()）：预制体上本有的子节点
                     Object at;
-                    GameObject parent = field.Name == "collector" ? root.gameObject
-                        : byName.TryGetValue(field.Name, out at) ? (at as GameObject ?? (at as Component)?.gameObject) : null;
+                    // m_Com_X.collector.transform.Find(…)：在该组件的节点下
+                    FieldInfo owner = field.Name == "collector" && i > 0 && list[i - 1].code == OpCodes.Ldfld ? list[i - 1].operand as FieldInfo : null;
+                    string bound = owner != null ? owner.Name : field.Name;
+                    GameObject parent = bound == "collector" ? root.gameObject
+                        : byName.TryGetValue(bound, out at) ? (at as GameObject ?? (at as Component)?.gameObject) : null;
                     if (parent != null)
                     {
                         Transform node = parent.transform;
@@ -304,6 +315,12 @@ public static class UIPlaceholder
             content.transform.SetParent(viewport.transform, false);
             scrollRect.viewport = (RectTransform)viewport.transform;
             scrollRect.content = (RectTransform)content.transform;
+        }
+        var button = component as UnityEngine.UI.Button;
+        if (button != null && button.targetGraphic == null)
+        {
+            // 按钮：节点上的Image是它的目标图形（button.image）
+            button.targetGraphic = child.GetComponent<UnityEngine.UI.Graphic>() ?? child.AddComponent<UnityEngine.UI.Image>();
         }
         var tmpInput = component as TMPro.TMP_InputField;
         if (tmpInput != null && tmpInput.textComponent == null)
