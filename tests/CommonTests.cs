@@ -157,8 +157,9 @@ public class CommonTests
     public void ATipOpensTheHintPanelWithItsText()
     {
         InitManagers();
-        Manager<NotifyManager>.Instance.Tip("背包已满");
         var hint = UIManager.GetUIPanel<HintMessagePanel>();
+        hint.Close();   // a tip another test left
+        Manager<NotifyManager>.Instance.Tip("背包已满");
         RunUntil(() => hint.eUIState == EUIState.Open);
         Assert.Contains("背包已满", string.Join("|", TextsUnder(hint.collector.gameObject)));
         Manager<NotifyManager>.Instance.Tip("无法拆分");
