@@ -228,8 +228,8 @@ public static class UIPlaceholder
                     // collector.transform.Find("路径")（.GetComponent<T>()）：预制体上本有的子节点
                     Object at;
                     // m_Com_X.collector.transform.Find(…)：在该组件的节点下
-                    FieldInfo owner = field.Name == "collector" && i > 0 && list[i - 1].code == OpCodes.Ldfld ? list[i - 1].operand as FieldInfo : null;
-                    string bound = owner != null ? owner.Name : field.Name;
+                    FieldInfo comOwner = field.Name == "collector" && i > 0 && list[i - 1].code == OpCodes.Ldfld ? list[i - 1].operand as FieldInfo : null;
+                    string bound = comOwner != null ? comOwner.Name : field.Name;
                     GameObject parent = bound == "collector" ? root.gameObject
                         : byName.TryGetValue(bound, out at) ? (at as GameObject ?? (at as Component)?.gameObject) : null;
                     if (parent != null)
