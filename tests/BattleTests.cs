@@ -1,5 +1,9 @@
 using System.Collections.Generic;
 using System.Reflection;
+using System;
+using Elravex.Client;
+using Google.Protobuf;
+using UnityEngine;
 using Xunit;
 
 // Battle (issue 12): the round's command string as BattleCommandRunner reads it, and the rule that orders the round.
@@ -71,5 +75,57 @@ public class BattleTests
         for (int i = 0; i < 10 && completed == 0; i++) UnityEngine.EngineLoop.RunFrame();
         Assert.Equal(1, started);
         Assert.Equal(1, completed);
+    }
+
+    private static void Receive(LSSPROTO id, IMessage msg)
+    {
+        typeof(NetManager).GetMethod("receiveMsg", BindingFlags.Instance | BindingFlags.NonPublic)
+            .Invoke(Manager<NetManager>.Instance, new object[] { (short)id, msg.ToByteArray() });
+    }
+
+    /// <summary>The battle commands the client has queued for the server (NetManager.SendMessage).</summary>
+    private static List<Proto_CS_BattleCommand> SentCommands()
+    {
+        var queue = (List<byte[]>)typeof(NetworkClient).GetField("m_SendQueue", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(NetworkManager.Client);
+        var found = new List<Proto_CS_BattleCommand>();
+        var reader = new FrameReader();
+        foreach (var frame in queue.ToArray())
+            reader.Feed(frame, frame.Length, (id, body) => { if (id == (short)LSSPROTO.LSSPROTO_BATTLE_COMMAND_FUNC) found.Add(Proto_CS_BattleCommand.Parser.ParseFrom(body)); });
+        return found;
+    }
+
+    /// <summary>In the game, as the role's entry brings it up: the player's entity, and GameManagerHotfix with its processers.</summary>
+    private static void EnterGame()
+    {
+        EntityPlaceholder.RegisterMissingPrefabs();  // the tests' copy of the hotfix (the Launcher's copy registers its own)
+        UIManager.Init();
+        ExternalAbManager.Init();
+        PlayerDataHolder.MainPlayerUid = "battle-role";
+        Manager<PlayerManager>.Instance.InitPlayer();
+        try { Manager<ChatManager>.Instance.Init(); } catch (NullReferenceException) { }  // the chat's emoji assets (social area)
+        var game = MonoSingleton<GameManagerHotfix>.instance;
+        EngineLoop.RunFrame();
+    }
+
+    // job: a battle entered from the server's battle messages builds both sides' roles
+    [Fact]
+    public void BattleFromTheServer_BuildsBothSides()
+    {
+        EnterGame();
+        Receive(LSSPROTO.LSSPROTO_CREATE_BATTLE_FUNC, new Proto_SC_CreateBattle { Result = (int)BATTLE_TYPE.P_vs_E, Field = 1 });
+        var players = new Proto_SC_BattlePlayer();
+        players.Player.Add(new Proto_BattlePlayer { Uid = "battle-role", Index = 0 });
+        Receive(LSSPROTO.LSSPROTO_BATTLE_COMMAND_PLAYER_FUNC, players);
+        var chars = new Proto_SC_BattleChar();
+        chars.Chars.Add(new Proto_BattleChar { Index = 0, AnimationId = 100002, Name = "me", Hp = 50, MaxHp = 50 });
+        chars.Chars.Add(new Proto_BattleChar { Index = 10, AnimationId = 100002, Name = "foe", Hp = 20, MaxHp = 20 });
+        Receive(LSSPROTO.LSSPROTO_BATTLE_COMMAND_CHAR_FUNC, chars);
+        for (int i = 0; i < 10 && BattleRoleContainer.BattleRoleDic.Count < 2; i++) EngineLoop.RunFrame();
+
+        Assert.True(BattleDataHolder.IsInBattle);
+        Assert.Equal(EntrySide.Left, BattleRoleContainer.BattleRoleDic[0].Side);
+        Assert.Equal(EntrySide.Right, BattleRoleContainer.BattleRoleDic[10].Side);
+        Assert.Equal(20, BattleRoleContainer.BattleRoleDic[10].RoleData.Char.Hp);
+        Assert.Equal(EntrySide.Left, BattleDataHolder.battlePlayerUnitSide);
     }
 }

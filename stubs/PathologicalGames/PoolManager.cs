@@ -1,6 +1,8 @@
 // Stand-in for PoolManager (PathologicalGames): SpawnPool components that register by name in
 // PoolManager.Pools, and spawn/despawn instances of prefabs, reusing the despawned ones.
-// A prefab is loaded from Resources by its name (a missing one is a blank placeholder object).
+// A prefab is loaded from Resources by its name (a missing one is a blank placeholder object, or the one that
+// SpawnPool.PlaceholderPrefab builds for that name). The game's scenes hold the pools; the scenes are not written,
+// so a pool that is looked up and not there comes up blank (a GameObject "<name>Pool" with a SpawnPool).
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -8,12 +10,27 @@ namespace PathologicalGames
 {
     public static class PoolManager
     {
-        public static readonly Dictionary<string, SpawnPool> Pools = new Dictionary<string, SpawnPool>();
+        public static readonly SpawnPoolsDict Pools = new SpawnPoolsDict();
+    }
+
+    public class SpawnPoolsDict : Dictionary<string, SpawnPool>
+    {
+        public new bool TryGetValue(string poolName, out SpawnPool pool)
+        {
+            if (!base.TryGetValue(poolName, out pool) || pool == null)
+            {
+                pool = new GameObject(poolName + "Pool").AddComponent<SpawnPool>();
+            }
+            return true;
+        }
     }
 
     public class SpawnPool : MonoBehaviour
     {
         public string poolName = "";
+
+        /// <summary>Builds the blank stand-in of a prefab that is not in Resources (null: an empty object), on an inactive object.</summary>
+        public static System.Func<string, GameObject> PlaceholderPrefab;
 
         readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
         readonly Dictionary<string, Stack<Transform>> despawned = new Dictionary<string, Stack<Transform>>();
@@ -88,7 +105,7 @@ namespace PathologicalGames
             prefab = Resources.Load<GameObject>(prefabName);
             if (prefab == null)
             {
-                prefab = new GameObject(prefabName);
+                prefab = (PlaceholderPrefab != null ? PlaceholderPrefab(prefabName) : null) ?? new GameObject(prefabName);
                 prefab.SetActive(false);
                 prefab.transform.SetParent(transform, false);
             }

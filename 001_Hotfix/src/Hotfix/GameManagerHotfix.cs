@@ -71,6 +71,7 @@ public class GameManagerHotfix : MonoSingleton<GameManagerHotfix>
 
     private void InitManager()
     {
+        Manager<AnimationManager>.Instance.Init();
         Manager<WeatherSystem>.Instance.Init();
         Manager<ActivityManager>.Instance.Init();
         Manager<ChatDBServiceManager>.Instance.Init();

@@ -6,7 +6,7 @@ using Object = UnityEngine.Object;
 
 /// <summary>
 /// 资源加载（AOT）：按资源路径（assets/res/...）从Resources目录读取；异步加载在下一帧回调，句柄可在回调前移除。
-/// 目录中没有的资源交给MissingAssetHandler生成占位；缺失的预制体默认是一个空白GameObject，DisposeAsset时销毁
+/// 目录中没有的资源交给MissingAssetHandler生成占位；缺失的预制体默认是一个空白GameObject（材质是一个空白Material），DisposeAsset时销毁
 /// </summary>
 public class ResourceManager
 {
@@ -60,6 +60,10 @@ public class ResourceManager
         if (placeholder == null && type == typeof(GameObject))
         {
             placeholder = new GameObject(Path.GetFileNameWithoutExtension(path));
+        }
+        else if (placeholder == null && type == typeof(Material))
+        {
+            placeholder = new Material((Shader)null) { name = Path.GetFileNameWithoutExtension(path) };
         }
         if (placeholder != null)
         {

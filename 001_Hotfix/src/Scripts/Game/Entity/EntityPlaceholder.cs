@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using Hotfix;
+using PathologicalGames;
+using UnityEngine;
+
+/// <summary>
+/// 实体预制体缺失时的空白占位（对象池按预制体名生成）：根节点挂实体组件，头顶UI与特效管理器各一个子节点
+/// （EntityFactory按这些类型取用）；各组件序列化的组件/GameObject字段各得一个以字段命名的空白子节点，数组字段为空数组
+/// </summary>
+public static class EntityPlaceholder
+{
+    private static readonly Dictionary<string, Type[]> prefabs = new Dictionary<string, Type[]>
+    {
+        { EntityFactory.CHARACTER_ENTITY, new[] { typeof(CharacterEntity), typeof(CharacterUI), typeof(CharacterEffectManager) } },
+        { EntityFactory.BATTLE_ENTITY, new[] { typeof(CharacterEntity), typeof(BattleUnitUI), typeof(CharacterEffectManager), typeof(DebuffEffectManager) } },
+    };
+
+    // fields whose object the code reads another component from (RenderSystem: the character's sprite; EntityUIBase: the name's outline)
+    private static readonly Dictionary<string, Type> objectComponents = new Dictionary<string, Type>
+    {
+        { "characterObj", typeof(SpriteRenderer) },
+        { "nameLabel", typeof(TMP_Outline) },
+    };
+
+    [System.Runtime.CompilerServices.ModuleInitializer]
+    public static void RegisterMissingPrefabs()
+    {
+        SpawnPool.PlaceholderPrefab = Create;
+    }
+
+    private static GameObject Create(string prefabName)
+    {
+        Type[] types;
+        if (!prefabs.TryGetValue(prefabName, out types))
+        {
+            return null;
+        }
+        var root = new GameObject(prefabName);
+        root.SetActive(false);
+        fill(root.AddComponent(types[0]), 2);
+        for (int i = 1; i < types.Length; i++)
+        {
+            var child = new GameObject(types[i].Name);
+            child.transform.SetParent(root.transform, false);
+            fill(child.AddComponent(types[i]), 2);
+        }
+        return root;
+    }
+
+    private static void fill(Component component, int depth)
+    {
+        for (Type t = component.GetType(); t != null && t.Assembly == typeof(EntityPlaceholder).Assembly; t = t.BaseType)
+        {
+            foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+            {
+                Type ft = f.FieldType;
+                if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null || typeof(EntityBase).IsAssignableFrom(ft))
+                {
+                    continue;
+                }
+                if (ft.IsArray)
+                {
+                    f.SetValue(component, Array.CreateInstance(ft.GetElementType(), 0));
+                    continue;
+                }
+                if (ft != typeof(GameObject) && (!typeof(Component).IsAssignableFrom(ft) || ft.IsAbstract))
+                {
+                    continue;
+                }
+                var go = new GameObject(f.Name);
+                go.transform.SetParent(component.transform, false);
+                Type objectComponent;
+                if (objectComponents.TryGetValue(f.Name, out objectComponent))
+                {
+                    go.AddComponent(objectComponent);
+                }
+                if (ft == typeof(GameObject))
+                {
+                    f.SetValue(component, go);
+                    continue;
+                }
+                Component value = go.AddComponent(ft);
+                f.SetValue(component, value);
+                if (depth > 1)
+                {
+                    fill(value, depth - 1);
+                }
+            }
+        }
+    }
+}
