@@ -264,7 +264,10 @@ public static class UIPlaceholder
                     continue;
                 }
                 Object obj;
-                GameObject go = field.Name == "collector" ? root.gameObject
+                // m_Com_X.collector.GetComponent<T>()：组件挂在该子布局的根节点上
+                var owner = field.Name == "collector" && i > 0 && list[i - 1].code == OpCodes.Ldfld ? list[i - 1].operand as FieldInfo : null;
+                GameObject go = owner != null ? (byName.TryGetValue(owner.Name, out obj) ? (obj as Component)?.gameObject : null)
+                    : field.Name == "collector" ? root.gameObject
                     : byName.TryGetValue(field.Name, out obj) ? (obj as GameObject ?? (obj as Component)?.gameObject) : null;
                 if (go != null && go.GetComponent(want) == null)
                 {
@@ -361,7 +364,13 @@ public static class UIPlaceholder
             }
             if (ins.code == OpCodes.Ldfld || ins.code == OpCodes.Ldflda)
             {
-                lastField = (ins.operand as FieldInfo)?.Name;
+                // m_Com_X.InitGeneralObjects(collector.ReferenceMap[i] as ExportUI)：节点以m_Com_X命名，不以ReferenceMap
+                var loaded = ins.operand as FieldInfo;
+                if (loaded != null && loaded.DeclaringType == typeof(ReferenceCollector))
+                {
+                    continue;
+                }
+                lastField = loaded?.Name;
                 continue;
             }
             if (ins.code != OpCodes.Ldelem_Ref || lastInt < 0)
