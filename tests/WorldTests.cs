@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using Elravex.Client;
 using Google.Protobuf;
 using PKSG;
 using UnityEngine;
@@ -292,6 +293,69 @@ public class WorldTests
         {
             File.Delete(graph);
             File.Delete(floor902);
+        }
+    }
+
+    /// <summary>The messages of one id that the client has queued for the server (NetManager.SendMessage).</summary>
+    private static List<T> Sent<T>(LSSPROTO id, MessageParser<T> parser) where T : IMessage<T>
+    {
+        var queue = (List<byte[]>)typeof(NetworkClient).GetField("m_SendQueue", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(NetworkManager.Client);
+        var found = new List<T>();
+        var reader = new FrameReader();
+        foreach (var frame in queue.ToArray())
+            reader.Feed(frame, frame.Length, (i, body) => { if (i == (short)id) found.Add(parser.ParseFrom(body)); });
+        return found;
+    }
+
+    private static Proto_ObjData Char(int index, CharacterEntityType type, int x, int y)
+    {
+        return new Proto_ObjData { Index = index, Type = PROTO_CHAR_OBJTYPE.PROTO_CHAR_OBJTYPE_CHAR,
+            Char = new Proto_Obj_Char { Index = index, Type = (int)type, Grano = 100002, X = x, Y = y, Name = "c" + index, Npcindex = -1 } };
+    }
+
+    // job: enter a map from the server's scene messages — the role is placed, other players and NPCs come and go; the walk is sent
+    [Fact]
+    public void TheServersSceneMessagesPlaceTheRoleAndTheOthersAndTheWalkIsSent()
+    {
+        EntityPlaceholder.RegisterMissingPrefabs();  // the tests' copy of the hotfix
+        UIManager.Init();
+        ExternalAbManager.Init();
+        var game = MonoSingleton<GameManagerHotfix>.instance;
+        EngineLoop.RunFrame();
+        string floor = MapManager.GetMapFileNameByFloor(0, 3, 951);
+        WriteMapFile(floor, "........", "........", "........", "........", "........", "........", "........", "........");
+        try
+        {
+            Receive(LSSPROTO.LSSPROTO_SERVER_INFO_FUNC, new Proto_SC_ServerInfo { KUid = "world-hero", Objindex = 5, Servernumber = 3 });
+            Receive(LSSPROTO.LSSPROTO_MAP_CHECK_FUNC, new Proto_SC_MapCheck { Floor = 951, Maxx = 8, Maxy = 8, X = 2, Y = 3 });
+            Assert.Equal(951, MonoSingleton<MapManager>.instance.currentFloor);
+            Assert.Equal(new Vector2Int(2, 3), PlayerDataHolder.location);
+            Receive(LSSPROTO.LSSPROTO_SELECTPLAYERNO_FUNC, new Proto_SC_SelectPlayerNo { Uid = "world-hero" });
+            var hero = Manager<PlayerManager>.Instance.playerEntity;
+            Assert.Equal(new Vector2Int(2, 3), hero.location);
+            Assert.Equal(951, MonoSingleton<MapManager>.instance.currentFloor);
+
+            var objs = new Proto_SC_UpdateObj { KUid = "world-hero" };
+            objs.Objs.Add(Char(7, CharacterEntityType.Player, 5, 5));
+            objs.Objs.Add(Char(8, CharacterEntityType.TownPeople, 6, 1));
+            Receive(LSSPROTO.LSSPROTO_UPDATE_OBJ_FUNC, objs);
+            Assert.Equal(new Vector2Int(5, 5), EntityContainer.entities[7].location);
+            Assert.IsType<NPCEntity>(EntityContainer.entities[8]);
+            var clear = new Proto_SC_ClearObj();
+            clear.Indexs.Add(7);
+            Receive(LSSPROTO.LSSPROTO_CLEAR_OBJ_FUNC, clear);
+            Assert.False(EntityContainer.entities.ContainsKey(7));
+            Assert.True(EntityContainer.entities.ContainsKey(8));
+
+            hero.MoveTo(new Vector2Int(4, 3));
+            for (int i = 0; i < 200 && hero.location != new Vector2Int(4, 3); i++) EngineLoop.RunFrame();
+            Assert.Equal(new Vector2Int(4, 3), hero.location);
+            var walks = Sent(LSSPROTO.LSSPROTO_WALK_FUNC, Proto_CS_Walk.Parser);
+            Assert.NotEmpty(walks);
+        }
+        finally
+        {
+            File.Delete(floor);
         }
     }
 }

@@ -12,6 +12,8 @@ public class MapProcesser : ProcesserBase
 
     public MapProcesser(GameManagerHotfix gameManagerHotfix) : base(gameManagerHotfix)
     {
+        // the map (the game scene's object) is up from the game's start, before the server's first map message
+        var map = MonoSingleton<MapManager>.instance;
     }
 
     public override void OnInit()

@@ -7,7 +7,7 @@ using UnityEngine;
 
 /// <summary>
 /// 实体预制体缺失时的空白占位（对象池按预制体名生成）：根节点挂实体组件，头顶UI与特效管理器各一个子节点
-/// （EntityFactory按这些类型取用）；各组件序列化的组件/GameObject字段各得一个以字段命名的空白子节点，数组字段为空数组
+/// （EntityFactory按这些类型取用）；各组件序列化的组件/GameObject字段各得一个以字段命名的空白子节点（UI控件的节点是RectTransform），数组字段为空数组
 /// </summary>
 public static class EntityPlaceholder
 {
@@ -15,6 +15,8 @@ public static class EntityPlaceholder
     {
         { EntityFactory.CHARACTER_ENTITY, new[] { typeof(CharacterEntity), typeof(CharacterUI), typeof(CharacterEffectManager) } },
         { EntityFactory.BATTLE_ENTITY, new[] { typeof(CharacterEntity), typeof(BattleUnitUI), typeof(CharacterEffectManager), typeof(DebuffEffectManager) } },
+        { EntityFactory.NPC_ENTITY, new[] { typeof(NPCEntity), typeof(CharacterUI), typeof(CharacterEffectManager) } },
+        { EntityFactory.ITEM_ENTITY, new[] { typeof(ItemEntity), typeof(ItemUI) } },
     };
 
     // fields whose object the code reads another component from (RenderSystem: the character's sprite; EntityUIBase: the name's outline)
@@ -69,7 +71,7 @@ public static class EntityPlaceholder
                 {
                     continue;
                 }
-                var go = new GameObject(f.Name);
+                var go = typeof(UnityEngine.EventSystems.UIBehaviour).IsAssignableFrom(ft) ? new GameObject(f.Name, typeof(RectTransform)) : new GameObject(f.Name);
                 go.transform.SetParent(component.transform, false);
                 Type objectComponent;
                 if (objectComponents.TryGetValue(f.Name, out objectComponent))
