@@ -320,6 +320,10 @@ public class WorldTests
         EntityPlaceholder.RegisterMissingPrefabs();  // the tests' copy of the hotfix
         UIManager.Init();
         ExternalAbManager.Init();
+        Manager<NetManager>.Instance.Init();  // as the login brings it up
+        Manager<HotfixUpdateManager>.Instance.Init();  // as HotfixEntry.Start brings it up
+        // this entering's GameManagerHotfix (the one of an earlier entering goes with the login scene's load)
+        UnityEngine.Object.DestroyImmediate(MonoSingleton<GameManagerHotfix>.instance.gameObject);
         var game = MonoSingleton<GameManagerHotfix>.instance;
         EngineLoop.RunFrame();
         string floor = MapManager.GetMapFileNameByFloor(0, 3, 951);
@@ -328,17 +332,19 @@ public class WorldTests
         {
             Receive(LSSPROTO.LSSPROTO_SERVER_INFO_FUNC, new Proto_SC_ServerInfo { KUid = "world-hero", Objindex = 5, Servernumber = 3 });
             Receive(LSSPROTO.LSSPROTO_MAP_CHECK_FUNC, new Proto_SC_MapCheck { Floor = 951, Maxx = 8, Maxy = 8, X = 2, Y = 3 });
-            Assert.Equal(951, MonoSingleton<MapManager>.instance.currentFloor);
-            Assert.Equal(new Vector2Int(2, 3), PlayerDataHolder.location);
             Receive(LSSPROTO.LSSPROTO_SELECTPLAYERNO_FUNC, new Proto_SC_SelectPlayerNo { Uid = "world-hero" });
             var hero = Manager<PlayerManager>.Instance.playerEntity;
             Assert.Equal(new Vector2Int(2, 3), hero.location);
             Assert.Equal(951, MonoSingleton<MapManager>.instance.currentFloor);
 
+            // the role's own object moves the role; the others are made, and cleared again
             var objs = new Proto_SC_UpdateObj { KUid = "world-hero" };
+            objs.Objs.Add(Char(5, CharacterEntityType.Player, 3, 3));
             objs.Objs.Add(Char(7, CharacterEntityType.Player, 5, 5));
             objs.Objs.Add(Char(8, CharacterEntityType.TownPeople, 6, 1));
             Receive(LSSPROTO.LSSPROTO_UPDATE_OBJ_FUNC, objs);
+            Assert.Equal(new Vector2Int(3, 3), hero.location);
+            Assert.False(EntityContainer.entities.ContainsKey(5));
             Assert.Equal(new Vector2Int(5, 5), EntityContainer.entities[7].location);
             Assert.IsType<NPCEntity>(EntityContainer.entities[8]);
             var clear = new Proto_SC_ClearObj();
@@ -346,16 +352,33 @@ public class WorldTests
             Receive(LSSPROTO.LSSPROTO_CLEAR_OBJ_FUNC, clear);
             Assert.False(EntityContainer.entities.ContainsKey(7));
             Assert.True(EntityContainer.entities.ContainsKey(8));
+            // the next one to arrive takes the pool's despawned entity
+            objs = new Proto_SC_UpdateObj { KUid = "world-hero" };
+            objs.Objs.Add(Char(9, CharacterEntityType.Player, 1, 6));
+            Receive(LSSPROTO.LSSPROTO_UPDATE_OBJ_FUNC, objs);
+            Assert.Equal(new Vector2Int(1, 6), EntityContainer.entities[9].location);
+            Assert.NotNull(((Hotfix.CharacterEntity)EntityContainer.entities[9]).DisplaySys.entity);
 
-            hero.MoveTo(new Vector2Int(4, 3));
-            for (int i = 0; i < 200 && hero.location != new Vector2Int(4, 3); i++) EngineLoop.RunFrame();
-            Assert.Equal(new Vector2Int(4, 3), hero.location);
-            var walks = Sent(LSSPROTO.LSSPROTO_WALK_FUNC, Proto_CS_Walk.Parser);
-            Assert.NotEmpty(walks);
+            // the walk sends each cell it leaves with its facing
+            int sent = Sent(LSSPROTO.LSSPROTO_WALK_FUNC, Proto_CS_Walk.Parser).Count;
+            string reached = null;
+            hero.MoveTo(new Vector2Int(5, 3), (ok, err) => reached = ok + " " + err);
+            for (int i = 0; i < 500 && reached == null; i++)
+            {
+                EngineLoop.RunFrame();
+                Timer.Update(Time.deltaTime, Time.unscaledDeltaTime, Time.frameCount);  // the frame action HotfixEntry registers with the Launcher
+                SingletonExt<EventCenter>.Instance.UpdateBeat.Dispatch();
+                System.Threading.Thread.Sleep(2);
+            }
+            var walks = Sent(LSSPROTO.LSSPROTO_WALK_FUNC, Proto_CS_Walk.Parser).GetRange(sent, 2);
+            Assert.Equal("True None", reached);
+            Assert.Equal(new Vector2Int(5, 3), hero.location);
+            Assert.Equal(new[] { "3,3,e", "4,3,e" }, walks.ConvertAll(w => $"{w.X},{w.Y},{w.Direction}"));
         }
         finally
         {
             File.Delete(floor);
+            UnityEngine.Object.DestroyImmediate(game.gameObject);
         }
     }
 }

@@ -773,9 +773,11 @@ public class CharacterEntity : EntityBase
         CloseOcclusionShowEffect();
         StopFollow();
         walkSys.StopMove(true,  EWalkError.CustomCancel);
+        walkSys.Destroy();
         walkSys = null;
         mFollowSystem?.InterruptFollow();
         mFollowSystem = null;
+        DisplaySys?.Destroy();
         DisplaySys = null;
         MoveSpeed = WALK_MOVESPEED;
         currentAction = 0;

@@ -12,8 +12,8 @@ public class MapProcesser : ProcesserBase
 
     public MapProcesser(GameManagerHotfix gameManagerHotfix) : base(gameManagerHotfix)
     {
-        // the map (the game scene's object) is up from the game's start, before the server's first map message
-        var map = MonoSingleton<MapManager>.instance;
+        // the map (the game scene's object) is up from each entering of the game, before the server's first map message
+        MonoSingleton<MapManager>.instance.Init();
     }
 
     public override void OnInit()

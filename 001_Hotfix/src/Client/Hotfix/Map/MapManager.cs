@@ -80,9 +80,16 @@ public class MapManager : MonoSingleton<MapManager>
         m_Navigates = new MapNavigates(this, pathNodeTemplate, navigateRoot);
         m_PathFinder = new PathFinder();
         m_PathFinder.graphDataPath = Path.Combine(GlobalDefine.MAP_PATH, "graph.dat");
+    }
 
+    /// <summary>
+    /// 每次进入游戏(GameManagerHotfix的地图流程)：向这次登录的NetManager、InputManager注册地图消息与点击
+    /// </summary>
+    public void Init()
+    {
         NetManager.Instance.Register(LSSPROTO.LSSPROTO_MAP_CHECK_FUNC, OnMapCheckCallback);
         NetManager.Instance.Register(LSSPROTO.LSSPROTO_MAP_NAME_FUNC, OnMapNameCallback);
+        Manager<InputManager>.Instance.OnClick -= OnClickMap;
         Manager<InputManager>.Instance.OnClick += OnClickMap;
     }
 
