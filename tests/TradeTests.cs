@@ -21,6 +21,8 @@ public class TradeTests
         Manager<ItemManager>.Instance.Init();
         Manager<PetManager>.Instance.Init();
         Manager<RedDotManager>.Instance.Init();
+        Manager<ResourceManagerHotfix>.Instance.Init();
+        Manager<ChatManager>.Instance.Init();
         Manager<TradeManager>.Instance.Init();
         Manager<ShopManager>.Instance.Init();
         Manager<StallManager>.Instance.Init();
@@ -304,5 +306,47 @@ public class TradeTests
         panel.m_Btn_Operate.onClick.Invoke();
         Assert.Equal("删除订单", Last<Proto_CS_OfflineTrade>(LSSPROTO.LSSPROTO_OFFLINE_TRADE).Type);
         Assert.Equal(EUIState.Destroy, panel.eUIState);
+    }
+
+    // job: check another's stall — the stall opens on the server's answer; buying needs a choice, a count within the stock
+    // and gold for the whole count
+    [Fact]
+    public void AnotherPlayersStallSellsOnlyAChosenGoodThatThePlayerCanPay()
+    {
+        var me = PlayerDataHolder.GetPlayerFromUid(Uid);
+        var saved = (me.unBindGold, me.floor, me.mapId);
+        (me.unBindGold, me.floor, me.mapId) = (100, 1000, 0);
+        try
+        {
+            Manager<StallManager>.Instance.lookStall("30001", Uid);
+            Assert.Equal("查看摊位", Last<Proto_CS_Street>(LSSPROTO.LSSPROTO_STREET_FUNC).Type);
+            var stall = new Proto_SC_Street { Type = "查看摊位", KUid = Uid, Owner = "小摊", Info = new Proto_commodityInfoArr { Id = "30001" } };
+            stall.Info.List.Add(new Proto_CommodityInfo { Id = "a", Type = 1, Item = new Proto_ItemData { Id = 1, Name = "药", Pile = 3 }, Pric = 500, PricType = 0 });
+            Receive(LSSPROTO.LSSPROTO_STREET_FUNC, stall);
+            var panel = Opened<StallCheckPanel>();
+            Assert.Equal("小摊", panel.m_Txt_storeName.text);
+
+            panel.m_Btn_Buy.onClick.Invoke();
+            panel.m_GRoll_itemList.GetComponentsInChildren<UnityEngine.UI.Toggle>()[0].isOn = true;
+            panel.m_Btn_Buy.onClick.Invoke();
+            Assert.DoesNotContain(Sent(), f => f.id == LSSPROTO.LSSPROTO_STREET_FUNC);
+
+            // a count past the stock is cut to the stock, and the price follows it
+            panel.m_Com_ItemInfoInStore.m_ITxt_buyNum.text = "5";
+            Assert.Equal("3", panel.m_Com_ItemInfoInStore.m_ITxt_buyNum.text);
+            me.unBindGold = 1000;
+            panel.m_Btn_Buy.onClick.Invoke();
+            Assert.DoesNotContain(Sent(), f => f.id == LSSPROTO.LSSPROTO_STREET_FUNC);
+            me.unBindGold = 1500;
+            panel.m_Btn_Buy.onClick.Invoke();
+            Opened<BuyItemPanel>().m_Btn_confirm.onClick.Invoke();
+            var buy = Last<Proto_CS_Street>(LSSPROTO.LSSPROTO_STREET_FUNC);
+            Assert.Equal(("购买商品", "30001", "a", 3, 1), (buy.Type, buy.Buylist.Id, buy.Buylist.Buyid, buy.Buylist.Num, buy.Buylist.Type));
+            panel.Close();
+        }
+        finally
+        {
+            (me.unBindGold, me.floor, me.mapId) = saved;
+        }
     }
 }
