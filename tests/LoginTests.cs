@@ -1,10 +1,15 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using Elravex.Client;
+using ElravexAssembly;
 using Google.Protobuf;
+using TMPro;
+using UnityEngine;
 using Xunit;
 
 public class NetworkClientFramingTests
@@ -134,5 +139,189 @@ public class ConnectPacketTests
         Assert.True(EncryptionManager.IsAuth);
         client.Close();
         server.Close();
+    }
+}
+
+// The start of the hotfix copy the tests reference (HotfixEntry.Start, as Launcher calls it) against the server
+// stand-in on free ports of this machine: the web forms go to its web service, the server list it answers points
+// at its game port. A frame runs the engine stand-in and the frame actions that HotfixEntry registered.
+public class LoginFixture : IDisposable
+{
+    public const string Phone = "13800000000", Password = "123456";
+    public readonly ServerStandIn Server;
+    public readonly StringWriter ServerLog = new StringWriter();
+    private readonly string urlBefore = GameSetting.Instance.ServerUrl;
+    private readonly Launcher launcherBefore = GameManager.Launcher;
+
+    public LoginFixture()
+    {
+        // the object the hotfix runs its coroutines on, kept across the login scene's load as Launcher keeps itself;
+        // disabled, so that it does not start a second hotfix copy
+        GameManager.Launcher = new GameObject("Launcher").AddComponent<Launcher>();
+        GameManager.Launcher.enabled = false;
+        UnityEngine.Object.DontDestroyOnLoad(GameManager.Launcher.gameObject);
+        Server = new ServerStandIn(FreePort(), FreePort()) { Out = ServerLog };
+        Server.AddAccount(Phone, Password);
+        Server.Start();
+        GameSetting.Instance.ServerUrl = $"http://127.0.0.1:{Server.WebPort}/";
+        HotfixEntry.Start();
+        LoginFlowTests.RunUntil(() => LoginFlowTests.Find("LoginPanel/m_Com_Login/m_Btn_Login") != null);
+        LoginScreenAtStart = LoginFlowTests.Find("Canvas/Bottom/LoginPanel");
+    }
+
+    public readonly GameObject LoginScreenAtStart;
+
+    public static void Frame()
+    {
+        ElravexEntry.Update();
+        EngineLoop.RunFrame();
+        ElravexEntry.LateUpdate();
+    }
+
+    private static int FreePort()
+    {
+        var l = new TcpListener(IPAddress.Loopback, 0);
+        l.Start();
+        int port = ((IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        return port;
+    }
+
+    public void Dispose()
+    {
+        NetworkManager.Client.Close();
+        Server.Stop();
+        GameSetting.Instance.ServerUrl = urlBefore;
+        UnityEngine.Object.Destroy(GameManager.Launcher.gameObject);
+        GameManager.Launcher = launcherBefore;
+    }
+}
+
+// The steps run in the order of their names: each goes on from the screens the one before left.
+public class ByNameOrderer : Xunit.Sdk.ITestCaseOrderer
+{
+    public IEnumerable<T> OrderTestCases<T>(IEnumerable<T> testCases) where T : Xunit.Abstractions.ITestCase
+        => testCases.OrderBy(t => t.TestMethod.Method.Name);
+}
+
+[Collection("Game")]
+[TestCaseOrderer("ByNameOrderer", "Tests")]
+public class LoginFlowTests : IClassFixture<LoginFixture>
+{
+    private readonly LoginFixture fixture;
+
+    public LoginFlowTests(LoginFixture fixture)
+    {
+        this.fixture = fixture;
+    }
+
+    public static void RunUntil(Func<bool> done, double seconds = 10)
+    {
+        for (var deadline = DateTime.UtcNow.AddSeconds(seconds); !done() && DateTime.UtcNow < deadline;)
+        {
+            LoginFixture.Frame();
+            Thread.Sleep(5);
+        }
+        Assert.True(done());
+    }
+
+    // The active object under the UI root whose path ends with the given one, as the Player's commands find it.
+    public static GameObject Find(string path)
+    {
+        var root = EngineLoop.GetRootGameObjects().FirstOrDefault(g => g.name == "UIRoot");
+        return root?.GetComponentsInChildren<Transform>().Select(t => t.gameObject)
+            .FirstOrDefault(g => g.activeInHierarchy && PathOf(g.transform).EndsWith("/" + path));
+    }
+
+    private static string PathOf(Transform t) => t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
+
+    private static void Click(string path) => Find(path).GetComponent<CustomButton>().onClick.Invoke();
+
+    private static void Input(string path, string text)
+    {
+        var field = Find(path).GetComponent<TMP_InputField>();
+        field.text = text;
+        field.onEndEdit.Invoke(text);
+    }
+
+    private void LogIn(string phone, string password)
+    {
+        if (UIManager.IsPanleOpen<LoginPanel>() == false)
+        {
+            UIManager.GetUIPanel<LoginPanel>().Open();
+            RunUntil(() => Find("LoginPanel/m_Com_Login/m_Btn_Login") != null);
+        }
+        Input("LoginPanel/m_Com_Login/m_ITxt_PhoneAccount", phone);
+        Input("LoginPanel/m_Com_Login/m_ITxt_PhonePasswd", password);
+        Click("LoginPanel/m_Com_Login/m_Btn_Login");
+    }
+
+    [Fact]
+    public void Step1_HotfixEntryStartRunsToTheLoginScreenAndItsFrameActionsDriveTheTimers()
+    {
+        Assert.NotNull(fixture.LoginScreenAtStart);
+        bool ran = false;
+        Timer.AddTimeInvoke(0f, () => ran = true);
+        RunUntil(() => ran, 1);
+    }
+
+    [Fact]
+    public void Step2_LoggingInOpensTheLoadingMaskThenTheRouteScreenWithTheStandInsLine()
+    {
+        LogIn(LoginFixture.Phone, LoginFixture.Password);
+
+        RunUntil(() => Find("RouteSelectPanel/m_Txt_ServerName") != null);
+        // the loading mask that the web form opened, on the top layer
+        Assert.Equal(EUIState.Open, UIManager.GetUIPanel<LoadingPanel>().eUIState);
+        Assert.Equal("Top", UIManager.GetUIPanel<LoadingPanel>().gameObject.transform.parent.name);
+        Assert.Equal("本机-1线", Find("RouteSelectPanel/m_Txt_ServerName").GetComponent<TMP_Text>().text);
+        Assert.Contains("[web] <- login {\"cdkey\":\"13800000000\"", fixture.ServerLog.ToString());
+    }
+
+    [Fact]
+    public void Step3_AnEmptyAccountAndAMalformedPhoneNumberAreRefusedBeforeAnyWebForm()
+    {
+        int before = fixture.ServerLog.ToString().Split("<- login").Length;
+        LogIn("", LoginFixture.Password);
+        LogIn("1380000000", LoginFixture.Password);
+        for (int i = 0; i < 10; i++) LoginFixture.Frame();
+        Assert.Equal(before, fixture.ServerLog.ToString().Split("<- login").Length);
+        Assert.True(Manager<LoginManager>.Instance.ValidateMobileNumber("13800000000"));
+        Assert.False(Manager<LoginManager>.Instance.ValidateMobileNumber("12800000000"));
+    }
+
+    [Fact]
+    public void Step4_ChoosingTheLineThenAnEmptySlotCreatesARoleAndEntersTheMainUI()
+    {
+        LogIn(LoginFixture.Phone, LoginFixture.Password);
+        RunUntil(() => Find("RouteSelectPanel/m_Btn_Select") != null);
+        Click("RouteSelectPanel/m_Btn_Select");
+        RunUntil(() => Find("SelectServerPanel/m_Com_ServerRoot1/m_Com_PlayerSeverHead1") != null);
+        Click("SelectServerPanel/m_Com_ServerRoot1/m_Com_PlayerSeverHead1");
+        RunUntil(() => Find("CreateRolePanel/m_Btn_Confirm") != null);
+
+        Input("CreateRolePanel/m_Com_CreateRoleMode/m_ITxt_Name", "Hero");
+        for (int i = 0; i < Com_CreateRoleInfo.TotalPropertyPoint; i++) Click("m_Com_CreateRoleInfo/m_Com_CreateAttributes2/m_Btn_Add");
+        for (int i = 0; i < Com_CreateRoleInfo.TotalElementsPoint; i++) Click("m_Com_CreateRoleInfo/m_Com_Element3/m_Btn_Add");
+        Click("CreateRolePanel/m_Btn_Confirm");
+
+        RunUntil(() => UIManager.IsPanleOpen<ToolbarPanel>());
+        var role = fixture.Server.Accounts[LoginFixture.Phone].roles[0];
+        Assert.Equal("Hero", role.name);
+        Assert.Equal(role.kUid, PlayerDataHolder.MainPlayerUid);
+        Assert.Contains("\"points\": [ 0, 20, 0, 0, 0 ], \"elements\": [ 0, 0, 10, 0 ]", fixture.ServerLog.ToString());
+        Assert.False(UIManager.IsPanleOpen<CreateRolePanel>());
+        Assert.False(UIManager.IsPanleOpen<RouteSelectPanel>());
+        Assert.NotNull(Find("Canvas/Middle/ToolbarPanel"));
+    }
+
+    [Fact]
+    public void Step5_LoggingOutCleansTheGameAwayAndBringsBackTheLoginScreen()
+    {
+        Assert.NotNull(UnityEngine.Object.FindObjectOfType<GameManagerHotfix>());
+        Manager<LoginManager>.Instance.OnEvent.Dispatch(LOGIN_TYPE_EVENT.CLEAN, null);
+        RunUntil(() => Find("LoginPanel/m_Com_Login/m_Btn_Login") != null);
+        Assert.Null(UnityEngine.Object.FindObjectOfType<GameManagerHotfix>());
+        Assert.False(UIManager.IsPanleOpen<ToolbarPanel>());
     }
 }

@@ -29,6 +29,9 @@ public class LauncherFixture : IDisposable
 
     public void Dispose()
     {
+        // the loaded copy's managers go as the game's clean-up takes them (its NetManager listens on the shared network client)
+        AppDomain.CurrentDomain.GetAssemblies().First(a => a.GetName().Name == "Hotfix" && string.IsNullOrEmpty(a.Location))
+            .GetType("ManagerMaster").GetMethod("DestroyAllManager").Invoke(null, null);
         foreach (GameObject go in EngineLoop.GetRootGameObjects().Except(rootsBefore))
         {
             Object.Destroy(go);

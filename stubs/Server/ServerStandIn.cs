@@ -133,9 +133,13 @@ public class ServerStandIn
             }
             Print("[web] -> " + answer);
             var bytes = Encoding.UTF8.GetBytes(answer);
-            ctx.Response.ContentType = "application/json";
-            ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
-            ctx.Response.Close();
+            try
+            {
+                ctx.Response.ContentType = "application/json";
+                ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                ctx.Response.Close();
+            }
+            catch (Exception) { } // stopped, or the client went away: nobody to answer
         }
     }
 

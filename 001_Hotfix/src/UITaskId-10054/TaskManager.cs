@@ -80,7 +80,7 @@ public class TaskManager : Manager<TaskManager>
             m_TimeId = 0;
         }
        
-        TaskSorts.Clear();
+        TaskSorts?.Clear();
         TaskSorts = null;
         Manager<NetManager>.Instance.Unregister(LSSPROTO.LSSPROTO_TASK_EXPAND_FUNC);
         Manager<NetManager>.Instance.Unregister(LSSPROTO.LSSPROTO_MISSIONEX_FUNC);

@@ -254,6 +254,11 @@ public static class UIPlaceholder
                     }
                     continue;
                 }
+                if (called != null && called.Name == "get_gameObject" && i + 2 < list.Count)
+                {
+                    // m_X.gameObject.GetComponent<T>()
+                    called = list[i + 2].operand as MethodInfo;
+                }
                 if (list[i].code != OpCodes.Ldfld || field == null || called == null || called.Name != "GetComponent" || !called.IsGenericMethod)
                 {
                     continue;

@@ -213,8 +213,12 @@ public class LoginManager : Manager<LoginManager>
             NetworkManager.Client.Close();
             return;
         }
-        // 进入游戏：创建游戏管理器（初始化游戏内管理器、清空上一角色的数据、打开主界面组），再记下角色
-        GameManagerHotfix game = MonoSingleton<GameManagerHotfix>.instance;
+        // 进入游戏：创建游戏管理器（初始化游戏内管理器、清空上一角色的数据、打开主界面组），再记下角色；
+        // 它在当前场景里，登出时CleanAction载入登录场景将它销毁。重连后的角色登录沿用已有的
+        if (UnityEngine.Object.FindObjectOfType<GameManagerHotfix>() == null)
+        {
+            new GameObject(nameof(GameManagerHotfix)).AddComponent<GameManagerHotfix>();
+        }
         PlayerDataHolder.MainPlayerUid = msg.KUid;
         Manager<NetManager>.Instance.IsClientLogin = true;
         stopwatch.Stop();
