@@ -1,3 +1,9 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using Elravex.Client;
+using Google.Protobuf;
+using Proto;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -6,6 +12,169 @@ using Xunit;
 [Collection("Game")]
 public class SocialTests
 {
+    /// <summary>A server message handed to the handler registered for it, as NetManager does with what the client reads.</summary>
+    private static void Receive(LSSPROTO id, IMessage msg)
+    {
+        typeof(NetManager).GetMethod("receiveMsg", BindingFlags.Instance | BindingFlags.NonPublic)
+            .Invoke(Manager<NetManager>.Instance, new object[] { (short)id, msg.ToByteArray() });
+    }
+
+    /// <summary>The messages of one id that NetManager queued for the server since the last call (the queue is emptied).</summary>
+    private static List<T> Sent<T>(LSSPROTO id) where T : IMessage<T>, new()
+    {
+        var queue = (List<byte[]>)typeof(NetworkClient).GetField("m_SendQueue", BindingFlags.Instance | BindingFlags.NonPublic)
+            .GetValue(NetworkManager.Client);
+        var got = new List<T>();
+        lock (queue)
+        {
+            foreach (var frame in queue)
+            {
+                new FrameReader().Feed(frame, frame.Length, (i, body) =>
+                {
+                    if (i == (short)id) got.Add(new MessageParser<T>(() => new T()).ParseFrom(body));
+                });
+            }
+            queue.Clear();
+        }
+        return got;
+    }
+
+    private static void RunUntil(Func<bool> done, int maxFrames = 10)
+    {
+        for (int i = 0; i < maxFrames && !done(); i++)
+        {
+            EngineLoop.RunFrame();
+        }
+        Assert.True(done());
+    }
+
+    /// <summary>The role this client plays, as the login sets it.</summary>
+    private static void LoggedIn()
+    {
+        if (string.IsNullOrEmpty(PlayerDataHolder.MainPlayerUid)) PlayerDataHolder.MainPlayerUid = "social-me";
+        Manager<NetManager>.Instance.Init();
+        Manager<HotfixUpdateManager>.Instance.Init();
+        // the managers that GameManagerHotfix brings up on entering the game (each Init runs once)
+        typeof(GameManagerHotfix).GetMethod("InitManager", BindingFlags.Instance | BindingFlags.NonPublic)
+            .Invoke(System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(GameManagerHotfix)), null);
+        UIManager.Init();
+    }
+
+    private static Com_ChatMini OpenMiniChat()
+    {
+        LoggedIn();
+        var panel = UIManager.GetUIPanel<ChatPanel>();
+        if (panel.eUIState != EUIState.Open) panel.Open();
+        var mini = UIManager.GetChildPanel<Com_ChatMini>();
+        RunUntil(() => panel.eUIState == EUIState.Open && mini.m_Btn_Send != null);
+        Sent<Proto_SC_TalkEx>(LSSPROTO.LSSPROTO_TALKEX_FUNC);
+        return mini;
+    }
+
+    // job: send chat — the text typed in the mini chat goes to the server on the chosen channel; an empty one is refused
+    [Fact]
+    public void TheMiniChatSendsTheTypedTextOnItsChannelAndRefusesAnEmptyOne()
+    {
+        var mini = OpenMiniChat();
+        var shown = new List<string>();
+        var handle = Manager<ChatManager>.Instance.OnEvent.Add((type, obj) =>
+        {
+            if (type == CHAT_TYPE_EVENT.NEWMESSAGE) shown.Add(((ChatMessageInfo)obj).talk.Msg);
+        });
+        try
+        {
+
+        mini.m_Tog_Family.isOn = true;
+        mini.m_ITxt_Message.text = "大家好";
+        mini.m_Btn_Send.onClick.Invoke();
+        var sent = Sent<Proto_SC_TalkEx>(LSSPROTO.LSSPROTO_TALKEX_FUNC);
+        Assert.Single(sent);
+        Assert.Equal(PROTO_CHANNEL_TYPE.PROTO_CHANNEL_TYPE_FAMILY, sent[0].Channel);
+        Assert.Contains("大家好", sent[0].Msg);
+        Assert.Equal("", mini.m_ITxt_Message.text);
+
+        mini.m_ITxt_Message.text = "   ";
+        mini.m_Btn_Send.onClick.Invoke();
+        Assert.Empty(Sent<Proto_SC_TalkEx>(LSSPROTO.LSSPROTO_TALKEX_FUNC));
+        Assert.Contains(shown, m => m.Replace("\u200B", "") == "发送内容不能为空");
+        }
+        finally
+        {
+            handle.Destroy();
+        }
+    }
+
+    private static Proto_SC_TalkEx Talk(PROTO_CHANNEL_TYPE channel, string msg)
+    {
+        return new Proto_SC_TalkEx
+        {
+            Channel = channel, Msg = msg, Id = "p2", KUid = "p2", Objindex = 7,
+            Player = new Proto_PlayerInfo { Uid = "p2", Name = "小明" },
+        };
+    }
+
+    // jobs: receive chat and set channels — a message from the server shows in the mini chat unless its channel is set off
+    [Fact]
+    public void AServerMessageShowsInTheMiniChatUnlessItsChannelIsSetOff()
+    {
+        var mini = OpenMiniChat();
+        var added = new List<string>();
+        var handle = Manager<ChatManager>.Instance.OnEvent.Add((type, obj) =>
+        {
+            if (type == CHAT_TYPE_EVENT.MESSAGE_MIN_ADD) added.Add(((ChatMessageInfo)obj).talk.Msg.Replace("\u200B", ""));
+        });
+        int saved = PlayerDataHolder.Config.Channel;
+        try
+        {
+            PlayerDataHolder.Config.Channel = 0;    // MiniChannel.All
+            Receive(LSSPROTO.LSSPROTO_TALKEX_FUNC, Talk(PROTO_CHANNEL_TYPE.PROTO_CHANNEL_TYPE_WORLD, "来组队"));
+            Assert.Equal(new[] { "来组队" }, added);
+
+            // the channel setup: only the family channel ticked
+            mini.m_Com_ChannelSetup.m_Tog_Menu3.isOn = true;
+            Assert.Equal((int)MiniChannel.family, PlayerDataHolder.Config.Channel);
+            Receive(LSSPROTO.LSSPROTO_TALKEX_FUNC, Talk(PROTO_CHANNEL_TYPE.PROTO_CHANNEL_TYPE_WORLD, "世界"));
+            Receive(LSSPROTO.LSSPROTO_TALKEX_FUNC, Talk(PROTO_CHANNEL_TYPE.PROTO_CHANNEL_TYPE_FAMILY, "公会"));
+            Assert.Equal(new[] { "来组队", "公会" }, added);
+        }
+        finally
+        {
+            handle.Destroy();
+            PlayerDataHolder.Config.Channel = saved;
+        }
+    }
+
+    // job: open the family screen — with no family the list is asked for, and the list that comes back opens the family screen
+    [Fact]
+    public void WithoutAFamilyTheListIsAskedForAndItsAnswerOpensTheFamilyScreen()
+    {
+        LoggedIn();
+        PlayerDataHolder.playerData.familyName = "";
+        Sent<Proto_CS_Family>(LSSPROTO.LSSPROTO_FAMILY_FUNC);
+        Manager<FamilyManager>.Instance.Open();
+        var ask = Sent<Proto_CS_Family>(LSSPROTO.LSSPROTO_FAMILY_FUNC);
+        Assert.Equal("家族列表", Assert.Single(ask).Type);
+        Assert.Equal(1, ask[0].NowPage);
+
+        var list = new Proto_SC_Family { Type = "家族列表", FamilyList = new Proto_FamilyList() };
+        Receive(LSSPROTO.LSSPROTO_FAMILY_FUNC, list);
+        var panel = UIManager.GetUIPanel<FamilyMainPanel>();
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        panel.Close();
+    }
+
+    // job: hint messages — a tip shows on the hint panel
+    [Fact]
+    public void ATipShowsOnTheHintPanel()
+    {
+        LoggedIn();
+        Manager<NotifyManager>.Instance.Tip("背包已满");
+        var panel = UIManager.GetUIPanel<HintMessagePanel>();
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        EngineLoop.RunFrames(3);
+        Assert.Contains(panel.collector.GetComponentsInChildren<TMPro.TMP_Text>(), t => t.text.Contains("背包已满"));
+    }
+
     // job: a broadcast scrolls across its mask as many times as it is told, then hands on to the next
     [Fact]
     public void BroadcastScrollsItsCountThenCallsBack()
@@ -30,7 +199,7 @@ public class SocialTests
         Assert.Equal(1, over);
         EngineLoop.RunFrames(30 * 4);
         Assert.Equal(1, over);
-        Object.Destroy(mask);
+        UnityEngine.Object.Destroy(mask);
     }
 
     // the word filter masks a listed word, also with one character between its letters, and no wider gap

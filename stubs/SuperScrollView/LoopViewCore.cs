@@ -290,6 +290,16 @@ namespace SuperScrollView
         {
             if (prefabs.TryGetValue(prefabName, out var prefab) && prefab != null) return prefab;
             prefab = FindChild(owner.transform, prefabName)?.gameObject;
+            if (prefab == null && LoopViewPlaceholder.Create != null)
+            {
+                prefab = LoopViewPlaceholder.Create(prefabName);
+                if (prefab != null)
+                {
+                    prefab.name = prefabName;
+                    prefab.SetActive(false);
+                    prefab.transform.SetParent(owner.transform, false);
+                }
+            }
             if (prefab == null)
             {
                 prefab = new GameObject(prefabName, typeof(RectTransform));
@@ -321,5 +331,12 @@ namespace SuperScrollView
             if (!pool.TryGetValue(key, out var stack)) pool[key] = stack = new Stack<TItem>();
             if (!stack.Contains(item)) stack.Push(item);
         }
+    }
+
+    /// <summary>Makes the blank layout of an item prefab that the view doesn't hold, by the prefab's name
+    /// (set by the hotfix, which knows the item classes); null leaves a bare placeholder object.</summary>
+    public static class LoopViewPlaceholder
+    {
+        public static Func<string, GameObject> Create;
     }
 }

@@ -1,5 +1,6 @@
 // Stands in for UnityEngine.Resources, TextAsset and ScriptableObject: assets are files under
-// AppContext.BaseDirectory/Resources, found by path without extension; a missing asset is null.
+// AppContext.BaseDirectory/Resources, found by path without extension; a missing asset is null; a .asset file
+// is a blank placeholder of the ScriptableObject type asked for.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -104,6 +105,13 @@ namespace UnityEngine
             bool image = IsImage(ext);
             if (type == typeof(Object)) type = image ? typeof(Texture2D) : typeof(TextAsset);
             if (type == typeof(TextAsset)) return new TextAsset(bytes, name);
+            if (ext == ".asset" && typeof(ScriptableObject).IsAssignableFrom(type) && !type.IsAbstract)
+            {
+                // a blank placeholder of the asset type asked for (the asset's own data is not read)
+                var so = ScriptableObject.CreateInstance(type);
+                so.name = name;
+                return so;
+            }
             if (image && (type == typeof(Texture2D) || type == typeof(Texture)))
             {
                 var t = new Texture2D(2, 2) { name = name };

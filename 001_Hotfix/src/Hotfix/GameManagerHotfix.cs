@@ -84,6 +84,7 @@ public class GameManagerHotfix : MonoSingleton<GameManagerHotfix>
         Manager<LuckManager>.Instance.Init();
         Manager<MakeManager>.Instance.Init();
         Manager<MercenaryManager>.Instance.Init();
+        Manager<MiniMapManager>.Instance.Init();
         Manager<NotifyManager>.Instance.Init();
         Manager<NpcManager>.Instance.Init();
         Manager<PetManager>.Instance.Init();

@@ -26,6 +26,12 @@ public static class UIPlaceholder
     internal static void RegisterMissingAssets()
     {
         ResourceManager.MissingAssetHandler = createMissingAsset;
+        // 列表项预制体（NewListViewItem("Com_xxx")）不在列表里时：按同名界面类生成空白布局
+        SuperScrollView.LoopViewPlaceholder.Create = name =>
+        {
+            Type t = typeof(UIPlaceholder).Assembly.GetType(name);
+            return t != null && typeof(IUIGeneral).IsAssignableFrom(t) ? Create(t, null) : null;
+        };
     }
 
     private static Object createMissingAsset(string path, Type type)
@@ -33,6 +39,11 @@ public static class UIPlaceholder
         if (type == typeof(GameObject) && path.EndsWith("/uiroot.prefab", StringComparison.OrdinalIgnoreCase))
         {
             return CreateUIRoot();
+        }
+        if (type == typeof(Material))
+        {
+            // 缺失的材质（如MaterialManager的Sprites_Default）：空白材质
+            return new Material(Shader.Find("Sprites/Default")) { name = System.IO.Path.GetFileNameWithoutExtension(path) };
         }
         return null;
     }
@@ -255,9 +266,12 @@ public static class UIPlaceholder
                 {
                     continue;
                 }
+                // m_Com_X.collector.GetComponent<T>()：子组件自己的节点
+                string owner = field.Name == "collector" && i > 0 && list[i - 1].code == OpCodes.Ldfld
+                    && list[i - 1].operand is FieldInfo child && byName.ContainsKey(child.Name) ? child.Name : field.Name;
                 Object obj;
-                GameObject go = field.Name == "collector" ? root.gameObject
-                    : byName.TryGetValue(field.Name, out obj) ? (obj as GameObject ?? (obj as Component)?.gameObject) : null;
+                GameObject go = owner == "collector" ? root.gameObject
+                    : byName.TryGetValue(owner, out obj) ? (obj as GameObject ?? (obj as Component)?.gameObject) : null;
                 if (go != null && go.GetComponent(want) == null)
                 {
                     go.AddComponent(want);
@@ -317,6 +331,8 @@ public static class UIPlaceholder
             text.transform.SetParent(area.transform, false);
             tmpInput.placeholder = placeholder.AddComponent<TMPro.TextMeshProUGUI>();
             tmpInput.textComponent = text.AddComponent<TMPro.TextMeshProUGUI>();
+            // 输入的文字可带表情（聊天输入框）：空白的表情图集
+            tmpInput.textComponent.spriteAsset = ScriptableObject.CreateInstance<TMPro.TMP_SpriteAsset>();
         }
         return component;
     }
