@@ -1,6 +1,6 @@
 // Stands in for UnityEngine.Resources, TextAsset and ScriptableObject: assets are files under
-// AppContext.BaseDirectory/Resources, found by path without extension; a missing asset is null; a .asset file
-// is a blank placeholder of the ScriptableObject type asked for.
+// AppContext.BaseDirectory/Resources, found by path without extension; a missing asset is null. A file asked for as a
+// ScriptableObject type (a TMP sprite asset, a config asset) gives a blank instance of that type: its data is not read.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -105,9 +105,8 @@ namespace UnityEngine
             bool image = IsImage(ext);
             if (type == typeof(Object)) type = image ? typeof(Texture2D) : typeof(TextAsset);
             if (type == typeof(TextAsset)) return new TextAsset(bytes, name);
-            if (ext == ".asset" && typeof(ScriptableObject).IsAssignableFrom(type) && !type.IsAbstract)
+            if (typeof(ScriptableObject).IsAssignableFrom(type) && !type.IsAbstract)
             {
-                // a blank placeholder of the asset type asked for (the asset's own data is not read)
                 var so = ScriptableObject.CreateInstance(type);
                 so.name = name;
                 return so;

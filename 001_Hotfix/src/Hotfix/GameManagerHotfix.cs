@@ -73,6 +73,8 @@ public class GameManagerHotfix : MonoSingleton<GameManagerHotfix>
     {
         Manager<WeatherSystem>.Instance.Init();
         Manager<ActivityManager>.Instance.Init();
+        Manager<BountyOfferedManager>.Instance.Init();
+        Manager<PVPActivityManager>.Instance.Init();
         Manager<ChatDBServiceManager>.Instance.Init();
         Manager<BattleManager>.Instance.Init();
         Manager<BattleWatchManager>.Instance.Init();
@@ -88,6 +90,7 @@ public class GameManagerHotfix : MonoSingleton<GameManagerHotfix>
         Manager<NotifyManager>.Instance.Init();
         Manager<NpcManager>.Instance.Init();
         Manager<PetManager>.Instance.Init();
+        Manager<RechargeManager>.Instance.Init();
         Manager<RedDotManager>.Instance.Init();
         Manager<ShopManager>.Instance.Init();
         Manager<SkillManager>.Instance.Init();

@@ -42,8 +42,11 @@ public static class UIPlaceholder
         }
         if (type == typeof(Material))
         {
-            // 缺失的材质（如MaterialManager的Sprites_Default）：空白材质
-            return new Material(Shader.Find("Sprites/Default")) { name = System.IO.Path.GetFileNameWithoutExtension(path) };
+            return new Material((Shader)null) { name = System.IO.Path.GetFileNameWithoutExtension(path) };
+        }
+        if (type == typeof(UnityEngine.U2D.SpriteAtlas))
+        {
+            return new UnityEngine.U2D.SpriteAtlas { name = System.IO.Path.GetFileNameWithoutExtension(path) };
         }
         return null;
     }
@@ -266,12 +269,12 @@ public static class UIPlaceholder
                 {
                     continue;
                 }
-                // m_Com_X.collector.GetComponent<T>()：子组件自己的节点
-                string owner = field.Name == "collector" && i > 0 && list[i - 1].code == OpCodes.Ldfld
-                    && list[i - 1].operand is FieldInfo child && byName.ContainsKey(child.Name) ? child.Name : field.Name;
                 Object obj;
-                GameObject go = owner == "collector" ? root.gameObject
-                    : byName.TryGetValue(owner, out obj) ? (obj as GameObject ?? (obj as Component)?.gameObject) : null;
+                // m_Com_X.collector.GetComponent<T>()：组件挂在该子布局的根节点上
+                var owner = field.Name == "collector" && i > 0 && list[i - 1].code == OpCodes.Ldfld ? list[i - 1].operand as FieldInfo : null;
+                GameObject go = owner != null ? (byName.TryGetValue(owner.Name, out obj) ? (obj as Component)?.gameObject : null)
+                    : field.Name == "collector" ? root.gameObject
+                    : byName.TryGetValue(field.Name, out obj) ? (obj as GameObject ?? (obj as Component)?.gameObject) : null;
                 if (go != null && go.GetComponent(want) == null)
                 {
                     go.AddComponent(want);
@@ -369,7 +372,13 @@ public static class UIPlaceholder
             }
             if (ins.code == OpCodes.Ldfld || ins.code == OpCodes.Ldflda)
             {
-                lastField = (ins.operand as FieldInfo)?.Name;
+                // m_Com_X.InitGeneralObjects(collector.ReferenceMap[i] as ExportUI)：节点以m_Com_X命名，不以ReferenceMap
+                var loaded = ins.operand as FieldInfo;
+                if (loaded != null && loaded.DeclaringType == typeof(ReferenceCollector))
+                {
+                    continue;
+                }
+                lastField = loaded?.Name;
                 continue;
             }
             if (ins.code != OpCodes.Ldelem_Ref || lastInt < 0)
