@@ -54,9 +54,15 @@ public class SocialTests
         if (string.IsNullOrEmpty(PlayerDataHolder.MainPlayerUid)) PlayerDataHolder.MainPlayerUid = "social-me";
         Manager<NetManager>.Instance.Init();
         Manager<HotfixUpdateManager>.Instance.Init();
-        // the managers that GameManagerHotfix brings up on entering the game (each Init runs once)
-        typeof(GameManagerHotfix).GetMethod("InitManager", BindingFlags.Instance | BindingFlags.NonPublic)
-            .Invoke(System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(GameManagerHotfix)), null);
+        // of the managers that GameManagerHotfix brings up on entering the game, those the social screens use
+        Manager<RoleManager>.Instance.Init();
+        Manager<RedDotManager>.Instance.Init();
+        Manager<MiniMapManager>.Instance.Init();
+        Manager<BattleManager>.Instance.Init();
+        Manager<FilterManager>.Instance.Init();
+        Manager<ChatManager>.Instance.Init();
+        Manager<FamilyManager>.Instance.Init();
+        Manager<NotifyManager>.Instance.Init();
         UIManager.Init();
     }
 
@@ -101,6 +107,7 @@ public class SocialTests
         finally
         {
             handle.Destroy();
+            UIManager.GetUIPanel<ChatPanel>().Close();
         }
     }
 
@@ -141,6 +148,7 @@ public class SocialTests
         {
             handle.Destroy();
             PlayerDataHolder.Config.Channel = saved;
+            UIManager.GetUIPanel<ChatPanel>().Close();
         }
     }
 
@@ -173,6 +181,7 @@ public class SocialTests
         RunUntil(() => panel.eUIState == EUIState.Open);
         EngineLoop.RunFrames(3);
         Assert.Contains(panel.collector.GetComponentsInChildren<TMPro.TMP_Text>(), t => t.text.Contains("背包已满"));
+        panel.Close();
     }
 
     // job: a broadcast scrolls across its mask as many times as it is told, then hands on to the next

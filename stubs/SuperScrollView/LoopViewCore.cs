@@ -290,9 +290,9 @@ namespace SuperScrollView
         {
             if (prefabs.TryGetValue(prefabName, out var prefab) && prefab != null) return prefab;
             prefab = FindChild(owner.transform, prefabName)?.gameObject;
-            if (prefab == null && LoopViewPlaceholder.Create != null)
+            for (int i = 0; prefab == null && i < LoopViewPlaceholder.Creators.Count; i++)
             {
-                prefab = LoopViewPlaceholder.Create(prefabName);
+                prefab = LoopViewPlaceholder.Creators[i](owner.gameObject, prefabName);
                 if (prefab != null)
                 {
                     prefab.name = prefabName;
@@ -333,10 +333,11 @@ namespace SuperScrollView
         }
     }
 
-    /// <summary>Makes the blank layout of an item prefab that the view doesn't hold, by the prefab's name
-    /// (set by the hotfix, which knows the item classes); null leaves a bare placeholder object.</summary>
+    /// <summary>Makes the blank layout of an item prefab that the view doesn't hold, from the view and the prefab's
+    /// name (added by the hotfix, which knows the item classes; each loaded copy adds its own and answers for its
+    /// own views); when none answers, the item is a bare placeholder object.</summary>
     public static class LoopViewPlaceholder
     {
-        public static Func<string, GameObject> Create;
+        public static readonly List<Func<GameObject, string, GameObject>> Creators = new List<Func<GameObject, string, GameObject>>();
     }
 }

@@ -19,6 +19,12 @@ namespace UnityEngine
         public bool hasChanged { get; set; }
 
         public Transform parent { get => m_Parent; set => SetParent(value, true); }
+        /// <summary>Whether this transform is <paramref name="parent"/> or lies under it.</summary>
+        public bool IsChildOf(Transform parent)
+        {
+            for (var t = this; t != null; t = t.m_Parent) if (t == parent) return true;
+            return false;
+        }
         public int childCount => m_Children.Count;
         public Transform GetChild(int index) => m_Children[index];
         public IEnumerator GetEnumerator() => m_Children.ToArray().GetEnumerator();

@@ -26,12 +26,14 @@ public static class UIPlaceholder
     internal static void RegisterMissingAssets()
     {
         ResourceManager.MissingAssetHandler = createMissingAsset;
-        // 列表项预制体（NewListViewItem("Com_xxx")）不在列表里时：按同名界面类生成空白布局
-        SuperScrollView.LoopViewPlaceholder.Create = name =>
+        // 列表项预制体（NewListViewItem("Com_xxx")）不在列表里时：本程序集UI根下的列表，按同名界面类生成空白布局
+        SuperScrollView.LoopViewPlaceholder.Creators.Add((view, name) =>
         {
             Type t = typeof(UIPlaceholder).Assembly.GetType(name);
-            return t != null && typeof(IUIGeneral).IsAssignableFrom(t) ? Create(t, null) : null;
-        };
+            Canvas root = UIManager.RootCanvas;
+            bool own = root != null && view.transform.IsChildOf(root.transform);
+            return own && t != null && typeof(IUIGeneral).IsAssignableFrom(t) ? Create(t, null) : null;
+        });
     }
 
     private static Object createMissingAsset(string path, Type type)
