@@ -315,6 +315,40 @@ public class ActivityTests
         }
     }
 
+    // job: the flurry PK rank in the sidebar — before the match a countdown to its start, then the teams' ranks and one's own
+    [Fact]
+    public void TheFlurryPkRankCountsDownToTheMatchThenListsTheTeams()
+    {
+        InitManagers();
+        GameObject go = UIPlaceholder.Create(typeof(Com_FlurryPKRank), null);
+        var rank = new Com_FlurryPKRank();
+        rank.InitGeneralObjects(go);
+        var savedLeader = PlayerDataHolder.teamData[0];
+        PlayerDataHolder.teamData[0] = new Proto_TeamInfo { UseFlag = 1, Player = new Proto_PlayerInfo { Uid = "act-leader" } };
+        try
+        {
+            Receive(LSSPROTO.LSSPROTO_FLURRYPK_RANK, new Proto_SC_FlurryPkRank { MatchEndtime = TimeManager.GetServerTime() + 125 });
+            Assert.Equal("距离开始 02:05", rank.m_Txt_BeginTime.text);
+            Assert.False(rank.m_GRoll_RankList.gameObject.activeSelf);
+
+            var ranks = new Proto_SC_FlurryPkRank();
+            ranks.RankTeamList.Add(new ProtoFlurryPkRankTeamInfo { RankIndex = 1, LeaderName = "甲", RankSocre = 90, LeaderUid = "other" });
+            ranks.RankTeamList.Add(new ProtoFlurryPkRankTeamInfo { RankIndex = 2, LeaderName = "乙", RankSocre = 70, LeaderUid = "act-leader" });
+            Receive(LSSPROTO.LSSPROTO_FLURRYPK_RANK, ranks);
+            Assert.True(rank.m_GRoll_RankList.gameObject.activeSelf);
+            Assert.False(rank.m_Txt_BeginTime.gameObject.activeSelf);
+            var second = rank.m_GRoll_RankList.transform.Find("Cell1");
+            Assert.Equal("乙", second.Find("m_Txt_Name").GetComponent<TMPro.TextMeshProUGUI>().text);
+            Assert.Equal("70", rank.m_Com_RankSelf.m_Txt_Score.text);
+        }
+        finally
+        {
+            PlayerDataHolder.teamData[0] = savedLeader;
+            rank.ClearGeneralObjects();
+            UnityEngine.Object.Destroy(go);
+        }
+    }
+
     // job: redeem a code — an empty code is refused, a gift code and a CD key go by their own types
     [Fact]
     public void ACodeIsRedeemedByItsKindAndAnEmptyCodeIsRefused()
