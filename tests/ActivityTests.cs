@@ -349,6 +349,32 @@ public class ActivityTests
         }
     }
 
+    // job: on-hook — starting opens the window with the experience rate the buffs add up to, its button shows the
+    // efficiency, and stopping closes it
+    [Fact]
+    public void OnHookOpensWithTheBuffedRateShowsTheEfficiencyAndClosesOnStop()
+    {
+        InitManagers();
+        string uid = PlayerDataHolder.MainPlayerUid;
+        var buffs = new Proto_SC_PlayerBuff { Type = "玩家BUFF数据", KUid = uid };
+        buffs.Info.Add(new Proto_BuffInfo { Id = 4, Value = 20 });
+        buffs.Info.Add(new Proto_BuffInfo { Id = 16, Value = 15, Time = -1 });
+        buffs.Info.Add(new Proto_BuffInfo { Id = 3, Value = 50 });    // not an on-hook buff
+        Receive(LSSPROTO.LSSPROTO_PLAYERBUFF_FUNC, buffs);
+        Receive(LSSPROTO.LSSPROTO_AUTOBATTLE_FUNC, new Proto_SC_AutoBattle { Type = "开始挂机", KUid = uid });
+
+        var window = UIManager.GetUIPanel<OnHookWindowPanel>();
+        RunUntil(() => window.eUIState == EUIState.Open);
+        Assert.Equal("经验倍数<color=#97EDB1>135%</color>", window.m_Txt_Efficiency.text);
+        window.m_Btn_Efficiency.onClick.Invoke();
+        var efficiency = UIManager.GetUIPanel<OnHookEfficiencyPanel>();
+        RunUntil(() => efficiency.eUIState == EUIState.Open);
+        efficiency.Close();
+
+        Receive(LSSPROTO.LSSPROTO_AUTOBATTLE_FUNC, new Proto_SC_AutoBattle { Type = "停止挂机", KUid = uid });
+        Assert.Equal(EUIState.Destroy, window.eUIState);
+    }
+
     // job: redeem a code — an empty code is refused, a gift code and a CD key go by their own types
     [Fact]
     public void ACodeIsRedeemedByItsKindAndAnEmptyCodeIsRefused()
