@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using Elravex.Client;
 using Google.Protobuf;
@@ -373,6 +374,47 @@ public class ActivityTests
 
         Receive(LSSPROTO.LSSPROTO_AUTOBATTLE_FUNC, new Proto_SC_AutoBattle { Type = "停止挂机", KUid = uid });
         Assert.Equal(EUIState.Destroy, window.eUIState);
+    }
+
+    // job: the stronger guide — the first category is chosen, its entries listed, an entry unfolds its ways under itself
+    [Fact]
+    public void TheStrongerGuideListsACategorysEntriesAndUnfoldsAnEntrysWaysUnderIt()
+    {
+        InitManagers();
+        var config = Manager<cfg.ConfigManager>.Instance;
+        var mains = config.GetTbBeStrongerMainConfig().DataList;
+        var subs = config.GetTbBeStrongerSubConfig().DataList;
+        var ways = config.GetTbBeStrongerConfig().DataList;
+        ConfigTableTests.LubanWriter W() => new ConfigTableTests.LubanWriter();
+        var addedMains = new[] { new cfg.Other.BeStrongerMainConfig(W().Int(1).Str("宠物").Buf()), new cfg.Other.BeStrongerMainConfig(W().Int(2).Str("角色").Buf()) };
+        var addedSubs = new[] { 11, 12, 21 }.Select(id => new cfg.Other.BeStrongerSubConfig(W().Int(id).Int(id / 10).Str("项" + id).Str("").Str("").Buf())).ToArray();
+        var addedWays = new[] { 121, 122, 111 }.Select(id => new cfg.Other.BeStrongerConfig(W().Int(id).Int(id / 10).Str("法" + id).Str("").Str("").Int(-1).Buf())).ToArray();
+        mains.AddRange(addedMains);
+        subs.AddRange(addedSubs);
+        ways.AddRange(addedWays);
+        var panel = UIManager.GetUIPanel<StrongerPanel>();
+        try
+        {
+            panel.Open();
+            RunUntil(() => panel.eUIState == EUIState.Open);
+            Func<string[]> shown = () =>
+            {
+                var names = new List<string>();
+                foreach (Transform row in panel.m_URollv_Right.content)
+                    if (row.gameObject.activeSelf) names.Add(row.Find("m_Txt_Name").GetComponent<TMPro.TextMeshProUGUI>().text);
+                return names.ToArray();
+            };
+            Assert.Equal(new[] { "项11", "项12" }, shown());
+            panel.m_URollv_Right.content.GetChild(1).Find("m_Btn_Expand").GetComponent<CustomButton>().onClick.Invoke();
+            Assert.Equal(new[] { "项11", "项12", "法121", "法122" }, shown());
+        }
+        finally
+        {
+            panel.Close();
+            foreach (var row in addedMains) mains.Remove(row);
+            foreach (var row in addedSubs) subs.Remove(row);
+            foreach (var row in addedWays) ways.Remove(row);
+        }
     }
 
     // job: redeem a code — an empty code is refused, a gift code and a CD key go by their own types
