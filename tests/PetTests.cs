@@ -1,4 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.Reflection;
+using Elravex;
+using Elravex.Client;
+using Hotfix.Core.NetProtobuf;
+using Google.Protobuf;
 using UnityEngine;
 using Xunit;
 
@@ -34,6 +40,189 @@ public class PetTests
         var status = new Com_PetAttrStatus();
         status.InitGeneralObjects(go);
         return (status, button);
+    }
+
+    /// <summary>The managers the pet screens use, as HotfixEntry.Start and GameManagerHotfix bring them up on entering the game.</summary>
+    private static void EnterGame(string uid)
+    {
+        UIManager.Init();
+        ExternalAbManager.Init();
+        Manager<ResourceManagerHotfix>.Instance.Init();
+        Manager<NetManager>.Instance.Init();
+        Manager<RoleManager>.Instance.Init();
+        Manager<TeamManager>.Instance.Init();
+        Manager<ItemManager>.Instance.Init();
+        Manager<RedDotManager>.Instance.Init();
+        Manager<NotifyManager>.Instance.Init();
+        Manager<ChatManager>.Instance.Init();
+        Manager<PetManager>.Instance.Init();
+        PlayerDataHolder.MainPlayerUid = uid;
+        Sent();
+    }
+
+    /// <summary>A server message handed to the handler registered for it, as NetManager does with what the client reads.</summary>
+    private static void Receive(LSSPROTO id, IMessage msg)
+    {
+        typeof(NetManager).GetMethod("receiveMsg", BindingFlags.Instance | BindingFlags.NonPublic)
+            .Invoke(Manager<NetManager>.Instance, new object[] { (short)id, msg.ToByteArray() });
+    }
+
+    /// <summary>The frames queued for the server since the last call (id, body), taken off the client's send queue.</summary>
+    private static List<(LSSPROTO id, byte[] body)> Sent()
+    {
+        var queue = (List<byte[]>)typeof(NetworkClient).GetField("m_SendQueue", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(NetworkManager.Client);
+        var frames = new List<(LSSPROTO, byte[])>();
+        lock (queue)
+        {
+            var reader = new FrameReader();
+            foreach (var frame in queue) reader.Feed(frame, frame.Length, (id, body) => frames.Add(((LSSPROTO)id, body)));
+            queue.Clear();
+        }
+        return frames;
+    }
+
+    /// <summary>The server's update of one pet slot: each value under its type.</summary>
+    private static void UpdatePet(string uid, int index, params (PROTO_PET_TYPE type, Proto_PetInfo value)[] values)
+    {
+        var msg = new Proto_SC_UpdatePet { KUid = uid, Index = index, Useflg = true };
+        foreach (var (type, value) in values) msg.Pets.Add(new Proto_PetData { Type = (int)type, Pet = value });
+        Receive(LSSPROTO.LSSPROTO_UPDATE_PET_FUNC, msg);
+    }
+
+    private static PetMainPanel OpenPetScreen()
+    {
+        Manager<PetManager>.Instance.OpenPetMain();
+        var panel = UIManager.GetUIPanel<PetMainPanel>();
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        return panel;
+    }
+
+    // job: open the pet screen — the pets the server sent show with their attributes; the ride button asks the server
+    [Fact]
+    public void ThePetScreenShowsThePetTheServerSentAndAsksToRideIt()
+    {
+        EnterGame("pet-screen");
+        UpdatePet("pet-screen", 0,
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_NAME, new Proto_PetInfo { Name = "Ruby" }),
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_LEVEL, new Proto_PetInfo { Level = 12 }),
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_ATTACKPOWER, new Proto_PetInfo { AttackPower = 345 }),
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_FIRE, new Proto_PetInfo { Fire = 75 }),
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_CAN_RIDE, new Proto_PetInfo { CanRide = true }));
+        var panel = OpenPetScreen();
+
+        Assert.Equal("Ruby", panel.m_Txt_PetName.text);
+        Assert.Equal("LV.12", panel.m_Com_PetAttribute.m_Txt_Level.text);
+        Assert.Equal("345", panel.m_Com_PetAttribute.m_Txt_AttackPower.text);
+        Assert.Equal("7.5", panel.m_Txt_PetFireNum.text);
+        Assert.False(panel.m_Img_PetWater.gameObject.activeSelf);
+
+        Assert.True(panel.m_Btn_Ride.gameObject.activeSelf);
+        panel.m_Btn_Ride.onClick.Invoke();
+        var (id, body) = Assert.Single(Sent());
+        Assert.Equal(LSSPROTO.LSSPROTO_PET_RIDE_FUNC, id);
+        Assert.Equal(new Proto_CS_Pet_Ride { Type = "改变骑乘状态", Tribe = -2, Index = 0, KUid = "pet-screen" }, Proto_CS_Pet_Ride.Parser.ParseFrom(body));
+        panel.Close();
+    }
+
+    // job: assign BP points — each add is capped at half of all points, the points left count down, submit sends them
+    [Fact]
+    public void BpPointsAddUpToHalfOfAllPointsAndTheSubmitSendsThem()
+    {
+        EnterGame("pet-bp");
+        UpdatePet("pet-bp", 0,
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_NAME, new Proto_PetInfo { Name = "Bp" }),
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_VITAL, new Proto_PetInfo { Vital = 900 }),
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_ATK, new Proto_PetInfo { Atk = 500 }),
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_POINTVALUE, new Proto_PetInfo { Pointvalue = 5 }));
+        var screen = OpenPetScreen();
+        screen.m_Btn_Bp.onClick.Invoke();
+        var bp = UIManager.GetUIPanel<PetBpPanel>();
+        RunUntil(() => bp.eUIState == EUIState.Open);
+        Assert.Equal("5", bp.m_Txt_Num.text);
+
+        // all points 9 + 5 + 5 = 19: no attribute may pass 9
+        var addVital = bp.m_Com_Vital.m_Btn_add.GetComponent<PointerClickListener>();
+        var addAtk = bp.m_Com_Str.m_Btn_add.GetComponent<PointerClickListener>();
+        addVital.onClick(addVital.gameObject);  // 9 is the cap already
+        for (int i = 0; i < 5; i++) addAtk.onClick(addAtk.gameObject);  // 5 + 4 is the cap
+        Assert.Equal("1", bp.m_Txt_Num.text);
+        Assert.Equal("+0", bp.m_Com_Vital.m_Txt_AddText.text);
+        Assert.Equal("+4", bp.m_Com_Str.m_Txt_AddText.text);
+
+        bp.m_Btn_Submit.onClick.Invoke();
+        var (id, body) = Assert.Single(Sent());
+        Assert.Equal(LSSPROTO.LSSPROTO_PET_POINT_FUNC, id);
+        Assert.Equal(new Proto_CS_PetPoint { KUid = "pet-bp", Type = "加点", Havepetindex = 0, Str = 4 }, Proto_CS_PetPoint.Parser.ParseFrom(body));
+        bp.Close();
+        screen.Close();
+    }
+
+    // job: pick a pet where the server asks for one — the window opens on the pets it lists, the pick goes back with its type
+    [Fact]
+    public void TheServersPetWindowOpensOnItsPetsAndSendsThePick()
+    {
+        EnterGame("pet-pick");
+        UpdatePet("pet-pick", 2, (PROTO_PET_TYPE.PROTO_PET_TYPE_NAME, new Proto_PetInfo { Name = "Two" }));
+        var select = UIManager.GetUIPanel<PetSelectPanel>();
+
+        // a slot that holds no pet: nothing is picked, the submit sends nothing
+        Receive(LSSPROTO.LSSPROTO_SELECT_PET_WINDOWS_FUNC, new Proto_SC_PetSelectWindows { KUid = "pet-pick", Type = "献祭", List = { 4 } });
+        RunUntil(() => select.eUIState == EUIState.Open);
+        select.m_Btn_Submit.onClick.Invoke();
+        Assert.Empty(Sent());
+        select.Close();
+
+        Receive(LSSPROTO.LSSPROTO_SELECT_PET_WINDOWS_FUNC, new Proto_SC_PetSelectWindows { KUid = "pet-pick", Type = "献祭", List = { 2 } });
+        RunUntil(() => select.eUIState == EUIState.Open);
+        Assert.True(select.m_Com_PetListTog1.collector.gameObject.activeSelf);
+        select.m_Btn_Submit.onClick.Invoke();
+        var (id, body) = Assert.Single(Sent());
+        Assert.Equal(LSSPROTO.LSSPROTO_SELECT_PET_WINDOWS_FUNC, id);
+        Assert.Equal(new Proto_CS_PetSelectWindows { KUid = "pet-pick", Type = "献祭", PetIndex = 2 }, Proto_CS_PetSelectWindows.Parser.ParseFrom(body));
+        Assert.NotEqual(EUIState.Open, select.eUIState);
+    }
+
+    // job: refine a pet — the confirmation asks first; without the crystals nothing goes out; the result is kept only by replacing
+    [Fact]
+    public void RefiningAsksFirstNeedsItsCrystalsAndKeepsTheResultOnlyByReplacing()
+    {
+        EnterGame("pet-refine");
+        var player = PlayerDataHolder.GetPlayerFromUid("pet-refine");
+        player.crystal = 5;
+        UpdatePet("pet-refine", 0,
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_NAME, new Proto_PetInfo { Name = "Refi" }),
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_RESET_INFO, new Proto_PetInfo { ResetInfo = new Proto_PetResetInfo { IsReset = true, Crystal = 10 } }));
+        var screen = OpenPetScreen();
+        screen.m_Tog_Tab_4.IsOn = true;
+        var refine = screen.m_Com_PetRefinement;
+        var confirm = UIManager.GetUIPanel<PetResetConfirmPanel>();
+        Assert.False(refine.m_Btn_Replace.gameObject.activeSelf);   // no result yet to keep
+
+        // 5 crystals of 10: confirmed, but nothing is sent
+        refine.m_Btn_Refinement.onClick.Invoke();
+        RunUntil(() => confirm.eUIState == EUIState.Open);
+        Assert.Equal("10", confirm.m_Txt_Num.text);
+        confirm.m_Btn_Confirm.onClick.Invoke();
+        Assert.Empty(Sent());
+
+        player.crystal = 10;
+        screen.m_Tog_Tab_4.IsOn = false;
+        screen.m_Tog_Tab_4.IsOn = true;
+        refine.m_Btn_Refinement.onClick.Invoke();
+        RunUntil(() => confirm.eUIState == EUIState.Open);
+        confirm.m_Btn_Confirm.onClick.Invoke();
+        var (id, body) = Assert.Single(Sent());
+        Assert.Equal(LSSPROTO.LSSPROTO_PET_RESET_FUNC, id);
+        Assert.Equal(new Proto_CS_PetReset { KUid = "pet-refine", Type = "宠物洗档", Index = 0 }, Proto_CS_PetReset.Parser.ParseFrom(body));
+
+        // the server's random result: now it can be kept
+        UpdatePet("pet-refine", 0, (PROTO_PET_TYPE.PROTO_PET_TYPE_RESET_INFO, new Proto_PetInfo { ResetInfo = new Proto_PetResetInfo { IsReset = true, Crystal = 10, UseFlag = true, Vitalbase = 30 } }));
+        Receive(LSSPROTO.LSSPROTO_PET_RESET_FUNC, new Proto_SC_PetReset { Type = "宠物洗档" });
+        RunUntil(() => refine.m_Btn_Replace.gameObject.activeSelf, 100);
+        refine.m_Btn_Replace.onClick.Invoke();
+        (id, body) = Assert.Single(Sent());
+        Assert.Equal(new Proto_CS_PetReset { KUid = "pet-refine", Type = "替换洗档", Index = 0 }, Proto_CS_PetReset.Parser.ParseFrom(body));
+        screen.Close();
     }
 
     // job: see rare pets — the gear status of a rare pet opens the rare panel with that gear's bonuses

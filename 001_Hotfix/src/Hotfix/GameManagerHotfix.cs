@@ -71,8 +71,11 @@ public class GameManagerHotfix : MonoSingleton<GameManagerHotfix>
 
     private void InitManager()
     {
+        Manager<AnimationManager>.Instance.Init();
         Manager<WeatherSystem>.Instance.Init();
         Manager<ActivityManager>.Instance.Init();
+        Manager<BountyOfferedManager>.Instance.Init();
+        Manager<PVPActivityManager>.Instance.Init();
         Manager<ChatDBServiceManager>.Instance.Init();
         Manager<BattleManager>.Instance.Init();
         Manager<BattleWatchManager>.Instance.Init();
@@ -84,6 +87,7 @@ public class GameManagerHotfix : MonoSingleton<GameManagerHotfix>
         Manager<LuckManager>.Instance.Init();
         Manager<MakeManager>.Instance.Init();
         Manager<MercenaryManager>.Instance.Init();
+        Manager<MiniMapManager>.Instance.Init();
         Manager<NotifyManager>.Instance.Init();
         Manager<NpcManager>.Instance.Init();
         Manager<PetManager>.Instance.Init();

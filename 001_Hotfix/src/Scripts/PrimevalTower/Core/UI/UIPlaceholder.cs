@@ -26,6 +26,14 @@ public static class UIPlaceholder
     internal static void RegisterMissingAssets()
     {
         ResourceManager.MissingAssetHandler = createMissingAsset;
+        // 列表项预制体（NewListViewItem("Com_xxx")）不在列表里时：本程序集UI根下的列表，按同名界面类生成空白布局
+        SuperScrollView.LoopViewPlaceholder.Creators.Add((view, name) =>
+        {
+            Type t = typeof(UIPlaceholder).Assembly.GetType(name);
+            Canvas root = UIManager.RootCanvas;
+            bool own = root != null && view.transform.IsChildOf(root.transform);
+            return own && t != null && typeof(IUIGeneral).IsAssignableFrom(t) ? Create(t, null) : null;
+        });
     }
 
     private static Object createMissingAsset(string path, Type type)
@@ -227,8 +235,11 @@ public static class UIPlaceholder
                 {
                     // collector.transform.Find("路径")（.GetComponent<T>()）：预制体上本有的子节点
                     Object at;
-                    GameObject parent = field.Name == "collector" ? root.gameObject
-                        : byName.TryGetValue(field.Name, out at) ? (at as GameObject ?? (at as Component)?.gameObject) : null;
+                    // m_Com_X.collector.transform.Find(…)：在该组件的节点下
+                    FieldInfo comOwner = field.Name == "collector" && i > 0 && list[i - 1].code == OpCodes.Ldfld ? list[i - 1].operand as FieldInfo : null;
+                    string bound = comOwner != null ? comOwner.Name : field.Name;
+                    GameObject parent = bound == "collector" ? root.gameObject
+                        : byName.TryGetValue(bound, out at) ? (at as GameObject ?? (at as Component)?.gameObject) : null;
                     if (parent != null)
                     {
                         Transform node = parent.transform;
@@ -269,7 +280,10 @@ public static class UIPlaceholder
                     continue;
                 }
                 Object obj;
-                GameObject go = field.Name == "collector" ? root.gameObject
+                // m_Com_X.collector.GetComponent<T>()：组件挂在该子布局的根节点上
+                var owner = field.Name == "collector" && i > 0 && list[i - 1].code == OpCodes.Ldfld ? list[i - 1].operand as FieldInfo : null;
+                GameObject go = owner != null ? (byName.TryGetValue(owner.Name, out obj) ? (obj as Component)?.gameObject : null)
+                    : field.Name == "collector" ? root.gameObject
                     : byName.TryGetValue(field.Name, out obj) ? (obj as GameObject ?? (obj as Component)?.gameObject) : null;
                 if (go != null && go.GetComponent(want) == null)
                 {
@@ -318,6 +332,12 @@ public static class UIPlaceholder
             scrollRect.viewport = (RectTransform)viewport.transform;
             scrollRect.content = (RectTransform)content.transform;
         }
+        var button = component as UnityEngine.UI.Button;
+        if (button != null && button.targetGraphic == null)
+        {
+            // 按钮：节点上的Image是它的目标图形（button.image）
+            button.targetGraphic = child.GetComponent<UnityEngine.UI.Graphic>() ?? child.AddComponent<UnityEngine.UI.Image>();
+        }
         var tmpInput = component as TMPro.TMP_InputField;
         if (tmpInput != null && tmpInput.textComponent == null)
         {
@@ -330,6 +350,8 @@ public static class UIPlaceholder
             text.transform.SetParent(area.transform, false);
             tmpInput.placeholder = placeholder.AddComponent<TMPro.TextMeshProUGUI>();
             tmpInput.textComponent = text.AddComponent<TMPro.TextMeshProUGUI>();
+            // 输入的文字可带表情（聊天输入框）：空白的表情图集
+            tmpInput.textComponent.spriteAsset = ScriptableObject.CreateInstance<TMPro.TMP_SpriteAsset>();
         }
         return component;
     }
