@@ -290,6 +290,16 @@ namespace SuperScrollView
         {
             if (prefabs.TryGetValue(prefabName, out var prefab) && prefab != null) return prefab;
             prefab = FindChild(owner.transform, prefabName)?.gameObject;
+            for (int i = 0; prefab == null && i < LoopViewPlaceholder.Creators.Count; i++)
+            {
+                prefab = LoopViewPlaceholder.Creators[i](owner.gameObject, prefabName);
+                if (prefab != null)
+                {
+                    prefab.name = prefabName;
+                    prefab.SetActive(false);
+                    prefab.transform.SetParent(owner.transform, false);
+                }
+            }
             if (prefab == null)
             {
                 prefab = new GameObject(prefabName, typeof(RectTransform));
@@ -321,5 +331,13 @@ namespace SuperScrollView
             if (!pool.TryGetValue(key, out var stack)) pool[key] = stack = new Stack<TItem>();
             if (!stack.Contains(item)) stack.Push(item);
         }
+    }
+
+    /// <summary>Makes the blank layout of an item prefab that the view doesn't hold, from the view and the prefab's
+    /// name (added by the hotfix, which knows the item classes; each loaded copy adds its own and answers for its
+    /// own views); when none answers, the item is a bare placeholder object.</summary>
+    public static class LoopViewPlaceholder
+    {
+        public static readonly List<Func<GameObject, string, GameObject>> Creators = new List<Func<GameObject, string, GameObject>>();
     }
 }

@@ -87,6 +87,7 @@ public class GameManagerHotfix : MonoSingleton<GameManagerHotfix>
         Manager<LuckManager>.Instance.Init();
         Manager<MakeManager>.Instance.Init();
         Manager<MercenaryManager>.Instance.Init();
+        Manager<MiniMapManager>.Instance.Init();
         Manager<NotifyManager>.Instance.Init();
         Manager<NpcManager>.Instance.Init();
         Manager<PetManager>.Instance.Init();
@@ -106,6 +107,7 @@ public class GameManagerHotfix : MonoSingleton<GameManagerHotfix>
         Manager<MultiClientManager>.Instance.Init();
         Manager<BattleRelpayManager>.Instance.Init();
         Manager<InputManager>.Instance.Init();
+        Manager<MiniMapManager>.Instance.Init();
     }
 
     void Start()
