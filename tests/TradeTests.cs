@@ -8,9 +8,12 @@ using Xunit;
 // Trade, shops, money and recharge (issue 10), through the hotfix copy the tests reference:
 // a server message goes in where NetManager hands received messages on, a request is read off the send queue.
 [Collection("Game")]
-public class TradeTests
+public class TradeTests : IDisposable
 {
     private const string Uid = "20001";
+    private readonly string uidBefore = PlayerDataHolder.MainPlayerUid;
+
+    public void Dispose() => PlayerDataHolder.MainPlayerUid = uidBefore;
 
     public TradeTests()
     {
