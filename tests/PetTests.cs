@@ -55,6 +55,7 @@ public class PetTests
         Manager<RedDotManager>.Instance.Init();
         Manager<NotifyManager>.Instance.Init();
         Manager<ChatManager>.Instance.Init();
+        Manager<ActivityManager>.Instance.Init();
         Manager<PetManager>.Instance.Init();
         PlayerDataHolder.MainPlayerUid = uid;
         Sent();
@@ -222,6 +223,58 @@ public class PetTests
         refine.m_Btn_Replace.onClick.Invoke();
         (id, body) = Assert.Single(Sent());
         Assert.Equal(new Proto_CS_PetReset { KUid = "pet-refine", Type = "替换洗档", Index = 0 }, Proto_CS_PetReset.Parser.ParseFrom(body));
+        screen.Close();
+    }
+
+    /// <summary>The toggle of the first entry that a panel's list view shows.</summary>
+    private static CustomToggle FirstEntry(UnityEngine.UI.ScrollRect list)
+    {
+        foreach (var toggle in list.GetComponentsInChildren<CustomToggle>(true))
+        {
+            if (toggle.gameObject.activeInHierarchy && toggle.GetComponent<ReferenceCollector>() != null) return toggle;
+        }
+        return null;
+    }
+
+    // job: put a pet into storage and take one out — the warehouse asks the server, its answer opens the storage, a pick goes in or out
+    [Fact]
+    public void TheStorageOpensOnTheServersAnswerAndStoresOrTakesThePickedPet()
+    {
+        EnterGame("pet-store");
+        var player = PlayerDataHolder.GetPlayerFromUid("pet-store");
+        UpdatePet("pet-store", 1, (PROTO_PET_TYPE.PROTO_PET_TYPE_NAME, new Proto_PetInfo { Name = "Carried", Index = 1 }));
+        var screen = OpenPetScreen();
+
+        // no month card: no storage to reach
+        player.MonthCardTime = 0;
+        screen.m_Btn_WareHouse.onClick.Invoke();
+        Assert.Empty(Sent());
+
+        player.MonthCardTime = int.MaxValue;
+        screen.m_Btn_WareHouse.onClick.Invoke();
+        var (id, body) = Assert.Single(Sent());
+        Assert.Equal(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, id);
+        Assert.Equal("远程个人宠物仓库", Proto_CS_Activity.Parser.ParseFrom(body).Type);
+
+        var bank = new Proto_SC_Bank { KUid = "pet-store", Type = "更新宠物", GridNum = 5 };
+        bank.UpdatePet.Add(new Proto_Bank_UpdatePet { Index = 3, Pet = new Proto_PetInfo { Name = "Stored", Index = 3 } });
+        Receive(LSSPROTO.LSSPROTO_BANK_FUNC, bank);
+        var storage = UIManager.GetUIPanel<PetStoragePanel>();
+        RunUntil(() => storage.eUIState == EUIState.Open);
+        Sent();
+        Assert.Equal("<color=#F6DC64>1</color>/5", storage.m_Txt_Num.text);
+
+        // the carried pet (right) goes in; the stored one (left) comes out
+        FirstEntry(storage.m_URollv_RightPet).IsOn = true;
+        storage.m_Btn_Submit.onClick.Invoke();
+        FirstEntry(storage.m_URollv_LeftPet).IsOn = true;
+        storage.m_Btn_Submit.onClick.Invoke();
+        var sent = Sent();
+        Assert.Equal(2, sent.Count);
+        Assert.All(sent, s => Assert.Equal(LSSPROTO.LSSPROTO_BANK_FUNC, s.id));
+        Assert.Equal(new Proto_CS_Bank { KUid = "pet-store", Type = "存宠物", Index = 1 }, Proto_CS_Bank.Parser.ParseFrom(sent[0].body));
+        Assert.Equal(new Proto_CS_Bank { KUid = "pet-store", Type = "取宠物", Index = 3 }, Proto_CS_Bank.Parser.ParseFrom(sent[1].body));
+        storage.Close();
         screen.Close();
     }
 

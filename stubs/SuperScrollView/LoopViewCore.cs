@@ -16,6 +16,15 @@ namespace SuperScrollView
         GameObject gameObject { get; }
     }
 
+    /// <summary>
+    /// The template of an item that the list's object holds no child for: set by the game's side (a blank layout of
+    /// the item's class, looked up by the prefab's name); null where it has none.
+    /// </summary>
+    public static class LoopItemTemplates
+    {
+        public static Func<string, GameObject> Missing;
+    }
+
     internal sealed class LoopViewCore<TItem> where TItem : Component, ILoopItem
     {
         readonly MonoBehaviour owner;
@@ -290,6 +299,11 @@ namespace SuperScrollView
         {
             if (prefabs.TryGetValue(prefabName, out var prefab) && prefab != null) return prefab;
             prefab = FindChild(owner.transform, prefabName)?.gameObject;
+            if (prefab == null && LoopItemTemplates.Missing != null)
+            {
+                prefab = LoopItemTemplates.Missing(prefabName);
+                if (prefab != null) { prefab.SetActive(false); prefab.transform.SetParent(owner.transform, false); }
+            }
             if (prefab == null)
             {
                 prefab = new GameObject(prefabName, typeof(RectTransform));

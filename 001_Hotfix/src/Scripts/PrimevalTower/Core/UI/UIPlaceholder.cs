@@ -26,6 +26,12 @@ public static class UIPlaceholder
     internal static void RegisterMissingAssets()
     {
         ResourceManager.MissingAssetHandler = createMissingAsset;
+        // 列表项模板（NewListViewItem("Com_xxx")）：按类名生成空白布局
+        SuperScrollView.LoopItemTemplates.Missing = name =>
+        {
+            Type t = typeof(UIPlaceholder).Assembly.GetType(name);
+            return t != null && typeof(IUIGeneral).IsAssignableFrom(t) ? Create(t, null) : null;
+        };
     }
 
     private static Object createMissingAsset(string path, Type type)
