@@ -16,15 +16,6 @@ namespace SuperScrollView
         GameObject gameObject { get; }
     }
 
-    /// <summary>
-    /// The template of an item that the list's object holds no child for: set by the game's side (a blank layout of
-    /// the item's class, looked up by the prefab's name); null where it has none.
-    /// </summary>
-    public static class LoopItemTemplates
-    {
-        public static Func<string, GameObject> Missing;
-    }
-
     internal sealed class LoopViewCore<TItem> where TItem : Component, ILoopItem
     {
         readonly MonoBehaviour owner;
@@ -299,10 +290,15 @@ namespace SuperScrollView
         {
             if (prefabs.TryGetValue(prefabName, out var prefab) && prefab != null) return prefab;
             prefab = FindChild(owner.transform, prefabName)?.gameObject;
-            if (prefab == null && LoopItemTemplates.Missing != null)
+            for (int i = 0; prefab == null && i < LoopViewPlaceholder.Creators.Count; i++)
             {
-                prefab = LoopItemTemplates.Missing(prefabName);
-                if (prefab != null) { prefab.SetActive(false); prefab.transform.SetParent(owner.transform, false); }
+                prefab = LoopViewPlaceholder.Creators[i](owner.gameObject, prefabName);
+                if (prefab != null)
+                {
+                    prefab.name = prefabName;
+                    prefab.SetActive(false);
+                    prefab.transform.SetParent(owner.transform, false);
+                }
             }
             if (prefab == null)
             {
@@ -335,5 +331,13 @@ namespace SuperScrollView
             if (!pool.TryGetValue(key, out var stack)) pool[key] = stack = new Stack<TItem>();
             if (!stack.Contains(item)) stack.Push(item);
         }
+    }
+
+    /// <summary>Makes the blank layout of an item prefab that the view doesn't hold, from the view and the prefab's
+    /// name (added by the hotfix, which knows the item classes; each loaded copy adds its own and answers for its
+    /// own views); when none answers, the item is a bare placeholder object.</summary>
+    public static class LoopViewPlaceholder
+    {
+        public static readonly List<Func<GameObject, string, GameObject>> Creators = new List<Func<GameObject, string, GameObject>>();
     }
 }

@@ -26,12 +26,14 @@ public static class UIPlaceholder
     internal static void RegisterMissingAssets()
     {
         ResourceManager.MissingAssetHandler = createMissingAsset;
-        // 列表项模板（NewListViewItem("Com_xxx")）：按类名生成空白布局
-        SuperScrollView.LoopItemTemplates.Missing = name =>
+        // 列表项预制体（NewListViewItem("Com_xxx")）不在列表里时：本程序集UI根下的列表，按同名界面类生成空白布局
+        SuperScrollView.LoopViewPlaceholder.Creators.Add((view, name) =>
         {
             Type t = typeof(UIPlaceholder).Assembly.GetType(name);
-            return t != null && typeof(IUIGeneral).IsAssignableFrom(t) ? Create(t, null) : null;
-        };
+            Canvas root = UIManager.RootCanvas;
+            bool own = root != null && view.transform.IsChildOf(root.transform);
+            return own && t != null && typeof(IUIGeneral).IsAssignableFrom(t) ? Create(t, null) : null;
+        });
     }
 
     private static Object createMissingAsset(string path, Type type)
@@ -263,6 +265,11 @@ public static class UIPlaceholder
                     }
                     continue;
                 }
+                if (called != null && called.Name == "get_gameObject" && i + 2 < list.Count)
+                {
+                    // m_X.gameObject.GetComponent<T>()
+                    called = list[i + 2].operand as MethodInfo;
+                }
                 if (list[i].code != OpCodes.Ldfld || field == null || called == null || called.Name != "GetComponent" || !called.IsGenericMethod)
                 {
                     continue;
@@ -343,6 +350,8 @@ public static class UIPlaceholder
             text.transform.SetParent(area.transform, false);
             tmpInput.placeholder = placeholder.AddComponent<TMPro.TextMeshProUGUI>();
             tmpInput.textComponent = text.AddComponent<TMPro.TextMeshProUGUI>();
+            // 输入的文字可带表情（聊天输入框）：空白的表情图集
+            tmpInput.textComponent.spriteAsset = ScriptableObject.CreateInstance<TMPro.TMP_SpriteAsset>();
         }
         return component;
     }
