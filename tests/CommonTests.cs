@@ -132,6 +132,84 @@ public class CommonTests
         }
     }
 
+    // job: choose an item — the server's list opens the choose panel, one line an item id (the larger count first);
+    // Sure without a choice only tips; the chosen item is used on the pet the list was asked for
+    [Fact]
+    public void ServersItemListOpensTheChoosePanelAndUsesTheChosenItem()
+    {
+        InitManagers();
+        ItemRow(4001, "忠诚果");
+        ItemRow(4002, "蜂蜜");
+        Manager<ItemManager>.Instance.OpenChoseItem("获取道具", 1, "chose-role", 2);
+        Assert.Equal(2, LastSent<Proto_CS_ItemList>(LSSPROTO.LSSPROTO_ITEM_LIST_FUNC).PetIndex);
+        var list = new Proto_SC_ItemList { ListType = 1, PetIndex = 2, KUid = "chose-role" };
+        list.List.Add(new Proto_ItemData { Id = 4002, Name = "蜂蜜", Index = 11, Pile = 4 });
+        list.List.Add(new Proto_ItemData { Id = 4001, Name = "忠诚果", Index = 9, Pile = 2 });
+        list.List.Add(new Proto_ItemData { Id = 4001, Name = "忠诚果", Index = 10, Pile = 3 });
+        Receive(LSSPROTO.LSSPROTO_ITEM_LIST_FUNC, list);
+
+        var panel = UIManager.GetUIPanel<ChoseItemPanel>();
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        Assert.Equal("提升忠诚", panel.m_Txt_Title.text);
+        var lines = (Dictionary<int, Com_ChoseItem>)typeof(ChoseItemPanel).GetField("m_ComDict", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel);
+        Assert.Equal(2, lines.Count);
+        Assert.Equal("忠诚果", lines[0].m_Txt_Name.text);
+
+        var asked = LastSent<Proto_CS_ItemList>(LSSPROTO.LSSPROTO_ITEM_LIST_FUNC);
+        panel.m_Btn_Sure.onClick.Invoke();
+        Assert.Equal(asked, LastSent<Proto_CS_ItemList>(LSSPROTO.LSSPROTO_ITEM_LIST_FUNC));
+        lines[0].button.onClick.Invoke();
+        panel.m_Btn_Sure.onClick.Invoke();
+        var used = LastSent<Proto_CS_ItemList>(LSSPROTO.LSSPROTO_ITEM_LIST_FUNC);
+        Assert.Equal("使用道具", used.Type);
+        Assert.Equal(9, used.BagIndex);
+        Assert.Equal(2, used.PetIndex);
+        panel.Close();
+    }
+
+    // job: craft — the toolbar's make button asks for the first recipe, the server's recipe data opens the make screen,
+    // and its make button sends the recipe and the count
+    [Fact]
+    public void MakeButtonAsksForTheRecipeAndTheScreenSendsTheMaking()
+    {
+        InitManagers();
+        var make = Manager<MakeManager>.Instance;
+        ItemRow(2001, "铜剑");
+        var w = new ConfigTableTests.LubanWriter().Int(501).Str("铜剑").Int(2001).Int(200);   // Id, Name, MakeId, Skillid
+        for (int i = 0; i < 64; i++) w.Int(0);
+        var saved = new Dictionary<int, List<cfg.Other.RecipeInfoDescConfig>>(make.EquipConfig);
+        make.EquipConfig[1] = new List<cfg.Other.RecipeInfoDescConfig> { new cfg.Other.RecipeInfoDescConfig(w.Buf()) };
+        string main = PlayerDataHolder.MainPlayerUid;
+        PlayerDataHolder.MainPlayerUid = "make-role";
+        try
+        {
+            var bar = OpenPanel<ToolbarPanel>(p => p.Open());
+            bar.m_Btn_Manufacture.onClick.Invoke();
+            var ask = LastSent<Proto_CS_Recipe>(LSSPROTO.LSSPROTO_RECIPE_FUNC);
+            Assert.Equal("获取数据", ask.Type);
+            Assert.Equal(501, ask.Id);
+
+            var data = new Proto_SC_Recipe { Type = "发送制造数据", Data2 = new Proto_RecipeOne { Id = 501, Canmake = true, Maxnum = 3, Gold = 10, Item = new Proto_ItemData { Id = 2001, Name = "铜剑" } } };
+            Receive(LSSPROTO.LSSPROTO_RECIPE_FUNC, data);
+            var panel = UIManager.GetUIPanel<makePanel>();
+            RunUntil(() => panel.eUIState == EUIState.Open);
+            Assert.Equal("制造", panel.m_Txt_Title.text);
+            Receive(LSSPROTO.LSSPROTO_RECIPE_FUNC, data);
+            panel.m_Btn_MakeSubmit.onClick.Invoke();
+            var sent = LastSent<Proto_CS_Recipe>(LSSPROTO.LSSPROTO_RECIPE_FUNC);
+            Assert.Equal("制造道具", sent.Type);
+            Assert.Equal(501, sent.Id);
+            Assert.Equal(1, sent.Num);
+            panel.Close();
+            bar.Close();
+        }
+        finally
+        {
+            make.EquipConfig = saved;
+            PlayerDataHolder.MainPlayerUid = main;
+        }
+    }
+
     // an item move swaps the two cells; the first empty cell is the first unused one past the 8 equipment cells, 0 when the bag is full
     [Fact]
     public void ItemMoveSwapsCellsAndTheFirstEmptyCellSkipsEquipment()
