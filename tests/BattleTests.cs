@@ -100,16 +100,15 @@ public class BattleTests
         EntityPlaceholder.RegisterMissingPrefabs();  // the tests' copy of the hotfix (the Launcher's copy registers its own)
         UIManager.Init();
         ExternalAbManager.Init();
+        Manager<NetManager>.Instance.Init();
         PlayerDataHolder.MainPlayerUid = "battle-role";
         Manager<PlayerManager>.Instance.InitPlayer();
-        try { Manager<ChatManager>.Instance.Init(); } catch (NullReferenceException) { }  // the chat's emoji assets (social area)
         var game = MonoSingleton<GameManagerHotfix>.instance;
         EngineLoop.RunFrame();
     }
 
-    // job: a battle entered from the server's battle messages builds both sides' roles
-    [Fact]
-    public void BattleFromTheServer_BuildsBothSides()
+    /// <summary>The server's battle start: the battle, its players, then its roles (index 0 the player's, 10 the enemy).</summary>
+    private static void EnterBattle()
     {
         EnterGame();
         Receive(LSSPROTO.LSSPROTO_CREATE_BATTLE_FUNC, new Proto_SC_CreateBattle { Result = (int)BATTLE_TYPE.P_vs_E, Field = 1 });
@@ -121,11 +120,39 @@ public class BattleTests
         chars.Chars.Add(new Proto_BattleChar { Index = 10, AnimationId = 100002, Name = "foe", Hp = 20, MaxHp = 20 });
         Receive(LSSPROTO.LSSPROTO_BATTLE_COMMAND_CHAR_FUNC, chars);
         for (int i = 0; i < 10 && BattleRoleContainer.BattleRoleDic.Count < 2; i++) EngineLoop.RunFrame();
+    }
 
+    // job: a battle entered from the server's battle messages builds both sides' roles
+    [Fact]
+    public void BattleFromTheServer_BuildsBothSides()
+    {
+        EnterBattle();
         Assert.True(BattleDataHolder.IsInBattle);
         Assert.Equal(EntrySide.Left, BattleRoleContainer.BattleRoleDic[0].Side);
         Assert.Equal(EntrySide.Right, BattleRoleContainer.BattleRoleDic[10].Side);
         Assert.Equal(20, BattleRoleContainer.BattleRoleDic[10].RoleData.Char.Hp);
         Assert.Equal(EntrySide.Left, BattleDataHolder.battlePlayerUnitSide);
+    }
+
+    // job: choose the round's action on the operation screen — guard is sent to the server as the role's "G" command
+    [Fact]
+    public void OperationScreen_Guard_SendsTheRolesGuardCommand()
+    {
+        EnterBattle();
+        UIGroupLoader.ShowGroup("Battle");
+        EngineLoop.RunFrame();
+        var operation = UIManager.GetUIPanel<BattlePanel>().m_Com_BattleOperation;
+        // what EnterBattle does once the screen has turned: the turn passes to the player's role, its operation screen shows
+        typeof(BattleProcesser).GetMethod("ChangeNextBattleRole", BindingFlags.Instance | BindingFlags.NonPublic)
+            .Invoke(MonoSingleton<GameManagerHotfix>.instance.battleProcesser, null);
+        Manager<BattleManager>.Instance.OnEvent.Dispatch(BATTLE_TYPE_EVENT.SHOW_PLAYER_UI, true);
+        int before = SentCommands().Count;
+        operation.m_Com_PlayerOperation.m_Btn_Guard.onClick.Invoke();
+
+        var sent = SentCommands();
+        Assert.Equal(before + 1, sent.Count);
+        Assert.Equal("G", sent[before].Str);
+        Assert.Equal("battle-role", sent[before].KUid);
+        Assert.False(operation.m_Com_PlayerOperation.collector.gameObject.activeSelf);
     }
 }

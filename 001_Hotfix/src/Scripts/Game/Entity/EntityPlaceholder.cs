@@ -7,7 +7,7 @@ using UnityEngine;
 
 /// <summary>
 /// 实体预制体缺失时的空白占位（对象池按预制体名生成）：根节点挂实体组件，头顶UI与特效管理器各一个子节点
-/// （EntityFactory按这些类型取用）；各组件序列化的组件/GameObject字段各得一个以字段命名的空白子节点，数组字段为空数组
+/// （EntityFactory按这些类型取用）；各组件序列化的组件/GameObject字段各得一个以字段命名的空白子节点（UI控件的节点是RectTransform），数组字段为空数组
 /// </summary>
 public static class EntityPlaceholder
 {
@@ -69,7 +69,7 @@ public static class EntityPlaceholder
                 {
                     continue;
                 }
-                var go = new GameObject(f.Name);
+                var go = typeof(UnityEngine.EventSystems.UIBehaviour).IsAssignableFrom(ft) ? new GameObject(f.Name, typeof(RectTransform)) : new GameObject(f.Name);
                 go.transform.SetParent(component.transform, false);
                 Type objectComponent;
                 if (objectComponents.TryGetValue(f.Name, out objectComponent))
