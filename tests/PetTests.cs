@@ -278,6 +278,61 @@ public class PetTests
         screen.Close();
     }
 
+    // job: see the race screen — the pet's race opens it; a picked race lights itself and the races it meets, halves and fulls marked
+    [Fact]
+    public void TheRaceScreenOpensFromThePetsRaceAndMarksTheRestraintsOfAPick()
+    {
+        EnterGame("pet-race");
+        var row = new ConfigTableTests.LubanWriter().Int(1).Str("龙").Int(2).Int(3).Int(4).Int(5);
+        Manager<cfg.ConfigManager>.Instance.GetTbRaceRelationshipConfig().DataMap[1] = new cfg.Pet.RaceRelationshipConfig(row.Buf());
+        UpdatePet("pet-race", 0, (PROTO_PET_TYPE.PROTO_PET_TYPE_TRIBE, new Proto_PetInfo { Tribe = 1 }));
+        var screen = OpenPetScreen();
+        screen.m_Com_Race.collector.GetComponent<CustomButton>().onClick.Invoke();
+        var race = UIManager.GetUIPanel<RacePanel>();
+        RunUntil(() => race.eUIState == EUIState.Open);
+
+        race.m_Com_Dragon.button.onClick.Invoke();
+        var half = new[] { race.m_Obj_Half0, race.m_Obj_Half1, race.m_Obj_Half2, race.m_Obj_Half3, race.m_Obj_Half4, race.m_Obj_Half5 };
+        var full = new[] { race.m_Obj_Full0, race.m_Obj_Full1, race.m_Obj_Full2, race.m_Obj_Full3, race.m_Obj_Full4, race.m_Obj_Full5 };
+        // itself both; 5 (is half-restrained by) half; 4 (is fully restrained by) full; 2 and 3 lit, unmarked; 0 dark
+        Assert.Equal(new[] { false, true, false, false, false, true }, Array.ConvertAll(half, o => o.activeSelf));
+        Assert.Equal(new[] { false, true, false, false, true, false }, Array.ConvertAll(full, o => o.activeSelf));
+        Assert.True(race.m_Com_Dragon.m_Obj_Select.activeSelf);
+        Assert.Equal(Color.gray, race.m_Com_Human.m_Img_Race.color);
+        Assert.Equal(Color.white, race.m_Com_WalkingDead.m_Img_Race.color);
+        race.Close();
+        screen.Close();
+    }
+
+    // job: browse the pet book and see bonds — the book opens from the pet screen, its second tab shows the bonds;
+    // the server's full book replaces what was known, an increment only adds to a book already sent
+    [Fact]
+    public void ThePetBookOpensWithItsBondsTabAndTheServersBookIsReplacedOrAddedTo()
+    {
+        EnterGame("pet-book");
+        var pets = Manager<PetManager>.Instance;
+        var increment = new Proto_SC_PetBook { KUid = "pet-book", Type = "发送宠物图鉴增量", Data2 = { { 7, 1 } } };
+        Receive(LSSPROTO.LSSPROTO_PETBOOK_FUNC, increment);
+        Assert.False(pets.petBookUnlockData.ContainsKey("pet-book"));
+        Receive(LSSPROTO.LSSPROTO_PETBOOK_FUNC, new Proto_SC_PetBook { KUid = "pet-book", Type = "发送宠物图鉴全量", Data2 = { { 5, 2 }, { 6, 1 } } });
+        Receive(LSSPROTO.LSSPROTO_PETBOOK_FUNC, increment);
+        Assert.Equal(new Dictionary<int, int> { { 5, 2 }, { 6, 1 }, { 7, 1 } }, pets.petBookUnlockData["pet-book"]);
+        Receive(LSSPROTO.LSSPROTO_PETBOOK_FUNC, new Proto_SC_PetBook { KUid = "pet-book", Type = "发送宠物图鉴全量", Data2 = { { 8, 1 } } });
+        Assert.Equal(new Dictionary<int, int> { { 8, 1 } }, pets.petBookUnlockData["pet-book"]);
+
+        UpdatePet("pet-book", 0, (PROTO_PET_TYPE.PROTO_PET_TYPE_NAME, new Proto_PetInfo { Name = "Booky" }));
+        var screen = OpenPetScreen();
+        screen.m_Btn_PetBook.onClick.Invoke();
+        var book = UIManager.GetUIPanel<PetBookPanel>();
+        RunUntil(() => book.eUIState == EUIState.Open);
+        book.m_Tog_Tab_2.IsOn = true;
+        var bonds = UIManager.GetChildPanel<PetAllBondChildPanel>();
+        RunUntil(() => bonds.eUIState == EUIState.Show);
+        Assert.Equal("羁 绊", book.m_Txt_Title.text);
+        book.Close();
+        screen.Close();
+    }
+
     // job: see rare pets — the gear status of a rare pet opens the rare panel with that gear's bonuses
     [Fact]
     public void ClickingARarePetsGearOpensTheRarePanelWithItsBonuses()

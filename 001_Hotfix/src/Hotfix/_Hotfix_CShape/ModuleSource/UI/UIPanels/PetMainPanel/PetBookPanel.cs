@@ -94,7 +94,7 @@ public class PetBookPanel : UIPanel, IUIGeneral
     public void Open(int findPet = -1)
     {
         this.m_FindPet = findPet;
-        this.Open();
+        base.Open();
     }
 
     #region IPanelBase Interface
