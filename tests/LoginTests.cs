@@ -233,6 +233,10 @@ public class LoginFlowTests : IClassFixture<LoginFixture>
             .FirstOrDefault(g => g.activeInHierarchy && PathOf(g.transform).EndsWith("/" + path));
     }
 
+    // a text on the screen (a tip's text, say)
+    private static bool Shown(string text) => EngineLoop.GetRootGameObjects().First(g => g.name == "UIRoot")
+        .GetComponentsInChildren<TMP_Text>().Any(t => t.gameObject.activeInHierarchy && t.text == text);
+
     private static string PathOf(Transform t) => t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
 
     private static void Click(string path) => Find(path).GetComponent<CustomButton>().onClick.Invoke();
@@ -283,8 +287,9 @@ public class LoginFlowTests : IClassFixture<LoginFixture>
     {
         int before = fixture.ServerLog.ToString().Split("<- login").Length;
         LogIn("", LoginFixture.Password);
+        RunUntil(() => Shown("账号名或密码不能为空"));
         LogIn("1380000000", LoginFixture.Password);
-        for (int i = 0; i < 10; i++) LoginFixture.Frame();
+        RunUntil(() => Shown("手机号格式不正确"));
         Assert.Equal(before, fixture.ServerLog.ToString().Split("<- login").Length);
         Assert.True(Manager<LoginManager>.Instance.ValidateMobileNumber("13800000000"));
         Assert.False(Manager<LoginManager>.Instance.ValidateMobileNumber("12800000000"));
@@ -316,7 +321,15 @@ public class LoginFlowTests : IClassFixture<LoginFixture>
     }
 
     [Fact]
-    public void Step5_LoggingOutCleansTheGameAwayAndBringsBackTheLoginScreen()
+    public void Step5_AMessageTheServerPushesReachesItsManagerAndAnIdNobodyListensForIsDropped()
+    {
+        Assert.Equal("sent", fixture.Server.SendTyped("9999 Proto_SC_Echo {\"Time\": 1}"));
+        Assert.Equal("sent", fixture.Server.SendTyped("Proto_SC_Echo {\"Time\": 1234567}"));
+        RunUntil(() => TimeManager.GetServerTime() >= 1234567 && TimeManager.GetServerTime() < 1234600);
+    }
+
+    [Fact]
+    public void Step6_LoggingOutCleansTheGameAwayAndBringsBackTheLoginScreen()
     {
         Assert.NotNull(UnityEngine.Object.FindObjectOfType<GameManagerHotfix>());
         Manager<LoginManager>.Instance.OnEvent.Dispatch(LOGIN_TYPE_EVENT.CLEAN, null);

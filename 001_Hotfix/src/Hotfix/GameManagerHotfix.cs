@@ -107,7 +107,6 @@ public class GameManagerHotfix : MonoSingleton<GameManagerHotfix>
         Manager<MultiClientManager>.Instance.Init();
         Manager<BattleRelpayManager>.Instance.Init();
         Manager<InputManager>.Instance.Init();
-        Manager<MiniMapManager>.Instance.Init();
     }
 
     void Start()

@@ -48,6 +48,7 @@ public class LoginManager : Manager<LoginManager>
         ServerIndex = int.TryParse(PlayerPrefs.GetString("ServerIndex", "-1"), out var server) ? server : -1;
 
         Manager<NetManager>.Instance.Init();
+        Manager<NotifyManager>.Instance.Init();
         Manager<NetManager>.Instance.Register(LSSPROTO.LSSPROTO_LOGIN_FUNC, OnLoginCallback);
         Manager<NetManager>.Instance.Register(LSSPROTO.LSSPROTO_CREATECHAR_FUNC, OnCreateCharCallback);
         Manager<NetManager>.Instance.Register(LSSPROTO.LSSPROTO_CHARLOGIN_FUNC, OnCharLoginCallback);
