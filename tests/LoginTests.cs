@@ -337,4 +337,19 @@ public class LoginFlowTests : IClassFixture<LoginFixture>
         Assert.Null(UnityEngine.Object.FindObjectOfType<GameManagerHotfix>());
         Assert.False(UIManager.IsPanleOpen<ToolbarPanel>());
     }
+
+    [Fact]
+    public void Step7_LoggingInAgainEntersTheGameWithTheRoleOfTheFirstSlot()
+    {
+        LogIn(LoginFixture.Phone, LoginFixture.Password);
+        RunUntil(() => Find("RouteSelectPanel/m_Btn_EnteyGame") != null);
+        Click("RouteSelectPanel/m_Btn_EnteyGame");
+        RunUntil(() => UIManager.IsPanleOpen<ToolbarPanel>());
+        Assert.Equal(fixture.Server.Accounts[LoginFixture.Phone].roles[0].kUid, PlayerDataHolder.MainPlayerUid);
+        Assert.False(UIManager.IsPanleOpen<CreateRolePanel>());
+
+        // back to the login screen, as the other tests found it
+        Manager<LoginManager>.Instance.OnEvent.Dispatch(LOGIN_TYPE_EVENT.CLEAN, null);
+        RunUntil(() => Find("LoginPanel/m_Com_Login/m_Btn_Login") != null);
+    }
 }

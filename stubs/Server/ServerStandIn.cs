@@ -95,8 +95,10 @@ public class ServerStandIn
         lock (m_Lock)
         {
             var acc = new Account { phone = phone, pass = pass };
+            // each slot is registered with the account, one after another: the client lists them by this time
+            int now = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
             for (int i = 0; i < RoleSlots; i++)
-                acc.roles.Add(new Role { cdkey = phone + (i + 1), pass = RandomDigits(8) });
+                acc.roles.Add(new Role { cdkey = phone + (i + 1), pass = RandomDigits(8), regtime = now + i });
             Accounts[phone] = acc;
             return acc;
         }
@@ -362,7 +364,6 @@ public class ServerStandIn
                     session.Role.name = create.Name;
                     session.Role.face = (int)create.Face;
                     session.Role.lv = 1;
-                    session.Role.regtime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
                     session.Role.kUid = (m_NextUid++).ToString();
                     Send(session, new Proto_SC_CreateChar { Result = 0 });
                     break;

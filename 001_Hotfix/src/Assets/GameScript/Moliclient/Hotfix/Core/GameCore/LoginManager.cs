@@ -49,6 +49,8 @@ public class LoginManager : Manager<LoginManager>
 
         Manager<NetManager>.Instance.Init();
         Manager<NotifyManager>.Instance.Init();
+        // 登出清理(CleanAction)销毁全部管理器后再登录：热更新管理器同HotfixEntry启动时一样初始化，进入游戏时由它续下载
+        Manager<HotfixUpdateManager>.Instance.Init();
         Manager<NetManager>.Instance.Register(LSSPROTO.LSSPROTO_LOGIN_FUNC, OnLoginCallback);
         Manager<NetManager>.Instance.Register(LSSPROTO.LSSPROTO_CREATECHAR_FUNC, OnCreateCharCallback);
         Manager<NetManager>.Instance.Register(LSSPROTO.LSSPROTO_CHARLOGIN_FUNC, OnCharLoginCallback);
