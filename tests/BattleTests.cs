@@ -134,25 +134,47 @@ public class BattleTests
         Assert.Equal(EntrySide.Left, BattleDataHolder.battlePlayerUnitSide);
     }
 
-    // job: choose the round's action on the operation screen — guard is sent to the server as the role's "G" command
-    [Fact]
-    public void OperationScreen_Guard_SendsTheRolesGuardCommand()
+    /// <summary>The battle screen as EnterBattle brings it up once the screen has turned: the turn passes to the player's role, its operation screen shows.</summary>
+    private static Com_PlayerOperation PlayerOperation()
     {
         EnterBattle();
         UIGroupLoader.ShowGroup("Battle");
         EngineLoop.RunFrame();
-        var operation = UIManager.GetUIPanel<BattlePanel>().m_Com_BattleOperation;
-        // what EnterBattle does once the screen has turned: the turn passes to the player's role, its operation screen shows
         typeof(BattleProcesser).GetMethod("ChangeNextBattleRole", BindingFlags.Instance | BindingFlags.NonPublic)
             .Invoke(MonoSingleton<GameManagerHotfix>.instance.battleProcesser, null);
         Manager<BattleManager>.Instance.OnEvent.Dispatch(BATTLE_TYPE_EVENT.SHOW_PLAYER_UI, true);
+        return UIManager.GetUIPanel<BattlePanel>().m_Com_BattleOperation.m_Com_PlayerOperation;
+    }
+
+    // job: choose the round's action on the operation screen — guard is sent to the server as the role's "G" command
+    [Fact]
+    public void OperationScreen_Guard_SendsTheRolesGuardCommand()
+    {
+        var operation = PlayerOperation();
         int before = SentCommands().Count;
-        operation.m_Com_PlayerOperation.m_Btn_Guard.onClick.Invoke();
+        operation.m_Btn_Guard.onClick.Invoke();
 
         var sent = SentCommands();
         Assert.Equal(before + 1, sent.Count);
         Assert.Equal("G", sent[before].Str);
         Assert.Equal("battle-role", sent[before].KUid);
-        Assert.False(operation.m_Com_PlayerOperation.collector.gameObject.activeSelf);
+        Assert.False(operation.collector.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void OperationScreen_RefusesTheBag_OnceTheRoleHasSpentItsMagicThisRound()
+    {
+        var operation = PlayerOperation();
+        var items = UIManager.GetUIPanel<ItemSelectPanel>();
+        Manager<BattleManager>.Instance.PlayerActionMagics["battle-role"] = true;   // as after the round's skill
+        operation.m_Btn_Item.onClick.Invoke();
+        EngineLoop.RunFrame();
+        Assert.Equal(EUIState.Destroy, items.eUIState);
+
+        Manager<BattleManager>.Instance.PlayerActionMagics["battle-role"] = false;
+        operation.m_Btn_Item.onClick.Invoke();
+        EngineLoop.RunFrame();
+        Assert.Equal(EUIState.Open, items.eUIState);
+        items.Close();
     }
 }
