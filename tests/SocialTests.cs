@@ -171,6 +171,55 @@ public class SocialTests
         panel.Close();
     }
 
+    // job: read mail and take its attachments — opening the mail asks for the first mail's body; once it comes,
+    // its attachments can be taken; taken or expired ones can't, only deleted
+    [Fact]
+    public void MailIsReadThenItsAttachmentsTakenOnlyWhileUntakenAndUnexpired()
+    {
+        LoggedIn();
+        string me = PlayerDataHolder.MainPlayerUid;
+        Proto_SC_MailInfo Mail(int status, int dtime, bool isdata)
+        {
+            var m = new Proto_SC_MailInfo { Id = "m0001", Title = "补偿", Message = "维护补偿", Time = 100, Dtime = dtime, Status = status, Isdata = isdata, KUid = me };
+            m.Attach.Add(new Proto_AwardData { Tp = 3, Id = (int)PROTO_CURRENCY.PROTO_CURRENCY_GOLD, Count = 500 });
+            return m;
+        }
+        var list = new Proto_SC_Mail { KUid = me };
+        list.Mail.Add(Mail(1, 0, false));
+        Receive(LSSPROTO.LSSPROTO_MAIL_FUNC, list);
+        Sent<Proto_CS_Mail>(LSSPROTO.LSSPROTO_MAIL_FUNC);
+
+        var panel = UIManager.GetUIPanel<FriendPanel>();
+        panel.OpenMail(me);
+        var mail = UIManager.GetChildPanel<ChildMailPanel>();
+        try
+        {
+            RunUntil(() => panel.eUIState == EUIState.Open && mail.eUIState == EUIState.Open);
+            var read = Sent<Proto_CS_Mail>(LSSPROTO.LSSPROTO_MAIL_FUNC);
+            Assert.Equal(("读取邮件", "m0001"), (Assert.Single(read).Type, read[0].Id));
+
+            Receive(LSSPROTO.LSSPROTO_MAIL_CHANGE_OR_ADD_FUNC, Mail(1, 0, true));
+            Assert.Equal("维护补偿", mail.m_Txt_MailText.text);
+            Assert.True(mail.m_Btn_Receive.gameObject.activeSelf);
+            Assert.False(mail.m_Btn_DelMail.gameObject.activeSelf);
+            mail.m_Btn_Receive.onClick.Invoke();
+            var take = Sent<Proto_CS_Mail>(LSSPROTO.LSSPROTO_MAIL_FUNC);
+            Assert.Equal(("领取邮件", "m0001", me), (Assert.Single(take).Type, take[0].Id, take[0].KUid));
+
+            foreach (var (status, dtime) in new[] { (2, 0), (1, 1) })     // taken; expired
+            {
+                Receive(LSSPROTO.LSSPROTO_MAIL_CHANGE_OR_ADD_FUNC, Mail(status, dtime, true));
+                Assert.False(mail.m_Btn_Receive.gameObject.activeSelf);
+                Assert.True(mail.m_Btn_DelMail.gameObject.activeSelf);
+            }
+        }
+        finally
+        {
+            panel.Close();
+            Manager<ChatManager>.Instance.GetMailListByUID(me).Clear();
+        }
+    }
+
     // job: hint messages — a tip shows on the hint panel
     [Fact]
     public void ATipShowsOnTheHintPanel()
