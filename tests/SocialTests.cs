@@ -19,7 +19,7 @@ public class SocialTests
             .Invoke(Manager<NetManager>.Instance, new object[] { (short)id, msg.ToByteArray() });
     }
 
-    /// <summary>The messages of one id that NetManager queued for the server since the last call (the queue is emptied).</summary>
+    /// <summary>The messages of one id that NetManager queued for the server since the last call (taken off the queue).</summary>
     private static List<T> Sent<T>(LSSPROTO id) where T : IMessage<T>, new()
     {
         var queue = (List<byte[]>)typeof(NetworkClient).GetField("m_SendQueue", BindingFlags.Instance | BindingFlags.NonPublic)
@@ -27,14 +27,15 @@ public class SocialTests
         var got = new List<T>();
         lock (queue)
         {
-            foreach (var frame in queue)
+            queue.RemoveAll(frame =>
             {
+                bool mine = false;
                 new FrameReader().Feed(frame, frame.Length, (i, body) =>
                 {
-                    if (i == (short)id) got.Add(new MessageParser<T>(() => new T()).ParseFrom(body));
+                    if (mine = i == (short)id) got.Add(new MessageParser<T>(() => new T()).ParseFrom(body));
                 });
-            }
-            queue.Clear();
+                return mine;
+            });
         }
         return got;
     }
