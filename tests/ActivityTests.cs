@@ -417,6 +417,32 @@ public class ActivityTests
         }
     }
 
+    // job: the share ranking — the server's list opens it with each row's score, one's own place and the time left;
+    // a ranking already ended says so
+    [Fact]
+    public void TheShareRankingListsTheRowsOnesPlaceAndTheTimeLeft()
+    {
+        InitManagers();
+        var info = new Proto_SC_Activity { Type = "分享排行榜", KUid = "act-role", MyRank = -1, RankList = new Proto_ActivityRankList() };
+        info.RankList.List.Add(new Proto_RankInfo { Id = 1, Name = "甲", Score = 300 });
+        info.RankList.List.Add(new Proto_RankInfo { Id = 2, Name = "乙", Score = 120 });
+        info.Endtime = TimeManager.GetServerTime() + 86400 + 2 * 3600 + 3 * 60 + 30;
+        Receive(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, info);
+        var panel = UIManager.GetUIPanel<ShareScoreRankPanel>();
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        Assert.Equal("倒计时：<color=#F6DC64>1天2小时3分</color>", panel.m_Txt_LeftTime.text);
+        var second = panel.m_GRoll_RankList.transform.Find("Cell1");
+        Assert.Equal("120", second.Find("m_Txt_Num").GetComponent<TMPro.TextMeshProUGUI>().text);
+        Assert.True(panel.m_Com_LeaderboardSelfNum.m_Obj_WinNone.activeSelf);   // not ranked
+        panel.Close();
+
+        info.Endtime = TimeManager.GetServerTime() - 1;
+        Receive(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, info);
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        Assert.Equal("已结束", panel.m_Txt_LeftTime.text);
+        panel.Close();
+    }
+
     // job: redeem a code — an empty code is refused, a gift code and a CD key go by their own types
     [Fact]
     public void ACodeIsRedeemedByItsKindAndAnEmptyCodeIsRefused()
