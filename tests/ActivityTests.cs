@@ -443,6 +443,36 @@ public class ActivityTests
         panel.Close();
     }
 
+    // job: share — the share page shows the invites, its share button opens the QR code to save, its rank button asks for the ranking
+    [Fact]
+    public void TheSharePageShowsInvitesOpensTheQrCodeAndAsksForTheRanking()
+    {
+        InitManagers();
+        var list = new Proto_SC_Activity { Type = "活动列表", KUid = "act-role" };
+        list.Titles.Add(new Proto_ActivityTitleData { Id = 6, Name = "分享" });
+        Manager<ActivityManager>.Instance.activeListInfo = null;
+        Receive(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, list);
+        var panel = UIManager.GetUIPanel<ActivityPanel>();
+        panel.Open(list);
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        var share = new Proto_SC_Activity { Type = "分享活动", KUid = "act-role", ActivityId = 6 };
+        share.ShareInfo = new Proto_ActivityShareInfo { ScoreShare = 3, MoneyShare = 2, ScoreShareCheck = 4 };
+        Receive(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, share);
+        Assert.True(panel.m_Com_Share.collector.gameObject.activeSelf);
+        Assert.StartsWith("总共邀请好友：<color=#DDDF06>5个</color>", panel.m_Com_Share.m_Txt_InviteDetail.text);
+
+        panel.m_Com_Share.m_Btn_Share.onClick.Invoke();
+        var save = UIManager.GetUIPanel<ShareSavePanel>();
+        RunUntil(() => save.eUIState == EUIState.Open);
+        Assert.NotNull(save.m_RImg_Icon.texture);
+        save.Close();
+        int before = Sent<Proto_CS_Activity>(LSSPROTO.LSSPROTO_ACTIVITY_FUNC).Count;
+        panel.m_Com_Share.m_Btn_Rank.onClick.Invoke();
+        var sent = Sent<Proto_CS_Activity>(LSSPROTO.LSSPROTO_ACTIVITY_FUNC);
+        Assert.Equal(("分享排行榜", 6), (sent[before].Type, sent[before].ActivityId));
+        panel.Close();
+    }
+
     // job: redeem a code — an empty code is refused, a gift code and a CD key go by their own types
     [Fact]
     public void ACodeIsRedeemedByItsKindAndAnEmptyCodeIsRefused()
