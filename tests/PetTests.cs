@@ -333,6 +333,40 @@ public class PetTests
         screen.Close();
     }
 
+    // job: reset a pet's base — continuous resets need a target first; a reset asks first; the new values are kept only by replacing
+    [Fact]
+    public void ABaseResetNeedsATargetToRunOnAsksFirstAndIsKeptOnlyByReplacing()
+    {
+        EnterGame("pet-reset");
+        UpdatePet("pet-reset", 0,
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_NAME, new Proto_PetInfo { Name = "Base" }),
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_RESETBASE_INFO, new Proto_PetInfo { ResetBaseInfo = new Proto_PetResetBaseInfo() }));
+        var screen = OpenPetScreen();
+        screen.m_Tog_Tab_5.IsOn = true;
+        var reset = screen.m_Com_PetRefRandom;
+        var confirm = UIManager.GetUIPanel<PetResetConfirmPanel>();
+        Assert.False(reset.m_Btn_Replace.gameObject.activeSelf);
+
+        reset.m_Tog_Continuous.isOn = true;
+        reset.m_Btn_Refinement.onClick.Invoke();
+        Assert.False(reset.m_Tog_Continuous.isOn);
+        Assert.NotEqual(EUIState.Open, confirm.eUIState);
+
+        reset.m_Btn_Refinement.onClick.Invoke();
+        RunUntil(() => confirm.eUIState == EUIState.Open);
+        confirm.m_Btn_Confirm.onClick.Invoke();
+        var (id, body) = Assert.Single(Sent());
+        Assert.Equal(LSSPROTO.LSSPROTO_PET_RESETBASE_FUNC, id);
+        Assert.Equal(new Proto_CS_PetResetBase { KUid = "pet-reset", Type = "宠物洗档", Index = 0 }, Proto_CS_PetResetBase.Parser.ParseFrom(body));
+
+        UpdatePet("pet-reset", 0, (PROTO_PET_TYPE.PROTO_PET_TYPE_RESETBASE_INFO, new Proto_PetInfo { ResetBaseInfo = new Proto_PetResetBaseInfo { Strtemp = 3 } }));
+        RunUntil(() => reset.m_Btn_Replace.gameObject.activeSelf, 100);
+        reset.m_Btn_Replace.onClick.Invoke();
+        (id, body) = Assert.Single(Sent());
+        Assert.Equal(new Proto_CS_PetResetBase { KUid = "pet-reset", Type = "替换洗档", Index = 0 }, Proto_CS_PetResetBase.Parser.ParseFrom(body));
+        screen.Close();
+    }
+
     // job: see rare pets — the gear status of a rare pet opens the rare panel with that gear's bonuses
     [Fact]
     public void ClickingARarePetsGearOpensTheRarePanelWithItsBonuses()
