@@ -69,11 +69,12 @@ namespace DG.Tweening
         public static Tweener DOAnchorPos(this RectTransform target, Vector2 endValue, float duration, bool snapping = false)
             => Target(DOTween.To(() => target.anchoredPosition, x => target.anchoredPosition = x, endValue, duration), target);
 
+        // a Vector2 tween that writes only its axis, so a Vector2 end value can be changed later (ToolbarPanel)
         public static Tweener DOAnchorPosX(this RectTransform target, float endValue, float duration, bool snapping = false)
-            => Target(DOTween.To(() => target.anchoredPosition.x, x => { var p = target.anchoredPosition; p.x = x; target.anchoredPosition = p; }, endValue, duration), target);
+            => Target(DOTween.To(() => target.anchoredPosition, v => { var p = target.anchoredPosition; p.x = v.x; target.anchoredPosition = p; }, new Vector2(endValue, 0f), duration), target);
 
         public static Tweener DOAnchorPosY(this RectTransform target, float endValue, float duration, bool snapping = false)
-            => Target(DOTween.To(() => target.anchoredPosition.y, y => { var p = target.anchoredPosition; p.y = y; target.anchoredPosition = p; }, endValue, duration), target);
+            => Target(DOTween.To(() => target.anchoredPosition, v => { var p = target.anchoredPosition; p.y = v.y; target.anchoredPosition = p; }, new Vector2(0f, endValue), duration), target);
 
         public static Tweener DOSizeDelta(this RectTransform target, Vector2 endValue, float duration, bool snapping = false)
             => Target(DOTween.To(() => target.sizeDelta, x => target.sizeDelta = x, endValue, duration), target);
