@@ -177,4 +177,23 @@ public class BattleTests
         Assert.Equal(EUIState.Open, items.eUIState);
         items.Close();
     }
+
+    [Fact]
+    public void AttackTarget_AnEnemyTappedIsSentAsTheAttacksTarget_TheRolesOwnSideIsNot()
+    {
+        PlayerOperation();   // the operation screen begins the attack's target selection
+        int before = SentCommands().Count;
+        // a tap on a role, as its head frame hands it on (once the role's animation has started)
+        var me = BattleRoleContainer.BattleRoleDic[0];
+        me.OnPointerDown.Invoke(me);
+        me.OnPointerUp.Invoke(me);
+        Assert.Equal(before, SentCommands().Count);
+
+        var foe = BattleRoleContainer.BattleRoleDic[10];
+        foe.OnPointerDown.Invoke(foe);
+        foe.OnPointerUp.Invoke(foe);
+        var sent = SentCommands();
+        Assert.Equal(before + 1, sent.Count);
+        Assert.Equal("H|A", sent[before].Str);
+    }
 }
