@@ -210,6 +210,75 @@ public class CommonTests
         }
     }
 
+    // job: quick-equip — a better equipment recorded for a role makes the toolbar open the quick-equip panel,
+    // whose button puts it on and, with no record left, closes the panel
+    [Fact]
+    public void QuickEquipOpensFromTheToolbarAndUsesTheRecordedEquipment()
+    {
+        InitManagers();
+        ItemRow(2101, "铁剑");
+        string main = PlayerDataHolder.MainPlayerUid;
+        PlayerDataHolder.MainPlayerUid = "equip-role";
+        PlayerDataHolder.GetItemDatasFromUid("equip-role")[12].data = new Proto_ItemData { Index = 12, Id = 2101, Name = "铁剑", Pile = 1, Type = 0, UseFlag = true, Equip = new Proto_EquipData() };
+        var items = Manager<ItemManager>.Instance;
+        bool quick = items.FastEquip;
+        items.FastEquip = true;
+        try
+        {
+            var bar = OpenPanel<ToolbarPanel>(p => p.Open());
+            items.FastEquipDict["equip-role"] = new Dictionary<int, string> { { 12, "equip-role" } };
+            items.OnEvent.Dispatch(ITEM_TYPE_EVENT.FAST_EQUIP, null);
+            var panel = UIManager.GetUIPanel<FastEquipPanel>();
+            RunUntil(() => panel.eUIState == EUIState.Open);
+
+            panel.m_Btn_FastEquip.onClick.Invoke();
+            var used = LastSent<Proto_CS_UseItem>(LSSPROTO.LSSPROTO_USE_ITEM_FUNC);
+            Assert.Equal(12, used.Haveitemindex);
+            Assert.Equal("equip-role", used.KUid);
+            Assert.Empty(items.FastEquipDict["equip-role"]);
+            Assert.Equal(EUIState.Destroy, panel.eUIState);
+            bar.Close();
+        }
+        finally
+        {
+            items.FastEquipDict.Remove("equip-role");
+            items.FastEquip = quick;
+            PlayerDataHolder.MainPlayerUid = main;
+        }
+    }
+
+    // a split of a single item is refused with a tip, and no count is asked for
+    [Fact]
+    public void SplittingASingleItemIsRefused()
+    {
+        InitManagers();
+        ItemRow(2002, "药水");
+        string main = PlayerDataHolder.MainPlayerUid;
+        PlayerDataHolder.MainPlayerUid = BagRole("split-role", new Proto_ItemData { Index = 8, Id = 2002, Name = "药水", Pile = 1, Type = 30 });
+        try
+        {
+            var bag = OpenPanel<BackPackPanel>(p => p.Open());
+            bag.m_Tog_Tab_1.isOn = true;
+            bag.m_ChildBackPackPanel.m_Tog_All.isOn = true;
+            var cell = bag.m_ChildBackPackPanel.m_Com_Back.m_Com_Items[0];
+            cell.Button.onClick(cell.collector.gameObject);
+            var info = UIManager.GetUIPanel<ItemInfoPanel>();
+            RunUntil(() => info.eUIState == EUIState.Open);
+            var hint = UIManager.GetUIPanel<HintMessagePanel>();
+            hint.Close();
+            info.m_Btn_Split.onClick.Invoke();
+            RunUntil(() => hint.eUIState == EUIState.Open);
+            Assert.Contains("只有1个道具，无法拆分", string.Join("|", TextsUnder(hint.collector.gameObject)));
+            Assert.NotEqual(EUIState.Open, UIManager.GetUIPanel<ItemOperatePanel>().eUIState);
+            info.Close();
+            bag.Close();
+        }
+        finally
+        {
+            PlayerDataHolder.MainPlayerUid = main;
+        }
+    }
+
     // an item move swaps the two cells; the first empty cell is the first unused one past the 8 equipment cells, 0 when the bag is full
     [Fact]
     public void ItemMoveSwapsCellsAndTheFirstEmptyCellSkipsEquipment()
