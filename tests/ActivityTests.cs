@@ -417,6 +417,62 @@ public class ActivityTests
         }
     }
 
+    // job: the share ranking — the server's list opens it with each row's score, one's own place and the time left;
+    // a ranking already ended says so
+    [Fact]
+    public void TheShareRankingListsTheRowsOnesPlaceAndTheTimeLeft()
+    {
+        InitManagers();
+        var info = new Proto_SC_Activity { Type = "分享排行榜", KUid = "act-role", MyRank = -1, RankList = new Proto_ActivityRankList() };
+        info.RankList.List.Add(new Proto_RankInfo { Id = 1, Name = "甲", Score = 300 });
+        info.RankList.List.Add(new Proto_RankInfo { Id = 2, Name = "乙", Score = 120 });
+        info.Endtime = TimeManager.GetServerTime() + 86400 + 2 * 3600 + 3 * 60 + 30;
+        Receive(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, info);
+        var panel = UIManager.GetUIPanel<ShareScoreRankPanel>();
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        Assert.Equal("倒计时：<color=#F6DC64>1天2小时3分</color>", panel.m_Txt_LeftTime.text);
+        var second = panel.m_GRoll_RankList.transform.Find("Cell1");
+        Assert.Equal("120", second.Find("m_Txt_Num").GetComponent<TMPro.TextMeshProUGUI>().text);
+        Assert.True(panel.m_Com_LeaderboardSelfNum.m_Obj_WinNone.activeSelf);   // not ranked
+        panel.Close();
+
+        info.Endtime = TimeManager.GetServerTime() - 1;
+        Receive(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, info);
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        Assert.Equal("已结束", panel.m_Txt_LeftTime.text);
+        panel.Close();
+    }
+
+    // job: share — the share page shows the invites, its share button opens the QR code to save, its rank button asks for the ranking
+    [Fact]
+    public void TheSharePageShowsInvitesOpensTheQrCodeAndAsksForTheRanking()
+    {
+        InitManagers();
+        var list = new Proto_SC_Activity { Type = "活动列表", KUid = "act-role" };
+        list.Titles.Add(new Proto_ActivityTitleData { Id = 6, Name = "分享" });
+        Manager<ActivityManager>.Instance.activeListInfo = null;
+        Receive(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, list);
+        var panel = UIManager.GetUIPanel<ActivityPanel>();
+        panel.Open(list);
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        var share = new Proto_SC_Activity { Type = "分享活动", KUid = "act-role", ActivityId = 6 };
+        share.ShareInfo = new Proto_ActivityShareInfo { ScoreShare = 3, MoneyShare = 2, ScoreShareCheck = 4 };
+        Receive(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, share);
+        Assert.True(panel.m_Com_Share.collector.gameObject.activeSelf);
+        Assert.StartsWith("总共邀请好友：<color=#DDDF06>5个</color>", panel.m_Com_Share.m_Txt_InviteDetail.text);
+
+        panel.m_Com_Share.m_Btn_Share.onClick.Invoke();
+        var save = UIManager.GetUIPanel<ShareSavePanel>();
+        RunUntil(() => save.eUIState == EUIState.Open);
+        Assert.NotNull(save.m_RImg_Icon.texture);
+        save.Close();
+        int before = Sent<Proto_CS_Activity>(LSSPROTO.LSSPROTO_ACTIVITY_FUNC).Count;
+        panel.m_Com_Share.m_Btn_Rank.onClick.Invoke();
+        var sent = Sent<Proto_CS_Activity>(LSSPROTO.LSSPROTO_ACTIVITY_FUNC);
+        Assert.Equal(("分享排行榜", 6), (sent[before].Type, sent[before].ActivityId));
+        panel.Close();
+    }
+
     // job: redeem a code — an empty code is refused, a gift code and a CD key go by their own types
     [Fact]
     public void ACodeIsRedeemedByItsKindAndAnEmptyCodeIsRefused()
