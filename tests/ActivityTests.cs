@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using Elravex.Client;
 using Google.Protobuf;
@@ -313,6 +314,163 @@ public class ActivityTests
             floors.DataList.Remove(floor);
             manager.TowerNowFloor = manager.TowerMoneyType = 0;
         }
+    }
+
+    // job: the flurry PK rank in the sidebar — before the match a countdown to its start, then the teams' ranks and one's own
+    [Fact]
+    public void TheFlurryPkRankCountsDownToTheMatchThenListsTheTeams()
+    {
+        InitManagers();
+        GameObject go = UIPlaceholder.Create(typeof(Com_FlurryPKRank), null);
+        var rank = new Com_FlurryPKRank();
+        rank.InitGeneralObjects(go);
+        var savedLeader = PlayerDataHolder.teamData[0];
+        PlayerDataHolder.teamData[0] = new Proto_TeamInfo { UseFlag = 1, Player = new Proto_PlayerInfo { Uid = "act-leader" } };
+        try
+        {
+            Receive(LSSPROTO.LSSPROTO_FLURRYPK_RANK, new Proto_SC_FlurryPkRank { MatchEndtime = TimeManager.GetServerTime() + 125 });
+            Assert.Equal("距离开始 02:05", rank.m_Txt_BeginTime.text);
+            Assert.False(rank.m_GRoll_RankList.gameObject.activeSelf);
+
+            var ranks = new Proto_SC_FlurryPkRank();
+            ranks.RankTeamList.Add(new ProtoFlurryPkRankTeamInfo { RankIndex = 1, LeaderName = "甲", RankSocre = 90, LeaderUid = "other" });
+            ranks.RankTeamList.Add(new ProtoFlurryPkRankTeamInfo { RankIndex = 2, LeaderName = "乙", RankSocre = 70, LeaderUid = "act-leader" });
+            Receive(LSSPROTO.LSSPROTO_FLURRYPK_RANK, ranks);
+            Assert.True(rank.m_GRoll_RankList.gameObject.activeSelf);
+            Assert.False(rank.m_Txt_BeginTime.gameObject.activeSelf);
+            var second = rank.m_GRoll_RankList.transform.Find("Cell1");
+            Assert.Equal("乙", second.Find("m_Txt_Name").GetComponent<TMPro.TextMeshProUGUI>().text);
+            Assert.Equal("70", rank.m_Com_RankSelf.m_Txt_Score.text);
+        }
+        finally
+        {
+            PlayerDataHolder.teamData[0] = savedLeader;
+            rank.ClearGeneralObjects();
+            UnityEngine.Object.Destroy(go);
+        }
+    }
+
+    // job: on-hook — starting opens the window with the experience rate the buffs add up to, its button shows the
+    // efficiency, and stopping closes it
+    [Fact]
+    public void OnHookOpensWithTheBuffedRateShowsTheEfficiencyAndClosesOnStop()
+    {
+        InitManagers();
+        string uid = PlayerDataHolder.MainPlayerUid;
+        var buffs = new Proto_SC_PlayerBuff { Type = "玩家BUFF数据", KUid = uid };
+        buffs.Info.Add(new Proto_BuffInfo { Id = 4, Value = 20 });
+        buffs.Info.Add(new Proto_BuffInfo { Id = 16, Value = 15, Time = -1 });
+        buffs.Info.Add(new Proto_BuffInfo { Id = 3, Value = 50 });    // not an on-hook buff
+        Receive(LSSPROTO.LSSPROTO_PLAYERBUFF_FUNC, buffs);
+        Receive(LSSPROTO.LSSPROTO_AUTOBATTLE_FUNC, new Proto_SC_AutoBattle { Type = "开始挂机", KUid = uid });
+
+        var window = UIManager.GetUIPanel<OnHookWindowPanel>();
+        RunUntil(() => window.eUIState == EUIState.Open);
+        Assert.Equal("经验倍数<color=#97EDB1>135%</color>", window.m_Txt_Efficiency.text);
+        window.m_Btn_Efficiency.onClick.Invoke();
+        var efficiency = UIManager.GetUIPanel<OnHookEfficiencyPanel>();
+        RunUntil(() => efficiency.eUIState == EUIState.Open);
+        efficiency.Close();
+
+        Receive(LSSPROTO.LSSPROTO_AUTOBATTLE_FUNC, new Proto_SC_AutoBattle { Type = "停止挂机", KUid = uid });
+        Assert.Equal(EUIState.Destroy, window.eUIState);
+    }
+
+    // job: the stronger guide — the first category is chosen, its entries listed, an entry unfolds its ways under itself
+    [Fact]
+    public void TheStrongerGuideListsACategorysEntriesAndUnfoldsAnEntrysWaysUnderIt()
+    {
+        InitManagers();
+        var config = Manager<cfg.ConfigManager>.Instance;
+        var mains = config.GetTbBeStrongerMainConfig().DataList;
+        var subs = config.GetTbBeStrongerSubConfig().DataList;
+        var ways = config.GetTbBeStrongerConfig().DataList;
+        ConfigTableTests.LubanWriter W() => new ConfigTableTests.LubanWriter();
+        var addedMains = new[] { new cfg.Other.BeStrongerMainConfig(W().Int(1).Str("宠物").Buf()), new cfg.Other.BeStrongerMainConfig(W().Int(2).Str("角色").Buf()) };
+        var addedSubs = new[] { 11, 12, 21 }.Select(id => new cfg.Other.BeStrongerSubConfig(W().Int(id).Int(id / 10).Str("项" + id).Str("").Str("").Buf())).ToArray();
+        var addedWays = new[] { 121, 122, 111 }.Select(id => new cfg.Other.BeStrongerConfig(W().Int(id).Int(id / 10).Str("法" + id).Str("").Str("").Int(-1).Buf())).ToArray();
+        mains.AddRange(addedMains);
+        subs.AddRange(addedSubs);
+        ways.AddRange(addedWays);
+        var panel = UIManager.GetUIPanel<StrongerPanel>();
+        try
+        {
+            panel.Open();
+            RunUntil(() => panel.eUIState == EUIState.Open);
+            Func<string[]> shown = () =>
+            {
+                var names = new List<string>();
+                foreach (Transform row in panel.m_URollv_Right.content)
+                    if (row.gameObject.activeSelf) names.Add(row.Find("m_Txt_Name").GetComponent<TMPro.TextMeshProUGUI>().text);
+                return names.ToArray();
+            };
+            Assert.Equal(new[] { "项11", "项12" }, shown());
+            panel.m_URollv_Right.content.GetChild(1).Find("m_Btn_Expand").GetComponent<CustomButton>().onClick.Invoke();
+            Assert.Equal(new[] { "项11", "项12", "法121", "法122" }, shown());
+        }
+        finally
+        {
+            panel.Close();
+            foreach (var row in addedMains) mains.Remove(row);
+            foreach (var row in addedSubs) subs.Remove(row);
+            foreach (var row in addedWays) ways.Remove(row);
+        }
+    }
+
+    // job: the share ranking — the server's list opens it with each row's score, one's own place and the time left;
+    // a ranking already ended says so
+    [Fact]
+    public void TheShareRankingListsTheRowsOnesPlaceAndTheTimeLeft()
+    {
+        InitManagers();
+        var info = new Proto_SC_Activity { Type = "分享排行榜", KUid = "act-role", MyRank = -1, RankList = new Proto_ActivityRankList() };
+        info.RankList.List.Add(new Proto_RankInfo { Id = 1, Name = "甲", Score = 300 });
+        info.RankList.List.Add(new Proto_RankInfo { Id = 2, Name = "乙", Score = 120 });
+        info.Endtime = TimeManager.GetServerTime() + 86400 + 2 * 3600 + 3 * 60 + 30;
+        Receive(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, info);
+        var panel = UIManager.GetUIPanel<ShareScoreRankPanel>();
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        Assert.Equal("倒计时：<color=#F6DC64>1天2小时3分</color>", panel.m_Txt_LeftTime.text);
+        var second = panel.m_GRoll_RankList.transform.Find("Cell1");
+        Assert.Equal("120", second.Find("m_Txt_Num").GetComponent<TMPro.TextMeshProUGUI>().text);
+        Assert.True(panel.m_Com_LeaderboardSelfNum.m_Obj_WinNone.activeSelf);   // not ranked
+        panel.Close();
+
+        info.Endtime = TimeManager.GetServerTime() - 1;
+        Receive(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, info);
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        Assert.Equal("已结束", panel.m_Txt_LeftTime.text);
+        panel.Close();
+    }
+
+    // job: share — the share page shows the invites, its share button opens the QR code to save, its rank button asks for the ranking
+    [Fact]
+    public void TheSharePageShowsInvitesOpensTheQrCodeAndAsksForTheRanking()
+    {
+        InitManagers();
+        var list = new Proto_SC_Activity { Type = "活动列表", KUid = "act-role" };
+        list.Titles.Add(new Proto_ActivityTitleData { Id = 6, Name = "分享" });
+        Manager<ActivityManager>.Instance.activeListInfo = null;
+        Receive(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, list);
+        var panel = UIManager.GetUIPanel<ActivityPanel>();
+        panel.Open(list);
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        var share = new Proto_SC_Activity { Type = "分享活动", KUid = "act-role", ActivityId = 6 };
+        share.ShareInfo = new Proto_ActivityShareInfo { ScoreShare = 3, MoneyShare = 2, ScoreShareCheck = 4 };
+        Receive(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, share);
+        Assert.True(panel.m_Com_Share.collector.gameObject.activeSelf);
+        Assert.StartsWith("总共邀请好友：<color=#DDDF06>5个</color>", panel.m_Com_Share.m_Txt_InviteDetail.text);
+
+        panel.m_Com_Share.m_Btn_Share.onClick.Invoke();
+        var save = UIManager.GetUIPanel<ShareSavePanel>();
+        RunUntil(() => save.eUIState == EUIState.Open);
+        Assert.NotNull(save.m_RImg_Icon.texture);
+        save.Close();
+        int before = Sent<Proto_CS_Activity>(LSSPROTO.LSSPROTO_ACTIVITY_FUNC).Count;
+        panel.m_Com_Share.m_Btn_Rank.onClick.Invoke();
+        var sent = Sent<Proto_CS_Activity>(LSSPROTO.LSSPROTO_ACTIVITY_FUNC);
+        Assert.Equal(("分享排行榜", 6), (sent[before].Type, sent[before].ActivityId));
+        panel.Close();
     }
 
     // job: redeem a code — an empty code is refused, a gift code and a CD key go by their own types

@@ -55,6 +55,7 @@ public class PetTests
         Manager<RedDotManager>.Instance.Init();
         Manager<NotifyManager>.Instance.Init();
         Manager<ChatManager>.Instance.Init();
+        Manager<ActivityManager>.Instance.Init();
         Manager<PetManager>.Instance.Init();
         PlayerDataHolder.MainPlayerUid = uid;
         Sent();
@@ -222,6 +223,147 @@ public class PetTests
         refine.m_Btn_Replace.onClick.Invoke();
         (id, body) = Assert.Single(Sent());
         Assert.Equal(new Proto_CS_PetReset { KUid = "pet-refine", Type = "替换洗档", Index = 0 }, Proto_CS_PetReset.Parser.ParseFrom(body));
+        screen.Close();
+    }
+
+    /// <summary>The toggle of the first entry that a panel's list view shows.</summary>
+    private static CustomToggle FirstEntry(UnityEngine.UI.ScrollRect list)
+    {
+        foreach (var toggle in list.GetComponentsInChildren<CustomToggle>(true))
+        {
+            if (toggle.gameObject.activeInHierarchy && toggle.GetComponent<ReferenceCollector>() != null) return toggle;
+        }
+        return null;
+    }
+
+    // job: put a pet into storage and take one out — the warehouse asks the server, its answer opens the storage, a pick goes in or out
+    [Fact]
+    public void TheStorageOpensOnTheServersAnswerAndStoresOrTakesThePickedPet()
+    {
+        EnterGame("pet-store");
+        var player = PlayerDataHolder.GetPlayerFromUid("pet-store");
+        UpdatePet("pet-store", 1, (PROTO_PET_TYPE.PROTO_PET_TYPE_NAME, new Proto_PetInfo { Name = "Carried", Index = 1 }));
+        var screen = OpenPetScreen();
+
+        // no month card: no storage to reach
+        player.MonthCardTime = 0;
+        screen.m_Btn_WareHouse.onClick.Invoke();
+        Assert.Empty(Sent());
+
+        player.MonthCardTime = int.MaxValue;
+        screen.m_Btn_WareHouse.onClick.Invoke();
+        var (id, body) = Assert.Single(Sent());
+        Assert.Equal(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, id);
+        Assert.Equal("远程个人宠物仓库", Proto_CS_Activity.Parser.ParseFrom(body).Type);
+
+        var bank = new Proto_SC_Bank { KUid = "pet-store", Type = "更新宠物", GridNum = 5 };
+        bank.UpdatePet.Add(new Proto_Bank_UpdatePet { Index = 3, Pet = new Proto_PetInfo { Name = "Stored", Index = 3 } });
+        Receive(LSSPROTO.LSSPROTO_BANK_FUNC, bank);
+        var storage = UIManager.GetUIPanel<PetStoragePanel>();
+        RunUntil(() => storage.eUIState == EUIState.Open);
+        Sent();
+        Assert.Equal("<color=#F6DC64>1</color>/5", storage.m_Txt_Num.text);
+
+        // the carried pet (right) goes in; the stored one (left) comes out
+        FirstEntry(storage.m_URollv_RightPet).IsOn = true;
+        storage.m_Btn_Submit.onClick.Invoke();
+        FirstEntry(storage.m_URollv_LeftPet).IsOn = true;
+        storage.m_Btn_Submit.onClick.Invoke();
+        var sent = Sent();
+        Assert.Equal(2, sent.Count);
+        Assert.All(sent, s => Assert.Equal(LSSPROTO.LSSPROTO_BANK_FUNC, s.id));
+        Assert.Equal(new Proto_CS_Bank { KUid = "pet-store", Type = "存宠物", Index = 1 }, Proto_CS_Bank.Parser.ParseFrom(sent[0].body));
+        Assert.Equal(new Proto_CS_Bank { KUid = "pet-store", Type = "取宠物", Index = 3 }, Proto_CS_Bank.Parser.ParseFrom(sent[1].body));
+        storage.Close();
+        screen.Close();
+    }
+
+    // job: see the race screen — the pet's race opens it; a picked race lights itself and the races it meets, halves and fulls marked
+    [Fact]
+    public void TheRaceScreenOpensFromThePetsRaceAndMarksTheRestraintsOfAPick()
+    {
+        EnterGame("pet-race");
+        var row = new ConfigTableTests.LubanWriter().Int(1).Str("龙").Int(2).Int(3).Int(4).Int(5);
+        Manager<cfg.ConfigManager>.Instance.GetTbRaceRelationshipConfig().DataMap[1] = new cfg.Pet.RaceRelationshipConfig(row.Buf());
+        UpdatePet("pet-race", 0, (PROTO_PET_TYPE.PROTO_PET_TYPE_TRIBE, new Proto_PetInfo { Tribe = 1 }));
+        var screen = OpenPetScreen();
+        screen.m_Com_Race.collector.GetComponent<CustomButton>().onClick.Invoke();
+        var race = UIManager.GetUIPanel<RacePanel>();
+        RunUntil(() => race.eUIState == EUIState.Open);
+
+        race.m_Com_Dragon.button.onClick.Invoke();
+        var half = new[] { race.m_Obj_Half0, race.m_Obj_Half1, race.m_Obj_Half2, race.m_Obj_Half3, race.m_Obj_Half4, race.m_Obj_Half5 };
+        var full = new[] { race.m_Obj_Full0, race.m_Obj_Full1, race.m_Obj_Full2, race.m_Obj_Full3, race.m_Obj_Full4, race.m_Obj_Full5 };
+        // itself both; 5 (is half-restrained by) half; 4 (is fully restrained by) full; 2 and 3 lit, unmarked; 0 dark
+        Assert.Equal(new[] { false, true, false, false, false, true }, Array.ConvertAll(half, o => o.activeSelf));
+        Assert.Equal(new[] { false, true, false, false, true, false }, Array.ConvertAll(full, o => o.activeSelf));
+        Assert.True(race.m_Com_Dragon.m_Obj_Select.activeSelf);
+        Assert.Equal(Color.gray, race.m_Com_Human.m_Img_Race.color);
+        Assert.Equal(Color.white, race.m_Com_WalkingDead.m_Img_Race.color);
+        race.Close();
+        screen.Close();
+    }
+
+    // job: browse the pet book and see bonds — the book opens from the pet screen, its second tab shows the bonds;
+    // the server's full book replaces what was known, an increment only adds to a book already sent
+    [Fact]
+    public void ThePetBookOpensWithItsBondsTabAndTheServersBookIsReplacedOrAddedTo()
+    {
+        EnterGame("pet-book");
+        var pets = Manager<PetManager>.Instance;
+        var increment = new Proto_SC_PetBook { KUid = "pet-book", Type = "发送宠物图鉴增量", Data2 = { { 7, 1 } } };
+        Receive(LSSPROTO.LSSPROTO_PETBOOK_FUNC, increment);
+        Assert.False(pets.petBookUnlockData.ContainsKey("pet-book"));
+        Receive(LSSPROTO.LSSPROTO_PETBOOK_FUNC, new Proto_SC_PetBook { KUid = "pet-book", Type = "发送宠物图鉴全量", Data2 = { { 5, 2 }, { 6, 1 } } });
+        Receive(LSSPROTO.LSSPROTO_PETBOOK_FUNC, increment);
+        Assert.Equal(new Dictionary<int, int> { { 5, 2 }, { 6, 1 }, { 7, 1 } }, pets.petBookUnlockData["pet-book"]);
+        Receive(LSSPROTO.LSSPROTO_PETBOOK_FUNC, new Proto_SC_PetBook { KUid = "pet-book", Type = "发送宠物图鉴全量", Data2 = { { 8, 1 } } });
+        Assert.Equal(new Dictionary<int, int> { { 8, 1 } }, pets.petBookUnlockData["pet-book"]);
+
+        UpdatePet("pet-book", 0, (PROTO_PET_TYPE.PROTO_PET_TYPE_NAME, new Proto_PetInfo { Name = "Booky" }));
+        var screen = OpenPetScreen();
+        screen.m_Btn_PetBook.onClick.Invoke();
+        var book = UIManager.GetUIPanel<PetBookPanel>();
+        RunUntil(() => book.eUIState == EUIState.Open);
+        book.m_Tog_Tab_2.IsOn = true;
+        var bonds = UIManager.GetChildPanel<PetAllBondChildPanel>();
+        RunUntil(() => bonds.eUIState == EUIState.Show);
+        Assert.Equal("羁 绊", book.m_Txt_Title.text);
+        book.Close();
+        screen.Close();
+    }
+
+    // job: reset a pet's base — continuous resets need a target first; a reset asks first; the new values are kept only by replacing
+    [Fact]
+    public void ABaseResetNeedsATargetToRunOnAsksFirstAndIsKeptOnlyByReplacing()
+    {
+        EnterGame("pet-reset");
+        UpdatePet("pet-reset", 0,
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_NAME, new Proto_PetInfo { Name = "Base" }),
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_RESETBASE_INFO, new Proto_PetInfo { ResetBaseInfo = new Proto_PetResetBaseInfo() }));
+        var screen = OpenPetScreen();
+        screen.m_Tog_Tab_5.IsOn = true;
+        var reset = screen.m_Com_PetRefRandom;
+        var confirm = UIManager.GetUIPanel<PetResetConfirmPanel>();
+        Assert.False(reset.m_Btn_Replace.gameObject.activeSelf);
+
+        reset.m_Tog_Continuous.isOn = true;
+        reset.m_Btn_Refinement.onClick.Invoke();
+        Assert.False(reset.m_Tog_Continuous.isOn);
+        Assert.NotEqual(EUIState.Open, confirm.eUIState);
+
+        reset.m_Btn_Refinement.onClick.Invoke();
+        RunUntil(() => confirm.eUIState == EUIState.Open);
+        confirm.m_Btn_Confirm.onClick.Invoke();
+        var (id, body) = Assert.Single(Sent());
+        Assert.Equal(LSSPROTO.LSSPROTO_PET_RESETBASE_FUNC, id);
+        Assert.Equal(new Proto_CS_PetResetBase { KUid = "pet-reset", Type = "宠物洗档", Index = 0 }, Proto_CS_PetResetBase.Parser.ParseFrom(body));
+
+        UpdatePet("pet-reset", 0, (PROTO_PET_TYPE.PROTO_PET_TYPE_RESETBASE_INFO, new Proto_PetInfo { ResetBaseInfo = new Proto_PetResetBaseInfo { Strtemp = 3 } }));
+        RunUntil(() => reset.m_Btn_Replace.gameObject.activeSelf, 100);
+        reset.m_Btn_Replace.onClick.Invoke();
+        (id, body) = Assert.Single(Sent());
+        Assert.Equal(new Proto_CS_PetResetBase { KUid = "pet-reset", Type = "替换洗档", Index = 0 }, Proto_CS_PetResetBase.Parser.ParseFrom(body));
         screen.Close();
     }
 

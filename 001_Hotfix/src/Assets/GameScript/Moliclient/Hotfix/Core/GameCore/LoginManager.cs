@@ -48,6 +48,9 @@ public class LoginManager : Manager<LoginManager>
         ServerIndex = int.TryParse(PlayerPrefs.GetString("ServerIndex", "-1"), out var server) ? server : -1;
 
         Manager<NetManager>.Instance.Init();
+        Manager<NotifyManager>.Instance.Init();
+        // 登出清理(CleanAction)销毁全部管理器后再登录：热更新管理器同HotfixEntry启动时一样初始化，进入游戏时由它续下载
+        Manager<HotfixUpdateManager>.Instance.Init();
         Manager<NetManager>.Instance.Register(LSSPROTO.LSSPROTO_LOGIN_FUNC, OnLoginCallback);
         Manager<NetManager>.Instance.Register(LSSPROTO.LSSPROTO_CREATECHAR_FUNC, OnCreateCharCallback);
         Manager<NetManager>.Instance.Register(LSSPROTO.LSSPROTO_CHARLOGIN_FUNC, OnCharLoginCallback);
@@ -213,8 +216,12 @@ public class LoginManager : Manager<LoginManager>
             NetworkManager.Client.Close();
             return;
         }
-        // 进入游戏：创建游戏管理器（初始化游戏内管理器、清空上一角色的数据、打开主界面组），再记下角色
-        GameManagerHotfix game = MonoSingleton<GameManagerHotfix>.instance;
+        // 进入游戏：创建游戏管理器（初始化游戏内管理器、清空上一角色的数据、打开主界面组），再记下角色；
+        // 它在当前场景里，登出时CleanAction载入登录场景将它销毁。重连后的角色登录沿用已有的
+        if (UnityEngine.Object.FindObjectOfType<GameManagerHotfix>() == null)
+        {
+            new GameObject(nameof(GameManagerHotfix)).AddComponent<GameManagerHotfix>();
+        }
         PlayerDataHolder.MainPlayerUid = msg.KUid;
         Manager<NetManager>.Instance.IsClientLogin = true;
         stopwatch.Stop();
