@@ -322,6 +322,9 @@ public class WorldTests
         ExternalAbManager.Init();
         Manager<NetManager>.Instance.Init();  // as the login brings it up
         Manager<HotfixUpdateManager>.Instance.Init();  // as HotfixEntry.Start brings it up
+        Launcher launcherBefore = GameManager.Launcher;  // the object the hotfix runs its coroutines on (disabled: no second hotfix copy)
+        GameManager.Launcher = launcherBefore ?? new GameObject("Launcher").AddComponent<Launcher>();
+        GameManager.Launcher.enabled = launcherBefore != null && launcherBefore.enabled;
         // this entering's GameManagerHotfix (the one of an earlier entering goes with the login scene's load)
         UnityEngine.Object.DestroyImmediate(MonoSingleton<GameManagerHotfix>.instance.gameObject);
         var game = MonoSingleton<GameManagerHotfix>.instance;
@@ -379,6 +382,8 @@ public class WorldTests
         {
             File.Delete(floor);
             UnityEngine.Object.DestroyImmediate(game.gameObject);
+            if (launcherBefore == null) UnityEngine.Object.DestroyImmediate(GameManager.Launcher.gameObject);
+            GameManager.Launcher = launcherBefore;
         }
     }
 }
