@@ -352,4 +352,18 @@ public class TradeTests : IDisposable
             (me.unBindGold, me.floor, me.mapId) = saved;
         }
     }
+
+    // job: add to the HP/MP pool — the server's pool answer opens the panel; using needs a chosen item
+    [Fact]
+    public void TheHpPoolOpensOnTheServersAnswerAndUsesOnlyAChosenItem()
+    {
+        MissionDataHolder.endEventsDic[Uid] = new List<int> { 1047 };    // the pool's guide step is done
+        Receive(LSSPROTO.LSSPROTO_HPFP_FUNC, new Proto_SC_HpFp { Type = "获取血池道具", KUid = Uid, Max = 5000 });
+        var panel = Opened<HpMpAddPanel>();
+        Assert.Equal(5000, PlayerDataHolder.HpMpPoolMax);
+        panel.m_Btn_Use.onClick.Invoke();
+        Assert.DoesNotContain(Sent(), f => f.id == LSSPROTO.LSSPROTO_HPFP_FUNC);
+        panel.Close();
+        MissionDataHolder.endEventsDic.Remove(Uid);
+    }
 }
