@@ -473,6 +473,27 @@ public class ActivityTests
         panel.Close();
     }
 
+    // job: the level race ranking — the server's info opens it unranked with its countdown, which ends on time
+    [Fact]
+    public void TheLevelRaceRankingCountsDownAndEndsOnTime()
+    {
+        InitManagers();
+        var info = new Proto_SC_Activity { Type = "开服冲级活动信息", KUid = "act-role", MyRank = 0, RankList = new Proto_ActivityRankList() };
+        info.RankList.List.Add(new Proto_RankInfo { Id = 1, Name = "甲", Score = 60 });
+        info.Endtime = TimeManager.GetServerTime() + 3;
+        Receive(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, info);
+        var panel = UIManager.GetUIPanel<UpgradeActivityPanel>();
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        Assert.Equal("活动倒计时：<color=#F6DC64>00天00时00分</color>", panel.m_Txt_EndTime.text);
+        Assert.Equal("未上榜", panel.m_Txt_OnerOneText.text);
+        Timer.Update(1f, 1f, 1);    // the seconds as HotfixEntry's update hands them to the timers
+        Timer.Update(1f, 1f, 2);
+        Assert.NotEqual("活动倒计时：<color=#F6DC64>已结束</color>", panel.m_Txt_EndTime.text);
+        Timer.Update(1f, 1f, 3);
+        Assert.Equal("活动倒计时：<color=#F6DC64>已结束</color>", panel.m_Txt_EndTime.text);
+        panel.Close();
+    }
+
     // job: redeem a code — an empty code is refused, a gift code and a CD key go by their own types
     [Fact]
     public void ACodeIsRedeemedByItsKindAndAnEmptyCodeIsRefused()
