@@ -274,10 +274,10 @@ public class LoginFlowTests : IClassFixture<LoginFixture>
     {
         LogIn(LoginFixture.Phone, LoginFixture.Password);
 
-        RunUntil(() => Find("RouteSelectPanel/m_Txt_ServerName") != null);
-        // the loading mask that the web form opened, on the top layer
-        Assert.Equal(EUIState.Open, UIManager.GetUIPanel<LoadingPanel>().eUIState);
+        // the loading mask that the web form opens, on the top layer (it closes itself after its 5 s)
+        RunUntil(() => UIManager.GetUIPanel<LoadingPanel>().eUIState == EUIState.Open);
         Assert.Equal("Top", UIManager.GetUIPanel<LoadingPanel>().gameObject.transform.parent.name);
+        RunUntil(() => Find("RouteSelectPanel/m_Txt_ServerName") != null);
         Assert.Equal("本机-1线", Find("RouteSelectPanel/m_Txt_ServerName").GetComponent<TMP_Text>().text);
         Assert.Contains("[web] <- login {\"cdkey\":\"13800000000\"", fixture.ServerLog.ToString());
     }
