@@ -277,8 +277,8 @@ public class LoginFlowTests : IClassFixture<LoginFixture>
         // the loading mask that the web form opens, on the top layer (it closes itself after its 5 s)
         RunUntil(() => UIManager.GetUIPanel<LoadingPanel>().eUIState == EUIState.Open);
         Assert.Equal("Top", UIManager.GetUIPanel<LoadingPanel>().gameObject.transform.parent.name);
-        RunUntil(() => Find("RouteSelectPanel/m_Txt_ServerName") != null);
-        Assert.Equal("本机-1线", Find("RouteSelectPanel/m_Txt_ServerName").GetComponent<TMP_Text>().text);
+        // the route screen is up before the web answer fills in the line
+        RunUntil(() => Find("RouteSelectPanel/m_Txt_ServerName")?.GetComponent<TMP_Text>().text == "本机-1线");
         Assert.Contains("[web] <- login {\"cdkey\":\"13800000000\"", fixture.ServerLog.ToString());
     }
 
