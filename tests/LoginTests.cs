@@ -270,15 +270,15 @@ public class LoginFlowTests : IClassFixture<LoginFixture>
     }
 
     [Fact]
-    public void Step2_LoggingInOpensTheLoadingMaskThenTheRouteScreenWithTheStandInsLine()
+    public void Step2_LoggingInOpensTheLoadingMaskThenTheRouteScreenWithTheAccount()
     {
         LogIn(LoginFixture.Phone, LoginFixture.Password);
 
         // the loading mask that the web form opens, on the top layer (it closes itself after its 5 s)
         RunUntil(() => UIManager.GetUIPanel<LoadingPanel>().eUIState == EUIState.Open);
         Assert.Equal("Top", UIManager.GetUIPanel<LoadingPanel>().gameObject.transform.parent.name);
-        // the route screen is up before the web answer fills in the line
-        RunUntil(() => Find("RouteSelectPanel/m_Txt_ServerName")?.GetComponent<TMP_Text>().text == "本机-1线");
+        // the route screen, with the account the web answer logged in
+        RunUntil(() => Find("RouteSelectPanel/m_Txt_LoginNumber")?.GetComponent<TMP_Text>().text == "138*****0000 已登录");
         Assert.Contains("[web] <- login {\"cdkey\":\"13800000000\"", fixture.ServerLog.ToString());
     }
 
