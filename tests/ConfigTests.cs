@@ -135,4 +135,38 @@ public class ConfigManagerTests
         }
         Assert.Contains(errors, e => e.Contains("item_tbnosuchconfig"));
     }
+
+    [Fact]
+    public void HotfixEntryReadsTheSoundTableIntoTheSeListAndTheColourTableIntoTheAnimationCache()
+    {
+        var config = Manager<cfg.ConfigManager>.Instance;
+        FieldInfo seField = typeof(cfg.ConfigManager).GetField("TbAnimSeConfig", BindingFlags.Instance | BindingFlags.NonPublic);
+        FieldInfo colorField = typeof(cfg.ConfigManager).GetField("TbAnimChangeColor", BindingFlags.Instance | BindingFlags.NonPublic);
+        object seBefore = seField.GetValue(config), colorBefore = colorField.GetValue(config);
+        var seDicBefore = new Dictionary<int, string>(AppManager.SeDic);
+        try
+        {
+            seField.SetValue(config, new cfg.Other.TbAnimSeConfig(new ConfigTableTests.LubanWriter().Int(1).Int(90001).Str("se_90001").Buf()));
+            colorField.SetValue(config, new cfg.Other.TbAnimChangeColor(new ConfigTableTests.LubanWriter().Int(1).Int(90002).Int(90003).Str("mat_90003").Bool(true).Buf()));
+            AppManager.SeDic.Remove(90001);
+            ClientResourceLoader.ChangeColorAnimCache.Remove(90002);
+
+            typeof(HotfixEntry).GetMethod("InitLoadAnimSeConfig", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            typeof(HotfixEntry).GetMethod("InitChangeColorAnimData", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+
+            Assert.Equal("se_90001", AppManager.SeDic[90001]);
+            var color = ClientResourceLoader.ChangeColorAnimCache[90002];
+            Assert.Equal(90003u, color.changeColorAnimID);
+            Assert.Equal("mat_90003", color.changeColorMat);
+            Assert.True(color.expandTexture);
+        }
+        finally
+        {
+            seField.SetValue(config, seBefore);
+            colorField.SetValue(config, colorBefore);
+            ClientResourceLoader.ChangeColorAnimCache.Remove(90002);
+            AppManager.SeDic.Clear();
+            foreach (var pair in seDicBefore) AppManager.SeDic.Add(pair.Key, pair.Value);
+        }
+    }
 }
