@@ -42,10 +42,6 @@ public static class UIPlaceholder
         {
             return CreateUIRoot();
         }
-        if (type == typeof(Material))
-        {
-            return new Material((Shader)null) { name = System.IO.Path.GetFileNameWithoutExtension(path) };
-        }
         if (type == typeof(UnityEngine.U2D.SpriteAtlas))
         {
             return new UnityEngine.U2D.SpriteAtlas { name = System.IO.Path.GetFileNameWithoutExtension(path) };
