@@ -101,25 +101,41 @@ public class BattleTests
         UIManager.Init();
         ExternalAbManager.Init();
         Manager<NetManager>.Instance.Init();
+        Manager<HotfixUpdateManager>.Instance.Init();  // as HotfixEntry.Start brings it up
         PlayerDataHolder.MainPlayerUid = "battle-role";
         Manager<PlayerManager>.Instance.InitPlayer();
         var game = MonoSingleton<GameManagerHotfix>.instance;
         EngineLoop.RunFrame();
     }
 
-    /// <summary>The server's battle start: the battle, its players, then its roles (index 0 the player's, 10 the enemy).</summary>
+    /// <summary>The server's battle start: the battle, its players (a role without pet: it acts twice), then its roles
+    /// appearing (index 0 the player's, 10 the enemy). A battle an earlier test left open is first ended by the server.</summary>
     private static void EnterBattle()
     {
         EnterGame();
+        if (BattleDataHolder.IsInBattle) EndBattle(null);
         Receive(LSSPROTO.LSSPROTO_CREATE_BATTLE_FUNC, new Proto_SC_CreateBattle { Result = (int)BATTLE_TYPE.P_vs_E, Field = 1 });
         var players = new Proto_SC_BattlePlayer();
-        players.Player.Add(new Proto_BattlePlayer { Uid = "battle-role", Index = 0 });
+        players.Player.Add(new Proto_BattlePlayer { Uid = "battle-role", Index = 0, BpFlg = BP_FLAG.PET_MENU_NON });
         Receive(LSSPROTO.LSSPROTO_BATTLE_COMMAND_PLAYER_FUNC, players);
         var chars = new Proto_SC_BattleChar();
-        chars.Chars.Add(new Proto_BattleChar { Index = 0, AnimationId = 100002, Name = "me", Hp = 50, MaxHp = 50 });
-        chars.Chars.Add(new Proto_BattleChar { Index = 10, AnimationId = 100002, Name = "foe", Hp = 20, MaxHp = 20 });
+        chars.Chars.Add(new Proto_BattleChar { Index = 0, AnimationId = 100002, Name = "me", Hp = 50, MaxHp = 50, Bcflag = (int)BC_FLAG.APPEAR });
+        chars.Chars.Add(new Proto_BattleChar { Index = 10, AnimationId = 100002, Name = "foe", Hp = 20, MaxHp = 20, Bcflag = (int)BC_FLAG.APPEAR });
         Receive(LSSPROTO.LSSPROTO_BATTLE_COMMAND_CHAR_FUNC, chars);
         for (int i = 0; i < 10 && BattleRoleContainer.BattleRoleDic.Count < 2; i++) EngineLoop.RunFrame();
+    }
+
+    /// <summary>The server ends the battle: its exit, or the round's commands, the reward and the field's end.</summary>
+    private static void EndBattle(Proto_SC_BattleReward reward)
+    {
+        if (reward == null) Receive(LSSPROTO.LSSPROTO_BATTLE_COMMAND_EXIT_FUNC, new Proto_SC_BattleExit());
+        else
+        {
+            Receive(LSSPROTO.LSSPROTO_BATTLE_COMMAND_ACTION_FUNC, new Proto_SC_BattleAction { Str = "M|@J|0|@Y|" });
+            Receive(LSSPROTO.LSSPROTO_BATTLE_REWARD_FUNC, reward);
+            Receive(LSSPROTO.LSSPROTO_BATTLE_COMMAND_CHAR_FUNC, new Proto_SC_BattleChar { BCFIELDFLAG = (int)BC_FIELD_FLAG.END });
+        }
+        for (int i = 0; i < 600 && BattleDataHolder.IsInBattle; i++) EngineLoop.RunFrame();
     }
 
     // job: a battle entered from the server's battle messages builds both sides' roles
@@ -138,12 +154,9 @@ public class BattleTests
     private static Com_PlayerOperation PlayerOperation()
     {
         EnterBattle();
-        UIGroupLoader.ShowGroup("Battle");
-        EngineLoop.RunFrame();
-        typeof(BattleProcesser).GetMethod("ChangeNextBattleRole", BindingFlags.Instance | BindingFlags.NonPublic)
-            .Invoke(MonoSingleton<GameManagerHotfix>.instance.battleProcesser, null);
-        Manager<BattleManager>.Instance.OnEvent.Dispatch(BATTLE_TYPE_EVENT.SHOW_PLAYER_UI, true);
-        return UIManager.GetUIPanel<BattlePanel>().m_Com_BattleOperation.m_Com_PlayerOperation;
+        var operation = UIManager.GetUIPanel<BattlePanel>().m_Com_BattleOperation.m_Com_PlayerOperation;
+        for (int i = 0; i < 300 && !operation.collector.gameObject.activeInHierarchy; i++) EngineLoop.RunFrame();
+        return operation;
     }
 
     // job: choose the round's action on the operation screen — guard is sent to the server as the role's "G" command
@@ -158,7 +171,27 @@ public class BattleTests
         Assert.Equal(before + 1, sent.Count);
         Assert.Equal("G", sent[before].Str);
         Assert.Equal("battle-role", sent[before].KUid);
-        Assert.False(operation.collector.gameObject.activeSelf);
+    }
+
+    // job: the round's actions chosen, the server plays its round and ends the battle with its reward: back to the main UI, the exp told
+    [Fact]
+    public void BattleEnd_AfterTheRound_LeavesToTheMainUI_WithItsReward()
+    {
+        var operation = PlayerOperation();
+        Assert.Equal("选择角色行动", UIManager.GetUIPanel<BattlePanel>().m_Com_BattleOperation.m_Com_BattleCountDown.m_Txt_Status.text);
+        operation.m_Btn_Guard.onClick.Invoke();
+        operation.m_Btn_Guard.onClick.Invoke();   // no pet: the role's second action
+        Proto_SC_ToolTip told = null;
+        var handle = Manager<ChatManager>.Instance.OnEvent.Add((type, obj) => { if (type == CHAT_TYPE_EVENT.NEWMESSAGE) told = ((ChatMessageInfo)obj).tooltip; });
+        var reward = new Proto_SC_BattleReward();
+        reward.Exps.Add(new Proto_BattleExpData { Index = -2, Num = 30 });
+        EndBattle(reward);
+        Manager<ChatManager>.Instance.OnEvent.Remove(handle);
+
+        Assert.False(BattleDataHolder.IsInBattle);
+        Assert.False(UIManager.GetUIPanel<BattlePanel>().active);
+        Assert.True(UIManager.GetUIPanel<ToolbarPanel>().active);
+        Assert.Equal(30, told.Exp.Total);
     }
 
     [Fact]

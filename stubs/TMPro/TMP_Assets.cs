@@ -57,6 +57,18 @@ namespace TMPro
         public int GetSpriteIndexFromUnicode(uint unicode) => m_SpriteCharacterTable.FindIndex(c => c.unicode == unicode);
         public int GetSpriteIndexFromHashcode(int hashCode) => m_SpriteCharacterTable.FindIndex(c => c.name != null && c.name.GetHashCode() == hashCode);
         public void UpdateLookupTables() { }
+
+        // the names of the asset file's sprite character table (YAML "m_Name:" lines under m_SpriteCharacterTable), blank sprites
+        internal override void ReadAsset(string text)
+        {
+            bool table = false;
+            foreach (var line in text.Split('\n'))
+            {
+                string t = line.Trim();
+                if (line.StartsWith("  m_")) table = t == "m_SpriteCharacterTable:";
+                else if (table && t.StartsWith("m_Name:")) m_SpriteCharacterTable.Add(new TMP_SpriteCharacter { name = t.Substring(7).Trim() });
+            }
+        }
     }
 
     public class TMP_Settings : ScriptableObject

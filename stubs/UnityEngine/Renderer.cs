@@ -26,9 +26,9 @@ namespace UnityEngine
         public Material material
         {
             get { OwnCopies(); return sharedMaterial; }
-            set { sharedMaterial = value; m_OwnCopies = true; }
+            set { sharedMaterial = value; }   // the getter then makes this renderer's own copy of it
         }
-        public Material[] materials { get { OwnCopies(); return sharedMaterials; } set { sharedMaterials = value; m_OwnCopies = true; } }
+        public Material[] materials { get { OwnCopies(); return sharedMaterials; } set { sharedMaterials = value; } }
 
         void OwnCopies()
         {

@@ -1,6 +1,7 @@
 // Stands in for UnityEngine.Resources, TextAsset and ScriptableObject: assets are files under
 // AppContext.BaseDirectory/Resources, found by path without extension; a missing asset is null. A file asked for as a
-// ScriptableObject type (a TMP sprite asset, a config asset) gives a blank instance of that type: its data is not read.
+// ScriptableObject type (a TMP sprite asset, a config asset) gives a blank instance of that type: its data is not read
+// (but a TMP sprite asset's sprite names).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -35,6 +36,9 @@ namespace UnityEngine
             Messages.Find(type, "OnEnable")?.Invoke(so, null);
             return so;
         }
+
+        /// <summary>The asset file's text (Unity's YAML); a type that keeps data from it reads it here.</summary>
+        internal virtual void ReadAsset(string text) { }
     }
 
     public static class Resources
@@ -109,6 +113,7 @@ namespace UnityEngine
             {
                 var so = ScriptableObject.CreateInstance(type);
                 so.name = name;
+                so.ReadAsset(Encoding.UTF8.GetString(bytes));
                 return so;
             }
             if (image && (type == typeof(Texture2D) || type == typeof(Texture)))

@@ -3,7 +3,8 @@ using System.Collections.Generic;
 using System.Reflection;
 
 /// <summary>
-/// 界面组：进入游戏后常驻的主界面组（Main）与战斗界面组（Battle）。Start打开主界面组，
+/// 界面组：进入游戏后常驻的主界面组（Main）与战斗界面组（Battle）。Start先打开战斗组并隐藏（进战斗时它已在收战斗与转场事件），
+/// 再打开主界面组（同一自定义互斥组里后开的主界面压着它），
 /// 进出战斗时按组隐藏/显示（未打开的先打开）。组内面板按类名登记，找不到的类跳过
 /// </summary>
 public class UIGroupLoader
@@ -18,6 +19,8 @@ public class UIGroupLoader
 
     public void Start()
     {
+        ShowGroup("Battle");
+        HideGroup("Battle");
         ShowGroup("Main");
     }
 

@@ -1051,7 +1051,7 @@ public class BattleProcesser : ProcesserBase
         Manager<WeatherSystem>.Instance.CloseWeather();
         var screenTransitionPanel = UIManager.GetUIPanel<ScreenTransitionPanel>();
         SingletonExt<EventCenter>.Instance.ScreenEffect.Dispatch(SCREEN_EFFECT_TYPE.BATTLE_ENTER_FRONT);
-        yield return new WaitWhile(() => !(screenTransitionPanel.eUIState == EUIState.Destroy));
+        yield return new WaitWhile(() => !(screenTransitionPanel.eUIState == EUIState.Closed));
 
         //Player 隐藏
         MonoSingleton<MapManager>.instance.clickFlagTransform.gameObject.SetActive(false);
@@ -1762,7 +1762,7 @@ public class BattleProcesser : ProcesserBase
         {
             Manager<WeatherSystem>.Instance.OpenWeather();
         }
-        yield return new WaitWhile(() => !(screenTransitionPanel.eUIState == EUIState.Destroy));
+        yield return new WaitWhile(() => !(screenTransitionPanel.eUIState == EUIState.Closed));
         
         UIGroupLoader.HideGroup("Battle");
 

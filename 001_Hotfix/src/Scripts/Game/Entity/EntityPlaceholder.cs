@@ -19,11 +19,12 @@ public static class EntityPlaceholder
         { EntityFactory.ITEM_ENTITY, new[] { typeof(ItemEntity), typeof(ItemUI) } },
     };
 
-    // fields whose object the code reads another component from (RenderSystem: the character's sprite; EntityUIBase: the name's outline)
+    // fields whose object the code reads another component from (RenderSystem: the character's sprite; EntityUIBase: the name's outline; FrameItem: its touch trigger)
     private static readonly Dictionary<string, Type> objectComponents = new Dictionary<string, Type>
     {
         { "characterObj", typeof(SpriteRenderer) },
         { "nameLabel", typeof(TMP_Outline) },
+        { "FrameItem", typeof(MEvent3DTrigger) },
     };
 
     [System.Runtime.CompilerServices.ModuleInitializer]

@@ -42,6 +42,7 @@ public enum EUIState
     IsOpen = Open,
     Shown = Open,
     Showing = Open,
+    Closed = Open,
 }
 
 /// <summary>

@@ -219,6 +219,17 @@ public static class UIPlaceholder
                 methods.AddRange(nested.GetMethods(flags));
             }
         }
+        // 界面泛型方法按约束new出、交给界面根节点的类（ScreenTransitionPanel.DoTransition<T>的转场效果）：它们在rootContent下Find的节点
+        foreach (var gm in uiType.GetMethods(flags))
+        {
+            foreach (var c in gm.IsGenericMethodDefinition ? gm.GetGenericArguments()[0].GetGenericParameterConstraints() : Type.EmptyTypes)
+            {
+                foreach (var t in uiType.Module.GetTypes())
+                {
+                    if (c.IsClass && c.IsAssignableFrom(t) && !t.IsAbstract) methods.AddRange(t.GetMethods(flags));
+                }
+            }
+        }
         foreach (var m in methods)
         {
             var list = read(m);
@@ -226,14 +237,15 @@ public static class UIPlaceholder
             {
                 var field = list[i].operand as FieldInfo;
                 var called = list[i + 1].operand as MethodInfo;
-                if (list[i].code == OpCodes.Ldfld && field != null && called != null && called.Name == "get_transform" && i + 3 < list.Count
+                bool rootContent = called != null && called.Name == "get_rootContent";
+                if ((rootContent || list[i].code == OpCodes.Ldfld && field != null && called != null && called.Name == "get_transform") && i + 3 < list.Count
                     && list[i + 2].code == OpCodes.Ldstr && (list[i + 3].operand as MethodInfo)?.Name == "Find")
                 {
                     // collector.transform.Find("路径")（.GetComponent<T>()）：预制体上本有的子节点
                     Object at;
                     // m_Com_X.collector.transform.Find(…)：在该组件的节点下
-                    FieldInfo comOwner = field.Name == "collector" && i > 0 && list[i - 1].code == OpCodes.Ldfld ? list[i - 1].operand as FieldInfo : null;
-                    string bound = comOwner != null ? comOwner.Name : field.Name;
+                    FieldInfo comOwner = !rootContent && field.Name == "collector" && i > 0 && list[i - 1].code == OpCodes.Ldfld ? list[i - 1].operand as FieldInfo : null;
+                    string bound = rootContent ? "collector" : comOwner != null ? comOwner.Name : field.Name;
                     GameObject parent = bound == "collector" ? root.gameObject
                         : byName.TryGetValue(bound, out at) ? (at as GameObject ?? (at as Component)?.gameObject) : null;
                     if (parent != null)
