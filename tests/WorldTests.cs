@@ -386,4 +386,117 @@ public class WorldTests
             GameManager.Launcher = launcherBefore;
         }
     }
+
+    private static void RunUntil(Func<bool> done)
+    {
+        for (int i = 0; i < 20 && !done(); i++)
+        {
+            EngineLoop.RunFrame();
+            Timer.Update(Time.deltaTime, Time.unscaledDeltaTime, Time.frameCount);
+        }
+    }
+
+    // job: game time — the server's time sets the world's hour; the sidebar's clock opens the tips of this section and the next
+    [Fact]
+    public void TheServersTimeSetsTheSectionTheClockTipsShow()
+    {
+        UIManager.Init();
+        Manager<NetManager>.Instance.Init();
+        const long era = 988284391;  // a day of the world lasts two real hours from this second
+        long midnight = era + (DateTimeOffset.UtcNow.ToUnixTimeSeconds() - era) / 7200 * 7200;
+        Receive(LSSPROTO.LSSPROTO_ECHO_FUNC, new Proto_SC_Echo { Time = (int)midnight });
+        var clock = new Com_GameTime();
+        clock.InitGeneralObjects(UIPlaceholder.Create(typeof(Com_GameTime), null));
+        var panel = UIManager.GetUIPanel<GameTimeTipsPanel>();
+        try
+        {
+            clock.collector.GetComponent<CustomButton>().onClick.Invoke();
+            RunUntil(() => panel.eUIState == EUIState.Open);
+            Assert.Equal("夜晚", panel.m_Txt_Now.text);
+            Assert.Equal("距离 早晨 还有20分钟", panel.m_Txt_Message.text);  // morning comes at four, 4 x 300 s of the world's hour
+        }
+        finally
+        {
+            panel.Close();
+            clock.ClearGeneralObjects();
+            TimeManager.SetServerTime(0);
+        }
+    }
+
+    // job: collection — the toolbar's button asks for the area data; the answer opens the collection screen, which shows the later updates
+    [Fact]
+    public void TheCollectionButtonAsksForTheAreaAndTheAnswerOpensTheScreen()
+    {
+        UIManager.Init();
+        Manager<NetManager>.Instance.Init();
+        Manager<RoleManager>.Instance.Init();
+        Manager<CollectionManager>.Instance.Init();
+        PlayerDataHolder.MainPlayerUid = PlayerDataHolder.SelectPlayerUid = "world-area";
+        int sent = Sent(LSSPROTO.LSSPROTO_AREA_FUNC, Proto_CS_Area.Parser).Count;
+        Manager<CollectionManager>.Instance.Open("world-area");  // ToolbarPanel's m_Btn_Collection
+        var ask = Sent(LSSPROTO.LSSPROTO_AREA_FUNC, Proto_CS_Area.Parser)[sent];
+        Assert.Equal("获取数据 world-area", ask.Type + " " + ask.KUid);
+
+        var area = new Cscmsg.Proto_SC_AREA { KUid = "world-area", Type = "获取数据", Time = 3661, Place = "法兰城" };
+        area.Level.Add(new[] { 1, 2, 3 });
+        area.Exp.Add(new[] { 5, 0, 0 });
+        area.Nextexp.Add(new[] { 100, 100, 100 });
+        Receive(LSSPROTO.LSSPROTO_AREA_FUNC, area);
+        var panel = UIManager.GetUIPanel<CollectionPanel>();
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        try
+        {
+            Assert.Equal("5/100", panel.m_Txt_Value.text);
+            Assert.Equal("01:01", panel.m_Txt_AreaTime.text);
+            area.Type = "更新数据";
+            area.Time = 90000;
+            Receive(LSSPROTO.LSSPROTO_AREA_FUNC, area);
+            Assert.Equal("1天 01:00", panel.m_Txt_AreaTime.text);
+        }
+        finally
+        {
+            panel.Close();
+        }
+    }
+
+    // job: see and change the role's skins — the role screen's effects tab, its skin page asks the server; the answer opens the skin page
+    [Fact]
+    public void TheEffectsTabsSkinPageShowsTheServersSkins()
+    {
+        UIManager.Init();
+        Manager<NetManager>.Instance.Init();
+        Manager<RoleManager>.Instance.Init();
+        Manager<SkinManager>.Instance.Init();
+        Manager<RedDotManager>.Instance.Init();
+        Manager<NotifyManager>.Instance.Init();
+        ExternalAbManager.Init();
+        PlayerDataHolder.MainPlayerUid = PlayerDataHolder.SelectPlayerUid = "world-skin";
+        var role = UIManager.GetUIPanel<RoleInfoPanel>();
+        role.Open(false);  // the role key (HotKeyCallBack), an item's source
+        RunUntil(() => role.eUIState == EUIState.Open);
+        try
+        {
+            role.m_Tog_Tab_4.isOn = true;
+            var effects = UIManager.GetChildPanel<RoleEffectsChildPanel>();
+            RunUntil(() => effects.eUIState == EUIState.Open);
+            Assert.Equal(EUIState.Open, effects.eUIState);
+            int sent = Sent(LSSPROTO.LSSPROTO_FRAME_FUNC, Proto_CS_Frame.Parser).Count;
+            RunUntil(() => Sent(LSSPROTO.LSSPROTO_FRAME_FUNC, Proto_CS_Frame.Parser).Count > sent);
+            Assert.Equal("获取头像框数据", Sent(LSSPROTO.LSSPROTO_FRAME_FUNC, Proto_CS_Frame.Parser)[sent].Type);
+
+            var frame = new Proto.Proto_SC_Frame { KUid = "world-skin", Type = "获取皮肤数据" };
+            var skin = new Proto_SkinData { Id = 4, Name = "夏日", Source = "活动", Type = 1, Flg = true };
+            skin.ArrtList.Add(new Proto_AttrList { AttrType = "atk", AttrValue = 12 });
+            frame.Skin.Add(skin);
+            Receive(LSSPROTO.LSSPROTO_FRAME_FUNC, frame);
+            var skins = UIManager.GetChildPanel<SkinChildPanel>();
+            RunUntil(() => skins.eUIState == EUIState.Open && skins.m_Txt_SkinName.text == "夏日");
+            Assert.Equal("到期时间：永久", skins.m_Txt_SkinTime.text);
+            Assert.Equal("装 备", skins.m_Btn_SkinSubmit.Title.text);
+        }
+        finally
+        {
+            role.Close();
+        }
+    }
 }

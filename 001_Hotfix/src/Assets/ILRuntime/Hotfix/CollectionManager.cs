@@ -53,7 +53,7 @@ public class CollectionManager : Manager<CollectionManager>
 	{
 		var msg = NetManager.ReadMsg<Proto_SC_AREA>(data);
 		var panel = UIManager.GetUIPanel<CollectionPanel>();
-		if (msg.Type == "获取数据" && panel.eUIState != EUIState.Destroy)
+		if (msg.Type == "获取数据" && panel.eUIState == EUIState.Destroy)
 			panel.Open(msg.KUid, msg);
 		else if (msg.Type != "上线更新")
 			OnEvent.Dispatch(msg);
@@ -92,7 +92,7 @@ public class CollectionManager : Manager<CollectionManager>
 			return;
 		}
 
-		if (UIManager.GetUIPanel<CollectionPanel>().eUIState != EUIState.Destroy)
+		if (UIManager.GetUIPanel<CollectionPanel>().eUIState == EUIState.Destroy)
 			SendArea("获取数据", uid, 0);
 	}
 }

@@ -180,7 +180,7 @@ public class RoleEffectsChildPanel : UIChild, IUIGeneral
                     switch (info.Type)
                     {
                         case "发送头像框数据":
-                            if (headBoxPanel.eUIState != EUIState.Destroy)
+                            if (headBoxPanel.eUIState == EUIState.Destroy)
                                 headBoxPanel.Open(this, this.transform, m_Uid, info);
                             else
                                 headBoxPanel.RefreshUI(m_Uid, info);
@@ -192,7 +192,7 @@ public class RoleEffectsChildPanel : UIChild, IUIGeneral
                             holePanel.SetHide(true);
                             break;
                         case "发送聊天框数据":
-                            if (chatBoxPanel.eUIState != EUIState.Destroy)
+                            if (chatBoxPanel.eUIState == EUIState.Destroy)
                                 chatBoxPanel.Open(this, this.transform, m_Uid, info);
                             else
                                 chatBoxPanel.RefreshUI(m_Uid, info);
@@ -204,7 +204,7 @@ public class RoleEffectsChildPanel : UIChild, IUIGeneral
                             holePanel.SetHide(true);
                             break;
                         case "获取皮肤数据":
-                            if (skinPanel.eUIState != EUIState.Destroy)
+                            if (skinPanel.eUIState == EUIState.Destroy)
                                 skinPanel.Open(this, this.transform, m_Uid, info);
                             else
                                 skinPanel.RefreshUI(m_Uid, info);
@@ -216,7 +216,7 @@ public class RoleEffectsChildPanel : UIChild, IUIGeneral
                             holePanel.SetHide(true);
                             break;
                         case "发送头饰列表":
-                            if (headGearPanel.eUIState != EUIState.Destroy)
+                            if (headGearPanel.eUIState == EUIState.Destroy)
                                 headGearPanel.Open(this, this.transform, m_Uid, info);
                             else
                                 headGearPanel.RefreshUI(m_Uid, info);
@@ -228,7 +228,7 @@ public class RoleEffectsChildPanel : UIChild, IUIGeneral
                             holePanel.SetHide(true);
                             break;
                         case "发送观战弹幕列表":
-                            if (barragePanel.eUIState != EUIState.Destroy)
+                            if (barragePanel.eUIState == EUIState.Destroy)
                                 barragePanel.Open(this, this.transform, m_Uid, info);
                             else
                                 barragePanel.RefreshUI(m_Uid, info);
@@ -240,7 +240,7 @@ public class RoleEffectsChildPanel : UIChild, IUIGeneral
                             holePanel.SetHide(true);
                             break;
                         case "发送角色光环列表":
-                            if (holePanel.eUIState != EUIState.Destroy)
+                            if (holePanel.eUIState == EUIState.Destroy)
                                 holePanel.Open(this, this.transform, m_Uid, info);
                             else
                                 holePanel.RefreshUI(m_Uid, info);

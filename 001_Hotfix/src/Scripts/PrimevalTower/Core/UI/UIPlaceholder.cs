@@ -222,10 +222,33 @@ public static class UIPlaceholder
         foreach (var m in methods)
         {
             var list = read(m);
+            // 存进数组的绑定节点（arr[i] = m_X）：arr[i].GetComponent<T>()取的组件，它们都挂上
+            var stored = new List<string>();
+            for (int i = 0; i + 1 < list.Count; i++)
+            {
+                if (list[i].code == OpCodes.Ldfld && list[i + 1].code == OpCodes.Stelem_Ref)
+                {
+                    stored.Add(((FieldInfo)list[i].operand).Name);
+                }
+            }
             for (int i = 0; i + 1 < list.Count; i++)
             {
                 var field = list[i].operand as FieldInfo;
                 var called = list[i + 1].operand as MethodInfo;
+                if (list[i].code == OpCodes.Ldelem_Ref && called != null && called.Name == "GetComponent" && called.IsGenericMethod)
+                {
+                    Type inArray = called.GetGenericArguments()[0];
+                    foreach (var name in stored)
+                    {
+                        Object o;
+                        var g = byName.TryGetValue(name, out o) ? (o as GameObject ?? (o as Component)?.gameObject) : null;
+                        if (g != null && typeof(Component).IsAssignableFrom(inArray) && !inArray.IsAbstract && g.GetComponent(inArray) == null)
+                        {
+                            g.AddComponent(inArray);
+                        }
+                    }
+                    continue;
+                }
                 if (list[i].code == OpCodes.Ldfld && field != null && called != null && called.Name == "get_transform" && i + 3 < list.Count
                     && list[i + 2].code == OpCodes.Ldstr && (list[i + 3].operand as MethodInfo)?.Name == "Find")
                 {
