@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using Elravex;
 using Elravex.Client;
+using Hotfix.Core;
 using Hotfix.Core.NetProtobuf;
 using Google.Protobuf;
 using UnityEngine;
@@ -98,7 +99,16 @@ public class PetTests
         return panel;
     }
 
-    // job: open the pet screen — the pets the server sent show with their attributes; the ride button asks the server
+    /// <summary>Ctrl and the key held for one frame, as HotfixEntry's update hands the frame to the hotkeys.</summary>
+    private static void PressWithCtrl(KeyCode key)
+    {
+        Input.PressedKeys.UnionWith(new[] { KeyCode.LeftControl, key });
+        SingletonExt<EventCenter>.Instance.UpdateBeat.Dispatch();
+        Input.PressedKeys.Clear();
+    }
+
+    // job: open the pet screen — Ctrl+P in the game (not at login) opens it on the pets the server sent, with their
+    // attributes; the ride button asks the server
     [Fact]
     public void ThePetScreenShowsThePetTheServerSentAndAsksToRideIt()
     {
@@ -109,7 +119,15 @@ public class PetTests
             (PROTO_PET_TYPE.PROTO_PET_TYPE_ATTACKPOWER, new Proto_PetInfo { AttackPower = 345 }),
             (PROTO_PET_TYPE.PROTO_PET_TYPE_FIRE, new Proto_PetInfo { Fire = 75 }),
             (PROTO_PET_TYPE.PROTO_PET_TYPE_CAN_RIDE, new Proto_PetInfo { CanRide = true }));
-        var panel = OpenPetScreen();
+        Manager<HotKeyCallBack>.Instance.Init();
+        var panel = UIManager.GetUIPanel<PetMainPanel>();
+        PlayerDataHolder.GameType = GAME_TYPE.LOGIN;
+        PressWithCtrl(KeyCode.P);
+        EngineLoop.RunFrame();
+        Assert.NotEqual(EUIState.Open, panel.eUIState);
+        PlayerDataHolder.GameType = GAME_TYPE.GAME;     // as the role login's answer sets it
+        PressWithCtrl(KeyCode.P);
+        RunUntil(() => panel.eUIState == EUIState.Open);
 
         Assert.Equal("Ruby", panel.m_Txt_PetName.text);
         Assert.Equal("LV.12", panel.m_Com_PetAttribute.m_Txt_Level.text);
@@ -325,6 +343,8 @@ public class PetTests
         screen.m_Btn_PetBook.onClick.Invoke();
         var book = UIManager.GetUIPanel<PetBookPanel>();
         RunUntil(() => book.eUIState == EUIState.Open);
+        Assert.Equal("图 鉴", book.m_Txt_Title.text);     // the first tab, set on again after the account bar's
+        Assert.True(book.m_Com_PetBook.collector.gameObject.activeSelf);
         book.m_Tog_Tab_2.IsOn = true;
         var bonds = UIManager.GetChildPanel<PetAllBondChildPanel>();
         RunUntil(() => bonds.eUIState == EUIState.Show);

@@ -4,6 +4,7 @@
 //   click PATH         pointer down/up/click on the object whose path ends with PATH (e.g. LoginPanel/m_Btn_Login)
 //   input PATH TEXT    sets the text of the input field there, then calls its onEndEdit and onSubmit
 //   frames N           runs N frames
+//   key KEY...         presses the keys (KeyCode names, e.g. key LeftControl P) together for one frame
 //   quit               Application.Quit(): asks the wantsToQuit handlers, ends when they agree
 using System;
 using System.Collections.Generic;
@@ -28,7 +29,7 @@ public static class Program
         Type launcher = Type.GetType("Launcher, Assembly-CSharp");
         if (launcher == null) { Console.WriteLine("Player: no Launcher class in Assembly-CSharp"); return 1; }
         new GameObject("Launcher").AddComponent(launcher);
-        Console.WriteLine("Player: Launcher created; commands: tree [all|PATH], click PATH, input PATH TEXT, frames N, quit");
+        Console.WriteLine("Player: Launcher created; commands: tree [all|PATH], click PATH, input PATH TEXT, frames N, key KEY..., quit");
         Run(FramesBetweenCommands);
 
         string line;
@@ -55,6 +56,7 @@ public static class Program
             case "click": if (parts.Length < 2) Console.WriteLine("usage: click PATH"); else Click(parts[1]); break;
             case "input": if (parts.Length < 2) Console.WriteLine("usage: input PATH TEXT"); else Input(parts[1], parts.Length > 2 ? parts[2] : ""); break;
             case "frames": Run(parts.Length > 1 && int.TryParse(parts[1], out int n) ? n : 1); break;
+            case "key": Key(line.Substring(3).Split(' ', StringSplitOptions.RemoveEmptyEntries)); break;
             case "quit": case "exit":
                 Application.Quit();
                 Run(1);
@@ -62,6 +64,13 @@ public static class Program
                 break;
             default: Console.WriteLine("unknown command: " + cmd); break;
         }
+    }
+
+    static void Key(string[] names)
+    {
+        foreach (var name in names) UnityEngine.Input.PressedKeys.Add(Enum.Parse<KeyCode>(name, true));
+        Run(1);
+        UnityEngine.Input.PressedKeys.Clear();
     }
 
     static readonly Stopwatch s_Clock = Stopwatch.StartNew();

@@ -1,19 +1,23 @@
-// Stands in for UnityEngine.Input and KeyCode: there is no input device, so nothing is pressed, no touch is
-// down, axes are 0; the mouse stays at the origin.
+// Stands in for UnityEngine.Input and KeyCode: there is no input device, so no touch is down, axes are 0; the mouse
+// stays at the origin. Keys are pressed only by the host (the Player's `key` command): held and down for one frame.
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
     public static class Input
     {
+        /// <summary>The keys the host presses in the current frame (it clears them after the frame).</summary>
+        public static readonly HashSet<KeyCode> PressedKeys = new HashSet<KeyCode>();
         public static Vector3 mousePosition => Vector3.zero;
         public static Vector2 mouseScrollDelta => Vector2.zero;
-        public static bool anyKeyDown => false;
+        public static bool anyKeyDown => PressedKeys.Count > 0;
         public static int touchCount => 0;
         public static Vector3 acceleration => Vector3.zero;
         public static bool GetMouseButton(int button) => false;
         public static bool GetMouseButtonDown(int button) => false;
         public static bool GetMouseButtonUp(int button) => false;
-        public static bool GetKey(KeyCode key) => false;
-        public static bool GetKeyDown(KeyCode key) => false;
+        public static bool GetKey(KeyCode key) => PressedKeys.Contains(key);
+        public static bool GetKeyDown(KeyCode key) => PressedKeys.Contains(key);
         public static bool GetButtonDown(string buttonName) => false;
     }
 

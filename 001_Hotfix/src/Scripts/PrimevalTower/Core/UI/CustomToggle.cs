@@ -24,10 +24,17 @@ public class CustomToggle : Toggle
     private TextMeshProUGUI txtUnName;
     private GameObject redDot;
 
+    /// <summary>
+    /// 设置时总会通知onValueChanged：值未变也通知（页签重复选中时刷新当前页）
+    /// </summary>
     public bool IsOn
     {
         get { return isOn; }
-        set { isOn = value; }
+        set
+        {
+            if (isOn == value) onValueChanged.Invoke(value);
+            else isOn = value;
+        }
     }
 
     /// <summary>

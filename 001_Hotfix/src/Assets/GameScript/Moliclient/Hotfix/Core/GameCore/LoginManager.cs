@@ -44,6 +44,7 @@ public class LoginManager : Manager<LoginManager>
     {
         base.OnInit();
         stopwatch.Restart();
+        PlayerDataHolder.GameType = GAME_TYPE.LOGIN;
         GroupIndex = int.TryParse(PlayerPrefs.GetString("GroupIndex", "-1"), out var group) ? group : -1;
         ServerIndex = int.TryParse(PlayerPrefs.GetString("ServerIndex", "-1"), out var server) ? server : -1;
 
@@ -223,6 +224,7 @@ public class LoginManager : Manager<LoginManager>
             new GameObject(nameof(GameManagerHotfix)).AddComponent<GameManagerHotfix>();
         }
         PlayerDataHolder.MainPlayerUid = msg.KUid;
+        PlayerDataHolder.GameType = GAME_TYPE.GAME;
         Manager<NetManager>.Instance.IsClientLogin = true;
         stopwatch.Stop();
         SingletonExt<EventCenter>.Instance.EnrerGame.Dispatch(ENRER_GAME_TYPE.ENTER);
