@@ -221,6 +221,61 @@ public class SocialTests
         }
     }
 
+    /// <summary>The button of the friend list's item that shows this name, or of one of its children.</summary>
+    private static Button FriendItem(ChildFriendPanel child, string name, string button = null)
+    {
+        foreach (var item in child.m_URollv_FriendList.content.GetComponentsInChildren<ReferenceCollector>())
+            if (item.name == "Com_FriendBtn" && Array.Exists(item.GetComponentsInChildren<TMPro.TMP_Text>(), t => t.text == name))
+                return button == null ? item.GetComponent<Button>() : Array.Find(item.GetComponentsInChildren<Button>(), b => b.name == button);
+        return null;
+    }
+
+    // jobs: add a friend and chat with one — a request is agreed on the new-friends page; a contact clicked opens the chat
+    // with them (the list re-asked from its own item callback), the text typed goes to them and their answer shows
+    [Fact]
+    public void AFriendRequestIsAgreedAndAContactClickedIsChattedWith()
+    {
+        LoggedIn();
+        string me = PlayerDataHolder.MainPlayerUid;
+        var list = new Proto_SC_Friend { KUid = me };
+        list.Friend.Add(new Proto_PlayerInfo { Uid = "f1", Name = "小红", Online = 1 });
+        list.Friend.Add(new Proto_PlayerInfo { Uid = "f2", Name = "小刚", Flg = 1 });
+        Receive(LSSPROTO.LSSPROTO_FRIEND_FUNC, list);
+        var panel = UIManager.GetUIPanel<FriendPanel>();
+        panel.Open();
+        try
+        {
+            RunUntil(() => panel.eUIState == EUIState.Open);
+            var child = panel.m_ChildFriendPanel;
+            child.m_Tog_NewFriends.isOn = true;
+            FriendItem(child, "小刚", "m_Btn_Agree").onClick.Invoke();
+            var agree = Sent<Proto_CS_Friend>(LSSPROTO.LSSPROTO_FRIEND_FUNC);
+            Assert.Equal(("同意好友", "f2", me), (Assert.Single(agree).Type, agree[0].Id, agree[0].KUid));
+
+            child.m_Tog_Contacts.isOn = true;
+            FriendItem(child, "小红").onClick.Invoke();
+            Assert.True(child.m_Tog_NewMsg.isOn);
+            Assert.Equal("小红", child.m_Com_NameTitle.m_Txt_Name.text);
+            child.m_ITxt_Message.text = "你好";
+            child.m_Btn_Send.onClick.Invoke();
+            var talk = Sent<Proto_SC_TalkEx>(LSSPROTO.LSSPROTO_TALKEX_FUNC);
+            Assert.Equal((PROTO_CHANNEL_TYPE.PROTO_CHANNEL_TYPE_FRIEND, "f1"), (Assert.Single(talk).Channel, talk[0].Toid));
+
+            Receive(LSSPROTO.LSSPROTO_TALKEX_FUNC, new Proto_SC_TalkEx
+            {
+                Channel = PROTO_CHANNEL_TYPE.PROTO_CHANNEL_TYPE_FRIEND, Id = "f1", KUid = me, Toid = me, Msg = "在的",
+                Player = new Proto_PlayerInfo { Uid = "f1", Name = "小红" },
+            });
+            EngineLoop.RunFrames(2);
+            Assert.Contains(child.m_URollv_MsgList.content.GetComponentsInChildren<TMPro.TMP_Text>(), t => t.text.Replace("\u200B", "") == "在的");
+        }
+        finally
+        {
+            panel.Close();
+            Manager<ChatManager>.Instance.GetFriendMessageByUid(me).Clear();
+        }
+    }
+
     // job: hint messages — a tip shows on the hint panel
     [Fact]
     public void ATipShowsOnTheHintPanel()

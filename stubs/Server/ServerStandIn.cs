@@ -481,6 +481,12 @@ public class ServerStandIn
         }
     }
 
+    // the first commit's message classes mark their properties [CompilerGenerated], which Json.NET passes over by default
+    static readonly JsonSerializerSettings TypedJson = new JsonSerializerSettings
+    {
+        ContractResolver = new Newtonsoft.Json.Serialization.DefaultContractResolver { SerializeCompilerGeneratedMembers = true }
+    };
+
     /// <summary>
     /// A typed command: "TypeName {json}" or "LSSPROTO_NAME TypeName {json}" (or a number for the id).
     /// The message is sent to every connected client.
@@ -508,7 +514,7 @@ public class ServerStandIn
         }
         var msg = (IMessage)Activator.CreateInstance(type);
         if (!string.IsNullOrWhiteSpace(json))
-            JsonConvert.PopulateObject(json, msg);
+            JsonConvert.PopulateObject(json, msg, TypedJson);
         List<Session> sessions;
         lock (m_Lock) sessions = m_Sessions.ToList();
         if (sessions.Count == 0) return "no client connected";

@@ -46,8 +46,7 @@ namespace SuperScrollView
         public void InitListView(int itemTotalCount, Func<LoopListView2, int, LoopListViewItem2> onGetItemByIndex, LoopListViewInitParam initParam = null)
         {
             Core.getItem = index => onGetItemByIndex(this, index);
-            Core.initialized = true;
-            Core.SetCount(itemTotalCount, true);
+            Core.Init(itemTotalCount);
         }
 
         public LoopListViewItem2 NewListViewItem(string itemPrefabName) => Core.New(itemPrefabName);

@@ -40,8 +40,7 @@ namespace SuperScrollView
                 Core.crossItemSize = layoutParam.mItemWidthOrHeight;
             }
             Core.getItem = index => onGetItemByItemIndex(this, index);
-            Core.initialized = true;
-            Core.SetCount(itemTotalCount, true);
+            Core.Init(itemTotalCount);
         }
 
         public LoopStaggeredGridViewItem NewListViewItem(string itemPrefabName) => Core.New(itemPrefabName);

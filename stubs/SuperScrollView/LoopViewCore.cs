@@ -143,12 +143,7 @@ namespace SuperScrollView
                     {
                         item = getItem(i);
                         if (item == null) break;
-                        item.ItemIndex = i;
-                        item.gameObject.SetActive(true);
-                        shown.Add(item);
-                        float size = Measure(item);
-                        sizes[i] = size;
-                        if (defaultSize <= 0 && size > 0) defaultSize = size;
+                        Show(item, i);
                     }
                     if (item != null && (all || at + Math.Max(SizeOf(i), 0.001f) > offset)) wanted.Add(i);
                 }
@@ -157,6 +152,16 @@ namespace SuperScrollView
             foreach (var item in shown.ToArray())
                 if (item == null || !wanted.Contains(item.ItemIndex)) { shown.Remove(item); Recycle(item); }
             shown.Sort((a, b) => a.ItemIndex.CompareTo(b.ItemIndex));
+        }
+
+        void Show(TItem item, int i)
+        {
+            item.ItemIndex = i;
+            item.gameObject.SetActive(true);
+            shown.Add(item);
+            float size = Measure(item);
+            sizes[i] = size;
+            if (defaultSize <= 0 && size > 0) defaultSize = size;
         }
 
         /// <summary>Puts each shown item at its place along the scroll axis, in its column across it, and sizes the content.</summary>
@@ -208,7 +213,18 @@ namespace SuperScrollView
         internal void Update()
         {
             if (!initialized) return;
-            if (Offset != lastOffset || ViewLength != lastView) Fill();
+            if (!(Offset != lastOffset || ViewLength != lastView)) return;
+            lastOffset = Offset;
+            lastView = ViewLength;
+            Fill();
+        }
+
+        /// <summary>Takes the count; the items are asked for on the view's next frame, as the list view's own update does.</summary>
+        internal void Init(int newCount)
+        {
+            initialized = true;
+            count = Math.Max(0, newCount);
+            lastOffset = float.NaN;
         }
 
         internal void SetCount(int newCount, bool resetPos)
@@ -219,11 +235,21 @@ namespace SuperScrollView
             else Fill();
         }
 
+        /// <summary>Asks again for the items shown (as many, from the first shown index); a view showing none asks nothing.
+        /// Called from an item callback, it sees only the items asked for before that one.</summary>
         internal void RefreshAll()
         {
+            if (shown.Count == 0) return;
+            int first = shown[0].ItemIndex, n = shown.Count;
             foreach (var item in shown.ToArray()) Recycle(item);
             shown.Clear();
-            Fill();
+            for (int i = first; i < first + n && i < count; i++)
+            {
+                TItem item = getItem(i);
+                if (item == null) break;
+                Show(item, i);
+            }
+            lastOffset = float.NaN;
         }
 
         /// <summary>Scrolls so that the item starts <paramref name="offset"/> below the viewport's start.</summary>

@@ -400,10 +400,6 @@ public class ChildFriendPanel : IUIGeneral
     private LoopStaggeredGridViewItem OnChatScrollCallback(LoopStaggeredGridView loopView, int index)
     {
         LoopStaggeredGridViewItem item = null;
-        if (selectFriendIndex < 0 || selectFriendIndex >= FriendInfoList.Count)
-        {
-            return null;    // no friend chosen yet: the list is set up before its page shows
-        }
         CircularBuffer<ChatMessageInfo> dataList = FriendInfoList[selectFriendIndex].FriendMessage;
         if (index < 0 || index >= dataList.Count)
         {
