@@ -54,6 +54,30 @@ public class ActivityTests
         Manager<ActivityManager>.Instance.Init();
         Manager<BountyOfferedManager>.Instance.Init();
         Manager<PVPActivityManager>.Instance.Init();
+        Manager<LeaderboardManager>.Instance.Init();
+    }
+
+    // job: see each ranking — the leaderboard opens on the level ranking it asks for; the answer lists the rows and one's own place
+    [Fact]
+    public void TheLeaderboardAsksForTheLevelRankingAndListsItWithOnesOwnPlace()
+    {
+        InitManagers();
+        string uid = PlayerDataHolder.SelectPlayerUid;
+        int before = Sent<Hotfix.Proto_CS_GetRank>(LSSPROTO.LSSPROTO_RANKLIST_FUNC).Count;
+        Manager<LeaderboardManager>.Instance.OpenLeaderboard();
+        var panel = UIManager.GetUIPanel<LeaderboardPanel>();
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        var sent = Sent<Hotfix.Proto_CS_GetRank>(LSSPROTO.LSSPROTO_RANKLIST_FUNC);
+        Assert.Equal(("等级", 1, uid), (sent[before].Type, sent[before].RankId, sent[before].KUid));
+
+        var list = new Proto_SC_RankList();
+        list.List.Add(new Proto_RankInfo { Id = 1, Name = "甲", Level = 30, Cdkey = "other" });
+        list.List.Add(new Proto_RankInfo { Id = 2, Name = "乙", Level = 20, Cdkey = uid });
+        Receive(LSSPROTO.LSSPROTO_RANKLIST_FUNC, list);
+        var first = panel.m_URollv_List.content.GetChild(0);
+        Assert.Equal("30", first.Find("m_Txt_Num").GetComponent<TMPro.TextMeshProUGUI>().text);
+        Assert.Equal(("乙", "20"), (panel.m_Com_LeaderboardSelfNum.m_Txt_Name.text, panel.m_Com_LeaderboardSelfNum.m_Txt_Num.text));
+        panel.Close();
     }
 
     // job: open the activity screen — the list asked for, the first activity's info asked for, the screen opened on it

@@ -64,6 +64,7 @@ public class LeaderboardManager : Manager<LeaderboardManager>
     {
         OpenFromMap = fromMap;
         OnOpen.Dispatch(fromMap);
+        UIManager.GetUIPanel<LeaderboardPanel>().Open();
     }
 
     /// <summary>
