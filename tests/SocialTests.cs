@@ -153,9 +153,11 @@ public class SocialTests
         }
     }
 
-    // job: open the family screen — with no family the list is asked for, and the list that comes back opens the family screen
+    // jobs: open the family screen, apply to join one, create one — with no family the list is asked for; its answer
+    // opens the screen on the list, where the chosen family is applied to; the create page sends the name, manifesto and
+    // the first badge the list allows
     [Fact]
-    public void WithoutAFamilyTheListIsAskedForAndItsAnswerOpensTheFamilyScreen()
+    public void WithoutAFamilyTheListOpensTheScreenToApplyToOneOrCreateOne()
     {
         LoggedIn();
         PlayerDataHolder.playerData.familyName = "";
@@ -165,11 +167,164 @@ public class SocialTests
         Assert.Equal("家族列表", Assert.Single(ask).Type);
         Assert.Equal(1, ask[0].NowPage);
 
-        var list = new Proto_SC_Family { Type = "家族列表", FamilyList = new Proto_FamilyList() };
+        var list = new Proto_SC_Family { Type = "家族列表", KUid = PlayerDataHolder.MainPlayerUid, FamilyList = new Proto_FamilyList() };
+        list.FamilyList.Info.Add(new Proto_FamilyListInfo { Id = "F1", Name = "龙门", Num = "3", Maxnum = 30 });
+        list.FamilyList.CanUseImages.Add(new[] { 3, 5 });
         Receive(LSSPROTO.LSSPROTO_FAMILY_FUNC, list);
         var panel = UIManager.GetUIPanel<FamilyMainPanel>();
+        try
+        {
+            var join = UIManager.GetChildPanel<FamilyJoinChildPanel>();
+            RunUntil(() => join.eUIState == EUIState.Open);
+            Timer.Update(0f, 0f, Time.frameCount + 1);    // HotfixEntry's update: the list's first family is chosen
+            join.m_Btn_ApplyJoin.onClick.Invoke();
+            var apply = Sent<Proto_CS_Family>(LSSPROTO.LSSPROTO_FAMILY_FUNC);
+            Assert.Equal(("申请加入", "F1"), (Assert.Single(apply).Type, apply[0].Id));
+
+            panel.m_Tog_Tab_2.isOn = true;
+            var create = UIManager.GetChildPanel<FamilyCreateChildPanel>();
+            RunUntil(() => create.eUIState == EUIState.Open);
+            create.m_ITxt_FamilyName.text = "青龙";
+            create.m_ITxt_Manifesto.text = "一起玩";
+            create.m_Btn_Create.onClick.Invoke();
+            var sent = Assert.Single(Sent<Proto_CS_Family>(LSSPROTO.LSSPROTO_FAMILY_FUNC));
+            Assert.Equal(("创建家族", 3, "青龙", "一起玩"), (sent.Type, sent.CreateFamilyInfo.Badge, sent.CreateFamilyInfo.Name, sent.CreateFamilyInfo.Memo));
+        }
+        finally
+        {
+            panel.Close();
+        }
+    }
+
+    private static Proto_SC_Family Family(string type)
+    {
+        return new Proto_SC_Family
+        {
+            Type = type, KUid = PlayerDataHolder.MainPlayerUid,
+            SelfInfo = new Proto_FamilySelfInfo { FamilyName = "青龙", Level = 1, Identity = 4 },
+            BuildingInfo = new Proto_FamilyBuildingInfo { HallLevel = 1, BankLevel = 1, CommunityLevel = 1, TrainLevel = 1, InstituteLevel = 1 },
+        };
+    }
+
+    // jobs: the family hall and upgrading — the family's info opens the screen on its hall (with the day's upkeep of its
+    // buildings' levels); the hall's building info opens the upgrade screen, which asks to upgrade the chosen building
+    [Fact]
+    public void TheFamilyInfoShowsTheHallAndTheBuildingInfoUpgradesABuilding()
+    {
+        LoggedIn();
+        PlayerDataHolder.playerData.familyName = "青龙";
+        var panel = UIManager.GetUIPanel<FamilyMainPanel>();
+        var upgrade = UIManager.GetUIPanel<FamilyUpgradePanel>();
+        try
+        {
+            Receive(LSSPROTO.LSSPROTO_FAMILY_FUNC, Family("家族信息"));
+            var hall = UIManager.GetChildPanel<FamilyHallChildPanel>();
+            RunUntil(() => hall.eUIState == EUIState.Open);
+            Assert.Equal(("青龙", "0/天"), (hall.m_Txt_FamilyName.text, hall.m_Txt_MaintenanceMoney.text));
+
+            Receive(LSSPROTO.LSSPROTO_FAMILY_FUNC, Family("大厅信息"));
+            RunUntil(() => upgrade.eUIState == EUIState.Open);
+            Sent<Proto_CS_Family>(LSSPROTO.LSSPROTO_FAMILY_FUNC);
+            upgrade.m_Btn_Upgrade.onClick.Invoke();
+            var sent = Sent<Proto_CS_Family>(LSSPROTO.LSSPROTO_FAMILY_FUNC);
+            Assert.Equal(("建筑升级", "大厅"), (Assert.Single(sent).Type, sent[0].Id));
+        }
+        finally
+        {
+            upgrade.Close();
+            panel.Close();
+            PlayerDataHolder.playerData.familyName = "";
+        }
+    }
+
+    // jobs: family members and approving — the members' list opens the screen on them; the president's apply list
+    // shows the member waiting for approval, and passing them is sent
+    [Fact]
+    public void ThePresidentApprovesAWaitingMemberFromTheApplyList()
+    {
+        LoggedIn();
+        PlayerDataHolder.playerData.familyName = "青龙";
+        var members = Family("成员信息");
+        members.MemberInfo = new Proto_FamilyMember { Identity = 4, NowNum = "2", TotalNum = 30 };
+        members.MemberInfo.Info.Add(new Proto_FamilyMemberInfo { Id = PlayerDataHolder.MainPlayerUid, Name = "Hero", Identity = 4, Online = 1 });
+        members.MemberInfo.Info.Add(new Proto_FamilyMemberInfo { Id = "m2", Name = "小红", Identity = 0 });
+        var panel = UIManager.GetUIPanel<FamilyMainPanel>();
+        try
+        {
+            Receive(LSSPROTO.LSSPROTO_FAMILY_FUNC, members);
+            var list = UIManager.GetChildPanel<FamilyMemberChildPanel>();
+            RunUntil(() => list.eUIState == EUIState.Open);
+            list.m_Btn_ApplyList.onClick.Invoke();
+            var apply = UIManager.GetChildPanel<FamilyApplyChildPanel>();
+            RunUntil(() => apply.eUIState == EUIState.Open);
+            Sent<Proto_CS_Family>(LSSPROTO.LSSPROTO_FAMILY_FUNC);
+            Array.Find(apply.m_GRoll_ScrollView.GetComponentsInChildren<Button>(), b => b.name == "m_Btn_Pass").onClick.Invoke();
+            var sent = Sent<Proto_CS_Family>(LSSPROTO.LSSPROTO_FAMILY_FUNC);
+            Assert.Equal(("审核成员", "m2"), (Assert.Single(sent).Type, sent[0].Id));
+        }
+        finally
+        {
+            panel.Close();
+            PlayerDataHolder.playerData.familyName = "";
+        }
+    }
+
+    // job: team settings — asking sends the request; the server's settings open the setting screen (closed till then)
+    // with their names; a name typed is added and closing sends the settings back
+    [Fact]
+    public void TheTeamSettingsOpenOnTheServersAnswerAndGoBackOnClosing()
+    {
+        LoggedIn();
+        Manager<TeamManager>.Instance.Init();
+        Sent<Proto_CS_TeamConfig>(LSSPROTO.LSSPROTO_TEAMCONFIG_FUNC);
+        Manager<TeamManager>.Instance.OpenTeamSetting();
+        Assert.Equal("请求组队设置", Assert.Single(Sent<Proto_CS_TeamConfig>(LSSPROTO.LSSPROTO_TEAMCONFIG_FUNC)).Type);
+
+        var config = new Proto_SC_TeamConfig { Config = new Proto_TeamConfig { Type = 1, FriendFlag = 1 } };
+        config.Config.NameList.Add("阿强");
+        Receive(LSSPROTO.LSSPROTO_TEAMCONFIG_FUNC, config);
+        var panel = UIManager.GetUIPanel<TeamSettingPanel>();
         RunUntil(() => panel.eUIState == EUIState.Open);
-        panel.Close();
+        Assert.Equal(("阿强", true), (panel.m_Txt_Name1.text, panel.m_UTog_Friend.isOn));
+        panel.m_ITxt_CustomName.onEndEdit.Invoke("小明");
+        panel.m_Btn_Close.onClick.Invoke();
+        var sent = Assert.Single(Sent<Proto_CS_TeamConfig>(LSSPROTO.LSSPROTO_TEAMCONFIG_FUNC));
+        Assert.Equal(("组队设置", 1, "阿强,小明"), (sent.Type, sent.Config.FriendFlag, string.Join(",", sent.Config.NameList)));
+    }
+
+    // job: leave a team — in the team the server sends, a member clicking themself is offered leaving only (not the
+    // leader's setup nor another's info), which is sent
+    [Fact]
+    public void AMemberClickingThemselfInTheTeamLeavesIt()
+    {
+        LoggedIn();
+        Manager<TeamManager>.Instance.Init();
+        Manager<TaskManager>.Instance.Init();
+        Manager<PVPActivityManager>.Instance.Init();
+        var side = UIManager.GetUIPanel<MissionSidebarPanel>();
+        side.Open();
+        try
+        {
+            RunUntil(() => side.eUIState == EUIState.Open, 100);
+            side.m_Tog_Team.isOn = true;
+            var team = new Proto_SC_Team { Type = "队伍全部信息", KUid = PlayerDataHolder.MainPlayerUid };
+            team.AllInfo.Add(new Proto_TeamInfo { Index = 0, UseFlag = 1, ObjIndex = 71, Player = new Proto_PlayerInfo { Uid = "lead", Name = "队长" } });
+            team.AllInfo.Add(new Proto_TeamInfo { Index = 1, UseFlag = 1, ObjIndex = 72, Player = new Proto_PlayerInfo { Uid = PlayerDataHolder.MainPlayerUid, Name = "Hero" } });
+            for (int i = 2; i < 5; i++) team.AllInfo.Add(new Proto_TeamInfo { Index = i });
+            Receive(LSSPROTO.LSSPROTO_TEAM_FUNC, team);
+            var com = side.m_Com_Team;
+            com.m_Com_TeamItem2.Button.onClick.Invoke();
+            Assert.Equal((true, false, false), (com.m_Btn_TeamLeave.gameObject.activeSelf, com.m_Btn_TeamSetup.gameObject.activeSelf, com.m_Btn_TeamInfo.gameObject.activeSelf));
+            Sent<Proto_CS_Team>(LSSPROTO.LSSPROTO_TEAM_FUNC);
+            com.m_Btn_TeamLeave.onClick.Invoke();
+            var sent = Sent<Proto_CS_Team>(LSSPROTO.LSSPROTO_TEAM_FUNC);
+            Assert.Equal(("离开队伍", PlayerDataHolder.MainPlayerUid), (Assert.Single(sent).Type, sent[0].Id));
+        }
+        finally
+        {
+            side.Close();
+            for (int i = 0; i < 5; i++) PlayerDataHolder.teamData[i] = null;
+        }
     }
 
     // job: read mail and take its attachments — opening the mail asks for the first mail's body; once it comes,

@@ -355,7 +355,7 @@ public class TeamManager : Manager<TeamManager>
     {
         Proto_SC_TeamConfig info = NetManager.ReadMsg<Proto_SC_TeamConfig>(data);
         var ui = UIManager.GetUIPanel<TeamSettingPanel>();
-        if(ui.eUIState != EUIState.Destroy)
+        if(ui.eUIState == EUIState.Destroy)
         {
             ui.Open(info);
         }
