@@ -10,8 +10,23 @@ using Xunit;
 
 // The common screens (backpack, items, dialogs), through the hotfix copy the tests reference.
 [Collection("Game")]
-public class CommonTests
+public class CommonTests : IDisposable
 {
+    // the object the hotfix runs its coroutines on (the main UI's repel handlers delay on it); disabled: no second hotfix copy
+    private readonly Launcher launcherBefore = GameManager.Launcher;
+
+    public CommonTests()
+    {
+        GameManager.Launcher = new GameObject("Launcher").AddComponent<Launcher>();
+        GameManager.Launcher.enabled = false;
+    }
+
+    public void Dispose()
+    {
+        UnityEngine.Object.DestroyImmediate(GameManager.Launcher.gameObject);
+        GameManager.Launcher = launcherBefore;
+    }
+
     private static void RunUntil(Func<bool> done, int maxFrames = 10)
     {
         for (int i = 0; i < maxFrames && !done(); i++)
@@ -164,11 +179,11 @@ public class CommonTests
         Assert.Equal("使用道具", used.Type);
         Assert.Equal(9, used.BagIndex);
         Assert.Equal(2, used.PetIndex);
-        panel.Close();
+        panel.m_Btn_Close.onClick.Invoke();   // the close button clears the choice (a use keeps the panel open)
     }
 
     // job: craft — the toolbar's make button asks for the first recipe, the server's recipe data opens the make screen,
-    // and its make button sends the recipe and the count
+    // its gem slot chooses a gem of the bag, and its make button sends the recipe, the count and the gem
     [Fact]
     public void MakeButtonAsksForTheRecipeAndTheScreenSendsTheMaking()
     {
@@ -180,7 +195,7 @@ public class CommonTests
         var saved = new Dictionary<int, List<cfg.Other.RecipeInfoDescConfig>>(make.EquipConfig);
         make.EquipConfig[1] = new List<cfg.Other.RecipeInfoDescConfig> { new cfg.Other.RecipeInfoDescConfig(w.Buf()) };
         string main = PlayerDataHolder.MainPlayerUid;
-        PlayerDataHolder.MainPlayerUid = "make-role";
+        PlayerDataHolder.MainPlayerUid = BagRole("make-role", new Proto_ItemData { Index = 10, Id = 3001, Name = "红宝石", Pile = 2, Type = 38 });
         try
         {
             var bar = OpenPanel<ToolbarPanel>(p => p.Open());
@@ -195,11 +210,18 @@ public class CommonTests
             RunUntil(() => panel.eUIState == EUIState.Open);
             Assert.Equal("制造", panel.m_Txt_Title.text);
             Receive(LSSPROTO.LSSPROTO_RECIPE_FUNC, data);
+            panel.m_Com_itemGem.Button.onClick(panel.m_Com_itemGem.collector.gameObject);   // the gem slot: choose a gem of the bag
+            var gems = UIManager.GetUIPanel<ChoseItemPanel>();
+            RunUntil(() => gems.eUIState == EUIState.Open);
+            var lines = (Dictionary<int, Com_ChoseItem>)typeof(ChoseItemPanel).GetField("m_ComDict", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(gems);
+            lines[0].button.onClick.Invoke();
+            gems.m_Btn_Sure.onClick.Invoke();
             panel.m_Btn_MakeSubmit.onClick.Invoke();
             var sent = LastSent<Proto_CS_Recipe>(LSSPROTO.LSSPROTO_RECIPE_FUNC);
             Assert.Equal("制造道具", sent.Type);
             Assert.Equal(501, sent.Id);
             Assert.Equal(1, sent.Num);
+            Assert.Equal(10, sent.Haveitemindex);
             panel.Close();
             bar.Close();
         }
@@ -243,6 +265,88 @@ public class CommonTests
         {
             items.FastEquipDict.Remove("equip-role");
             items.FastEquip = quick;
+            PlayerDataHolder.MainPlayerUid = main;
+        }
+    }
+
+    // job: the warehouse — with a month card the bag's warehouse tab asks for the bank; its items open the warehouse beside
+    // the bag; a bag item's Put-in stores it, a warehouse item's info (asked from the server) takes it out
+    [Fact]
+    public void WarehouseTabOpensTheBankAndMovesItemsInAndOut()
+    {
+        InitManagers();
+        ItemRow(2002, "面包");
+        ItemRow(2001, "铜剑");
+        string main = PlayerDataHolder.MainPlayerUid;
+        PlayerDataHolder.MainPlayerUid = BagRole("bank-role", new Proto_ItemData { Index = 9, Id = 2002, Name = "面包", Pile = 5, Type = 30 });
+        PlayerDataHolder.GetPlayerFromUid("bank-role").MonthCardTime = TimeManager.GetServerTime() + 3600;
+        try
+        {
+            var bag = OpenPanel<BackPackPanel>(p => p.Open());
+            bag.m_Tog_Tab_2.isOn = true;
+            Assert.Equal("远程个人道具仓库", LastSent<Proto_CS_Activity>(LSSPROTO.LSSPROTO_ACTIVITY_FUNC).Type);
+            var bank = new Proto_SC_Bank { Type = "更新道具", GridNum = 10, KUid = "bank-role" };
+            bank.UpdateItem.Add(new Proto_Bank_UpdateItem { Index = 0, Id = 2001, Itemid = 2001, Pile = 1 });
+            Receive(LSSPROTO.LSSPROTO_BANK_FUNC, bank);
+            var wh = UIManager.GetChildPanel<ChildWareHousePanel>();
+            RunUntil(() => wh.eUIState == EUIState.Open);
+
+            wh.m_Tog_All.isOn = true;
+            var cell = wh.m_Com_Back.m_Com_Items[1];
+            cell.Button.onClick(cell.collector.gameObject);
+            var info = UIManager.GetUIPanel<ItemInfoPanel>();
+            RunUntil(() => info.eUIState == EUIState.Open);
+            info.m_Btn_Putin.onClick.Invoke();
+            var sent = LastSent<Proto_CS_Bank>(LSSPROTO.LSSPROTO_BANK_FUNC);
+            Assert.Equal("存道具", sent.Type);
+            Assert.Equal(new[] { 9 }, sent.IndexList);
+
+            var slot = wh.m_GRoll_WareHouse.transform.Find("Cell0").gameObject;
+            slot.GetComponent<CustomButton>().onClick.Invoke();
+            Assert.Equal("获取道具信息", LastSent<Proto_CS_Bank>(LSSPROTO.LSSPROTO_BANK_FUNC).Type);
+            var detail = new Proto_ItemData { Index = 0, Id = 2001, Name = "铜剑", Pile = 1, Type = 0, UseFlag = true, Equip = new Proto_EquipData() };
+            Receive(LSSPROTO.LSSPROTO_BANK_FUNC, new Proto_SC_Bank { Type = "更新道具详细信息", ItemDetail = detail, KUid = "bank-role" });
+            RunUntil(() => info.eUIState == EUIState.Open);
+            info.m_Btn_TakeOut.onClick.Invoke();
+            sent = LastSent<Proto_CS_Bank>(LSSPROTO.LSSPROTO_BANK_FUNC);
+            Assert.Equal("取道具", sent.Type);
+            Assert.Equal(new[] { 0 }, sent.IndexList);
+            bag.Close();
+        }
+        finally
+        {
+            Manager<RoleManager>.Instance.OpenBankFromBag = false;
+            PlayerDataHolder.MainPlayerUid = main;
+        }
+    }
+
+    // the main UI's toolbar and middle buttons (one custom repel group) stay side by side; a full-screen panel (group 511)
+    // hides the middle buttons and leaves the toolbar open, and shows them again when it closes
+    [Fact]
+    public void MainUIPanelsOfOneGroupStayOpenAndAFullScreenPanelHidesThemUntilItCloses()
+    {
+        InitManagers();
+        Manager<FamilyManager>.Instance.Init();
+        Manager<BattleManager>.Instance.Init();
+        string main = PlayerDataHolder.MainPlayerUid;
+        PlayerDataHolder.MainPlayerUid = "main-ui-role";
+        try
+        {
+            var middle = OpenPanel<MiddleBtnsPanel>(p => p.Open());
+            var bar = OpenPanel<ToolbarPanel>(p => p.Open());
+            Assert.True(middle.collector.gameObject.activeSelf);
+            bar.m_Btn_Item.onClick.Invoke();
+            var bag = UIManager.GetUIPanel<BackPackPanel>();
+            RunUntil(() => bag.eUIState == EUIState.Open);
+            Assert.False(middle.collector.gameObject.activeSelf);
+            Assert.Equal(EUIState.Open, bar.eUIState);
+            bag.Close();
+            Assert.True(middle.collector.gameObject.activeSelf);
+            bar.Close();
+            middle.Close();
+        }
+        finally
+        {
             PlayerDataHolder.MainPlayerUid = main;
         }
     }

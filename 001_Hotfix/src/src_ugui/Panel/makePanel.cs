@@ -707,7 +707,7 @@ public partial class makePanel : UIPanel
             position = new Vector2(376, 27),
             title = "选择宝石",
         };
-        if (panel.eUIState != EUIState.Destroy)
+        if (panel.eUIState == EUIState.Destroy)
             panel.Open(panelData);
     }
     void OnSelectGemCallback(Proto_ItemData data)

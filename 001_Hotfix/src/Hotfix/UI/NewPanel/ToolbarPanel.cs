@@ -100,7 +100,7 @@ public class ToolbarPanel : UIPanel, IUIGeneral
         m_Com_BarExp = null;
     }
 
-	public ToolbarPanel() : base(EUILayer.Middle, EUIRepelType.None, EUIRepelType.Closable)
+	public ToolbarPanel() : base(EUILayer.Middle, EUIRepelType.None, EUIRepelType.None)
 	{
         customRepelGroupId = 256;
 	}

@@ -15,7 +15,7 @@ public abstract class UIPanel : UIBase
     public EUIRepelType beRepelType { get; private set; }
 
     /// <summary>
-    /// 自定义互斥组（EUIRepelGroup按位），与后打开面板的组有交集时调用OnCustomRepel
+    /// 自定义互斥组（EUIRepelGroup按位），与后打开面板的组有交集时调用OnCustomRepel；同组面板（如主界面的ToolbarPanel与MiddleBtnsPanel）并存，不互斥
     /// </summary>
     protected int customRepelGroupId;
 
@@ -141,7 +141,7 @@ public abstract class UIPanel : UIBase
         {
             record.pause = true;
         }
-        if ((customRepelGroupId & other.customRepelGroupId) != 0)
+        if ((customRepelGroupId & other.customRepelGroupId) != 0 && customRepelGroupId != other.customRepelGroupId)
         {
             record.custom = true;
         }
