@@ -193,6 +193,30 @@ public class ActivityTests
         Assert.Equal(3, data.AwardFlag);
     }
 
+    // job: the daily task screen — the page's tasks the server sent with their times, followed through the server's updates
+    [Fact]
+    public void TheDailyTaskScreenListsThePagesTasksAndFollowsTheServersUpdates()
+    {
+        InitManagers();
+        string uid = PlayerDataHolder.SelectPlayerUid;
+        var full = new Proto_SC_DailyActivityEx { KUid = uid, Type = 0, DayActivePoint = 45 };
+        full.TaskInfo.Add(new Proto_DailyTaskInfo { Id = 1, FinishTimes = 0 });
+        Receive(LSSPROTO.LSSPROTO_DAILY_ACTIVITY_EX_FUNC, full);
+        var panel = UIManager.GetUIPanel<DailyActivityTaskPanel>();
+        panel.Open();
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        var row = panel.m_URollv_Infos.content.GetChild(0);
+        Func<string> times = () => row.Find("m_Txt_Times").GetComponent<TMPro.TextMeshProUGUI>().text;
+        Assert.Equal("次数：<color=#8E460F>0/1</color>", times());
+
+        var update = new Proto_SC_DailyActivityEx { KUid = uid, Type = 1, DayActivePoint = 65 };
+        update.TaskInfo.Add(new Proto_DailyTaskInfo { Id = 1, FinishTimes = 1 });
+        Receive(LSSPROTO.LSSPROTO_DAILY_ACTIVITY_EX_FUNC, update);
+        Assert.Equal("次数：<color=#8E460F>1/1</color>", times());
+        Assert.Equal("65", panel.m_Txt_DailyTotal.text);
+        panel.Close();
+    }
+
     // job: claim a task's award — a progress award with enough points and not yet taken is asked for, else nothing is sent
     [Fact]
     public void ADailyAwardIsClaimedOnlyWithEnoughPointsAndNotYetTaken()
@@ -202,12 +226,15 @@ public class ActivityTests
         GameObject go = UIPlaceholder.Create(typeof(Com_DailyTaskProgress), null);
         var progress = new Com_DailyTaskProgress();
         progress.InitGeneralObjects(go);
-        progress.SetData(2);    // no row for award 2: it needs no points
+        progress.SetData(2);
+        int need = table.GetOrDefault(2).ActivePointNeed;
         int before = Sent<Proto_CS_DailyActivityEx>(LSSPROTO.LSSPROTO_DAILY_ACTIVITY_EX_FUNC).Count;
 
-        progress.SetAwardStatus(0, true, "act-daily");           // taken already
+        progress.SetAwardStatus(need, true, "act-daily");        // taken already
         progress.m_Btn_Award.onClick.Invoke();
-        progress.SetAwardStatus(0, false, "act-daily");
+        progress.SetAwardStatus(need - 1, false, "act-daily");   // too few points
+        progress.m_Btn_Award.onClick.Invoke();
+        progress.SetAwardStatus(need, false, "act-daily");
         progress.m_Btn_Award.onClick.Invoke();
 
         var sent = Sent<Proto_CS_DailyActivityEx>(LSSPROTO.LSSPROTO_DAILY_ACTIVITY_EX_FUNC);
@@ -515,6 +542,30 @@ public class ActivityTests
         Assert.NotEqual("活动倒计时：<color=#F6DC64>已结束</color>", panel.m_Txt_EndTime.text);
         Timer.Update(1f, 1f, 3);
         Assert.Equal("活动倒计时：<color=#F6DC64>已结束</color>", panel.m_Txt_EndTime.text);
+        panel.Close();
+    }
+
+    // job: the festival screens — the collect-card info opens its screen on the activity page with the time left; exchange asks the server
+    [Fact]
+    public void TheCollectCardInfoOpensTheFestivalScreenAndItsExchangeAsksTheServer()
+    {
+        InitManagers();
+        var list = new Proto_SC_Activity { Type = "活动列表", KUid = "act-role" };
+        list.Titles.Add(new Proto_ActivityTitleData { Id = 23, Name = "集字" });
+        Manager<ActivityManager>.Instance.activeListInfo = null;
+        Receive(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, list);
+        var panel = UIManager.GetUIPanel<ActivityPanel>();
+        panel.Open(list);
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        var info = new Proto_SC_Activity { Type = "集字纳福信息23", KUid = "act-role", ActivityId = 23, Endtime = TimeManager.GetServerTime() + 86400 + 3600 + 90 };
+        Receive(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, info);
+        var festival = UIManager.FindChildPanelByType<NationalDayChildPanel>();
+        RunUntil(() => festival != null && festival.eUIState == EUIState.Open);
+        Assert.Equal("活动倒计时：<color=#FFD73E>01天01时01分</color>", festival.m_Txt_Time.text);
+        int before = Sent<Proto_CS_Activity>(LSSPROTO.LSSPROTO_ACTIVITY_FUNC).Count;
+        festival.m_Btn_Exchange.onClick.Invoke();
+        var sent = Sent<Proto_CS_Activity>(LSSPROTO.LSSPROTO_ACTIVITY_FUNC);
+        Assert.Equal(("领取集字纳福奖励", 23), (sent[before].Type, sent[before].ActivityId));
         panel.Close();
     }
 
