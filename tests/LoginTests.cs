@@ -4,12 +4,14 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Elravex.Client;
 using ElravexAssembly;
 using Google.Protobuf;
 using TMPro;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 
 public class NetworkClientFramingTests
@@ -295,6 +297,54 @@ public class LoginFlowTests : IClassFixture<LoginFixture>
         Assert.False(Manager<LoginManager>.Instance.ValidateMobileNumber("12800000000"));
     }
 
+    // the last verification code the server stand-in printed for the phone and form type
+    private string CodeSent(string phone, string type)
+    {
+        RunUntil(() => fixture.ServerLog.ToString().Contains($"verification code for {phone} ({type})"));
+        return Regex.Matches(fixture.ServerLog.ToString(), $@"verification code for {phone} \({type}\): (\d+)").Last().Groups[1].Value;
+    }
+
+    private string Text(string path) => Find(path)?.GetComponent<TMP_Text>().text;
+
+    [Fact]
+    public void Step3b_RegisteringThenChangingThePasswordWithTheCodesTheServerSentReturnsToTheLoginForm()
+    {
+        const string phone = "13900000000";
+        Click("LoginPanel/m_Com_Login/m_Btn_Register");
+        Input("m_Com_Register/m_ITxt_Phone", phone);
+        Click("m_Com_Register/m_Btn_Verification");
+        Input("m_Com_Register/m_ITxt_Code", CodeSent(phone, "createAccount"));
+        Input("m_Com_Register/m_ITxt_Password", "abcdef");
+        Click("m_Com_Register/m_Btn_Register");
+        RunUntil(() => Shown("QQ号不能为空"));
+        Input("m_Com_Register/m_ITxt_QQInfo", "123456789");
+        Click("m_Com_Register/m_Btn_Register");
+        RunUntil(() => Find("LoginPanel/m_Com_Register") == null);
+        Assert.Equal("123456789", fixture.Server.Accounts[phone].qq);
+        Assert.Equal("139*****000", Find("m_Com_Login/m_ITxt_PhoneAccount").GetComponent<TMP_InputField>().text);
+
+        Click("LoginPanel/m_Com_Login/m_Btn_ForgotPassword");
+        Input("m_Com_ChangePasswd/m_ITxt_Phone", phone);
+        Click("m_Com_ChangePasswd/m_Btn_Verification");
+        Input("m_Com_ChangePasswd/m_ITxt_Code", CodeSent(phone, "changePasswd"));
+        Input("m_Com_ChangePasswd/m_ITxt_Password1", "newpass");
+        Input("m_Com_ChangePasswd/m_ITxt_Password2", "newpass");
+        Click("m_Com_ChangePasswd/m_Btn_Submit");
+        RunUntil(() => Find("LoginPanel/m_Com_ChangePasswd") == null && Find("LoginPanel/m_Com_Login") != null);
+        Assert.Equal("newpass", fixture.Server.Accounts[phone].pass);
+    }
+
+    [Fact]
+    public void Step3c_SwitchingTheVersionReopensTheLoginScreenForTheZoneChosen()
+    {
+        Click("LoginPanel/m_Btn_SwitchVer");
+        RunUntil(() => Find("ChoseVersionPanel/m_Btn_Ver60") != null && !UIManager.IsPanleOpen<LoginPanel>());
+        Click("ChoseVersionPanel/m_Btn_Ver60");
+        RunUntil(() => Find("LoginPanel/m_Com_Login/m_Btn_Login") != null);
+        Assert.False(UIManager.IsPanleOpen<ChoseVersionPanel>());
+        Assert.Equal("2", PlayerPrefs.GetString("ZoneId"));
+    }
+
     [Fact]
     public void Step4_ChoosingTheLineThenAnEmptySlotCreatesARoleAndEntersTheMainUI()
     {
@@ -329,11 +379,42 @@ public class LoginFlowTests : IClassFixture<LoginFixture>
     }
 
     [Fact]
-    public void Step6_LoggingOutCleansTheGameAwayAndBringsBackTheLoginScreen()
+    public void Step5b_TheSettingsSecurityPageSetsTheRolesSecurityCodeOnTheServer()
+    {
+        Click("ToolbarPanel/m_Btn_Setup");
+        RunUntil(() => Find("SystemSettingPanel/m_Tog_Tab_3") != null);
+        Find("SystemSettingPanel/m_Tog_Tab_3").GetComponent<CustomToggle>().IsOn = true;
+        RunUntil(() => Text("Com_SecurityCode/m_Txt_State") == "安全状态：<color=#FF7E56>关闭</color>");
+        Click("Com_SecurityCode/m_Btn_Lock");
+        RunUntil(() => Text("SecurityCodePanel/m_Txt_Message") == "设置二级安全密码");
+        Input("SecurityCodePanel/m_ITxt_SecurityCode", "123456");
+        Click("SecurityCodePanel/m_Btn_Submit");
+        RunUntil(() => Text("Com_SecurityCode/m_Txt_State") == "安全状态：<color=#FFD73E>开启</color>");
+        Assert.Equal(123456, fixture.Server.Accounts[LoginFixture.Phone].roles[0].lockCode);
+    }
+
+    [Fact]
+    public void Step5c_WhenTheServerDropsTheConnectionTheClientReconnectsAndLogsTheRoleBackIn()
+    {
+        int logins = Regex.Matches(fixture.ServerLog.ToString(), "<- 56 LSSPROTO_CHARLOGIN_FUNC").Count;
+        // the server closes the session of a role that logs out
+        NetworkManager.Client.SendMessageData((short)LSSPROTO.LSSPROTO_CHARLOGOUT_FUNC, new Proto_CS_CharLogout());
+        RunUntil(() => Manager<NetManager>.Instance.IsReConnectFlag());
+        RunUntil(() => Regex.Matches(fixture.ServerLog.ToString(), "<- 56 LSSPROTO_CHARLOGIN_FUNC").Count > logins);
+        RunUntil(() => !Manager<NetManager>.Instance.IsReConnectFlag() && NetworkManager.Client.isConnected);
+        Assert.True(Manager<NetManager>.Instance.IsClientLogin);
+    }
+
+    [Fact]
+    public void Step6_LoggingOutFromTheSettingsCleansTheGameAwayAndBringsBackTheLoginScreen()
     {
         Assert.NotNull(UnityEngine.Object.FindObjectOfType<GameManagerHotfix>());
-        Manager<LoginManager>.Instance.OnEvent.Dispatch(LOGIN_TYPE_EVENT.CLEAN, null);
+        // the settings that the security step left open
+        Click("SystemSettingPanel/m_Btn_LogOut");
+        RunUntil(() => Find("MessageBoxPanel/m_Btn_Confirm") != null);
+        Click("MessageBoxPanel/m_Btn_Confirm");
         RunUntil(() => Find("LoginPanel/m_Com_Login/m_Btn_Login") != null);
+        Assert.Contains("LSSPROTO_CHARLOGOUT_FUNC Proto_CS_CharLogout { \"kUid\"", fixture.ServerLog.ToString());
         Assert.Null(UnityEngine.Object.FindObjectOfType<GameManagerHotfix>());
         Assert.False(UIManager.IsPanleOpen<ToolbarPanel>());
     }
@@ -351,5 +432,25 @@ public class LoginFlowTests : IClassFixture<LoginFixture>
         // back to the login screen, as the other tests found it
         Manager<LoginManager>.Instance.OnEvent.Dispatch(LOGIN_TYPE_EVENT.CLEAN, null);
         RunUntil(() => Find("LoginPanel/m_Com_Login/m_Btn_Login") != null);
+    }
+
+    [Fact]
+    public void Step8_DeletingARoleFromTheRouteScreenTakesTheCodeTheServerSentToThePhone()
+    {
+        LogIn(LoginFixture.Phone, LoginFixture.Password);
+        RunUntil(() => Find("RouteSelectPanel/m_Com_PlayerLoginHead1") != null);
+        var head = Find("RouteSelectPanel/m_Com_PlayerLoginHead1").GetComponent<CustomButton>();
+        var pointer = new PointerEventData(EventSystem.current);
+        head.OnPointerDown(pointer);
+        RunUntil(() => Text("RouteSelectPanel/m_Txt_RoleName") == "Hero");
+        head.OnPointerUp(pointer);
+        Click("RouteSelectPanel/m_Btn_Detele");
+        RunUntil(() => Text("LoginCodePanel/m_Txt_SubTitle") == "删除角色");
+        Click("LoginCodePanel/m_Btn_GetCode");
+        Input("LoginCodePanel/m_ITxt_CodeNumber", CodeSent(LoginFixture.Phone, "scrw"));
+        Click("LoginCodePanel/m_Btn_Submit");
+        RunUntil(() => Find("RouteSelectPanel/m_Btn_Restore") != null);
+        Assert.Null(Find("RouteSelectPanel/m_Btn_Detele"));
+        Assert.True(Singleton<DataCenterHotfix>.Instance.Account[0].deleteTime > 0);
     }
 }

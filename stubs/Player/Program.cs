@@ -2,6 +2,7 @@
 // GameObject as the scene would, runs frames (EngineLoop), and reads typed commands on stdin:
 //   tree [all|PATH]    active objects under the UI root (all: every root; PATH: that object) with their texts
 //   click PATH         pointer down/up/click on the object whose path ends with PATH (e.g. LoginPanel/m_Btn_Login)
+//   press PATH SECS    holds the pointer down on that object for SECS seconds of frames, then lets go (a long press)
 //   input PATH TEXT    sets the text of the input field there, then calls its onEndEdit and onSubmit
 //   frames N           runs N frames
 //   quit               Application.Quit(): asks the wantsToQuit handlers, ends when they agree
@@ -28,7 +29,7 @@ public static class Program
         Type launcher = Type.GetType("Launcher, Assembly-CSharp");
         if (launcher == null) { Console.WriteLine("Player: no Launcher class in Assembly-CSharp"); return 1; }
         new GameObject("Launcher").AddComponent(launcher);
-        Console.WriteLine("Player: Launcher created; commands: tree [all|PATH], click PATH, input PATH TEXT, frames N, quit");
+        Console.WriteLine("Player: Launcher created; commands: tree [all|PATH], click PATH, press PATH SECONDS, input PATH TEXT, frames N, quit");
         Run(FramesBetweenCommands);
 
         string line;
@@ -53,6 +54,7 @@ public static class Program
         {
             case "tree": Tree(parts.Length > 1 ? line.Substring(line.IndexOf(' ') + 1).Trim() : null); break;
             case "click": if (parts.Length < 2) Console.WriteLine("usage: click PATH"); else Click(parts[1]); break;
+            case "press": if (parts.Length < 2) Console.WriteLine("usage: press PATH SECONDS"); else Press(parts[1], parts.Length > 2 && float.TryParse(parts[2], out float secs) ? secs : 1f); break;
             case "input": if (parts.Length < 2) Console.WriteLine("usage: input PATH TEXT"); else Input(parts[1], parts.Length > 2 ? parts[2] : ""); break;
             case "frames": Run(parts.Length > 1 && int.TryParse(parts[1], out int n) ? n : 1); break;
             case "quit": case "exit":
@@ -187,6 +189,19 @@ public static class Program
         ped.pointerPress = null; ped.rawPointerPress = null;
         ExecuteEvents.ExecuteHierarchy(target, ped, ExecuteEvents.pointerExitHandler);
         if (pressed == null && !clicked) Console.WriteLine("nothing at " + path + " handles a pointer");
+    }
+
+    // A long press: pointer down, frames for the given seconds, pointer up, no click.
+    static void Press(string path, float seconds)
+    {
+        var target = Find(path);
+        if (target == null) return;
+        var ped = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left };
+        ped.pointerPressRaycast = ped.pointerCurrentRaycast = new RaycastResult { gameObject = target };
+        GameObject pressed = ExecuteEvents.ExecuteHierarchy(target, ped, ExecuteEvents.pointerDownHandler);
+        if (pressed == null) { Console.WriteLine("nothing at " + path + " handles a pointer"); return; }
+        Run(Math.Max(1, (int)Math.Ceiling(seconds / EngineLoop.FrameTime)));
+        ExecuteEvents.Execute(pressed, ped, ExecuteEvents.pointerUpHandler);
     }
 
     // ---------------- input ----------------

@@ -209,6 +209,7 @@ public class ServerStandIn
                 case "DelRole":
                 case "Restore":
                 {
+                    if (method == "DelRole" && !TakeCode("scrw", Get("phone"), Get("code"))) return Fail("验证码错误");
                     var role = Accounts.Values.SelectMany(a => a.roles).FirstOrDefault(r => r.cdkey == Get("cdkey") && r.pass == Get("pass"));
                     if (role == null) return Fail("角色不存在");
                     var answer = Ok("");

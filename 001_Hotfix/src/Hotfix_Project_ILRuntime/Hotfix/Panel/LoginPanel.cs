@@ -152,6 +152,7 @@ public class LoginPanel : UIPanel, IUIGeneral
             case LOGIN_TYPE_EVENT.CLOSE_LOGIN:
                 Close();
                 break;
+            case LOGIN_TYPE_EVENT.CLOSE_PASSWORD:
             case LOGIN_TYPE_EVENT.LOGIN_MAIN:
                 m_Com_Login.collector.gameObject.SetActive(true);
                 m_Com_Register.collector.gameObject.SetActive(false);

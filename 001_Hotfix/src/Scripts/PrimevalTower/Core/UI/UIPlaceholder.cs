@@ -266,7 +266,7 @@ public static class UIPlaceholder
                     // m_X.gameObject.GetComponent<T>()
                     called = list[i + 2].operand as MethodInfo;
                 }
-                if (list[i].code != OpCodes.Ldfld || field == null || called == null || called.Name != "GetComponent" || !called.IsGenericMethod)
+                if (list[i].code != OpCodes.Ldfld || field == null || called == null || (called.Name != "GetComponent" && called.Name != "GetComponentInChildren") || !called.IsGenericMethod)
                 {
                     continue;
                 }
@@ -281,7 +281,14 @@ public static class UIPlaceholder
                 GameObject go = owner != null ? (byName.TryGetValue(owner.Name, out obj) ? (obj as Component)?.gameObject : null)
                     : field.Name == "collector" ? root.gameObject
                     : byName.TryGetValue(field.Name, out obj) ? (obj as GameObject ?? (obj as Component)?.gameObject) : null;
-                if (go != null && go.GetComponent(want) == null)
+                if (go != null && called.Name == "GetComponentInChildren" && go.GetComponentInChildren(want, true) == null)
+                {
+                    // m_X.GetComponentInChildren<T>()：预制体里该节点下的子节点（如按钮的文字）
+                    var inner = new GameObject(want.Name, typeof(RectTransform));
+                    inner.transform.SetParent(go.transform, false);
+                    inner.AddComponent(want);
+                }
+                else if (go != null && called.Name == "GetComponent" && go.GetComponent(want) == null)
                 {
                     go.AddComponent(want);
                 }

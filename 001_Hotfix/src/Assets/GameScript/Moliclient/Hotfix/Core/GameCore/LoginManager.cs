@@ -231,6 +231,9 @@ public class LoginManager : Manager<LoginManager>
     public void SendLogout()
     {
         Manager<NetManager>.Instance.SendMessage(LSSPROTO.LSSPROTO_CHARLOGOUT_FUNC, new Proto_CS_CharLogout { KUid = PlayerDataHolder.MainPlayerUid ?? "" });
+        // 登出不重连：发出后客户端自己关闭连接（同未连接时设置界面的登出），游戏管理器清理后回到登录
+        NetworkManager.Client.Flush();
+        NetworkManager.Client.Close(CloseReason.ClientPassiveCloseSocket);
     }
 
     #endregion
