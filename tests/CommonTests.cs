@@ -232,8 +232,8 @@ public class CommonTests : IDisposable
         }
     }
 
-    // job: quick-equip — a better equipment recorded for a role makes the toolbar open the quick-equip panel,
-    // whose button puts it on and, with no record left, closes the panel
+    // job: quick-equip — a better equipment that the role's job can wear, got for the first time, makes the toolbar open
+    // the quick-equip panel, whose button puts it on and, with no record left, closes the panel
     [Fact]
     public void QuickEquipOpensFromTheToolbarAndUsesTheRecordedEquipment()
     {
@@ -241,15 +241,14 @@ public class CommonTests : IDisposable
         ItemRow(2101, "铁剑");
         string main = PlayerDataHolder.MainPlayerUid;
         PlayerDataHolder.MainPlayerUid = "equip-role";
-        PlayerDataHolder.GetItemDatasFromUid("equip-role")[12].data = new Proto_ItemData { Index = 12, Id = 2101, Name = "铁剑", Pile = 1, Type = 0, UseFlag = true, Equip = new Proto_EquipData() };
         var items = Manager<ItemManager>.Instance;
         bool quick = items.FastEquip;
         items.FastEquip = true;
         try
         {
             var bar = OpenPanel<ToolbarPanel>(p => p.Open());
-            items.FastEquipDict["equip-role"] = new Dictionary<int, string> { { 12, "equip-role" } };
-            items.OnEvent.Dispatch(ITEM_TYPE_EVENT.FAST_EQUIP, null);
+            // a new time on each run: the first getting of an equipment is remembered
+            BagRole("equip-role", new Proto_ItemData { Index = 12, Id = 2101, Name = "铁剑", Pile = 1, Type = 0, Time = Environment.TickCount, Equip = new Proto_EquipData { AttackPower = 20 } });
             var panel = UIManager.GetUIPanel<FastEquipPanel>();
             RunUntil(() => panel.eUIState == EUIState.Open);
 
@@ -347,6 +346,41 @@ public class CommonTests : IDisposable
         }
         finally
         {
+            PlayerDataHolder.MainPlayerUid = main;
+        }
+    }
+
+    // job: compare equipment — a bag equipment of a kind the role wears opens the compare panel, the worn one beside it;
+    // its use button puts it on
+    [Fact]
+    public void AnEquipmentOfAWornKindOpensTheCompareAndItsUseSendsIt()
+    {
+        InitManagers();
+        ItemRow(2001, "铜剑");
+        string main = PlayerDataHolder.MainPlayerUid;
+        PlayerDataHolder.MainPlayerUid = BagRole("compare-role",
+            new Proto_ItemData { Index = 2, Id = 2001, Name = "铜剑", Pile = 1, Type = 0, Equip = new Proto_EquipData { AttackPower = 10 } },
+            new Proto_ItemData { Index = 11, Id = 2001, Name = "铜剑", Pile = 1, Type = 0, Equip = new Proto_EquipData { AttackPower = 15 } });
+        try
+        {
+            var bag = OpenPanel<BackPackPanel>(p => p.Open());
+            bag.m_Tog_Tab_1.isOn = true;
+            bag.m_ChildBackPackPanel.m_Tog_All.isOn = true;
+            var cell = bag.m_ChildBackPackPanel.m_Com_Back.m_Com_Items[3];
+            cell.Button.onClick(cell.collector.gameObject);
+            var compare = UIManager.GetUIPanel<EquipComparePanel>();
+            RunUntil(() => compare.eUIState == EUIState.Open && compare.collector.gameObject.activeSelf);
+            Assert.Equal("15", compare.m_Com_BaseEquip.m_Com_ItemAttributes.m_Com_AttackPower.m_Txt_Attr.text);
+            Assert.Equal("10", compare.m_Com_CompareEquip.m_Com_ItemAttributes.m_Com_AttackPower.m_Txt_Attr.text);
+
+            compare.m_Com_BaseEquip.m_Btn_EquipUse.onClick.Invoke();
+            Assert.Equal(11, LastSent<Proto_CS_UseItem>(LSSPROTO.LSSPROTO_USE_ITEM_FUNC).Haveitemindex);
+            Assert.Equal(EUIState.Destroy, compare.eUIState);
+            bag.Close();
+        }
+        finally
+        {
+            Manager<ItemManager>.Instance.FastEquipDict.Remove("compare-role");   // the better sword is also recorded for quick-equip
             PlayerDataHolder.MainPlayerUid = main;
         }
     }
