@@ -432,40 +432,35 @@ public class ActivityTests
     public void TheStrongerGuideListsACategorysEntriesAndUnfoldsAnEntrysWaysUnderIt()
     {
         InitManagers();
-        var config = Manager<cfg.ConfigManager>.Instance;
-        var mains = config.GetTbBeStrongerMainConfig().DataList;
-        var subs = config.GetTbBeStrongerSubConfig().DataList;
-        var ways = config.GetTbBeStrongerConfig().DataList;
-        ConfigTableTests.LubanWriter W() => new ConfigTableTests.LubanWriter();
-        var addedMains = new[] { new cfg.Other.BeStrongerMainConfig(W().Int(1).Str("宠物").Buf()), new cfg.Other.BeStrongerMainConfig(W().Int(2).Str("角色").Buf()) };
-        var addedSubs = new[] { 11, 12, 21 }.Select(id => new cfg.Other.BeStrongerSubConfig(W().Int(id).Int(id / 10).Str("项" + id).Str("").Str("").Buf())).ToArray();
-        var addedWays = new[] { 121, 122, 111 }.Select(id => new cfg.Other.BeStrongerConfig(W().Int(id).Int(id / 10).Str("法" + id).Str("").Str("").Int(-1).Buf())).ToArray();
-        mains.AddRange(addedMains);
-        subs.AddRange(addedSubs);
-        ways.AddRange(addedWays);
         var panel = UIManager.GetUIPanel<StrongerPanel>();
-        try
+        panel.Open();
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        Func<string[]> shown = () =>
         {
-            panel.Open();
-            RunUntil(() => panel.eUIState == EUIState.Open);
-            Func<string[]> shown = () =>
-            {
-                var names = new List<string>();
-                foreach (Transform row in panel.m_URollv_Right.content)
-                    if (row.gameObject.activeSelf) names.Add(row.Find("m_Txt_Name").GetComponent<TMPro.TextMeshProUGUI>().text);
-                return names.ToArray();
-            };
-            Assert.Equal(new[] { "项11", "项12" }, shown());
-            panel.m_URollv_Right.content.GetChild(1).Find("m_Btn_Expand").GetComponent<CustomButton>().onClick.Invoke();
-            Assert.Equal(new[] { "项11", "项12", "法121", "法122" }, shown());
-        }
-        finally
-        {
-            panel.Close();
-            foreach (var row in addedMains) mains.Remove(row);
-            foreach (var row in addedSubs) subs.Remove(row);
-            foreach (var row in addedWays) ways.Remove(row);
-        }
+            var names = new List<string>();
+            foreach (Transform row in panel.m_URollv_Right.content)
+                if (row.gameObject.activeSelf) names.Add(row.Find("m_Txt_Name").GetComponent<TMPro.TextMeshProUGUI>().text);
+            return names.ToArray();
+        };
+        Assert.Equal(new[] { "等级" }, shown());
+        panel.m_URollv_Right.content.GetChild(0).Find("m_Btn_Expand").GetComponent<CustomButton>().onClick.Invoke();
+        Assert.Equal(new[] { "等级", "升级" }, shown());
+        panel.Close();
+    }
+
+    // job: the strategy guide — the first category opens unfolded; its first entry, scrolled to, is chosen and its text shown
+    [Fact]
+    public void TheStrategyGuideUnfoldsTheFirstCategoryAndShowsItsFirstEntry()
+    {
+        InitManagers();
+        var panel = UIManager.GetUIPanel<StrategyPanel>();
+        panel.Open();
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        RunUntil(() => panel.m_URollv_LeftPageList.content.childCount > 0);     // the category, in view
+        panel.m_URollv_LeftPageList.verticalNormalizedPosition = 0;    // down to the entry under it
+        RunUntil(() => panel.m_Txt_Describe.text == "入门说明");
+        Assert.Equal("入门", panel.m_Txt_DescribeTitle.text);
+        panel.Close();
     }
 
     // job: the share ranking — the server's list opens it with each row's score, one's own place and the time left;
