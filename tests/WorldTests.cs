@@ -313,9 +313,8 @@ public class WorldTests
             Char = new Proto_Obj_Char { Index = index, Type = (int)type, Grano = 100002, X = x, Y = y, Name = "c" + index, Npcindex = -1 } };
     }
 
-    // job: enter a map from the server's scene messages — the role is placed, other players and NPCs come and go; the walk is sent
-    [Fact]
-    public void TheServersSceneMessagesPlaceTheRoleAndTheOthersAndTheWalkIsSent()
+    /// <summary>The game entered as the server's scene messages bring it: role "world-hero" (index 5) on the 8x8 map 951 at (2,3).</summary>
+    private static void InScene(Action<Hotfix.CharacterEntity> body)
     {
         EntityPlaceholder.RegisterMissingPrefabs();  // the tests' copy of the hotfix
         UIManager.Init();
@@ -336,7 +335,23 @@ public class WorldTests
             Receive(LSSPROTO.LSSPROTO_SERVER_INFO_FUNC, new Proto_SC_ServerInfo { KUid = "world-hero", Objindex = 5, Servernumber = 3 });
             Receive(LSSPROTO.LSSPROTO_MAP_CHECK_FUNC, new Proto_SC_MapCheck { Floor = 951, Maxx = 8, Maxy = 8, X = 2, Y = 3 });
             Receive(LSSPROTO.LSSPROTO_SELECTPLAYERNO_FUNC, new Proto_SC_SelectPlayerNo { Uid = "world-hero" });
-            var hero = Manager<PlayerManager>.Instance.playerEntity;
+            body(Manager<PlayerManager>.Instance.playerEntity);
+        }
+        finally
+        {
+            File.Delete(floor);
+            UnityEngine.Object.DestroyImmediate(game.gameObject);
+            if (launcherBefore == null) UnityEngine.Object.DestroyImmediate(GameManager.Launcher.gameObject);
+            GameManager.Launcher = launcherBefore;
+        }
+    }
+
+    // job: enter a map from the server's scene messages — the role is placed, other players and NPCs come and go; the walk is sent
+    [Fact]
+    public void TheServersSceneMessagesPlaceTheRoleAndTheOthersAndTheWalkIsSent()
+    {
+        InScene(hero =>
+        {
             Assert.Equal(new Vector2Int(2, 3), hero.location);
             Assert.Equal(951, MonoSingleton<MapManager>.instance.currentFloor);
 
@@ -377,14 +392,30 @@ public class WorldTests
             Assert.Equal("True None", reached);
             Assert.Equal(new Vector2Int(5, 3), hero.location);
             Assert.Equal(new[] { "3,3,e", "4,3,e" }, walks.ConvertAll(w => $"{w.X},{w.Y},{w.Direction}"));
-        }
-        finally
+        });
+    }
+
+    // job: talk to an NPC — a click on an NPC beside the role asks the server about it; the server's window shows the words
+    [Fact]
+    public void ANpcClickedBesideTheRoleAsksTheServerAndItsWindowShowsTheWords()
+    {
+        InScene(hero =>
         {
-            File.Delete(floor);
-            UnityEngine.Object.DestroyImmediate(game.gameObject);
-            if (launcherBefore == null) UnityEngine.Object.DestroyImmediate(GameManager.Launcher.gameObject);
-            GameManager.Launcher = launcherBefore;
-        }
+            var objs = new Proto_SC_UpdateObj { KUid = "world-hero" };
+            objs.Objs.Add(Char(8, CharacterEntityType.TownPeople, 3, 4));
+            Receive(LSSPROTO.LSSPROTO_UPDATE_OBJ_FUNC, objs);
+            int sent = Sent(LSSPROTO.LSSPROTO_LOOK_NPC_FUNC, Proto_CS_LookNpc.Parser).Count;
+            ((NPCEntity)EntityContainer.entities[8]).OnDown();  // its MEvent3DTrigger's mouse down
+            RunUntil(() => Sent(LSSPROTO.LSSPROTO_LOOK_NPC_FUNC, Proto_CS_LookNpc.Parser).Count > sent);
+            var look = Sent(LSSPROTO.LSSPROTO_LOOK_NPC_FUNC, Proto_CS_LookNpc.Parser)[sent];
+            Assert.Equal(8, look.Objindex);
+
+            Receive(LSSPROTO.LSSPROTO_WINDOWS_FUNC, new Proto_SC_Wndows { Seqno = 1, Objindex = 8, Data = "你好", Name = "c8", KUid = "world-hero" });
+            var window = UIManager.GetUIPanel<UI_WindowsMessage>();
+            RunUntil(() => window.eUIState == EUIState.Open);
+            Assert.Equal("你好", window.m_Txt_Content.text);
+            window.Close();
+        });
     }
 
     private static void RunUntil(Func<bool> done)
