@@ -77,6 +77,12 @@ public class TradeTests : IDisposable
         return () => map.Remove(id);
     }
 
+    /// <summary>Presses the number keys of a keypad (the pad's children, by digit).</summary>
+    private static void Keys(GameObject pad, params int[] digits)
+    {
+        foreach (int d in digits) pad.transform.GetChild(d).GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+    }
+
     private static void RunUntil(Func<bool> done, int maxFrames = 10)
     {
         for (int i = 0; i < maxFrames && !done(); i++) EngineLoop.RunFrame();
@@ -179,6 +185,24 @@ public class TradeTests : IDisposable
 
         Receive(LSSPROTO.LSSPROTO_TRADE_FUNC, new Proto_SC_Trade { Type = "开始交易", KUid = Uid, Id = "Rival", Cdkey = "30001" });
         var panel = Opened<PlayerTradePanel>();
+
+        // offer: magic coins typed on the number keys, then put on the shelf
+        PlayerDataHolder.GetPlayerFromUid(Uid).unBindGold = 80;
+        Keys(panel.m_Obj_GoldKey, 3, 0);
+        panel.m_Btn_SureGold.onClick.Invoke();
+        panel.m_Btn_PutOnSure.onClick.Invoke();
+        var offer = Last<Proto_CS_Trade>(LSSPROTO.LSSPROTO_TRADE_FUNC);
+        Assert.Equal(("增加商品", 3, 30), (offer.Type, offer.List.Type, offer.List.Index[0]));
+
+        // lock: the confirm button comes once both sides have locked (the role's cdkey tells its own lock)
+        panel.m_Btn_Lock.onClick.Invoke();
+        Assert.Equal("锁定交易", Last<Proto_CS_Trade>(LSSPROTO.LSSPROTO_TRADE_FUNC).Type);
+        Receive(LSSPROTO.LSSPROTO_UPDATE_PLAYER_FUNC, new Proto_SC_UpdatePlayer { KUid = Uid, Players = { new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_CDKEY, Cdkey = Uid } } });
+        Receive(LSSPROTO.LSSPROTO_TRADE_FUNC, new Proto_SC_Trade { Type = "锁定交易", KUid = Uid, Id = Uid });
+        Assert.False(panel.m_Btn_Lock.gameObject.activeSelf || panel.m_Btn_TradeSure.gameObject.activeSelf);
+        Receive(LSSPROTO.LSSPROTO_TRADE_FUNC, new Proto_SC_Trade { Type = "锁定交易", KUid = Uid, Id = "30001" });
+        panel.m_Btn_TradeSure.onClick.Invoke();
+        Assert.Equal("确认交易", Last<Proto_CS_Trade>(LSSPROTO.LSSPROTO_TRADE_FUNC).Type);
         Receive(LSSPROTO.LSSPROTO_TRADE_FUNC, new Proto_SC_Trade { Type = "关闭交易", KUid = Uid });
         Assert.Equal(EUIState.Destroy, panel.eUIState);
     }
@@ -365,5 +389,50 @@ public class TradeTests : IDisposable
         Assert.DoesNotContain(Sent(), f => f.id == LSSPROTO.LSSPROTO_HPFP_FUNC);
         panel.Close();
         MissionDataHolder.endEventsDic.Remove(Uid);
+    }
+
+    // job: deposit to and withdraw from the bank — the server opens it; the keys type an amount, cut to what is held there
+    [Fact]
+    public void TheBankTakesInAndGivesOutMagicCoinsUpToWhatIsHeld()
+    {
+        var me = PlayerDataHolder.GetPlayerFromUid(Uid);
+        int gold = me.unBindGold;
+        me.unBindGold = 80;
+        Receive(LSSPROTO.LSSPROTO_BANK_FUNC, new Proto_SC_Bank { OpenWindow = "Bank", KUid = Uid });
+        var panel = Opened<BankPanel>();
+        Receive(LSSPROTO.LSSPROTO_BANK_FUNC, new Proto_SC_Bank { Type = "更新魔币", PickTotalNum = 500, KUid = Uid });
+
+        Keys(panel.m_Obj_rightNumKey, 5, 0);
+        panel.m_Btn_SureRight.onClick.Invoke();
+        var save = Last<Proto_CS_Bank>(LSSPROTO.LSSPROTO_BANK_FUNC);
+        Assert.Equal(("存魔币", 50), (save.Type, save.Num));
+        Keys(panel.m_Obj_leftNumKey, 9, 0, 0);
+        panel.m_Btn_SureLeft.onClick.Invoke();
+        var take = Last<Proto_CS_Bank>(LSSPROTO.LSSPROTO_BANK_FUNC);
+        Assert.Equal(("取魔币", 500), (take.Type, take.Num));
+        panel.Close();
+        me.unBindGold = gold;
+    }
+
+    // job: open and grab red packets — a new family red packet opens from the record; opening it asks the server,
+    // whose answer shows the share got and what each member got
+    [Fact]
+    public void ARedPacketOpensAndShowsWhatEachMemberGot()
+    {
+        Manager<FamilyManager>.Instance.Init();
+        Receive(LSSPROTO.LSSPROTO_FAMILY_REDPACK, new Proto_SC_FamilyRedPacket { Type = "新增红包", KUid = Uid, RedPacketInfos = { new Proto_RedPacket_Info { Fname = "族长", Id = 5 } } });
+        UIManager.GetUIPanel<RedPacketPanel>().Open(Manager<FamilyManager>.Instance.m_RedPacketRecord[5]);
+        var panel = Opened<RedPacketPanel>();
+        Assert.Equal("族长发了手气红包，快来抢啊！", panel.m_Txt_Notice.text);
+        RunUntil(() => Time.time >= 0.1f);
+        panel.m_Btn_Open.onClick.Invoke();
+        var ask = Last<Proto_CS_FamilyRedPacket>(LSSPROTO.LSSPROTO_FAMILY_REDPACK);
+        Assert.Equal(("开启红包", 5), (ask.Type, ask.Id));
+
+        var got = new Proto_RedPacket_Info { Id = 5, My = 8, Name = { "我", "他" }, Num = { 8, 12 } };
+        Receive(LSSPROTO.LSSPROTO_FAMILY_REDPACK, new Proto_SC_FamilyRedPacket { Type = "开启红包", KUid = Uid, RedPacketInfos = { got } });
+        Assert.True(panel.m_Obj_Get.activeSelf && !panel.m_Obj_NotGet.activeSelf);
+        Assert.Contains(panel.m_URollv_Member.content.GetComponentsInChildren<TMPro.TMP_Text>(), t => t.text == "领取12钻石");
+        panel.Close();
     }
 }

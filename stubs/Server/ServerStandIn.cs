@@ -508,7 +508,8 @@ public class ServerStandIn
         }
         var msg = (IMessage)Activator.CreateInstance(type);
         if (!string.IsNullOrWhiteSpace(json))
-            JsonConvert.PopulateObject(json, msg);
+            // the first commit's message classes mark their properties [CompilerGenerated], which Json.NET skips by default
+            JsonConvert.PopulateObject(json, msg, new JsonSerializerSettings { ContractResolver = new Newtonsoft.Json.Serialization.DefaultContractResolver { SerializeCompilerGeneratedMembers = true } });
         List<Session> sessions;
         lock (m_Lock) sessions = m_Sessions.ToList();
         if (sessions.Count == 0) return "no client connected";

@@ -226,6 +226,26 @@ public static class UIPlaceholder
             {
                 var field = list[i].operand as FieldInfo;
                 var called = list[i + 1].operand as MethodInfo;
+                Object keyed;
+                if (list[i].code == OpCodes.Ldfld && field != null && called != null && (called.Name == "get_transform" || called.Name == "get_content")
+                    && byName.TryGetValue(field.Name, out keyed) && called.DeclaringType.IsInstanceOfType(keyed))
+                {
+                    // m_X.transform.GetChild(i)（数字键盘的键、翻页列表的页）：预制体上本有的子节点；代码没数过子节点数的，给十个以序号命名的空节点
+                    int at = nextCall(list, i + 2), after = at >= 0 ? nextCall(list, at + 1) : -1;
+                    if (at >= 0 && (list[at].operand as MethodInfo)?.Name == "GetChild" && !counted(list, field))
+                    {
+                        var get = after >= 0 ? list[after].operand as MethodInfo : null;
+                        Type asked = get != null && get.Name == "GetComponent" && get.IsGenericMethod ? get.GetGenericArguments()[0] : null;
+                        var node = (Transform)called.Invoke(keyed, null);
+                        for (int k = 0; k < 10; k++)
+                        {
+                            var key = k < node.childCount ? node.GetChild(k).gameObject : new GameObject(k.ToString(), typeof(RectTransform));
+                            key.transform.SetParent(node, false);
+                            if (asked != null && typeof(Component).IsAssignableFrom(asked) && !asked.IsAbstract && key.GetComponent(asked) == null) key.AddComponent(asked);
+                        }
+                        continue;
+                    }
+                }
                 if (list[i].code == OpCodes.Ldfld && field != null && called != null && called.Name == "get_transform" && i + 3 < list.Count
                     && list[i + 2].code == OpCodes.Ldstr && (list[i + 3].operand as MethodInfo)?.Name == "Find")
                 {
@@ -287,6 +307,27 @@ public static class UIPlaceholder
                 }
             }
         }
+    }
+
+    /// <summary>
+    /// 从第start条起（8条以内）的第一个方法调用的序号
+    /// </summary>
+    private static int nextCall(List<Instruction> list, int start)
+    {
+        int at = start < list.Count ? list.FindIndex(start, x => x.code == OpCodes.Call || x.code == OpCodes.Callvirt) : -1;
+        return at >= 0 && at < start + 8 ? at : -1;
+    }
+
+    /// <summary>
+    /// 方法里数过该节点的子节点数（m_X.transform.childCount）
+    /// </summary>
+    private static bool counted(List<Instruction> list, FieldInfo field)
+    {
+        for (int k = 0; k + 2 < list.Count; k++)
+        {
+            if (list[k].operand == (object)field && (list[k + 2].operand as MethodInfo)?.Name == "get_childCount") return true;
+        }
+        return false;
     }
 
     private static Object makeEntry(Entry e, Transform root, int depth)
@@ -424,6 +465,20 @@ public static class UIPlaceholder
                 {
                     e.name = field.Name;
                 }
+                else if (localIndex(next, true) >= 0)
+                {
+                    // ExportUI x = Ref_Objs[i] as ExportUI; m_Com_X = new Com_X(); m_Com_X.InitGeneralObjects(x)：经局部变量交给子布局
+                    for (int k = j + 1; k + 1 < list.Count && k < j + 12; k++)
+                    {
+                        var init = list[k + 1].operand as MethodBase;
+                        if (localIndex(list[k], false) == localIndex(next, true) && init != null && init.Name == "InitGeneralObjects" && !init.DeclaringType.IsInterface)
+                        {
+                            e.comType = init.DeclaringType;
+                            e.name = (list[k - 1].operand as FieldInfo)?.Name;
+                            break;
+                        }
+                    }
+                }
             }
             if (string.IsNullOrEmpty(e.name))
             {
@@ -452,6 +507,20 @@ public static class UIPlaceholder
             }
         }
         return null;
+    }
+
+    /// <summary>
+    /// stloc（store为true）或ldloc指令的局部变量序号，不是则为-1
+    /// </summary>
+    private static int localIndex(Instruction ins, bool store)
+    {
+        var c = ins.code;
+        if (c == (store ? OpCodes.Stloc_0 : OpCodes.Ldloc_0)) return 0;
+        if (c == (store ? OpCodes.Stloc_1 : OpCodes.Ldloc_1)) return 1;
+        if (c == (store ? OpCodes.Stloc_2 : OpCodes.Ldloc_2)) return 2;
+        if (c == (store ? OpCodes.Stloc_3 : OpCodes.Ldloc_3)) return 3;
+        if (c == (store ? OpCodes.Stloc_S : OpCodes.Ldloc_S) || c == (store ? OpCodes.Stloc : OpCodes.Ldloc)) return (int)ins.operand;
+        return -1;
     }
 
     private static bool tryGetInt(Instruction ins, out int value)
@@ -519,7 +588,10 @@ public static class UIPlaceholder
                 case OperandType.InlineNone:
                     break;
                 case OperandType.ShortInlineBrTarget:
+                    pos += 1;
+                    break;
                 case OperandType.ShortInlineVar:
+                    ins.operand = (int)il[pos];
                     pos += 1;
                     break;
                 case OperandType.ShortInlineI:
@@ -527,6 +599,7 @@ public static class UIPlaceholder
                     pos += 1;
                     break;
                 case OperandType.InlineVar:
+                    ins.operand = (int)BitConverter.ToUInt16(il, pos);
                     pos += 2;
                     break;
                 case OperandType.InlineI:
