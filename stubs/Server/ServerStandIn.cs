@@ -209,6 +209,7 @@ public class ServerStandIn
                 case "DelRole":
                 case "Restore":
                 {
+                    if (method == "DelRole" && !TakeCode("scrw", Get("phone"), Get("code"))) return Fail("验证码错误");
                     var role = Accounts.Values.SelectMany(a => a.roles).FirstOrDefault(r => r.cdkey == Get("cdkey") && r.pass == Get("pass"));
                     if (role == null) return Fail("角色不存在");
                     var answer = Ok("");
@@ -481,6 +482,12 @@ public class ServerStandIn
         }
     }
 
+    // the first commit's message classes mark their properties [CompilerGenerated], which Json.NET passes over by default
+    static readonly JsonSerializerSettings TypedJson = new JsonSerializerSettings
+    {
+        ContractResolver = new Newtonsoft.Json.Serialization.DefaultContractResolver { SerializeCompilerGeneratedMembers = true }
+    };
+
     /// <summary>
     /// A typed command: "TypeName {json}" or "LSSPROTO_NAME TypeName {json}" (or a number for the id).
     /// The message is sent to every connected client.
@@ -508,8 +515,7 @@ public class ServerStandIn
         }
         var msg = (IMessage)Activator.CreateInstance(type);
         if (!string.IsNullOrWhiteSpace(json))
-            // the first commit's message classes mark their properties [CompilerGenerated], which Json.NET skips by default
-            JsonConvert.PopulateObject(json, msg, new JsonSerializerSettings { ContractResolver = new Newtonsoft.Json.Serialization.DefaultContractResolver { SerializeCompilerGeneratedMembers = true } });
+            JsonConvert.PopulateObject(json, msg, TypedJson);
         List<Session> sessions;
         lock (m_Lock) sessions = m_Sessions.ToList();
         if (sessions.Count == 0) return "no client connected";

@@ -222,6 +222,15 @@ public static class UIPlaceholder
         foreach (var m in methods)
         {
             var list = read(m);
+            // 存进数组的绑定节点（arr[i] = m_X）：arr[i].GetComponent<T>()取的组件，它们都挂上
+            var stored = new List<string>();
+            for (int i = 0; i + 1 < list.Count; i++)
+            {
+                if (list[i].code == OpCodes.Ldfld && list[i + 1].code == OpCodes.Stelem_Ref)
+                {
+                    stored.Add(((FieldInfo)list[i].operand).Name);
+                }
+            }
             for (int i = 0; i + 1 < list.Count; i++)
             {
                 var field = list[i].operand as FieldInfo;
@@ -245,6 +254,20 @@ public static class UIPlaceholder
                         }
                         continue;
                     }
+                }
+                if (list[i].code == OpCodes.Ldelem_Ref && called != null && called.Name == "GetComponent" && called.IsGenericMethod)
+                {
+                    Type inArray = called.GetGenericArguments()[0];
+                    foreach (var name in stored)
+                    {
+                        Object o;
+                        var g = byName.TryGetValue(name, out o) ? (o as GameObject ?? (o as Component)?.gameObject) : null;
+                        if (g != null && typeof(Component).IsAssignableFrom(inArray) && !inArray.IsAbstract && g.GetComponent(inArray) == null)
+                        {
+                            g.AddComponent(inArray);
+                        }
+                    }
+                    continue;
                 }
                 if (list[i].code == OpCodes.Ldfld && field != null && called != null && called.Name == "get_transform" && i + 3 < list.Count
                     && list[i + 2].code == OpCodes.Ldstr && (list[i + 3].operand as MethodInfo)?.Name == "Find")
@@ -286,7 +309,7 @@ public static class UIPlaceholder
                     // m_X.gameObject.GetComponent<T>()
                     called = list[i + 2].operand as MethodInfo;
                 }
-                if (list[i].code != OpCodes.Ldfld || field == null || called == null || called.Name != "GetComponent" || !called.IsGenericMethod)
+                if (list[i].code != OpCodes.Ldfld || field == null || called == null || (called.Name != "GetComponent" && called.Name != "GetComponentInChildren") || !called.IsGenericMethod)
                 {
                     continue;
                 }
@@ -301,7 +324,14 @@ public static class UIPlaceholder
                 GameObject go = owner != null ? (byName.TryGetValue(owner.Name, out obj) ? (obj as Component)?.gameObject : null)
                     : field.Name == "collector" ? root.gameObject
                     : byName.TryGetValue(field.Name, out obj) ? (obj as GameObject ?? (obj as Component)?.gameObject) : null;
-                if (go != null && go.GetComponent(want) == null)
+                if (go != null && called.Name == "GetComponentInChildren" && go.GetComponentInChildren(want, true) == null)
+                {
+                    // m_X.GetComponentInChildren<T>()：预制体里该节点下的子节点（如按钮的文字）
+                    var inner = new GameObject(want.Name, typeof(RectTransform));
+                    inner.transform.SetParent(go.transform, false);
+                    inner.AddComponent(want);
+                }
+                else if (go != null && called.Name == "GetComponent" && go.GetComponent(want) == null)
                 {
                     go.AddComponent(want);
                 }
