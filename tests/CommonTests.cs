@@ -98,11 +98,12 @@ public class CommonTests : IDisposable
         return uid;
     }
 
-    /// <summary>An item's config row: its name and id, every other value left at its default.</summary>
-    private static void ItemRow(int id, string name)
+    /// <summary>An item's config row: its name, id and the source it comes from (0: none), every other value left at its default.</summary>
+    private static void ItemRow(int id, string name, int source = 0)
     {
         var w = new ConfigTableTests.LubanWriter().Str(name).Str("").Str("").Int(id);
-        for (int i = 0; i < 512; i++) w.Int(0);
+        for (int i = 0; i < 88; i++) w.Int(0);
+        w.Int(source == 0 ? 0 : 1).Int(source);
         Manager<cfg.ConfigManager>.Instance.GetTbItemConfig().DataMap[id] = new cfg.Item.ItemConfig(w.Buf());
     }
 
@@ -385,6 +386,40 @@ public class CommonTests : IDisposable
         }
     }
 
+    // job: an item's info shows where it comes from; a make source opens the make screen, which asks for its first recipe
+    [Fact]
+    public void AnItemsSourceOpensTheMakeScreen()
+    {
+        InitManagers();
+        ItemRow(2003, "银剑", 1);   // source 1 of the item source table: the make screen's equipment page
+        string main = PlayerDataHolder.MainPlayerUid;
+        PlayerDataHolder.MainPlayerUid = BagRole("source-role", new Proto_ItemData { Index = 8, Id = 2003, Name = "银剑", Pile = 1, Type = 30 });
+        try
+        {
+            var bag = OpenPanel<BackPackPanel>(p => p.Open());
+            bag.m_Tog_Tab_1.isOn = true;
+            bag.m_ChildBackPackPanel.m_Tog_All.isOn = true;
+            var cell = bag.m_ChildBackPackPanel.m_Com_Back.m_Com_Items[0];
+            cell.Button.onClick(cell.collector.gameObject);
+            var info = UIManager.GetUIPanel<ItemInfoPanel>();
+            RunUntil(() => info.eUIState == EUIState.Open);
+            Assert.Equal("制造", info.m_Com_ItemSource1.m_Txt_Title.text);
+            Assert.False(info.m_Com_ItemSource2.collector.gameObject.activeSelf);
+
+            info.m_Com_ItemSource1.collector.GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+            var ask = LastSent<Proto_CS_Recipe>(LSSPROTO.LSSPROTO_RECIPE_FUNC);
+            Assert.Equal("获取数据", ask.Type);
+            Assert.Equal(Manager<MakeManager>.Instance.EquipConfig[1][0].Id, ask.Id);
+            Assert.Equal("source-role", ask.KUid);
+            info.Close();
+            bag.Close();
+        }
+        finally
+        {
+            PlayerDataHolder.MainPlayerUid = main;
+        }
+    }
+
     // a split of a single item is refused with a tip, and no count is asked for
     [Fact]
     public void SplittingASingleItemIsRefused()
@@ -597,23 +632,40 @@ public class CommonTests : IDisposable
         return panel;
     }
 
-    // job: change a name — the typed name goes to the caller; a pet's rename closes the dialog
+    // job: change a name — the role screen's rename button opens the dialog; the typed name is sent to the server
     [Fact]
-    public void ChangeNameHandsTheTypedNameToTheCaller()
+    public void TheRoleScreensRenameSendsTheTypedName()
     {
-        string named = null;
-        var panel = OpenChangeName(ChangeNameData.ChangeNameType.Pet, n => named = n);
-        Assert.Equal("改名", panel.m_Txt_SubTitle.text);
-        Assert.Equal("旧名", panel.m_ITxt_Name.placeholder.GetComponent<TMPro.TextMeshProUGUI>().text);
+        InitManagers();
+        string main = PlayerDataHolder.MainPlayerUid;
+        PlayerDataHolder.MainPlayerUid = "rename-role";
+        var role = UIManager.GetUIPanel<RoleInfoPanel>();
+        try
+        {
+            role.Open(false);
+            var child = UIManager.GetChildPanel<RoleChildPanel>();
+            RunUntil(() => child.eUIState == EUIState.Open);
+            child.m_Btn_ChangeName.onClick.Invoke();
+            var panel = UIManager.GetUIPanel<ChangeNamePanel>();
+            RunUntil(() => panel.eUIState == EUIState.Open);
+            Assert.Equal("修改名字", panel.m_Txt_SubTitle.text);
 
-        panel.m_ITxt_Name.text = "小白";
-        panel.m_Btn_Submit.onClick.Invoke();
-
-        Assert.Equal("小白", named);
-        Assert.Equal(EUIState.Destroy, panel.eUIState);
+            panel.m_ITxt_Name.text = "小白";
+            panel.m_Btn_Submit.onClick.Invoke();
+            var sent = LastSent<Proto_CS_PlayerPoint>(LSSPROTO.LSSPROTO_PLAYER_POING_FUNC);
+            Assert.Equal("修改名字", sent.Type);
+            Assert.Equal("小白", sent.Name);
+            Assert.Equal("rename-role", sent.KUid);
+            panel.Close();
+        }
+        finally
+        {
+            role.Close();
+            PlayerDataHolder.MainPlayerUid = main;
+        }
     }
 
-    // a name is cut to 6 characters (3 for a battle-pass name); a role's rename stays open for the server's answer
+    // a name is cut to 6 characters (3 for a battle-pass name); a role's rename stays open for the server's answer, others close
     [Fact]
     public void ChangeNameCutsTooLongNamesAndKeepsARolesRenameOpen()
     {
@@ -629,6 +681,7 @@ public class CommonTests : IDisposable
         panel.m_ITxt_Name.text = "ABCDE";
         panel.m_Btn_Submit.onClick.Invoke();
         Assert.Equal("ABC", named);
+        Assert.Equal(EUIState.Destroy, panel.eUIState);   // other renames close the dialog
     }
 
     // job: exit the game — Back closes the dialog; Exit asks the application to quit (refused here by a wantsToQuit handler)
