@@ -564,6 +564,29 @@ public class ActivityTests
         panel.Close();
     }
 
+    // job: the customer-service links — with the addresses known the links slide in; a link opens its address and closes the screen
+    [Fact]
+    public void TheServiceLinksShowTheKnownAddressesAndALinkClosesTheScreen()
+    {
+        InitManagers();
+        var login = Manager<LoginManager>.Instance;
+        var saved = login.QQUrlDic;
+        login.QQUrlDic = new Dictionary<string, string> { { "qq_group", "http://127.0.0.1/g" }, { "qq_support", "" }, { "qq_guide", "" } };
+        var panel = UIManager.GetUIPanel<QQUrlPanel>();
+        try
+        {
+            panel.Open();
+            RunUntil(() => panel.eUIState == EUIState.Open);
+            Assert.True(panel.m_Tran_QQUrl.gameObject.activeSelf);
+            panel.m_Btn_Group.onClick.Invoke();
+            Assert.Equal(EUIState.Destroy, panel.eUIState);
+        }
+        finally
+        {
+            login.QQUrlDic = saved;
+        }
+    }
+
     // job: redeem a code — an empty code is refused, a gift code and a CD key go by their own types
     [Fact]
     public void ACodeIsRedeemedByItsKindAndAnEmptyCodeIsRefused()

@@ -444,13 +444,25 @@ public static class UIPlaceholder
         var list = read(method);
         int lastInt = -1;
         string lastField = null;
+        var counters = new Dictionary<int, int>();
         for (int i = 0; i < list.Count; i++)
         {
             var ins = list[i];
             int value;
+            int counter = localIndex(ins, false);
+            if (counter >= 0 && i + 4 < list.Count && list[i + 1].code == OpCodes.Dup && list[i + 2].code == OpCodes.Ldc_I4_1
+                && list[i + 3].code == OpCodes.Add && localIndex(list[i + 4], true) == counter)
+            {
+                // ReferenceMap[index++]：局部计数器的当前值，随后加一
+                counters.TryGetValue(counter, out lastInt);
+                counters[counter] = lastInt + 1;
+                i += 4;
+                continue;
+            }
             if (tryGetInt(ins, out value))
             {
                 lastInt = value;
+                if (i + 1 < list.Count && localIndex(list[i + 1], true) >= 0) counters[localIndex(list[i + 1], true)] = value;
                 continue;
             }
             if (ins.code == OpCodes.Ldfld || ins.code == OpCodes.Ldflda)
