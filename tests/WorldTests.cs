@@ -530,4 +530,53 @@ public class WorldTests
             role.Close();
         }
     }
+
+    // job: see another player's info — a nearby player's head asks the server about the player; the answer opens the info screen
+    [Fact]
+    public void TheQueryForAPlayerOpensItsInfoWithTheServersAnswer()
+    {
+        UIManager.Init();
+        Manager<NetManager>.Instance.Init();
+        Manager<RoleManager>.Instance.Init();
+        Manager<FamilyManager>.Instance.Init();
+        PlayerDataHolder.MainPlayerUid = PlayerDataHolder.SelectPlayerUid = "world-me";
+        int sent = Sent(LSSPROTO.LSSPROTO_QUERCHARACTER_FUNC, Proto_PlayerInfo.Parser).Count;
+        // MulitPanel's nearby head (showPlayerInfo)
+        PlayerDataHolder.initQueryCharacterInfo("20002", null, info => UIManager.GetUIPanel<PlayerInfoPanel>().Open(new PlayerInfoData { info = info, ismid = true }, ""));
+        Assert.Equal("20002", Sent(LSSPROTO.LSSPROTO_QUERCHARACTER_FUNC, Proto_PlayerInfo.Parser)[sent].Uid);
+
+        var bob = new Proto_PlayerInfo { Uid = "20002", Name = "Bob", Job = "剑士", Online = 1, Family = new Proto_FamilyInfo { Name = "晨风" } };
+        Receive(LSSPROTO.LSSPROTO_QUERCHARACTER_FUNC, bob);
+        var panel = UIManager.GetUIPanel<PlayerInfoPanel>();
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        Assert.Equal("Bob 剑士 晨风", panel.m_Txt_Name.text + " " + panel.m_Txt_Profession.text + " " + panel.m_Txt_Guild.text);
+        Assert.Equal("添加好友", panel.m_Btn_AddFriend.Title.text);
+        panel.Close();
+    }
+
+    // job: see buffs — the server's buff data, the buff screen (the HP pool tips' button) lists each buff; the clock-in switch asks to stop
+    [Fact]
+    public void TheBuffScreenListsTheServersBuffsAndItsSwitchAsksTheServer()
+    {
+        InScene(hero =>
+        {
+            var multiBefore = Manager<TeamManager>.Instance.MultiInfo;
+            var multi = new Proto_SC_Multi();  // the roles this account controls
+            multi.Players.Add(new Proto_PlayerInfo { Uid = "world-hero", Online = 1 });
+            Receive(LSSPROTO.LSSPROTO_MULTI_FUNC, multi);
+            var buff = new Proto_SC_PlayerBuff { KUid = "world-hero", Type = "玩家BUFF数据", Fervertype = 1 };
+            buff.Info.Add(new Proto_BuffInfo { Id = 1, Str = "打卡", Str2 = "经验加成" });
+            Receive(LSSPROTO.LSSPROTO_PLAYERBUFF_FUNC, buff);
+            var panel = UIManager.GetUIPanel<PlayerBuffPanel>();
+            panel.Open(5);
+            RunUntil(() => panel.eUIState == EUIState.Open);
+            var row = panel.m_URollv_BuffListScrollView.content.GetChild(0);
+            Assert.Equal("打卡", row.Find("m_Txt_Buff").GetComponent<TMPro.TextMeshProUGUI>().text);
+            int sent = Sent(LSSPROTO.LSSPROTO_MENU_FUNC, Proto_CS_Menu.Parser).Count;
+            row.GetComponentInChildren<PointerClickListener>().onClickUp(null);  // clocked in: the switch stops it
+            Assert.Equal("停止打卡", Sent(LSSPROTO.LSSPROTO_MENU_FUNC, Proto_CS_Menu.Parser)[sent].Data);
+            panel.Close();
+            Manager<TeamManager>.Instance.MultiInfo = multiBefore;
+        });
+    }
 }
