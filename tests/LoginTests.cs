@@ -406,6 +406,50 @@ public class LoginFlowTests : IClassFixture<LoginFixture>
     }
 
     [Fact]
+    public void Step5d_TheMapsLineButtonListsTheGamesLinesAndSwitchesToTheOneChosen()
+    {
+        Click("MapSidebarPanel/m_Btn_Server");
+        RunUntil(() => Find("LineSelectPanel/m_URollv_Line/Viewport/Content/Com_LineSelect") != null);
+        Click("LineSelectPanel/m_Btn_Submit");
+        RunUntil(() => Shown("您尚未选择线路！"));
+        var list = Find("LineSelectPanel/m_URollv_Line").GetComponent<UnityEngine.UI.ScrollRect>();
+        list.verticalNormalizedPosition = 0; // down to the second line
+        CustomToggle Line(string name) => list.content.GetComponentsInChildren<CustomToggle>()
+            .FirstOrDefault(t => t.transform.Find("m_Txt_LineNum").GetComponent<TMP_Text>().text == name);
+        RunUntil(() => Line("二线") != null);
+        Line("二线").onValueChanged.Invoke(true);
+        Click("LineSelectPanel/m_Btn_Submit");
+        RunUntil(() => Text("MapSidebarPanel/m_Txt_Server") == "二线");
+        Assert.Contains("Proto_CS_OnLineInfo { \"kUid\": \"" + PlayerDataHolder.MainPlayerUid + "\", \"lineId\": 2 }", fixture.ServerLog.ToString());
+    }
+
+    [Fact]
+    public void Step5e_TheChatsDownloadButtonOpensTheResourcePanelWhichClaimsTheDownloadRewardOnce()
+    {
+        Find("m_Com_DownloadBtn").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        RunUntil(() => Text("DownloadResPanel/m_Txt_Status") == "100%");
+        Assert.Equal("领取奖励", Find("DownloadResPanel/m_Btn_Start").GetComponent<CustomButton>().Title.text);
+        Click("DownloadResPanel/m_Btn_Start");
+        RunUntil(() => fixture.ServerLog.ToString().Contains("LSSPROTO_PLAYER_POING_FUNC (unread) {9: \"资源下载\""));
+        fixture.Server.SendTyped("LSSPROTO_UPDATE_PLAYER_FUNC Proto_SC_UpdatePlayer {\"kUid\": \"" + PlayerDataHolder.MainPlayerUid
+            + "\", \"players\": [{\"type\": \"PROTO_PLAYER_TYPE_DOWNLOAD\", \"download\": 1}]}");
+        RunUntil(() => Find("DownloadResPanel/m_Btn_CanNotClick") != null && Find("DownloadResPanel/m_Btn_Start") == null);
+        Click("DownloadResPanel/m_Btn_CloseEx");
+    }
+
+    [Fact]
+    public void Step5f_TheMultiClientManagerReportsThisMachinesClientsToTheServerEveryThreeMinutes()
+    {
+        for (int i = 0; i < 3; i++)
+        {
+            EngineLoop.RunFrame(60f);
+            ElravexEntry.Update();
+            ElravexEntry.LateUpdate();
+        }
+        RunUntil(() => fixture.ServerLog.ToString().Contains("LSSPROTO_CLIENTLIMIT_FUNC"));
+    }
+
+    [Fact]
     public void Step6_LoggingOutFromTheSettingsCleansTheGameAwayAndBringsBackTheLoginScreen()
     {
         Assert.NotNull(UnityEngine.Object.FindObjectOfType<GameManagerHotfix>());

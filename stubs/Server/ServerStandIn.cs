@@ -261,6 +261,7 @@ public class ServerStandIn
         public Socket Socket;
         public Account Account;
         public Role Role;
+        public int Line = 1;
         public readonly object SendLock = new object();
     }
 
@@ -306,6 +307,7 @@ public class ServerStandIn
         { LSSPROTO.LSSPROTO_CHARLOGOUT_FUNC, typeof(Proto_CS_CharLogout) },
         { LSSPROTO.LSSPROTO_ECHO_FUNC, typeof(Proto_CS_Echo) },
         { LSSPROTO.LSSPROTO_LOCK_FUNC, typeof(Proto_CS_Lock) },
+        { LSSPROTO.LSSPROTO_ONLINE_INFO_FUNC, typeof(Proto_CS_OnLineInfo) },
     };
 
     /// <summary>The answer types this server sends, by message id (typed commands may name them).</summary>
@@ -316,7 +318,19 @@ public class ServerStandIn
         { typeof(Proto_SC_CharLogin), LSSPROTO.LSSPROTO_CHARLOGIN_FUNC },
         { typeof(Proto_SC_Echo), LSSPROTO.LSSPROTO_ECHO_FUNC },
         { typeof(Proto_SC_Lock), LSSPROTO.LSSPROTO_LOCK_FUNC },
+        { typeof(Proto_SC_OnLineInfo), LSSPROTO.LSSPROTO_ONLINE_INFO_FUNC },
     };
+
+    /// <summary>The lines of the game behind the gate port: a role enters on line 1 and may switch.</summary>
+    public const int GameLines = 2;
+
+    private void SendLines(Session session)
+    {
+        var info = new Proto_SC_OnLineInfo { LineId = session.Line };
+        for (int line = 1; line <= GameLines; line++)
+            info.LineInfos.Add(new LineInfo { LineId = line, PlayerCnt = m_Sessions.Count(s => s.Role != null && s.Line == line) });
+        Send(session, info);
+    }
 
     private void HandleGame(Session session, short rawId, byte[] body)
     {
@@ -377,6 +391,7 @@ public class ServerStandIn
                         return;
                     }
                     Send(session, new Proto_SC_CharLogin { Result = 0, KUid = session.Role.kUid, Name = session.Role.name });
+                    SendLines(session);
                     break;
                 }
                 case Proto_CS_CharLogout _:
@@ -384,6 +399,10 @@ public class ServerStandIn
                     break;
                 case Proto_CS_Echo _:
                     Send(session, new Proto_SC_Echo { Time = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() });
+                    break;
+                case Proto_CS_OnLineInfo switchLine:
+                    if (switchLine.LineId >= 1 && switchLine.LineId <= GameLines) session.Line = switchLine.LineId;
+                    SendLines(session);
                     break;
                 case Proto_CS_Lock lockMsg:
                 {
