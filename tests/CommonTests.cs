@@ -10,8 +10,23 @@ using Xunit;
 
 // The common screens (backpack, items, dialogs), through the hotfix copy the tests reference.
 [Collection("Game")]
-public class CommonTests
+public class CommonTests : IDisposable
 {
+    // the object the hotfix runs its coroutines on (the main UI's repel handlers delay on it); disabled: no second hotfix copy
+    private readonly Launcher launcherBefore = GameManager.Launcher;
+
+    public CommonTests()
+    {
+        GameManager.Launcher = new GameObject("Launcher").AddComponent<Launcher>();
+        GameManager.Launcher.enabled = false;
+    }
+
+    public void Dispose()
+    {
+        UnityEngine.Object.DestroyImmediate(GameManager.Launcher.gameObject);
+        GameManager.Launcher = launcherBefore;
+    }
+
     private static void RunUntil(Func<bool> done, int maxFrames = 10)
     {
         for (int i = 0; i < maxFrames && !done(); i++)
@@ -83,11 +98,12 @@ public class CommonTests
         return uid;
     }
 
-    /// <summary>An item's config row: its name and id, every other value left at its default.</summary>
-    private static void ItemRow(int id, string name)
+    /// <summary>An item's config row: its name, id and the source it comes from (0: none), every other value left at its default.</summary>
+    private static void ItemRow(int id, string name, int source = 0)
     {
         var w = new ConfigTableTests.LubanWriter().Str(name).Str("").Str("").Int(id);
-        for (int i = 0; i < 512; i++) w.Int(0);
+        for (int i = 0; i < 88; i++) w.Int(0);
+        w.Int(source == 0 ? 0 : 1).Int(source);
         Manager<cfg.ConfigManager>.Instance.GetTbItemConfig().DataMap[id] = new cfg.Item.ItemConfig(w.Buf());
     }
 
@@ -164,11 +180,11 @@ public class CommonTests
         Assert.Equal("使用道具", used.Type);
         Assert.Equal(9, used.BagIndex);
         Assert.Equal(2, used.PetIndex);
-        panel.Close();
+        panel.m_Btn_Close.onClick.Invoke();   // the close button clears the choice (a use keeps the panel open)
     }
 
     // job: craft — the toolbar's make button asks for the first recipe, the server's recipe data opens the make screen,
-    // and its make button sends the recipe and the count
+    // its gem slot chooses a gem of the bag, and its make button sends the recipe, the count and the gem
     [Fact]
     public void MakeButtonAsksForTheRecipeAndTheScreenSendsTheMaking()
     {
@@ -180,7 +196,7 @@ public class CommonTests
         var saved = new Dictionary<int, List<cfg.Other.RecipeInfoDescConfig>>(make.EquipConfig);
         make.EquipConfig[1] = new List<cfg.Other.RecipeInfoDescConfig> { new cfg.Other.RecipeInfoDescConfig(w.Buf()) };
         string main = PlayerDataHolder.MainPlayerUid;
-        PlayerDataHolder.MainPlayerUid = "make-role";
+        PlayerDataHolder.MainPlayerUid = BagRole("make-role", new Proto_ItemData { Index = 10, Id = 3001, Name = "红宝石", Pile = 2, Type = 38 });
         try
         {
             var bar = OpenPanel<ToolbarPanel>(p => p.Open());
@@ -195,11 +211,18 @@ public class CommonTests
             RunUntil(() => panel.eUIState == EUIState.Open);
             Assert.Equal("制造", panel.m_Txt_Title.text);
             Receive(LSSPROTO.LSSPROTO_RECIPE_FUNC, data);
+            panel.m_Com_itemGem.Button.onClick(panel.m_Com_itemGem.collector.gameObject);   // the gem slot: choose a gem of the bag
+            var gems = UIManager.GetUIPanel<ChoseItemPanel>();
+            RunUntil(() => gems.eUIState == EUIState.Open);
+            var lines = (Dictionary<int, Com_ChoseItem>)typeof(ChoseItemPanel).GetField("m_ComDict", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(gems);
+            lines[0].button.onClick.Invoke();
+            gems.m_Btn_Sure.onClick.Invoke();
             panel.m_Btn_MakeSubmit.onClick.Invoke();
             var sent = LastSent<Proto_CS_Recipe>(LSSPROTO.LSSPROTO_RECIPE_FUNC);
             Assert.Equal("制造道具", sent.Type);
             Assert.Equal(501, sent.Id);
             Assert.Equal(1, sent.Num);
+            Assert.Equal(10, sent.Haveitemindex);
             panel.Close();
             bar.Close();
         }
@@ -210,8 +233,8 @@ public class CommonTests
         }
     }
 
-    // job: quick-equip — a better equipment recorded for a role makes the toolbar open the quick-equip panel,
-    // whose button puts it on and, with no record left, closes the panel
+    // job: quick-equip — a better equipment that the role's job can wear, got for the first time, makes the toolbar open
+    // the quick-equip panel, whose button puts it on and, with no record left, closes the panel
     [Fact]
     public void QuickEquipOpensFromTheToolbarAndUsesTheRecordedEquipment()
     {
@@ -219,15 +242,14 @@ public class CommonTests
         ItemRow(2101, "铁剑");
         string main = PlayerDataHolder.MainPlayerUid;
         PlayerDataHolder.MainPlayerUid = "equip-role";
-        PlayerDataHolder.GetItemDatasFromUid("equip-role")[12].data = new Proto_ItemData { Index = 12, Id = 2101, Name = "铁剑", Pile = 1, Type = 0, UseFlag = true, Equip = new Proto_EquipData() };
         var items = Manager<ItemManager>.Instance;
         bool quick = items.FastEquip;
         items.FastEquip = true;
         try
         {
             var bar = OpenPanel<ToolbarPanel>(p => p.Open());
-            items.FastEquipDict["equip-role"] = new Dictionary<int, string> { { 12, "equip-role" } };
-            items.OnEvent.Dispatch(ITEM_TYPE_EVENT.FAST_EQUIP, null);
+            // a new time on each run: the first getting of an equipment is remembered
+            BagRole("equip-role", new Proto_ItemData { Index = 12, Id = 2101, Name = "铁剑", Pile = 1, Type = 0, Time = Environment.TickCount, Equip = new Proto_EquipData { AttackPower = 20 } });
             var panel = UIManager.GetUIPanel<FastEquipPanel>();
             RunUntil(() => panel.eUIState == EUIState.Open);
 
@@ -243,6 +265,157 @@ public class CommonTests
         {
             items.FastEquipDict.Remove("equip-role");
             items.FastEquip = quick;
+            PlayerDataHolder.MainPlayerUid = main;
+        }
+    }
+
+    // job: the warehouse — with a month card the bag's warehouse tab asks for the bank; its items open the warehouse beside
+    // the bag; a bag item's Put-in stores it, a warehouse item's info (asked from the server) takes it out
+    [Fact]
+    public void WarehouseTabOpensTheBankAndMovesItemsInAndOut()
+    {
+        InitManagers();
+        ItemRow(2002, "面包");
+        ItemRow(2001, "铜剑");
+        string main = PlayerDataHolder.MainPlayerUid;
+        PlayerDataHolder.MainPlayerUid = BagRole("bank-role", new Proto_ItemData { Index = 9, Id = 2002, Name = "面包", Pile = 5, Type = 30 });
+        PlayerDataHolder.GetPlayerFromUid("bank-role").MonthCardTime = TimeManager.GetServerTime() + 3600;
+        try
+        {
+            var bag = OpenPanel<BackPackPanel>(p => p.Open());
+            bag.m_Tog_Tab_2.isOn = true;
+            Assert.Equal("远程个人道具仓库", LastSent<Proto_CS_Activity>(LSSPROTO.LSSPROTO_ACTIVITY_FUNC).Type);
+            var bank = new Proto_SC_Bank { Type = "更新道具", GridNum = 10, KUid = "bank-role" };
+            bank.UpdateItem.Add(new Proto_Bank_UpdateItem { Index = 0, Id = 2001, Itemid = 2001, Pile = 1 });
+            Receive(LSSPROTO.LSSPROTO_BANK_FUNC, bank);
+            var wh = UIManager.GetChildPanel<ChildWareHousePanel>();
+            RunUntil(() => wh.eUIState == EUIState.Open);
+
+            wh.m_Tog_All.isOn = true;
+            var cell = wh.m_Com_Back.m_Com_Items[1];
+            cell.Button.onClick(cell.collector.gameObject);
+            var info = UIManager.GetUIPanel<ItemInfoPanel>();
+            RunUntil(() => info.eUIState == EUIState.Open);
+            info.m_Btn_Putin.onClick.Invoke();
+            var sent = LastSent<Proto_CS_Bank>(LSSPROTO.LSSPROTO_BANK_FUNC);
+            Assert.Equal("存道具", sent.Type);
+            Assert.Equal(new[] { 9 }, sent.IndexList);
+
+            var slot = wh.m_GRoll_WareHouse.transform.Find("Cell0").gameObject;
+            slot.GetComponent<CustomButton>().onClick.Invoke();
+            Assert.Equal("获取道具信息", LastSent<Proto_CS_Bank>(LSSPROTO.LSSPROTO_BANK_FUNC).Type);
+            var detail = new Proto_ItemData { Index = 0, Id = 2001, Name = "铜剑", Pile = 1, Type = 0, UseFlag = true, Equip = new Proto_EquipData() };
+            Receive(LSSPROTO.LSSPROTO_BANK_FUNC, new Proto_SC_Bank { Type = "更新道具详细信息", ItemDetail = detail, KUid = "bank-role" });
+            RunUntil(() => info.eUIState == EUIState.Open);
+            info.m_Btn_TakeOut.onClick.Invoke();
+            sent = LastSent<Proto_CS_Bank>(LSSPROTO.LSSPROTO_BANK_FUNC);
+            Assert.Equal("取道具", sent.Type);
+            Assert.Equal(new[] { 0 }, sent.IndexList);
+            bag.Close();
+        }
+        finally
+        {
+            Manager<RoleManager>.Instance.OpenBankFromBag = false;
+            PlayerDataHolder.MainPlayerUid = main;
+        }
+    }
+
+    // the main UI's toolbar and middle buttons (one custom repel group) stay side by side; a full-screen panel (group 511)
+    // hides the middle buttons and leaves the toolbar open, and shows them again when it closes
+    [Fact]
+    public void MainUIPanelsOfOneGroupStayOpenAndAFullScreenPanelHidesThemUntilItCloses()
+    {
+        InitManagers();
+        Manager<FamilyManager>.Instance.Init();
+        Manager<BattleManager>.Instance.Init();
+        string main = PlayerDataHolder.MainPlayerUid;
+        PlayerDataHolder.MainPlayerUid = "main-ui-role";
+        try
+        {
+            var middle = OpenPanel<MiddleBtnsPanel>(p => p.Open());
+            var bar = OpenPanel<ToolbarPanel>(p => p.Open());
+            Assert.True(middle.collector.gameObject.activeSelf);
+            bar.m_Btn_Item.onClick.Invoke();
+            var bag = UIManager.GetUIPanel<BackPackPanel>();
+            RunUntil(() => bag.eUIState == EUIState.Open);
+            Assert.False(middle.collector.gameObject.activeSelf);
+            Assert.Equal(EUIState.Open, bar.eUIState);
+            bag.Close();
+            Assert.True(middle.collector.gameObject.activeSelf);
+            bar.Close();
+            middle.Close();
+        }
+        finally
+        {
+            PlayerDataHolder.MainPlayerUid = main;
+        }
+    }
+
+    // job: compare equipment — a bag equipment of a kind the role wears opens the compare panel, the worn one beside it;
+    // its use button puts it on
+    [Fact]
+    public void AnEquipmentOfAWornKindOpensTheCompareAndItsUseSendsIt()
+    {
+        InitManagers();
+        ItemRow(2001, "铜剑");
+        string main = PlayerDataHolder.MainPlayerUid;
+        PlayerDataHolder.MainPlayerUid = BagRole("compare-role",
+            new Proto_ItemData { Index = 2, Id = 2001, Name = "铜剑", Pile = 1, Type = 0, Equip = new Proto_EquipData { AttackPower = 10 } },
+            new Proto_ItemData { Index = 11, Id = 2001, Name = "铜剑", Pile = 1, Type = 0, Equip = new Proto_EquipData { AttackPower = 15 } });
+        try
+        {
+            var bag = OpenPanel<BackPackPanel>(p => p.Open());
+            bag.m_Tog_Tab_1.isOn = true;
+            bag.m_ChildBackPackPanel.m_Tog_All.isOn = true;
+            var cell = bag.m_ChildBackPackPanel.m_Com_Back.m_Com_Items[3];
+            cell.Button.onClick(cell.collector.gameObject);
+            var compare = UIManager.GetUIPanel<EquipComparePanel>();
+            RunUntil(() => compare.eUIState == EUIState.Open && compare.collector.gameObject.activeSelf);
+            Assert.Equal("15", compare.m_Com_BaseEquip.m_Com_ItemAttributes.m_Com_AttackPower.m_Txt_Attr.text);
+            Assert.Equal("10", compare.m_Com_CompareEquip.m_Com_ItemAttributes.m_Com_AttackPower.m_Txt_Attr.text);
+
+            compare.m_Com_BaseEquip.m_Btn_EquipUse.onClick.Invoke();
+            Assert.Equal(11, LastSent<Proto_CS_UseItem>(LSSPROTO.LSSPROTO_USE_ITEM_FUNC).Haveitemindex);
+            Assert.Equal(EUIState.Destroy, compare.eUIState);
+            bag.Close();
+        }
+        finally
+        {
+            Manager<ItemManager>.Instance.FastEquipDict.Remove("compare-role");   // the better sword is also recorded for quick-equip
+            PlayerDataHolder.MainPlayerUid = main;
+        }
+    }
+
+    // job: an item's info shows where it comes from; a make source opens the make screen, which asks for its first recipe
+    [Fact]
+    public void AnItemsSourceOpensTheMakeScreen()
+    {
+        InitManagers();
+        ItemRow(2003, "银剑", 1);   // source 1 of the item source table: the make screen's equipment page
+        string main = PlayerDataHolder.MainPlayerUid;
+        PlayerDataHolder.MainPlayerUid = BagRole("source-role", new Proto_ItemData { Index = 8, Id = 2003, Name = "银剑", Pile = 1, Type = 30 });
+        try
+        {
+            var bag = OpenPanel<BackPackPanel>(p => p.Open());
+            bag.m_Tog_Tab_1.isOn = true;
+            bag.m_ChildBackPackPanel.m_Tog_All.isOn = true;
+            var cell = bag.m_ChildBackPackPanel.m_Com_Back.m_Com_Items[0];
+            cell.Button.onClick(cell.collector.gameObject);
+            var info = UIManager.GetUIPanel<ItemInfoPanel>();
+            RunUntil(() => info.eUIState == EUIState.Open);
+            Assert.Equal("制造", info.m_Com_ItemSource1.m_Txt_Title.text);
+            Assert.False(info.m_Com_ItemSource2.collector.gameObject.activeSelf);
+
+            info.m_Com_ItemSource1.collector.GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+            var ask = LastSent<Proto_CS_Recipe>(LSSPROTO.LSSPROTO_RECIPE_FUNC);
+            Assert.Equal("获取数据", ask.Type);
+            Assert.Equal(Manager<MakeManager>.Instance.EquipConfig[1][0].Id, ask.Id);
+            Assert.Equal("source-role", ask.KUid);
+            info.Close();
+            bag.Close();
+        }
+        finally
+        {
             PlayerDataHolder.MainPlayerUid = main;
         }
     }
@@ -459,23 +632,40 @@ public class CommonTests
         return panel;
     }
 
-    // job: change a name — the typed name goes to the caller; a pet's rename closes the dialog
+    // job: change a name — the role screen's rename button opens the dialog; the typed name is sent to the server
     [Fact]
-    public void ChangeNameHandsTheTypedNameToTheCaller()
+    public void TheRoleScreensRenameSendsTheTypedName()
     {
-        string named = null;
-        var panel = OpenChangeName(ChangeNameData.ChangeNameType.Pet, n => named = n);
-        Assert.Equal("改名", panel.m_Txt_SubTitle.text);
-        Assert.Equal("旧名", panel.m_ITxt_Name.placeholder.GetComponent<TMPro.TextMeshProUGUI>().text);
+        InitManagers();
+        string main = PlayerDataHolder.MainPlayerUid;
+        PlayerDataHolder.MainPlayerUid = "rename-role";
+        var role = UIManager.GetUIPanel<RoleInfoPanel>();
+        try
+        {
+            role.Open(false);
+            var child = UIManager.GetChildPanel<RoleChildPanel>();
+            RunUntil(() => child.eUIState == EUIState.Open);
+            child.m_Btn_ChangeName.onClick.Invoke();
+            var panel = UIManager.GetUIPanel<ChangeNamePanel>();
+            RunUntil(() => panel.eUIState == EUIState.Open);
+            Assert.Equal("修改名字", panel.m_Txt_SubTitle.text);
 
-        panel.m_ITxt_Name.text = "小白";
-        panel.m_Btn_Submit.onClick.Invoke();
-
-        Assert.Equal("小白", named);
-        Assert.Equal(EUIState.Destroy, panel.eUIState);
+            panel.m_ITxt_Name.text = "小白";
+            panel.m_Btn_Submit.onClick.Invoke();
+            var sent = LastSent<Proto_CS_PlayerPoint>(LSSPROTO.LSSPROTO_PLAYER_POING_FUNC);
+            Assert.Equal("修改名字", sent.Type);
+            Assert.Equal("小白", sent.Name);
+            Assert.Equal("rename-role", sent.KUid);
+            panel.Close();
+        }
+        finally
+        {
+            role.Close();
+            PlayerDataHolder.MainPlayerUid = main;
+        }
     }
 
-    // a name is cut to 6 characters (3 for a battle-pass name); a role's rename stays open for the server's answer
+    // a name is cut to 6 characters (3 for a battle-pass name); a role's rename stays open for the server's answer, others close
     [Fact]
     public void ChangeNameCutsTooLongNamesAndKeepsARolesRenameOpen()
     {
@@ -491,6 +681,7 @@ public class CommonTests
         panel.m_ITxt_Name.text = "ABCDE";
         panel.m_Btn_Submit.onClick.Invoke();
         Assert.Equal("ABC", named);
+        Assert.Equal(EUIState.Destroy, panel.eUIState);   // other renames close the dialog
     }
 
     // job: exit the game — Back closes the dialog; Exit asks the application to quit (refused here by a wantsToQuit handler)

@@ -313,9 +313,8 @@ public class WorldTests
             Char = new Proto_Obj_Char { Index = index, Type = (int)type, Grano = 100002, X = x, Y = y, Name = "c" + index, Npcindex = -1 } };
     }
 
-    // job: enter a map from the server's scene messages — the role is placed, other players and NPCs come and go; the walk is sent
-    [Fact]
-    public void TheServersSceneMessagesPlaceTheRoleAndTheOthersAndTheWalkIsSent()
+    /// <summary>The game entered as the server's scene messages bring it: role "world-hero" (index 5) on the 8x8 map 951 at (2,3).</summary>
+    private static void InScene(Action<Hotfix.CharacterEntity> body)
     {
         EntityPlaceholder.RegisterMissingPrefabs();  // the tests' copy of the hotfix
         UIManager.Init();
@@ -336,7 +335,23 @@ public class WorldTests
             Receive(LSSPROTO.LSSPROTO_SERVER_INFO_FUNC, new Proto_SC_ServerInfo { KUid = "world-hero", Objindex = 5, Servernumber = 3 });
             Receive(LSSPROTO.LSSPROTO_MAP_CHECK_FUNC, new Proto_SC_MapCheck { Floor = 951, Maxx = 8, Maxy = 8, X = 2, Y = 3 });
             Receive(LSSPROTO.LSSPROTO_SELECTPLAYERNO_FUNC, new Proto_SC_SelectPlayerNo { Uid = "world-hero" });
-            var hero = Manager<PlayerManager>.Instance.playerEntity;
+            body(Manager<PlayerManager>.Instance.playerEntity);
+        }
+        finally
+        {
+            File.Delete(floor);
+            UnityEngine.Object.DestroyImmediate(game.gameObject);
+            if (launcherBefore == null) UnityEngine.Object.DestroyImmediate(GameManager.Launcher.gameObject);
+            GameManager.Launcher = launcherBefore;
+        }
+    }
+
+    // job: enter a map from the server's scene messages — the role is placed, other players and NPCs come and go; the walk is sent
+    [Fact]
+    public void TheServersSceneMessagesPlaceTheRoleAndTheOthersAndTheWalkIsSent()
+    {
+        InScene(hero =>
+        {
             Assert.Equal(new Vector2Int(2, 3), hero.location);
             Assert.Equal(951, MonoSingleton<MapManager>.instance.currentFloor);
 
@@ -377,13 +392,191 @@ public class WorldTests
             Assert.Equal("True None", reached);
             Assert.Equal(new Vector2Int(5, 3), hero.location);
             Assert.Equal(new[] { "3,3,e", "4,3,e" }, walks.ConvertAll(w => $"{w.X},{w.Y},{w.Direction}"));
+        });
+    }
+
+    // job: talk to an NPC — a click on an NPC beside the role asks the server about it; the server's window shows the words
+    [Fact]
+    public void ANpcClickedBesideTheRoleAsksTheServerAndItsWindowShowsTheWords()
+    {
+        InScene(hero =>
+        {
+            var objs = new Proto_SC_UpdateObj { KUid = "world-hero" };
+            objs.Objs.Add(Char(8, CharacterEntityType.TownPeople, 3, 4));
+            Receive(LSSPROTO.LSSPROTO_UPDATE_OBJ_FUNC, objs);
+            int sent = Sent(LSSPROTO.LSSPROTO_LOOK_NPC_FUNC, Proto_CS_LookNpc.Parser).Count;
+            ((NPCEntity)EntityContainer.entities[8]).OnDown();  // its MEvent3DTrigger's mouse down
+            RunUntil(() => Sent(LSSPROTO.LSSPROTO_LOOK_NPC_FUNC, Proto_CS_LookNpc.Parser).Count > sent);
+            var look = Sent(LSSPROTO.LSSPROTO_LOOK_NPC_FUNC, Proto_CS_LookNpc.Parser)[sent];
+            Assert.Equal(8, look.Objindex);
+
+            Receive(LSSPROTO.LSSPROTO_WINDOWS_FUNC, new Proto_SC_Wndows { Seqno = 1, Objindex = 8, Data = "你好", Name = "c8", KUid = "world-hero" });
+            var window = UIManager.GetUIPanel<UI_WindowsMessage>();
+            RunUntil(() => window.eUIState == EUIState.Open);
+            Assert.Equal("你好", window.m_Txt_Content.text);
+            window.Close();
+        });
+    }
+
+    private static void RunUntil(Func<bool> done)
+    {
+        for (int i = 0; i < 20 && !done(); i++)
+        {
+            EngineLoop.RunFrame();
+            Timer.Update(Time.deltaTime, Time.unscaledDeltaTime, Time.frameCount);
+        }
+    }
+
+    // job: game time — the server's time sets the world's hour; the sidebar's clock opens the tips of this section and the next
+    [Fact]
+    public void TheServersTimeSetsTheSectionTheClockTipsShow()
+    {
+        UIManager.Init();
+        Manager<NetManager>.Instance.Init();
+        const long era = 988284391;  // a day of the world lasts two real hours from this second
+        long midnight = era + (DateTimeOffset.UtcNow.ToUnixTimeSeconds() - era) / 7200 * 7200;
+        Receive(LSSPROTO.LSSPROTO_ECHO_FUNC, new Proto_SC_Echo { Time = (int)midnight });
+        var clock = new Com_GameTime();
+        clock.InitGeneralObjects(UIPlaceholder.Create(typeof(Com_GameTime), null));
+        var panel = UIManager.GetUIPanel<GameTimeTipsPanel>();
+        try
+        {
+            clock.collector.GetComponent<CustomButton>().onClick.Invoke();
+            RunUntil(() => panel.eUIState == EUIState.Open);
+            Assert.Equal("夜晚", panel.m_Txt_Now.text);
+            Assert.Equal("距离 早晨 还有20分钟", panel.m_Txt_Message.text);  // morning comes at four, 4 x 300 s of the world's hour
         }
         finally
         {
-            File.Delete(floor);
-            UnityEngine.Object.DestroyImmediate(game.gameObject);
-            if (launcherBefore == null) UnityEngine.Object.DestroyImmediate(GameManager.Launcher.gameObject);
-            GameManager.Launcher = launcherBefore;
+            panel.Close();
+            clock.ClearGeneralObjects();
+            TimeManager.SetServerTime(0);
         }
+    }
+
+    // job: collection — the toolbar's button asks for the area data; the answer opens the collection screen, which shows the later updates
+    [Fact]
+    public void TheCollectionButtonAsksForTheAreaAndTheAnswerOpensTheScreen()
+    {
+        UIManager.Init();
+        Manager<NetManager>.Instance.Init();
+        Manager<RoleManager>.Instance.Init();
+        Manager<CollectionManager>.Instance.Init();
+        PlayerDataHolder.MainPlayerUid = PlayerDataHolder.SelectPlayerUid = "world-area";
+        int sent = Sent(LSSPROTO.LSSPROTO_AREA_FUNC, Proto_CS_Area.Parser).Count;
+        Manager<CollectionManager>.Instance.Open("world-area");  // ToolbarPanel's m_Btn_Collection
+        var ask = Sent(LSSPROTO.LSSPROTO_AREA_FUNC, Proto_CS_Area.Parser)[sent];
+        Assert.Equal("获取数据 world-area", ask.Type + " " + ask.KUid);
+
+        var area = new Cscmsg.Proto_SC_AREA { KUid = "world-area", Type = "获取数据", Time = 3661, Place = "法兰城" };
+        area.Level.Add(new[] { 1, 2, 3 });
+        area.Exp.Add(new[] { 5, 0, 0 });
+        area.Nextexp.Add(new[] { 100, 100, 100 });
+        Receive(LSSPROTO.LSSPROTO_AREA_FUNC, area);
+        var panel = UIManager.GetUIPanel<CollectionPanel>();
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        try
+        {
+            Assert.Equal("5/100", panel.m_Txt_Value.text);
+            Assert.Equal("01:01", panel.m_Txt_AreaTime.text);
+            area.Type = "更新数据";
+            area.Time = 90000;
+            Receive(LSSPROTO.LSSPROTO_AREA_FUNC, area);
+            Assert.Equal("1天 01:00", panel.m_Txt_AreaTime.text);
+        }
+        finally
+        {
+            panel.Close();
+        }
+    }
+
+    // job: see and change the role's skins — the role screen's effects tab, its skin page asks the server; the answer opens the skin page
+    [Fact]
+    public void TheEffectsTabsSkinPageShowsTheServersSkins()
+    {
+        UIManager.Init();
+        Manager<NetManager>.Instance.Init();
+        Manager<RoleManager>.Instance.Init();
+        Manager<SkinManager>.Instance.Init();
+        Manager<RedDotManager>.Instance.Init();
+        Manager<NotifyManager>.Instance.Init();
+        ExternalAbManager.Init();
+        PlayerDataHolder.MainPlayerUid = PlayerDataHolder.SelectPlayerUid = "world-skin";
+        var role = UIManager.GetUIPanel<RoleInfoPanel>();
+        role.Open(false);  // the role key (HotKeyCallBack), an item's source
+        RunUntil(() => role.eUIState == EUIState.Open);
+        try
+        {
+            role.m_Tog_Tab_4.isOn = true;
+            var effects = UIManager.GetChildPanel<RoleEffectsChildPanel>();
+            RunUntil(() => effects.eUIState == EUIState.Open);
+            Assert.Equal(EUIState.Open, effects.eUIState);
+            int sent = Sent(LSSPROTO.LSSPROTO_FRAME_FUNC, Proto_CS_Frame.Parser).Count;
+            RunUntil(() => Sent(LSSPROTO.LSSPROTO_FRAME_FUNC, Proto_CS_Frame.Parser).Count > sent);
+            Assert.Equal("获取头像框数据", Sent(LSSPROTO.LSSPROTO_FRAME_FUNC, Proto_CS_Frame.Parser)[sent].Type);
+
+            var frame = new Proto.Proto_SC_Frame { KUid = "world-skin", Type = "获取皮肤数据" };
+            var skin = new Proto_SkinData { Id = 4, Name = "夏日", Source = "活动", Type = 1, Flg = true };
+            skin.ArrtList.Add(new Proto_AttrList { AttrType = "atk", AttrValue = 12 });
+            frame.Skin.Add(skin);
+            Receive(LSSPROTO.LSSPROTO_FRAME_FUNC, frame);
+            var skins = UIManager.GetChildPanel<SkinChildPanel>();
+            RunUntil(() => skins.eUIState == EUIState.Open && skins.m_Txt_SkinName.text == "夏日");
+            Assert.Equal("到期时间：永久", skins.m_Txt_SkinTime.text);
+            Assert.Equal("装 备", skins.m_Btn_SkinSubmit.Title.text);
+        }
+        finally
+        {
+            role.Close();
+        }
+    }
+
+    // job: see another player's info — a nearby player's head asks the server about the player; the answer opens the info screen
+    [Fact]
+    public void TheQueryForAPlayerOpensItsInfoWithTheServersAnswer()
+    {
+        UIManager.Init();
+        Manager<NetManager>.Instance.Init();
+        Manager<RoleManager>.Instance.Init();
+        Manager<FamilyManager>.Instance.Init();
+        PlayerDataHolder.MainPlayerUid = PlayerDataHolder.SelectPlayerUid = "world-me";
+        int sent = Sent(LSSPROTO.LSSPROTO_QUERCHARACTER_FUNC, Proto_PlayerInfo.Parser).Count;
+        // MulitPanel's nearby head (showPlayerInfo)
+        PlayerDataHolder.initQueryCharacterInfo("20002", null, info => UIManager.GetUIPanel<PlayerInfoPanel>().Open(new PlayerInfoData { info = info, ismid = true }, ""));
+        Assert.Equal("20002", Sent(LSSPROTO.LSSPROTO_QUERCHARACTER_FUNC, Proto_PlayerInfo.Parser)[sent].Uid);
+
+        var bob = new Proto_PlayerInfo { Uid = "20002", Name = "Bob", Job = "剑士", Online = 1, Family = new Proto_FamilyInfo { Name = "晨风" } };
+        Receive(LSSPROTO.LSSPROTO_QUERCHARACTER_FUNC, bob);
+        var panel = UIManager.GetUIPanel<PlayerInfoPanel>();
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        Assert.Equal("Bob 剑士 晨风", panel.m_Txt_Name.text + " " + panel.m_Txt_Profession.text + " " + panel.m_Txt_Guild.text);
+        Assert.Equal("添加好友", panel.m_Btn_AddFriend.Title.text);
+        panel.Close();
+    }
+
+    // job: see buffs — the server's buff data, the buff screen (the HP pool tips' button) lists each buff; the clock-in switch asks to stop
+    [Fact]
+    public void TheBuffScreenListsTheServersBuffsAndItsSwitchAsksTheServer()
+    {
+        InScene(hero =>
+        {
+            var multiBefore = Manager<TeamManager>.Instance.MultiInfo;
+            var multi = new Proto_SC_Multi();  // the roles this account controls
+            multi.Players.Add(new Proto_PlayerInfo { Uid = "world-hero", Online = 1 });
+            Receive(LSSPROTO.LSSPROTO_MULTI_FUNC, multi);
+            var buff = new Proto_SC_PlayerBuff { KUid = "world-hero", Type = "玩家BUFF数据", Fervertype = 1 };
+            buff.Info.Add(new Proto_BuffInfo { Id = 1, Str = "打卡", Str2 = "经验加成" });
+            Receive(LSSPROTO.LSSPROTO_PLAYERBUFF_FUNC, buff);
+            var panel = UIManager.GetUIPanel<PlayerBuffPanel>();
+            panel.Open(5);
+            RunUntil(() => panel.eUIState == EUIState.Open);
+            var row = panel.m_URollv_BuffListScrollView.content.GetChild(0);
+            Assert.Equal("打卡", row.Find("m_Txt_Buff").GetComponent<TMPro.TextMeshProUGUI>().text);
+            int sent = Sent(LSSPROTO.LSSPROTO_MENU_FUNC, Proto_CS_Menu.Parser).Count;
+            row.GetComponentInChildren<PointerClickListener>().onClickUp(null);  // clocked in: the switch stops it
+            Assert.Equal("停止打卡", Sent(LSSPROTO.LSSPROTO_MENU_FUNC, Proto_CS_Menu.Parser)[sent].Data);
+            panel.Close();
+            Manager<TeamManager>.Instance.MultiInfo = multiBefore;
+        });
     }
 }

@@ -44,6 +44,7 @@ public class LoginManager : Manager<LoginManager>
     {
         base.OnInit();
         stopwatch.Restart();
+        PlayerDataHolder.GameType = GAME_TYPE.LOGIN;
         GroupIndex = int.TryParse(PlayerPrefs.GetString("GroupIndex", "-1"), out var group) ? group : -1;
         ServerIndex = int.TryParse(PlayerPrefs.GetString("ServerIndex", "-1"), out var server) ? server : -1;
 
@@ -223,6 +224,7 @@ public class LoginManager : Manager<LoginManager>
             new GameObject(nameof(GameManagerHotfix)).AddComponent<GameManagerHotfix>();
         }
         PlayerDataHolder.MainPlayerUid = msg.KUid;
+        PlayerDataHolder.GameType = GAME_TYPE.GAME;
         Manager<NetManager>.Instance.IsClientLogin = true;
         stopwatch.Stop();
         SingletonExt<EventCenter>.Instance.EnrerGame.Dispatch(ENRER_GAME_TYPE.ENTER);
@@ -231,6 +233,9 @@ public class LoginManager : Manager<LoginManager>
     public void SendLogout()
     {
         Manager<NetManager>.Instance.SendMessage(LSSPROTO.LSSPROTO_CHARLOGOUT_FUNC, new Proto_CS_CharLogout { KUid = PlayerDataHolder.MainPlayerUid ?? "" });
+        // 登出不重连：发出后客户端自己关闭连接（同未连接时设置界面的登出），游戏管理器清理后回到登录
+        NetworkManager.Client.Flush();
+        NetworkManager.Client.Close(CloseReason.ClientPassiveCloseSocket);
     }
 
     #endregion
