@@ -30,6 +30,7 @@ public class TradeTests : IDisposable
         Manager<ShopManager>.Instance.Init();
         Manager<StallManager>.Instance.Init();
         Manager<RechargeManager>.Instance.Init();
+        ExternalAbManager.Init();
         PlayerDataHolder.MainPlayerUid = Uid;
         Sent();
     }
@@ -147,8 +148,9 @@ public class TradeTests : IDisposable
             GameManager.Launcher = host;
             Receive(LSSPROTO.LSSPROTO_PAY_LUA, new Proto_SC_PayLua { Type = "创建订单", Orderid = "77" });
             var hint = UIManager.GetUIPanel<HintMessagePanel>();
-            RunUntil(() => { System.Threading.Thread.Sleep(5); return hint.eUIState == EUIState.Open; }, 600);
-            Assert.Contains(hint.gameObject.GetComponentsInChildren<TMPro.TMP_Text>(), t => t.text.Contains("未支付"));
+            // the hint panel may be up already with other tips: wait for the web answer's
+            RunUntil(() => { System.Threading.Thread.Sleep(5); return hint.eUIState == EUIState.Open
+                && Array.Exists(hint.gameObject.GetComponentsInChildren<TMPro.TMP_Text>(), t => t.text.Contains("未支付")); }, 600);
             Assert.False(panel.m_Obj_PayCode.activeSelf);
         }
         finally
@@ -434,5 +436,54 @@ public class TradeTests : IDisposable
         Assert.True(panel.m_Obj_Get.activeSelf && !panel.m_Obj_NotGet.activeSelf);
         Assert.Contains(panel.m_URollv_Member.content.GetComponentsInChildren<TMPro.TMP_Text>(), t => t.text == "领取12钻石");
         panel.Close();
+    }
+
+    // job: post in offline trade — crystals typed on the keys go up for sale; the order needs a valid QQ number before it is sent
+    [Fact]
+    public void AnOfflineSaleOfCrystalsIsSentOnlyWithAValidQQ()
+    {
+        var me = PlayerDataHolder.GetPlayerFromUid(Uid);
+        int crystal = me.crystal;
+        me.crystal = 500;
+        UIManager.GetUIPanel<OfflineTradeSellPanel>().Open();
+        var panel = Opened<OfflineTradeSellPanel>();
+        panel.m_Tog_Tab_3.isOn = true;
+        Keys(panel.m_Obj_NumKey, 2, 0);
+        panel.m_Btn_ConfirmCoin.onClick.Invoke();
+        panel.m_Btn_CreateOrder.onClick.Invoke();
+        Assert.True(panel.m_Obj_CreateOrder.gameObject.activeSelf);
+        panel.m_ITxt_InputQQ.text = "0123";
+        (panel.m_ITxt_InputName.text, panel.m_ITxt_InputPayAccount.text, panel.m_ITxt_InputPayNum.text) = ("张三", "pay@x", "30");
+        panel.m_Btn_Commit.onClick.Invoke();
+        Assert.DoesNotContain(Sent(), f => f.id == LSSPROTO.LSSPROTO_OFFLINE_TRADE);
+        panel.m_ITxt_InputQQ.text = "12345678";
+        panel.m_Btn_Commit.onClick.Invoke();
+        var order = Last<Proto_CS_OfflineTrade>(LSSPROTO.LSSPROTO_OFFLINE_TRADE);
+        Assert.Equal(("创建订单", 30, 20, "12345678"), (order.Type, order.Price, order.CrystalCoin, order.Qq));
+        Assert.Equal(EUIState.Destroy, panel.eUIState);
+        me.crystal = crystal;
+    }
+
+    // job: buy from the NPC store — the NPC's shop window opens the store with its goods; a chosen good is bought after the confirm box
+    [Fact]
+    public void TheNpcStoreBuysAChosenGoodAfterTheConfirmBox()
+    {
+        Manager<NpcManager>.Instance.Init();
+        var me = PlayerDataHolder.GetPlayerFromUid(Uid);
+        int crystal = me.crystal;
+        me.crystal = 100;
+        var shop = new Proto_Shop { Type = (int)PKSG.PROTO_SHOP_TYPE.PROTO_SHOP_TYPE_BUY, Currency = 1, WelcomeMsg = "欢迎光临" };
+        shop.Buys.Add(new Proto.Proto_ShopBuyItemData { Name = "面包", Grano = 1, Price = 10, Pile = 1, Durable = "0/0", Itemid = 2002, Equips = new Proto_EquipData() });
+        Receive(LSSPROTO.LSSPROTO_WINDOWS_FUNC, new Proto_SC_Wndows { WindowsType = 5, Seqno = 3, Objindex = 9, KUid = Uid, Extensions = shop.ToByteString() });
+        var panel = Opened<NPCStorePanel>();
+        Assert.Equal("欢迎光临", panel.m_Txt_Msg.text);
+
+        panel.m_GRoll_itemList.GetComponentsInChildren<UnityEngine.UI.Toggle>()[0].isOn = true;
+        panel.m_Btn_Buy.onClick.Invoke();
+        Opened<BuyItemPanel>().m_Btn_confirm.onClick.Invoke();
+        var buy = Last<Proto_CS_Windows>(LSSPROTO.LSSPROTO_WINDOWS_FUNC);
+        Assert.Equal((3, 9, "0|1", PROTO_CURRENCY.PROTO_CURRENCY_CRYSTAL), (buy.Seqno, buy.Objindex, buy.Data, buy.Curr));
+        panel.Close();
+        me.crystal = crystal;
     }
 }
