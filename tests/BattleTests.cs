@@ -8,8 +8,26 @@ using Xunit;
 
 // Battle (issue 12): the round's command string as BattleCommandRunner reads it, and the rule that orders the round.
 [Collection("Game")]
-public class BattleTests
+public class BattleTests : IDisposable
 {
+    private readonly Launcher launcherBefore = GameManager.Launcher;
+    private static UIGroupLoader groups;
+
+    public BattleTests()
+    {
+        GameManager.Launcher = new GameObject("Launcher").AddComponent<Launcher>();  // the object the hotfix runs its coroutines on
+        GameManager.Launcher.enabled = false;
+    }
+
+    /// <summary>The panel groups closed again after each test, as leaving the game closes them (GameManagerHotfix's clean).</summary>
+    public void Dispose()
+    {
+        groups?.OnDestroy();
+        groups = null;
+        UnityEngine.Object.DestroyImmediate(GameManager.Launcher.gameObject);
+        GameManager.Launcher = launcherBefore;
+    }
+
     private static BattleCommandBase[] Parse(string command)
     {
         var runner = new BattleCommandRunner();
@@ -105,6 +123,7 @@ public class BattleTests
         PlayerDataHolder.MainPlayerUid = "battle-role";
         Manager<PlayerManager>.Instance.InitPlayer();
         var game = MonoSingleton<GameManagerHotfix>.instance;
+        groups = new UIGroupLoader();   // its panel groups: the battle group opens on entering a battle
         EngineLoop.RunFrame();
     }
 
@@ -136,6 +155,7 @@ public class BattleTests
             Receive(LSSPROTO.LSSPROTO_BATTLE_COMMAND_CHAR_FUNC, new Proto_SC_BattleChar { BCFIELDFLAG = (int)BC_FIELD_FLAG.END });
         }
         for (int i = 0; i < 600 && BattleDataHolder.IsInBattle; i++) EngineLoop.RunFrame();
+        EngineLoop.RunFrame();   // the main UI it shows again loads
     }
 
     // job: a battle entered from the server's battle messages builds both sides' roles

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Reflection;
 
 /// <summary>
-/// 界面组：进入游戏后常驻的主界面组（Main）与战斗界面组（Battle）。Start先打开战斗组并隐藏（进战斗时它已在收战斗与转场事件），
-/// 再打开主界面组（同一自定义互斥组里后开的主界面压着它），
+/// 界面组：进入游戏后常驻的主界面组（Main，Start打开）与战斗界面组（Battle）。战斗组在进入战斗时（ENTER_BATTEL，转场之前）
+/// 隐藏着打开，先收到转场与切换角色等战斗事件；离开战斗时（OUT_BATTEL）关闭，同一自定义互斥组里被它压着的主界面随之恢复。
 /// 进出战斗时按组隐藏/显示（未打开的先打开）。组内面板按类名登记，找不到的类跳过
 /// </summary>
 public class UIGroupLoader
@@ -17,15 +17,37 @@ public class UIGroupLoader
 
     private static readonly MethodInfo getUIPanel = typeof(UIManager).GetMethod("GetUIPanel");
 
+    private readonly Hotfix.Core.MEventHandle battleEvent;   // 由GameManagerHotfix在战斗管理器初始化之后创建
+
+    public UIGroupLoader()
+    {
+        battleEvent = Manager<BattleManager>.Instance.OnEvent.Add(onBattleEvent);
+    }
+
     public void Start()
     {
-        ShowGroup("Battle");
-        HideGroup("Battle");
         ShowGroup("Main");
+    }
+
+    private void onBattleEvent(BATTLE_TYPE_EVENT type, object obj)
+    {
+        if (type == BATTLE_TYPE_EVENT.ENTER_BATTEL)
+        {
+            ShowGroup("Battle");
+            HideGroup("Battle");
+        }
+        else if (type == BATTLE_TYPE_EVENT.OUT_BATTEL)
+        {
+            foreach (var panel in panelsOf("Battle"))
+            {
+                panel.Close();
+            }
+        }
     }
 
     public void OnDestroy()
     {
+        Manager<BattleManager>.Instance.OnEvent.Remove(battleEvent);
         foreach (var group in groups.Keys)
         {
             foreach (var panel in panelsOf(group))

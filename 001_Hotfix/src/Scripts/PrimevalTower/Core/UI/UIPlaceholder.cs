@@ -226,7 +226,7 @@ public static class UIPlaceholder
             {
                 foreach (var t in uiType.Module.GetTypes())
                 {
-                    if (c.IsClass && c.IsAssignableFrom(t) && !t.IsAbstract) methods.AddRange(t.GetMethods(flags));
+                    if (c.GetProperty("rootContent") != null && c.IsAssignableFrom(t) && !t.IsAbstract) methods.AddRange(t.GetMethods(flags));
                 }
             }
         }
