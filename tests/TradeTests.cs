@@ -486,4 +486,27 @@ public class TradeTests : IDisposable
         panel.Close();
         me.crystal = crystal;
     }
+
+    // job: the family bank — the server's bank answer opens the donation screen by its level's row; donating asks the server,
+    // whose next answer refreshes the open screen
+    [Fact]
+    public void TheFamilyBankShowsItsLevelsDonationAndDonates()
+    {
+        Manager<FamilyManager>.Instance.Init();
+        var bank = new Proto.Proto_SC_Family { Type = "银行信息", KUid = Uid, BuildingInfo = new Proto_FamilyBuildingInfo { BankLevel = 1 }, SelfInfo = new Proto_FamilySelfInfo() };
+        Receive(LSSPROTO.LSSPROTO_FAMILY_FUNC, bank);
+        var panel = Opened<FamilyBankPanel>();
+        Assert.Equal(("lv.1", "10", "20"), (panel.m_Txt_BondLevel.text, panel.m_Txt_PresonCoinCount.text, panel.m_Txt_FamilyCoinCount.text));
+        Assert.True(panel.m_Obj_NoRecord.activeSelf);
+
+        panel.m_Btn_CoinDonate.onClick.Invoke();
+        var ask = Last<Proto_CS_Family>(LSSPROTO.LSSPROTO_FAMILY_FUNC);
+        Assert.Equal(("捐献", "魔币"), (ask.Type, ask.Id));
+        bank.SelfInfo.Money = 5;
+        bank.DonateLogInfo.Add(new Proto_FamilyDonateLogInfo { Info = "Hero捐献了魔币" });
+        Receive(LSSPROTO.LSSPROTO_FAMILY_FUNC, bank);
+        Assert.Equal("5/0", panel.m_Txt_BondNum.text);
+        Assert.False(panel.m_Obj_NoRecord.activeSelf);
+        panel.Close();
+    }
 }

@@ -140,6 +140,25 @@ public static class UIPlaceholder
         return findBoundType(method, 0);
     }
 
+    /// <summary>
+    /// 列表回调直接从格子对象上取的组件（OnCellValid(int, GameObject rObj)里rObj.GetComponent&lt;T&gt;()）
+    /// </summary>
+    public static Type FindCellComponent(MethodInfo method)
+    {
+        int arg = Array.FindIndex(method.GetParameters(), p => p.ParameterType == typeof(GameObject)) + (method.IsStatic ? 0 : 1);
+        var list = read(method);
+        for (int i = 0; i + 1 < list.Count; i++)
+        {
+            var get = list[i + 1].operand as MethodInfo;
+            bool cell = (arg == 1 && list[i].code == OpCodes.Ldarg_1) || (arg == 2 && list[i].code == OpCodes.Ldarg_2) || (arg == 3 && list[i].code == OpCodes.Ldarg_3);
+            if (cell && get != null && get.Name == "GetComponent" && get.IsGenericMethod && typeof(Component).IsAssignableFrom(get.GetGenericArguments()[0]))
+            {
+                return get.GetGenericArguments()[0];
+            }
+        }
+        return null;
+    }
+
     private static Type findBoundType(MethodBase method, int depth)
     {
         if (method == null || depth > 2)
