@@ -490,9 +490,8 @@ public class WorldTests
         }
     }
 
-    // job: see and change the role's skins — the role screen's effects tab, its skin page asks the server; the answer opens the skin page
-    [Fact]
-    public void TheEffectsTabsSkinPageShowsTheServersSkins()
+    /// <summary>The role screen of the given role, opened as the role key (HotKeyCallBack) and an item's source do.</summary>
+    private static RoleInfoPanel OpenRoleScreen(string uid)
     {
         UIManager.Init();
         Manager<NetManager>.Instance.Init();
@@ -501,10 +500,69 @@ public class WorldTests
         Manager<RedDotManager>.Instance.Init();
         Manager<NotifyManager>.Instance.Init();
         ExternalAbManager.Init();
-        PlayerDataHolder.MainPlayerUid = PlayerDataHolder.SelectPlayerUid = "world-skin";
+        PlayerDataHolder.MainPlayerUid = PlayerDataHolder.SelectPlayerUid = uid;
         var role = UIManager.GetUIPanel<RoleInfoPanel>();
-        role.Open(false);  // the role key (HotKeyCallBack), an item's source
+        role.Open(false);
         RunUntil(() => role.eUIState == EUIState.Open);
+        return role;
+    }
+
+    // job: see and change the role's titles — the role page's title button asks the server; the answer opens the titles with the own title first
+    [Fact]
+    public void TheRolePagesTitleButtonAsksAndTheAnswerOpensTheTitles()
+    {
+        var role = OpenRoleScreen("world-title");
+        try
+        {
+            var page = UIManager.GetChildPanel<RoleChildPanel>();
+            RunUntil(() => page.eUIState == EUIState.Open);
+            int sent = Sent(LSSPROTO.LSSPROTO_TITLEEX_FUNC, Proto_CS_TitleEx.Parser).Count;
+            page.m_Btn_OpenTitle.onClick.Invoke();
+            Assert.Equal("获取称号数据", Sent(LSSPROTO.LSSPROTO_TITLEEX_FUNC, Proto_CS_TitleEx.Parser)[sent].Type);
+
+            Receive(LSSPROTO.LSSPROTO_TITLEEX_FUNC, new Proto_SC_TitleEx { KUid = "world-title", Type = "获取称号数据", Custom = "行者" });
+            var titles = UIManager.GetChildPanel<RoleTitleChildPanel>();
+            RunUntil(() => titles.eUIState == EUIState.Open && titles.m_Txt_TitleDescribe.text != "");
+            Assert.Equal("自定义", titles.m_Txt_TitleDescribe.text);
+            Assert.Contains("行者", titles.m_Txt_TitlePlayerTitle.text);
+        }
+        finally
+        {
+            role.Close();
+        }
+    }
+
+    // job: see the role's BP — the BP tab asks the server for the plans' names; the answer shows them, unnamed plans by number, and the points left
+    [Fact]
+    public void TheBpTabAsksForThePlansNamesAndShowsThemWithThePointsLeft()
+    {
+        PlayerDataHolder.GetPlayerFromUid("world-bp").pointvalue = 7;
+        var role = OpenRoleScreen("world-bp");
+        try
+        {
+            int sent = Sent(LSSPROTO.LSSPROTO_PLAYER_POING_FUNC, Proto_CS_PlayerPoint.Parser).Count;
+            role.m_Tog_Tab_2.isOn = true;
+            var bp = UIManager.GetChildPanel<RoleBPChildPanel>();
+            RunUntil(() => bp.eUIState == EUIState.Open);
+            Assert.Equal("获取BP名字", Sent(LSSPROTO.LSSPROTO_PLAYER_POING_FUNC, Proto_CS_PlayerPoint.Parser)[sent].Type);
+
+            var names = new Proto_SC_PlayerPoint { Type = "获取BP名字" };
+            names.Name.Add(new[] { "物攻", "", "", "", "" });
+            Receive(LSSPROTO.LSSPROTO_PLAYER_POING_FUNC, names);
+            Assert.Equal("物攻 方案2", bp.m_Com_Scheme1.m_Txt_SchemeName.text + " " + bp.m_Com_Scheme2.m_Txt_SchemeName.text);
+            Assert.Equal("7", bp.m_Txt_RemainingPoints.text);
+        }
+        finally
+        {
+            role.Close();
+        }
+    }
+
+    // job: see and change the role's skins — the role screen's effects tab, its skin page asks the server; the answer opens the skin page
+    [Fact]
+    public void TheEffectsTabsSkinPageShowsTheServersSkins()
+    {
+        var role = OpenRoleScreen("world-skin");
         try
         {
             role.m_Tog_Tab_4.isOn = true;
