@@ -349,7 +349,42 @@ public class PetTests
         var bonds = UIManager.GetChildPanel<PetAllBondChildPanel>();
         RunUntil(() => bonds.eUIState == EUIState.Show);
         Assert.Equal("羁 绊", book.m_Txt_Title.text);
+        // the first race's first pet (the shipped tables' 101) with its bond of three
+        RunUntil(() => bonds.m_Txt_PetName.text == "赤焰龙");
+        Assert.Equal("×3", bonds.m_Txt_Heart.text);
         book.Close();
+        screen.Close();
+    }
+
+    // job: bond a pet — the bond screen lists the pet whose bond the tables hold; a bond pet of the open level asks for
+    // a carried pet of its kind, and the pick goes to the server
+    [Fact]
+    public void TheBondScreenShowsThePetsBondAndSendsThePickedPetToActivateIt()
+    {
+        EnterGame("pet-bond");
+        UpdatePet("pet-bond", 0,
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_ID, new Proto_PetInfo { Id = 101 }),
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_NAME, new Proto_PetInfo { Name = "Bonded" }),
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_BOND_INFO, new Proto_PetInfo { BondInfo = new Proto_PetBondInfo { Level = 1 } }));
+        UpdatePet("pet-bond", 1,
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_ID, new Proto_PetInfo { Id = 102 }),
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_LEVEL, new Proto_PetInfo { Level = 12 }));
+        var screen = OpenPetScreen();
+        screen.m_Btn_Bond.onClick.Invoke();
+        var bond = UIManager.GetUIPanel<PetBondPanel>();
+        RunUntil(() => bond.eUIState == EUIState.Open);
+        // the first pet is picked a frame later, by the frame timers HotfixEntry's update runs
+        RunUntil(() => { Timer.Update(0f, 0f, Time.frameCount); return bond.m_Txt_PetName.text == "Bonded"; });
+        Assert.Equal("×0", bond.m_Txt_BondNum.text);
+
+        bond.m_Com_PetHeadTh2.Button.onClick.Invoke();     // 102, the bond's second pet
+        var select = UIManager.GetUIPanel<PetSelectPanel>();
+        RunUntil(() => select.eUIState == EUIState.Open);
+        select.m_Btn_Submit.onClick.Invoke();
+        var (id, body) = Assert.Single(Sent());
+        Assert.Equal(LSSPROTO.LSSPROTO_PETBOND_FUNC, id);
+        Assert.Equal(new Proto_CS_PetBond { KUid = "pet-bond", Type = "激活羁绊", Index = 2, BondPetIndex = 0, CostPetIndex = 1, Level = 1 }, Proto_CS_PetBond.Parser.ParseFrom(body));
+        bond.Close();
         screen.Close();
     }
 

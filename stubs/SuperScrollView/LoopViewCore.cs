@@ -229,6 +229,7 @@ namespace SuperScrollView
 
         internal void SetCount(int newCount, bool resetPos)
         {
+            if (Math.Max(0, newCount) == count) return;     // an unchanged count keeps the view as it is
             count = Math.Max(0, newCount);
             foreach (var k in new List<int>(sizes.Keys)) if (k >= count) sizes.Remove(k);
             if (resetPos) MoveTo(0, 0);

@@ -222,10 +222,37 @@ public static class UIPlaceholder
         foreach (var m in methods)
         {
             var list = read(m);
+            var copies = new Dictionary<int, string>();
             for (int i = 0; i + 1 < list.Count; i++)
             {
                 var field = list[i].operand as FieldInfo;
                 var called = list[i + 1].operand as MethodInfo;
+                int slot = localSlot(list[i], true);
+                if (slot >= 0 && i > 0 && (list[i - 1].operand as MethodInfo)?.Name == "Instantiate")
+                {
+                    // raw = Instantiate(m_Obj_X, …)：局部变量raw是m_Obj_X节点的复制，raw.GetComponent<T>()的组件挂在m_Obj_X上
+                    for (int k = Math.Max(0, i - 6); k < i - 1; k++)
+                    {
+                        var source = list[k].operand as FieldInfo;
+                        if (list[k].code == OpCodes.Ldfld && source != null && byName.ContainsKey(source.Name))
+                        {
+                            copies[slot] = source.Name;
+                            break;
+                        }
+                    }
+                }
+                slot = localSlot(list[i], false);
+                string copied;
+                if (slot >= 0 && copies.TryGetValue(slot, out copied) && called != null && called.Name == "GetComponent" && called.IsGenericMethod)
+                {
+                    Type asked = called.GetGenericArguments()[0];
+                    var node = byName[copied] as GameObject ?? (byName[copied] as Component)?.gameObject;
+                    if (node != null && typeof(Component).IsAssignableFrom(asked) && !asked.IsAbstract && !typeof(Transform).IsAssignableFrom(asked) && node.GetComponent(asked) == null)
+                    {
+                        node.AddComponent(asked);
+                    }
+                    continue;
+                }
                 if (list[i].code == OpCodes.Ldfld && field != null && called != null && called.Name == "get_transform" && i + 3 < list.Count
                     && list[i + 2].code == OpCodes.Ldstr && (list[i + 3].operand as MethodInfo)?.Name == "Find")
                 {
@@ -234,9 +261,31 @@ public static class UIPlaceholder
                     // m_Com_X.collector.transform.Find(…)：在该组件的节点下
                     FieldInfo comOwner = field.Name == "collector" && i > 0 && list[i - 1].code == OpCodes.Ldfld ? list[i - 1].operand as FieldInfo : null;
                     string bound = comOwner != null ? comOwner.Name : field.Name;
-                    GameObject parent = bound == "collector" ? root.gameObject
+                    GameObject found = bound == "collector" ? root.gameObject
                         : byName.TryGetValue(bound, out at) ? (at as GameObject ?? (at as Component)?.gameObject) : null;
-                    if (parent != null)
+                    var parents = new List<GameObject>();
+                    if (found != null)
+                    {
+                        parents.Add(found);
+                    }
+                    else if (comOwner == null && !field.DeclaringType.IsAssignableFrom(uiType))
+                    {
+                        // heads[k].m_Img_X.transform.Find(…)（子布局类的节点）：在每个该类型子布局的m_Img_X下
+                        foreach (var ne in scan(field.DeclaringType))
+                        {
+                            for (int k = 0; k < entries.Count; k++)
+                            {
+                                var nested = map[entries[k].index] as ReferenceCollector;
+                                if (ne.name == field.Name && entries[k].comType == field.DeclaringType && nested != null && ne.index < nested.ReferenceMap.Length)
+                                {
+                                    var o = nested.ReferenceMap[ne.index];
+                                    var g = o as GameObject ?? (o as Component)?.gameObject;
+                                    if (g != null) parents.Add(g);
+                                }
+                            }
+                        }
+                    }
+                    foreach (var parent in parents)
                     {
                         Transform node = parent.transform;
                         foreach (var part in ((string)list[i + 2].operand).Split('/'))
@@ -278,6 +327,19 @@ public static class UIPlaceholder
                 Object obj;
                 // m_Com_X.collector.GetComponent<T>()：组件挂在该子布局的根节点上
                 var owner = field.Name == "collector" && i > 0 && list[i - 1].code == OpCodes.Ldfld ? list[i - 1].operand as FieldInfo : null;
+                if (owner == null && field.Name == "collector" && !field.DeclaringType.IsAssignableFrom(uiType))
+                {
+                    // com.collector.GetComponent<T>()（com为局部变量）：挂在该类型的子布局根节点上
+                    for (int k = 0; k < entries.Count; k++)
+                    {
+                        var at = map[entries[k].index] as Component;
+                        if (entries[k].comType == field.DeclaringType && at != null && at.gameObject.GetComponent(want) == null)
+                        {
+                            at.gameObject.AddComponent(want);
+                        }
+                    }
+                    continue;
+                }
                 GameObject go = owner != null ? (byName.TryGetValue(owner.Name, out obj) ? (obj as Component)?.gameObject : null)
                     : field.Name == "collector" ? root.gameObject
                     : byName.TryGetValue(field.Name, out obj) ? (obj as GameObject ?? (obj as Component)?.gameObject) : null;
@@ -373,10 +435,16 @@ public static class UIPlaceholder
         var list = read(method);
         int lastInt = -1;
         string lastField = null;
+        int counted = 0;
         for (int i = 0; i < list.Count; i++)
         {
             var ins = list[i];
             int value;
+            if (ins.code == OpCodes.Ldelem_Ref && i > 0 && isLdloc(list[i - 1].code))
+            {
+                // objs[index]（index从0起每取一项加1）：按取的顺序编号
+                lastInt = counted++;
+            }
             if (tryGetInt(ins, out value))
             {
                 lastInt = value;
@@ -454,6 +522,23 @@ public static class UIPlaceholder
         return null;
     }
 
+    private static bool isLdloc(OpCode c)
+    {
+        return c == OpCodes.Ldloc_0 || c == OpCodes.Ldloc_1 || c == OpCodes.Ldloc_2 || c == OpCodes.Ldloc_3 || c == OpCodes.Ldloc_S || c == OpCodes.Ldloc;
+    }
+
+    /// <summary>局部变量的序号（store为真时看stloc，否则看ldloc）；不是则-1</summary>
+    private static int localSlot(Instruction ins, bool store)
+    {
+        var c = ins.code;
+        if (c == (store ? OpCodes.Stloc_0 : OpCodes.Ldloc_0)) return 0;
+        if (c == (store ? OpCodes.Stloc_1 : OpCodes.Ldloc_1)) return 1;
+        if (c == (store ? OpCodes.Stloc_2 : OpCodes.Ldloc_2)) return 2;
+        if (c == (store ? OpCodes.Stloc_3 : OpCodes.Ldloc_3)) return 3;
+        if (c == (store ? OpCodes.Stloc_S : OpCodes.Ldloc_S) || c == (store ? OpCodes.Stloc : OpCodes.Ldloc)) return Convert.ToInt32(ins.operand);
+        return -1;
+    }
+
     private static bool tryGetInt(Instruction ins, out int value)
     {
         var c = ins.code;
@@ -519,7 +604,10 @@ public static class UIPlaceholder
                 case OperandType.InlineNone:
                     break;
                 case OperandType.ShortInlineBrTarget:
+                    pos += 1;
+                    break;
                 case OperandType.ShortInlineVar:
+                    ins.operand = (int)il[pos];
                     pos += 1;
                     break;
                 case OperandType.ShortInlineI:
@@ -527,6 +615,7 @@ public static class UIPlaceholder
                     pos += 1;
                     break;
                 case OperandType.InlineVar:
+                    ins.operand = (int)BitConverter.ToUInt16(il, pos);
                     pos += 2;
                     break;
                 case OperandType.InlineI:
