@@ -223,11 +223,20 @@ public static class UIPlaceholder
         {
             var list = read(m);
             var copies = new Dictionary<int, string>();
+            // 存进数组的绑定节点（arr[i] = m_X）：arr[i].GetComponent<T>()取的组件，它们都挂上
+            var stored = new List<string>();
+            for (int i = 0; i + 1 < list.Count; i++)
+            {
+                if (list[i].code == OpCodes.Ldfld && list[i + 1].code == OpCodes.Stelem_Ref)
+                {
+                    stored.Add(((FieldInfo)list[i].operand).Name);
+                }
+            }
             for (int i = 0; i + 1 < list.Count; i++)
             {
                 var field = list[i].operand as FieldInfo;
                 var called = list[i + 1].operand as MethodInfo;
-                int slot = localSlot(list[i], true);
+                int slot = localIndex(list[i], true);
                 if (slot >= 0 && i > 0 && (list[i - 1].operand as MethodInfo)?.Name == "Instantiate")
                 {
                     // raw = Instantiate(m_Obj_X, …)：局部变量raw是m_Obj_X节点的复制，raw.GetComponent<T>()的组件挂在m_Obj_X上
@@ -241,7 +250,7 @@ public static class UIPlaceholder
                         }
                     }
                 }
-                slot = localSlot(list[i], false);
+                slot = localIndex(list[i], false);
                 string copied;
                 if (slot >= 0 && copies.TryGetValue(slot, out copied) && called != null && called.Name == "GetComponent" && called.IsGenericMethod)
                 {
@@ -250,6 +259,40 @@ public static class UIPlaceholder
                     if (node != null && typeof(Component).IsAssignableFrom(asked) && !asked.IsAbstract && !typeof(Transform).IsAssignableFrom(asked) && node.GetComponent(asked) == null)
                     {
                         node.AddComponent(asked);
+                    }
+                    continue;
+                }
+                Object keyed;
+                if (list[i].code == OpCodes.Ldfld && field != null && called != null && (called.Name == "get_transform" || called.Name == "get_content")
+                    && byName.TryGetValue(field.Name, out keyed) && called.DeclaringType.IsInstanceOfType(keyed))
+                {
+                    // m_X.transform.GetChild(i)（数字键盘的键、翻页列表的页）：预制体上本有的子节点；代码没数过子节点数的，给十个以序号命名的空节点
+                    int at = nextCall(list, i + 2), after = at >= 0 ? nextCall(list, at + 1) : -1;
+                    if (at >= 0 && (list[at].operand as MethodInfo)?.Name == "GetChild" && !counted(list, field))
+                    {
+                        var get = after >= 0 ? list[after].operand as MethodInfo : null;
+                        Type asked = get != null && get.Name == "GetComponent" && get.IsGenericMethod ? get.GetGenericArguments()[0] : null;
+                        var node = (Transform)called.Invoke(keyed, null);
+                        for (int k = 0; k < 10; k++)
+                        {
+                            var key = k < node.childCount ? node.GetChild(k).gameObject : new GameObject(k.ToString(), typeof(RectTransform));
+                            key.transform.SetParent(node, false);
+                            if (asked != null && typeof(Component).IsAssignableFrom(asked) && !asked.IsAbstract && key.GetComponent(asked) == null) key.AddComponent(asked);
+                        }
+                        continue;
+                    }
+                }
+                if (list[i].code == OpCodes.Ldelem_Ref && called != null && called.Name == "GetComponent" && called.IsGenericMethod)
+                {
+                    Type inArray = called.GetGenericArguments()[0];
+                    foreach (var name in stored)
+                    {
+                        Object o;
+                        var g = byName.TryGetValue(name, out o) ? (o as GameObject ?? (o as Component)?.gameObject) : null;
+                        if (g != null && typeof(Component).IsAssignableFrom(inArray) && !inArray.IsAbstract && g.GetComponent(inArray) == null)
+                        {
+                            g.AddComponent(inArray);
+                        }
                     }
                     continue;
                 }
@@ -315,7 +358,7 @@ public static class UIPlaceholder
                     // m_X.gameObject.GetComponent<T>()
                     called = list[i + 2].operand as MethodInfo;
                 }
-                if (list[i].code != OpCodes.Ldfld || field == null || called == null || called.Name != "GetComponent" || !called.IsGenericMethod)
+                if (list[i].code != OpCodes.Ldfld || field == null || called == null || (called.Name != "GetComponent" && called.Name != "GetComponentInChildren") || !called.IsGenericMethod)
                 {
                     continue;
                 }
@@ -343,12 +386,40 @@ public static class UIPlaceholder
                 GameObject go = owner != null ? (byName.TryGetValue(owner.Name, out obj) ? (obj as Component)?.gameObject : null)
                     : field.Name == "collector" ? root.gameObject
                     : byName.TryGetValue(field.Name, out obj) ? (obj as GameObject ?? (obj as Component)?.gameObject) : null;
-                if (go != null && go.GetComponent(want) == null)
+                if (go != null && called.Name == "GetComponentInChildren" && go.GetComponentInChildren(want, true) == null)
+                {
+                    // m_X.GetComponentInChildren<T>()：预制体里该节点下的子节点（如按钮的文字）
+                    var inner = new GameObject(want.Name, typeof(RectTransform));
+                    inner.transform.SetParent(go.transform, false);
+                    inner.AddComponent(want);
+                }
+                else if (go != null && called.Name == "GetComponent" && go.GetComponent(want) == null)
                 {
                     go.AddComponent(want);
                 }
             }
         }
+    }
+
+    /// <summary>
+    /// 从第start条起（8条以内）的第一个方法调用的序号
+    /// </summary>
+    private static int nextCall(List<Instruction> list, int start)
+    {
+        int at = start < list.Count ? list.FindIndex(start, x => x.code == OpCodes.Call || x.code == OpCodes.Callvirt) : -1;
+        return at >= 0 && at < start + 8 ? at : -1;
+    }
+
+    /// <summary>
+    /// 方法里数过该节点的子节点数（m_X.transform.childCount）
+    /// </summary>
+    private static bool counted(List<Instruction> list, FieldInfo field)
+    {
+        for (int k = 0; k + 2 < list.Count; k++)
+        {
+            if (list[k].operand == (object)field && (list[k + 2].operand as MethodInfo)?.Name == "get_childCount") return true;
+        }
+        return false;
     }
 
     private static Object makeEntry(Entry e, Transform root, int depth)
@@ -435,7 +506,7 @@ public static class UIPlaceholder
         var list = read(method);
         int lastInt = -1;
         string lastField = null;
-        int counted = 0;
+        int inOrder = 0;
         for (int i = 0; i < list.Count; i++)
         {
             var ins = list[i];
@@ -443,7 +514,7 @@ public static class UIPlaceholder
             if (ins.code == OpCodes.Ldelem_Ref && i > 0 && isLdloc(list[i - 1].code))
             {
                 // objs[index]（index从0起每取一项加1）：按取的顺序编号
-                lastInt = counted++;
+                lastInt = inOrder++;
             }
             if (tryGetInt(ins, out value))
             {
@@ -492,6 +563,20 @@ public static class UIPlaceholder
                 {
                     e.name = field.Name;
                 }
+                else if (localIndex(next, true) >= 0)
+                {
+                    // ExportUI x = Ref_Objs[i] as ExportUI; m_Com_X = new Com_X(); m_Com_X.InitGeneralObjects(x)：经局部变量交给子布局
+                    for (int k = j + 1; k + 1 < list.Count && k < j + 12; k++)
+                    {
+                        var init = list[k + 1].operand as MethodBase;
+                        if (localIndex(list[k], false) == localIndex(next, true) && init != null && init.Name == "InitGeneralObjects" && !init.DeclaringType.IsInterface)
+                        {
+                            e.comType = init.DeclaringType;
+                            e.name = (list[k - 1].operand as FieldInfo)?.Name;
+                            break;
+                        }
+                    }
+                }
             }
             if (string.IsNullOrEmpty(e.name))
             {
@@ -527,15 +612,17 @@ public static class UIPlaceholder
         return c == OpCodes.Ldloc_0 || c == OpCodes.Ldloc_1 || c == OpCodes.Ldloc_2 || c == OpCodes.Ldloc_3 || c == OpCodes.Ldloc_S || c == OpCodes.Ldloc;
     }
 
-    /// <summary>局部变量的序号（store为真时看stloc，否则看ldloc）；不是则-1</summary>
-    private static int localSlot(Instruction ins, bool store)
+    /// <summary>
+    /// stloc（store为true）或ldloc指令的局部变量序号，不是则为-1
+    /// </summary>
+    private static int localIndex(Instruction ins, bool store)
     {
         var c = ins.code;
         if (c == (store ? OpCodes.Stloc_0 : OpCodes.Ldloc_0)) return 0;
         if (c == (store ? OpCodes.Stloc_1 : OpCodes.Ldloc_1)) return 1;
         if (c == (store ? OpCodes.Stloc_2 : OpCodes.Ldloc_2)) return 2;
         if (c == (store ? OpCodes.Stloc_3 : OpCodes.Ldloc_3)) return 3;
-        if (c == (store ? OpCodes.Stloc_S : OpCodes.Ldloc_S) || c == (store ? OpCodes.Stloc : OpCodes.Ldloc)) return Convert.ToInt32(ins.operand);
+        if (c == (store ? OpCodes.Stloc_S : OpCodes.Ldloc_S) || c == (store ? OpCodes.Stloc : OpCodes.Ldloc)) return (int)ins.operand;
         return -1;
     }
 
