@@ -506,19 +506,41 @@ public static class UIPlaceholder
         var list = read(method);
         int lastInt = -1;
         string lastField = null;
-        int inOrder = 0;
+        var counters = new Dictionary<int, int>();
         for (int i = 0; i < list.Count; i++)
         {
             var ins = list[i];
             int value;
-            if (ins.code == OpCodes.Ldelem_Ref && i > 0 && isLdloc(list[i - 1].code))
+            int counter = localIndex(ins, false);
+            if (counter >= 0 && i + 4 < list.Count && list[i + 1].code == OpCodes.Dup && list[i + 2].code == OpCodes.Ldc_I4_1
+                && list[i + 3].code == OpCodes.Add && localIndex(list[i + 4], true) == counter)
             {
-                // objs[index]（index从0起每取一项加1）：按取的顺序编号
-                lastInt = inOrder++;
+                // ReferenceMap[index++]：局部计数器的当前值，随后加一
+                counters.TryGetValue(counter, out lastInt);
+                counters[counter] = lastInt + 1;
+                i += 4;
+                continue;
+            }
+            if (counter >= 0 && i + 3 < list.Count && list[i + 1].code == OpCodes.Ldc_I4_1 && list[i + 2].code == OpCodes.Add
+                && localIndex(list[i + 3], true) == counter)
+            {
+                // objs[index]; index++;：计数器加一
+                int now;
+                counters.TryGetValue(counter, out now);
+                counters[counter] = now + 1;
+                i += 3;
+                continue;
+            }
+            if (counter >= 0 && i + 1 < list.Count && list[i + 1].code == OpCodes.Ldelem_Ref)
+            {
+                // objs[index]：局部计数器的当前值
+                counters.TryGetValue(counter, out lastInt);
+                continue;
             }
             if (tryGetInt(ins, out value))
             {
                 lastInt = value;
+                if (i + 1 < list.Count && localIndex(list[i + 1], true) >= 0) counters[localIndex(list[i + 1], true)] = value;
                 continue;
             }
             if (ins.code == OpCodes.Ldfld || ins.code == OpCodes.Ldflda)
@@ -605,11 +627,6 @@ public static class UIPlaceholder
             }
         }
         return null;
-    }
-
-    private static bool isLdloc(OpCode c)
-    {
-        return c == OpCodes.Ldloc_0 || c == OpCodes.Ldloc_1 || c == OpCodes.Ldloc_2 || c == OpCodes.Ldloc_3 || c == OpCodes.Ldloc_S || c == OpCodes.Ldloc;
     }
 
     /// <summary>
