@@ -509,4 +509,51 @@ public class TradeTests : IDisposable
         Assert.False(panel.m_Obj_NoRecord.activeSelf);
         panel.Close();
     }
+
+    // job: open a stall — the server's stall data opens the manager (the role in the town); its goods page lists the shelf,
+    // and starting to sell sends only the goods newly put up (status 2)
+    [Fact]
+    public void OwnStallStartsSellingTheGoodsNewlyPutUp()
+    {
+        var me = PlayerDataHolder.GetPlayerFromUid(Uid);
+        var saved = (me.floor, me.mapId);
+        (me.floor, me.mapId) = (1000, 0);
+        Receive(LSSPROTO.LSSPROTO_STREET_FUNC, new Proto_SC_Street { Type = "获取数据", KUid = Uid, Status = 1 });
+        var panel = Opened<StallPanel>();
+        panel.m_Tog_1.isOn = true;
+        Assert.Equal("摊位管理", Last<Proto_CS_Street>(LSSPROTO.LSSPROTO_STREET_FUNC).Type);
+
+        var goods = new Proto_SC_Street { Type = "摊位管理", KUid = Uid, Name = "小摊", Info = new Proto_commodityInfoArr { Id = Uid } };
+        goods.Info.List.Add(new Proto_CommodityInfo { Id = "a", Type = 1, Item = new Proto_ItemData { Id = 1, Name = "药", Pile = 1 }, Pric = 50, Status = 1 });
+        goods.Info.List.Add(new Proto_CommodityInfo { Id = "b", Type = 1, Item = new Proto_ItemData { Id = 2, Name = "饼", Pile = 1 }, Pric = 60, Status = 2 });
+        Receive(LSSPROTO.LSSPROTO_STREET_FUNC, goods);
+        panel.m_Btn_StartSell.onClick.Invoke();
+        var sell = Last<Proto_CS_Street>(LSSPROTO.LSSPROTO_STREET_FUNC);
+        Assert.Equal(("上架摊位", "小摊", "b"), (sell.Type, sell.Id, Assert.Single(sell.List.List).Id));
+        panel.Close();
+        (me.floor, me.mapId) = saved;
+    }
+
+    // job: sell on the exchange — the sell tab asks for the player's goods; the answer reaches the open exchange and opens its
+    // sell page with the shelf (open cells and one locked); tapping the lock asks for a cell, and the answer opens it
+    [Fact]
+    public void TheExchangeSellPageShowsItsShelfAndOpensALockedCell()
+    {
+        Receive(LSSPROTO.LSSPROTO_TRADE_BANK, new Proto_SC_TradeBank { Type = "道具统计", ItemMainType = 1, KUid = Uid });
+        var panel = Opened<ExchangePanel>();
+        panel.m_Tog_Tab_2.isOn = true;
+        Assert.Equal("我的商品", Last<Proto_CS_TradeBank>(LSSPROTO.LSSPROTO_TRADE_BANK).Type);
+        Receive(LSSPROTO.LSSPROTO_TRADE_BANK, new Proto_SC_TradeBank { Type = "我的商品", GridCount = 2, GridLimit = 8, KUid = Uid });
+        var sell = UIManager.GetChildPanel<ExchangeSellPanel>();
+        RunUntil(() => sell.eUIState == EUIState.Open);
+        var shelf = sell.m_URollv_SellList.content;
+        Func<int> cells = () => { int n = 0; foreach (Transform c in shelf) if (c.gameObject.activeSelf) n++; return n; };
+        Assert.Equal(3, cells());
+
+        Array.Find(shelf.GetChild(2).GetComponentsInChildren<UnityEngine.UI.Button>(), b => b.name == "m_Btn_Control").onClick.Invoke();
+        Assert.Equal("开启格子", Last<Proto_CS_TradeBank>(LSSPROTO.LSSPROTO_TRADE_BANK).Type);
+        Receive(LSSPROTO.LSSPROTO_TRADE_BANK, new Proto_SC_TradeBank { Type = "开启格子", GridCount = 3, KUid = Uid });
+        Assert.Equal(4, cells());
+        panel.Close();
+    }
 }
