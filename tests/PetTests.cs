@@ -99,10 +99,10 @@ public class PetTests
         return panel;
     }
 
-    /// <summary>Ctrl and the key held for one frame, as HotfixEntry's update hands the frame to the hotkeys.</summary>
-    private static void PressWithCtrl(KeyCode key)
+    /// <summary>Keys (or a mouse button) held for one frame, as HotfixEntry's update hands the frame to the hotkeys and screens.</summary>
+    private static void Press(params KeyCode[] keys)
     {
-        Input.PressedKeys.UnionWith(new[] { KeyCode.LeftControl, key });
+        Input.PressedKeys.UnionWith(keys);
         SingletonExt<EventCenter>.Instance.UpdateBeat.Dispatch();
         Input.PressedKeys.Clear();
     }
@@ -122,11 +122,11 @@ public class PetTests
         Manager<HotKeyCallBack>.Instance.Init();
         var panel = UIManager.GetUIPanel<PetMainPanel>();
         PlayerDataHolder.GameType = GAME_TYPE.LOGIN;
-        PressWithCtrl(KeyCode.P);
+        Press(KeyCode.LeftControl, KeyCode.P);
         EngineLoop.RunFrame();
         Assert.NotEqual(EUIState.Open, panel.eUIState);
         PlayerDataHolder.GameType = GAME_TYPE.GAME;     // as the role login's answer sets it
-        PressWithCtrl(KeyCode.P);
+        Press(KeyCode.LeftControl, KeyCode.P);
         RunUntil(() => panel.eUIState == EUIState.Open);
 
         Assert.Equal("Ruby", panel.m_Txt_PetName.text);
@@ -419,6 +419,34 @@ public class PetTests
         reset.m_Btn_Replace.onClick.Invoke();
         (id, body) = Assert.Single(Sent());
         Assert.Equal(new Proto_CS_PetResetBase { KUid = "pet-reset", Type = "替换洗档", Index = 0 }, Proto_CS_PetResetBase.Parser.ParseFrom(body));
+        screen.Close();
+    }
+
+    // job: set the continuous reset's targets — the five bars share 10 points (raising one takes the excess from the
+    // others, first first), a click outside the settings closes them and sends the targets
+    [Fact]
+    public void TheResetTargetsShareTenPointsAndAClickOutsideSendsThem()
+    {
+        EnterGame("pet-target");
+        UpdatePet("pet-target", 0,
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_NAME, new Proto_PetInfo { Name = "Target" }),
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_RESETBASE_INFO, new Proto_PetInfo { ResetBaseInfo = new Proto_PetResetBaseInfo() }));
+        var screen = OpenPetScreen();
+        screen.m_Tog_Tab_5.IsOn = true;
+        screen.m_Com_PetRefRandom.m_Btn_Setting.onClick.Invoke();
+        var tips = screen.m_Com_PetRefRandom.m_Com_PetReRandomTips;
+        var (vital, atk) = (tips.m_Com_SettingPetBar_Vital, tips.m_Com_SettingPetBar_Atk);
+        vital.m_USld_SettingBar.maxValue = atk.m_USld_SettingBar.maxValue = 10;    // the prefab's range
+        vital.m_USld_SettingBar.value = 6;
+        atk.m_USld_SettingBar.value = 7;
+        Assert.Equal("3", vital.m_Txt_Value.text);
+        Assert.Equal("7", atk.m_Txt_Value.text);
+
+        Press(KeyCode.Mouse0);      // a click, away from the settings
+        Assert.False(tips.collector.gameObject.activeSelf);
+        var (id, body) = Assert.Single(Sent());
+        Assert.Equal(LSSPROTO.LSSPROTO_PET_RESETBASE_FUNC, id);
+        Assert.Equal(new Proto_CS_PetResetBase { KUid = "pet-target", Type = "设置连续", Index = 0, VitalAuto = 3, StrAuto = 7 }, Proto_CS_PetResetBase.Parser.ParseFrom(body));
         screen.Close();
     }
 

@@ -3,7 +3,7 @@
 //   tree [all|PATH]    active objects under the UI root (all: every root; PATH: that object) with their texts
 //   click PATH         pointer down/up/click on the object whose path ends with PATH (e.g. LoginPanel/m_Btn_Login)
 //   press PATH SECS    holds the pointer down on that object for SECS seconds of frames, then lets go (a long press)
-//   input PATH TEXT    sets the text of the input field there, then calls its onEndEdit and onSubmit
+//   input PATH TEXT    sets the text of the input field there, then calls its onEndEdit and onSubmit (a slider: its value)
 //   frames N           runs N frames
 //   key KEY...         presses the keys (KeyCode names, e.g. key LeftControl P) together for one frame
 //   quit               Application.Quit(): asks the wantsToQuit handlers, ends when they agree
@@ -226,6 +226,8 @@ public static class Program
             if (tp == null || !tp.CanWrite) continue;
             if (field == null || HasMember(c.GetType(), "onEndEdit")) field = c;
         }
+        var slider = go.GetComponent<UnityEngine.UI.Slider>();
+        if (field == null && slider != null) { slider.value = float.Parse(text, System.Globalization.CultureInfo.InvariantCulture); return; }
         if (field == null) { Console.WriteLine("no input field at " + path); return; }
         field.GetType().GetProperty("text", BindingFlags.Public | BindingFlags.Instance, null, typeof(string), Type.EmptyTypes, null).SetValue(field, text);
         InvokeEvent(field, "onEndEdit", text);

@@ -1,5 +1,6 @@
 // Stands in for UnityEngine.Input and KeyCode: there is no input device, so no touch is down, axes are 0; the mouse
-// stays at the origin. Keys are pressed only by the host (the Player's `key` command): held and down for one frame.
+// stays at the origin. Keys are pressed only by the host (the Player's `key` command): held and down for one frame;
+// the mouse buttons are the keys Mouse0… (a press at the origin).
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -13,8 +14,8 @@ namespace UnityEngine
         public static bool anyKeyDown => PressedKeys.Count > 0;
         public static int touchCount => 0;
         public static Vector3 acceleration => Vector3.zero;
-        public static bool GetMouseButton(int button) => false;
-        public static bool GetMouseButtonDown(int button) => false;
+        public static bool GetMouseButton(int button) => PressedKeys.Contains(KeyCode.Mouse0 + button);
+        public static bool GetMouseButtonDown(int button) => PressedKeys.Contains(KeyCode.Mouse0 + button);
         public static bool GetMouseButtonUp(int button) => false;
         public static bool GetKey(KeyCode key) => PressedKeys.Contains(key);
         public static bool GetKeyDown(KeyCode key) => PressedKeys.Contains(key);
