@@ -45,6 +45,7 @@ public class ActivityTests
     private static void InitManagers()
     {
         if (string.IsNullOrEmpty(PlayerDataHolder.MainPlayerUid)) PlayerDataHolder.MainPlayerUid = "act-role";
+        ExternalAbManager.Init();    // as HotfixEntry does: the pictures' info the boss figure reads
         UIManager.Init();
         Manager<NetManager>.Instance.Init();
         Manager<RoleManager>.Instance.Init();
@@ -355,24 +356,43 @@ public class ActivityTests
         Assert.Equal("2万", item.Find("m_Txt_Num").GetComponent<TMPro.TextMeshProUGUI>().text);
         shown.Close();
 
-        var floors = Manager<cfg.ConfigManager>.Instance.GetTbMonsterTowerMonsterConfig();
-        var floor = new cfg.Activity.MonsterTowerMonsterConfig(new ConfigTableTests.LubanWriter()
-            .Int(4).Int(0).Int(10).Int(0).Str("第四层").Str("").Str("").Int(30).Int(1).Buf());
-        floors.DataList.Add(floor);
+        var view = UIManager.GetUIPanel<TowerEctypeViewAwardsPanel>();
+        view.Open();
+        RunUntil(() => view.eUIState == EUIState.Open);
+        var row = view.m_URollv_List.content.GetChild(0);
+        Assert.Equal("第一层奖励", row.Find("m_Txt_Title").GetComponent<TMPro.TextMeshProUGUI>().text);
+        view.Close();
+        manager.TowerNowFloor = manager.TowerMoneyType = 0;
+    }
+
+    // job: climb the tower — the server's screen info opens it on its first floor with the boss and the tries left;
+    // entering takes a team led by oneself, then asks the server to start the floor
+    [Fact]
+    public void TheTowerOpensOnItsFloorAndOnlyATeamLeaderStartsIt()
+    {
+        InitManagers();
+        string uid = PlayerDataHolder.SelectPlayerUid;
+        Receive(LSSPROTO.LSSPROTO_MONSTERTOWER_FUNC, new Proto_SC_MonsterTower { Type = "界面信息", Cycle = 1, Layer = 1, Times = 3 });
+        var panel = UIManager.GetUIPanel<TowerEctypePanel>();
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        Assert.Equal(("第一层", "赤焰龙", "今日剩余挑战：3次"), (panel.m_Txt_DungeonName.text, panel.m_Txt_BossName.text, panel.m_Txt_EnterNum.text));
+        var savedLeader = PlayerDataHolder.teamData[0];
+        int before = Sent<Proto_CS_MonsterTower>(LSSPROTO.LSSPROTO_MONSTERTOWER_FUNC).Count;
         try
         {
-            var view = UIManager.GetUIPanel<TowerEctypeViewAwardsPanel>();
-            view.Open();
-            RunUntil(() => view.eUIState == EUIState.Open);
-            var row = view.m_URollv_List.content.GetChild(0);
-            Assert.Equal("第四层奖励", row.Find("m_Txt_Title").GetComponent<TMPro.TextMeshProUGUI>().text);
-            view.Close();
+            PlayerDataHolder.teamData[0] = null;
+            panel.m_Btn_Enter.onClick.Invoke();                 // no team: refused
+            PlayerDataHolder.teamData[0] = new Proto_TeamInfo { UseFlag = 1, Player = new Proto_PlayerInfo { Uid = uid } };
+            panel.m_Btn_Enter.onClick.Invoke();
         }
         finally
         {
-            floors.DataList.Remove(floor);
-            manager.TowerNowFloor = manager.TowerMoneyType = 0;
+            PlayerDataHolder.teamData[0] = savedLeader;
+            panel.Close();
         }
+        var sent = Sent<Proto_CS_MonsterTower>(LSSPROTO.LSSPROTO_MONSTERTOWER_FUNC);
+        Assert.Equal(before + 1, sent.Count);
+        Assert.Equal(("开启挑战", 1, uid), (sent[before].Type, sent[before].Layer, sent[before].KUid));
     }
 
     // job: the flurry PK rank in the sidebar — before the match a countdown to its start, then the teams' ranks and one's own
