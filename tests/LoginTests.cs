@@ -391,6 +391,13 @@ public class LoginFlowTests : IClassFixture<LoginFixture>
         Click("SecurityCodePanel/m_Btn_Submit");
         RunUntil(() => Text("Com_SecurityCode/m_Txt_State") == "安全状态：<color=#FFD73E>开启</color>");
         Assert.Equal(123456, fixture.Server.Accounts[LoginFixture.Phone].roles[0].lockCode);
+
+        // with a code set (the server's lock flag), the unlock button asks for it to close the security state
+        Click("Com_SecurityCode/m_Btn_UnLock");
+        RunUntil(() => Text("SecurityCodePanel/m_Txt_Message") == "关闭安全状态");
+        Input("SecurityCodePanel/m_ITxt_SecurityCode", "123456");
+        Click("SecurityCodePanel/m_Btn_Submit");
+        RunUntil(() => Text("Com_SecurityCode/m_Txt_State") == "安全状态：<color=#FF7E56>关闭</color>");
     }
 
     [Fact]
@@ -476,6 +483,22 @@ public class LoginFlowTests : IClassFixture<LoginFixture>
         // back to the login screen, as the other tests found it
         Manager<LoginManager>.Instance.OnEvent.Dispatch(LOGIN_TYPE_EVENT.CLEAN, null);
         RunUntil(() => Find("LoginPanel/m_Com_Login/m_Btn_Login") != null);
+    }
+
+    [Fact]
+    public void Step7b_AGameServerThatRefusesTheConnectionIsToldOnTheRouteScreen()
+    {
+        var listBefore = DataCenterHotfix.serverList;
+        LogIn(LoginFixture.Phone, LoginFixture.Password);
+        RunUntil(() => Find("RouteSelectPanel/m_Btn_EnteyGame") != null && DataCenterHotfix.serverList != listBefore);
+        var closed = new TcpListener(IPAddress.Loopback, 0);
+        closed.Start();
+        PlayerDataHolder.currentServerGroupInfo.GatePort = ((IPEndPoint)closed.LocalEndpoint).Port;
+        closed.Stop();
+        Click("RouteSelectPanel/m_Btn_EnteyGame");
+        RunUntil(() => EngineLoop.GetRootGameObjects().First(g => g.name == "UIRoot").GetComponentsInChildren<TMP_Text>()
+            .Any(t => t.gameObject.activeInHierarchy && t.text.StartsWith("连接服务器失败:")));
+        Assert.False(UIManager.IsPanleOpen<ToolbarPanel>());
     }
 
     [Fact]

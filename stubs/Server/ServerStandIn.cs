@@ -319,6 +319,7 @@ public class ServerStandIn
         { typeof(Proto_SC_Echo), LSSPROTO.LSSPROTO_ECHO_FUNC },
         { typeof(Proto_SC_Lock), LSSPROTO.LSSPROTO_LOCK_FUNC },
         { typeof(Proto_SC_OnLineInfo), LSSPROTO.LSSPROTO_ONLINE_INFO_FUNC },
+        { typeof(Proto_SC_UpdatePlayer), LSSPROTO.LSSPROTO_UPDATE_PLAYER_FUNC },
     };
 
     /// <summary>The lines of the game behind the gate port: a role enters on line 1 and may switch.</summary>
@@ -408,11 +409,16 @@ public class ServerStandIn
                 {
                     var role = session.Account.roles.FirstOrDefault(r => r.kUid == lockMsg.KUid);
                     if (role == null) return;
-                    if (lockMsg.Type == "设置安全码")
+                    if (lockMsg.Type == "设置安全码" && (role.lockCode == 0 || TakeCode("ejmj", session.Account.phone, lockMsg.Code)))
                     {
                         role.lockCode = lockMsg.PassWd;
                         role.locked = true;
+                        var update = new Proto_SC_UpdatePlayer { KUid = role.kUid };
+                        update.Players.Add(new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_LOCKFLAG, LockFlag = 1 });
+                        Send(session, update);
                     }
+                    else if (lockMsg.Type == "开启安全状态" && role.lockCode != 0) role.locked = true;
+                    else if (lockMsg.Type == "关闭安全状态" && lockMsg.PassWd == role.lockCode) role.locked = false;
                     Send(session, new Proto_SC_Lock { KUid = role.kUid, Flag = role.locked });
                     break;
                 }
