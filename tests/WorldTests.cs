@@ -395,6 +395,32 @@ public class WorldTests
         });
     }
 
+    // job: auto path finding — a walk to a point (the collection's and the world map's "go"), its sign shows while the role walks and goes when it arrives
+    [Fact]
+    public void TheAutoPathSignShowsWhileTheRoleWalksToThePointAndGoesOnArrival()
+    {
+        InScene(hero =>
+        {
+            int request = hero.MoveTo(new MapPoint(951, 6, 3));
+            Manager<PlayerManager>.Instance.ShowAutoPathFindPanel(request);
+            var sign = UIManager.GetUIPanel<AutoPathFindingPanel>();
+            bool shown = false;
+            for (int i = 0; i < 500 && hero.location != new Vector2Int(6, 3); i++)
+            {
+                EngineLoop.RunFrame();
+                Timer.Update(Time.deltaTime, Time.unscaledDeltaTime, Time.frameCount);
+                SingletonExt<EventCenter>.Instance.UpdateBeat.Dispatch();
+                shown |= sign.eUIState == EUIState.Open && sign.gameObject.activeSelf;
+                System.Threading.Thread.Sleep(2);
+            }
+            RunUntil(() => !sign.gameObject.activeSelf);
+            Assert.True(shown);
+            Assert.Equal(new Vector2Int(6, 3), hero.location);
+            Assert.False(sign.gameObject.activeSelf);
+            sign.Close();
+        });
+    }
+
     // job: talk to an NPC — a click on an NPC beside the role asks the server about it; the server's window shows the words
     [Fact]
     public void ANpcClickedBesideTheRoleAsksTheServerAndItsWindowShowsTheWords()
