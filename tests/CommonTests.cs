@@ -420,6 +420,40 @@ public class CommonTests : IDisposable
         }
     }
 
+    // job: the middle buttons — the server's unread mail shows the mail button with its count; it opens the mail page
+    [Fact]
+    public void UnreadMailShowsTheMailButtonWhichOpensTheMail()
+    {
+        InitManagers();
+        Manager<FamilyManager>.Instance.Init();
+        Manager<BattleManager>.Instance.Init();
+        Manager<ChatManager>.Instance.Init();
+        string main = PlayerDataHolder.MainPlayerUid;
+        PlayerDataHolder.MainPlayerUid = "mail-role";
+        var friend = UIManager.GetUIPanel<FriendPanel>();
+        try
+        {
+            var middle = OpenPanel<MiddleBtnsPanel>(p => p.Open());
+            middle.m_Btn_Mail.gameObject.SetActive(false);
+            var mail = new Proto_SC_Mail { KUid = "mail-role" };
+            mail.Mail.Add(new Proto_SC_MailInfo { Id = "m1", Isred = true, KUid = "mail-role" });
+            Receive(LSSPROTO.LSSPROTO_MAIL_FUNC, mail);
+            Assert.True(middle.m_Btn_Mail.gameObject.activeSelf);
+            Assert.Equal("1", middle.m_Txt_MailNum.text);
+
+            middle.m_Btn_Mail.onClick.Invoke();
+            RunUntil(() => friend.eUIState == EUIState.Open);
+            Assert.Equal("邮 件", friend.m_Txt_Title.text);
+            middle.Close();
+        }
+        finally
+        {
+            friend.Close();
+            Manager<ChatManager>.Instance.CleanMailRedDot("mail-role");
+            PlayerDataHolder.MainPlayerUid = main;
+        }
+    }
+
     // a split of a single item is refused with a tip, and no count is asked for
     [Fact]
     public void SplittingASingleItemIsRefused()
