@@ -140,6 +140,25 @@ public static class UIPlaceholder
         return findBoundType(method, 0);
     }
 
+    /// <summary>
+    /// 列表回调直接从格子对象上取的组件（OnCellValid(int, GameObject rObj)里rObj.GetComponent&lt;T&gt;()）
+    /// </summary>
+    public static Type FindCellComponent(MethodInfo method)
+    {
+        int arg = Array.FindIndex(method.GetParameters(), p => p.ParameterType == typeof(GameObject)) + (method.IsStatic ? 0 : 1);
+        var list = read(method);
+        for (int i = 0; i + 1 < list.Count; i++)
+        {
+            var get = list[i + 1].operand as MethodInfo;
+            bool cell = (arg == 1 && list[i].code == OpCodes.Ldarg_1) || (arg == 2 && list[i].code == OpCodes.Ldarg_2) || (arg == 3 && list[i].code == OpCodes.Ldarg_3);
+            if (cell && get != null && get.Name == "GetComponent" && get.IsGenericMethod && typeof(Component).IsAssignableFrom(get.GetGenericArguments()[0]))
+            {
+                return get.GetGenericArguments()[0];
+            }
+        }
+        return null;
+    }
+
     private static Type findBoundType(MethodBase method, int depth)
     {
         if (method == null || depth > 2)
@@ -222,6 +241,7 @@ public static class UIPlaceholder
         foreach (var m in methods)
         {
             var list = read(m);
+            var copies = new Dictionary<int, string>();
             // 存进数组的绑定节点（arr[i] = m_X）：arr[i].GetComponent<T>()取的组件，它们都挂上
             var stored = new List<string>();
             for (int i = 0; i + 1 < list.Count; i++)
@@ -235,6 +255,32 @@ public static class UIPlaceholder
             {
                 var field = list[i].operand as FieldInfo;
                 var called = list[i + 1].operand as MethodInfo;
+                int slot = localIndex(list[i], true);
+                if (slot >= 0 && i > 0 && (list[i - 1].operand as MethodInfo)?.Name == "Instantiate")
+                {
+                    // raw = Instantiate(m_Obj_X, …)：局部变量raw是m_Obj_X节点的复制，raw.GetComponent<T>()的组件挂在m_Obj_X上
+                    for (int k = Math.Max(0, i - 6); k < i - 1; k++)
+                    {
+                        var source = list[k].operand as FieldInfo;
+                        if (list[k].code == OpCodes.Ldfld && source != null && byName.ContainsKey(source.Name))
+                        {
+                            copies[slot] = source.Name;
+                            break;
+                        }
+                    }
+                }
+                slot = localIndex(list[i], false);
+                string copied;
+                if (slot >= 0 && copies.TryGetValue(slot, out copied) && called != null && called.Name == "GetComponent" && called.IsGenericMethod)
+                {
+                    Type asked = called.GetGenericArguments()[0];
+                    var node = byName[copied] as GameObject ?? (byName[copied] as Component)?.gameObject;
+                    if (node != null && typeof(Component).IsAssignableFrom(asked) && !asked.IsAbstract && !typeof(Transform).IsAssignableFrom(asked) && node.GetComponent(asked) == null)
+                    {
+                        node.AddComponent(asked);
+                    }
+                    continue;
+                }
                 Object keyed;
                 if (list[i].code == OpCodes.Ldfld && field != null && called != null && (called.Name == "get_transform" || called.Name == "get_content")
                     && byName.TryGetValue(field.Name, out keyed) && called.DeclaringType.IsInstanceOfType(keyed))
@@ -277,9 +323,31 @@ public static class UIPlaceholder
                     // m_Com_X.collector.transform.Find(…)：在该组件的节点下
                     FieldInfo comOwner = field.Name == "collector" && i > 0 && list[i - 1].code == OpCodes.Ldfld ? list[i - 1].operand as FieldInfo : null;
                     string bound = comOwner != null ? comOwner.Name : field.Name;
-                    GameObject parent = bound == "collector" ? root.gameObject
+                    GameObject found = bound == "collector" ? root.gameObject
                         : byName.TryGetValue(bound, out at) ? (at as GameObject ?? (at as Component)?.gameObject) : null;
-                    if (parent != null)
+                    var parents = new List<GameObject>();
+                    if (found != null)
+                    {
+                        parents.Add(found);
+                    }
+                    else if (comOwner == null && !field.DeclaringType.IsAssignableFrom(uiType))
+                    {
+                        // heads[k].m_Img_X.transform.Find(…)（子布局类的节点）：在每个该类型子布局的m_Img_X下
+                        foreach (var ne in scan(field.DeclaringType))
+                        {
+                            for (int k = 0; k < entries.Count; k++)
+                            {
+                                var nested = map[entries[k].index] as ReferenceCollector;
+                                if (ne.name == field.Name && entries[k].comType == field.DeclaringType && nested != null && ne.index < nested.ReferenceMap.Length)
+                                {
+                                    var o = nested.ReferenceMap[ne.index];
+                                    var g = o as GameObject ?? (o as Component)?.gameObject;
+                                    if (g != null) parents.Add(g);
+                                }
+                            }
+                        }
+                    }
+                    foreach (var parent in parents)
                     {
                         Transform node = parent.transform;
                         foreach (var part in ((string)list[i + 2].operand).Split('/'))
@@ -321,6 +389,19 @@ public static class UIPlaceholder
                 Object obj;
                 // m_Com_X.collector.GetComponent<T>()：组件挂在该子布局的根节点上
                 var owner = field.Name == "collector" && i > 0 && list[i - 1].code == OpCodes.Ldfld ? list[i - 1].operand as FieldInfo : null;
+                if (owner == null && field.Name == "collector" && !field.DeclaringType.IsAssignableFrom(uiType))
+                {
+                    // com.collector.GetComponent<T>()（com为局部变量）：挂在该类型的子布局根节点上
+                    for (int k = 0; k < entries.Count; k++)
+                    {
+                        var at = map[entries[k].index] as Component;
+                        if (entries[k].comType == field.DeclaringType && at != null && at.gameObject.GetComponent(want) == null)
+                        {
+                            at.gameObject.AddComponent(want);
+                        }
+                    }
+                    continue;
+                }
                 GameObject go = owner != null ? (byName.TryGetValue(owner.Name, out obj) ? (obj as Component)?.gameObject : null)
                     : field.Name == "collector" ? root.gameObject
                     : byName.TryGetValue(field.Name, out obj) ? (obj as GameObject ?? (obj as Component)?.gameObject) : null;
@@ -457,6 +538,22 @@ public static class UIPlaceholder
                 counters.TryGetValue(counter, out lastInt);
                 counters[counter] = lastInt + 1;
                 i += 4;
+                continue;
+            }
+            if (counter >= 0 && i + 3 < list.Count && list[i + 1].code == OpCodes.Ldc_I4_1 && list[i + 2].code == OpCodes.Add
+                && localIndex(list[i + 3], true) == counter)
+            {
+                // objs[index]; index++;：计数器加一
+                int now;
+                counters.TryGetValue(counter, out now);
+                counters[counter] = now + 1;
+                i += 3;
+                continue;
+            }
+            if (counter >= 0 && i + 1 < list.Count && list[i + 1].code == OpCodes.Ldelem_Ref)
+            {
+                // objs[index]：局部计数器的当前值
+                counters.TryGetValue(counter, out lastInt);
                 continue;
             }
             if (tryGetInt(ins, out value))
