@@ -395,6 +395,32 @@ public class WorldTests
         });
     }
 
+    // job: auto path finding — a walk to a point (the collection's and the world map's "go"), its sign shows while the role walks and goes when it arrives
+    [Fact]
+    public void TheAutoPathSignShowsWhileTheRoleWalksToThePointAndGoesOnArrival()
+    {
+        InScene(hero =>
+        {
+            int request = hero.MoveTo(new MapPoint(951, 6, 3));
+            Manager<PlayerManager>.Instance.ShowAutoPathFindPanel(request);
+            var sign = UIManager.GetUIPanel<AutoPathFindingPanel>();
+            bool shown = false;
+            for (int i = 0; i < 500 && hero.location != new Vector2Int(6, 3); i++)
+            {
+                EngineLoop.RunFrame();
+                Timer.Update(Time.deltaTime, Time.unscaledDeltaTime, Time.frameCount);
+                SingletonExt<EventCenter>.Instance.UpdateBeat.Dispatch();
+                shown |= sign.eUIState == EUIState.Open && sign.gameObject.activeSelf;
+                System.Threading.Thread.Sleep(2);
+            }
+            RunUntil(() => !sign.gameObject.activeSelf);
+            Assert.True(shown);
+            Assert.Equal(new Vector2Int(6, 3), hero.location);
+            Assert.False(sign.gameObject.activeSelf);
+            sign.Close();
+        });
+    }
+
     // job: talk to an NPC — a click on an NPC beside the role asks the server about it; the server's window shows the words
     [Fact]
     public void ANpcClickedBesideTheRoleAsksTheServerAndItsWindowShowsTheWords()
@@ -490,9 +516,8 @@ public class WorldTests
         }
     }
 
-    // job: see and change the role's skins — the role screen's effects tab, its skin page asks the server; the answer opens the skin page
-    [Fact]
-    public void TheEffectsTabsSkinPageShowsTheServersSkins()
+    /// <summary>The role screen of the given role, opened as the role key (HotKeyCallBack) and an item's source do.</summary>
+    private static RoleInfoPanel OpenRoleScreen(string uid)
     {
         UIManager.Init();
         Manager<NetManager>.Instance.Init();
@@ -501,10 +526,69 @@ public class WorldTests
         Manager<RedDotManager>.Instance.Init();
         Manager<NotifyManager>.Instance.Init();
         ExternalAbManager.Init();
-        PlayerDataHolder.MainPlayerUid = PlayerDataHolder.SelectPlayerUid = "world-skin";
+        PlayerDataHolder.MainPlayerUid = PlayerDataHolder.SelectPlayerUid = uid;
         var role = UIManager.GetUIPanel<RoleInfoPanel>();
-        role.Open(false);  // the role key (HotKeyCallBack), an item's source
+        role.Open(false);
         RunUntil(() => role.eUIState == EUIState.Open);
+        return role;
+    }
+
+    // job: see and change the role's titles — the role page's title button asks the server; the answer opens the titles with the own title first
+    [Fact]
+    public void TheRolePagesTitleButtonAsksAndTheAnswerOpensTheTitles()
+    {
+        var role = OpenRoleScreen("world-title");
+        try
+        {
+            var page = UIManager.GetChildPanel<RoleChildPanel>();
+            RunUntil(() => page.eUIState == EUIState.Open);
+            int sent = Sent(LSSPROTO.LSSPROTO_TITLEEX_FUNC, Proto_CS_TitleEx.Parser).Count;
+            page.m_Btn_OpenTitle.onClick.Invoke();
+            Assert.Equal("获取称号数据", Sent(LSSPROTO.LSSPROTO_TITLEEX_FUNC, Proto_CS_TitleEx.Parser)[sent].Type);
+
+            Receive(LSSPROTO.LSSPROTO_TITLEEX_FUNC, new Proto_SC_TitleEx { KUid = "world-title", Type = "获取称号数据", Custom = "行者" });
+            var titles = UIManager.GetChildPanel<RoleTitleChildPanel>();
+            RunUntil(() => titles.eUIState == EUIState.Open && titles.m_Txt_TitleDescribe.text != "");
+            Assert.Equal("自定义", titles.m_Txt_TitleDescribe.text);
+            Assert.Contains("行者", titles.m_Txt_TitlePlayerTitle.text);
+        }
+        finally
+        {
+            role.Close();
+        }
+    }
+
+    // job: see the role's BP — the BP tab asks the server for the plans' names; the answer shows them, unnamed plans by number, and the points left
+    [Fact]
+    public void TheBpTabAsksForThePlansNamesAndShowsThemWithThePointsLeft()
+    {
+        PlayerDataHolder.GetPlayerFromUid("world-bp").pointvalue = 7;
+        var role = OpenRoleScreen("world-bp");
+        try
+        {
+            int sent = Sent(LSSPROTO.LSSPROTO_PLAYER_POING_FUNC, Proto_CS_PlayerPoint.Parser).Count;
+            role.m_Tog_Tab_2.isOn = true;
+            var bp = UIManager.GetChildPanel<RoleBPChildPanel>();
+            RunUntil(() => bp.eUIState == EUIState.Open);
+            Assert.Equal("获取BP名字", Sent(LSSPROTO.LSSPROTO_PLAYER_POING_FUNC, Proto_CS_PlayerPoint.Parser)[sent].Type);
+
+            var names = new Proto_SC_PlayerPoint { Type = "获取BP名字" };
+            names.Name.Add(new[] { "物攻", "", "", "", "" });
+            Receive(LSSPROTO.LSSPROTO_PLAYER_POING_FUNC, names);
+            Assert.Equal("物攻 方案2", bp.m_Com_Scheme1.m_Txt_SchemeName.text + " " + bp.m_Com_Scheme2.m_Txt_SchemeName.text);
+            Assert.Equal("7", bp.m_Txt_RemainingPoints.text);
+        }
+        finally
+        {
+            role.Close();
+        }
+    }
+
+    // job: see and change the role's skins — the role screen's effects tab, its skin page asks the server; the answer opens the skin page
+    [Fact]
+    public void TheEffectsTabsSkinPageShowsTheServersSkins()
+    {
+        var role = OpenRoleScreen("world-skin");
         try
         {
             role.m_Tog_Tab_4.isOn = true;
