@@ -109,6 +109,34 @@ public class ActivityTests
         panel.Close();
     }
 
+    // job: the pet ranking — its page lists the pet book's first kind, asks for the first pet's ranking and lists the answer
+    [Fact]
+    public void ThePetRankingPageAsksForTheFirstPetsRankingAndListsIt()
+    {
+        InitManagers();
+        Manager<PetManager>.Instance.Init();
+        Manager<LeaderboardManager>.Instance.OpenLeaderboard();
+        var panel = UIManager.GetUIPanel<LeaderboardPanel>();
+        RunUntil(() => panel.eUIState == EUIState.Open && panel.m_URollv_Page.content.childCount > 0);
+        panel.m_URollv_Page.content.anchoredPosition = new Vector2(0, 500);     // scrolled down to the last page, the pets'
+        Func<Transform> petPage = () => panel.m_URollv_Page.content.Cast<Transform>()
+            .FirstOrDefault(t => t.gameObject.activeSelf && t.Find("m_Txt_Name").GetComponent<TMPro.TextMeshProUGUI>().text == "宠物");
+        RunUntil(() => petPage() != null);
+        int before = Sent<Hotfix.Proto_CS_GetRank>(LSSPROTO.LSSPROTO_RANKLIST_FUNC).Count;
+        petPage().GetComponent<CustomButton>().OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+        var pets = UIManager.GetChildPanel<Com_RankPet>();
+        RunUntil(() => Sent<Hotfix.Proto_CS_GetRank>(LSSPROTO.LSSPROTO_RANKLIST_FUNC).Count > before);
+        var sent = Sent<Hotfix.Proto_CS_GetRank>(LSSPROTO.LSSPROTO_RANKLIST_FUNC)[before];
+        Assert.Equal(("宠物排行排名列表", 6, 101), (sent.Type, sent.RankId, sent.Id));
+
+        var list = new Proto_SC_RankList { Id = 101 };
+        list.List.Add(new Proto_RankInfo { Id = 1, Name = "甲", PetName = "赤焰龙", Power = 900 });
+        Receive(LSSPROTO.LSSPROTO_RANKLIST_FUNC, list);
+        RunUntil(() => pets.m_URollv_Pet.content.childCount > 0);
+        Assert.Equal("900", pets.m_URollv_Pet.content.GetChild(0).Find("m_Txt_Num").GetComponent<TMPro.TextMeshProUGUI>().text);
+        panel.Close();
+    }
+
     // job: sign in for the day — the day the server marks as today, not yet taken, is the one that can be signed
     [Fact]
     public void SigningInTakesTheDayTheServerMarksAsToday()
