@@ -431,6 +431,70 @@ public class SocialTests
         }
     }
 
+    // job: GM tools — the mini chat's GM button opens them; a command typed goes to the server on the GM channel and
+    // heads the command history, whose item sends it again
+    [Fact]
+    public void AGmCommandTypedIsSentAndKeptInTheHistoryToSendAgain()
+    {
+        var mini = OpenMiniChat();
+        Manager<GmManager>.Instance.Init();
+        var panel = UIManager.GetUIPanel<GMToolsPanel>();
+        Launcher launcherBefore = GameManager.Launcher;  // the object the hotfix runs its coroutines on (the chat panel's repel)
+        GameManager.Launcher = launcherBefore ?? new GameObject("Launcher").AddComponent<Launcher>();
+        GameManager.Launcher.enabled = launcherBefore != null && launcherBefore.enabled;
+        try
+        {
+            mini.m_Btn_Gm.onClick.Invoke();
+            RunUntil(() => panel.eUIState == EUIState.Open);
+            panel.m_ITxt_Gm.text = "additem 2002 3";
+            panel.m_Btn_Send.onClick.Invoke();
+            var sent = Sent<Proto_SC_TalkEx>(LSSPROTO.LSSPROTO_TALKEX_FUNC);
+            Assert.Equal((PROTO_CHANNEL_TYPE.PROTO_CHANNEL_TYPE_GM, "additem 2002 3"), (Assert.Single(sent).Channel, sent[0].Msg));
+
+            var first = panel.m_URollv_Commond.content.GetComponentInChildren<CustomButton>();
+            Assert.Equal("additem 2002 3", first.Title.text);
+            first.OnPointerClick(null);
+            Assert.Equal("additem 2002 3", Assert.Single(Sent<Proto_SC_TalkEx>(LSSPROTO.LSSPROTO_TALKEX_FUNC)).Msg);
+        }
+        finally
+        {
+            panel.Close();
+            UIManager.GetUIPanel<ChatPanel>().Close();
+            if (launcherBefore == null) UnityEngine.Object.DestroyImmediate(GameManager.Launcher.gameObject);
+            GameManager.Launcher = launcherBefore;
+        }
+    }
+
+    // jobs: broadcasts and server message boxes — a broadcast from the server scrolls on the broadcast panel; a message
+    // box from the server shows its text, and its confirm answers it
+    [Fact]
+    public void AServerBroadcastShowsAndAServerMessageBoxIsAnswered()
+    {
+        LoggedIn();
+        var broadcast = UIManager.GetUIPanel<BroadcastPanel>();
+        var box = UIManager.GetUIPanel<MessageBoxPanel>();
+        try
+        {
+            Receive(LSSPROTO.LSSPROTO_ALLTALK_FUNC, new Proto_SC_AllTalk { Type = "千里传音", Name = "GM", Str = "今晚维护", Talkcnt = 1 });
+            RunUntil(() => broadcast.eUIState == EUIState.Open);
+            EngineLoop.RunFrames(2);
+            Assert.Contains(broadcast.collector.GetComponentsInChildren<Text>(), t => t.text == "GM：今晚维护");
+
+            Receive(LSSPROTO.LSSPROTO_MESSAGEBOX_FUNC, new Proto_SC_MessageBox { Type = "复活", Btntype = 1, Msg = "是否原地复活？", ConfirmName = "复活" });
+            RunUntil(() => box.eUIState == EUIState.Open);
+            Assert.Contains(box.collector.GetComponentsInChildren<TMPro.TMP_Text>(), t => t.text == "是否原地复活？");
+            Sent<Proto_CS_MessageBox>(LSSPROTO.LSSPROTO_MESSAGEBOX_FUNC);
+            Array.Find(box.collector.GetComponentsInChildren<Button>(), b => b.name == "m_Btn_Confirm").onClick.Invoke();
+            Assert.Equal("复活", Assert.Single(Sent<Proto_CS_MessageBox>(LSSPROTO.LSSPROTO_MESSAGEBOX_FUNC)).Type);
+        }
+        finally
+        {
+            box.Close();
+            broadcast.Close();
+            Manager<NotifyManager>.Instance.IsShowBroadcast = false;
+        }
+    }
+
     // job: hint messages — a tip shows on the hint panel
     [Fact]
     public void ATipShowsOnTheHintPanel()

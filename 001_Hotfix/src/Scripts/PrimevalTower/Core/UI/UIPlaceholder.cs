@@ -32,8 +32,33 @@ public static class UIPlaceholder
             Type t = typeof(UIPlaceholder).Assembly.GetType(name);
             Canvas root = UIManager.RootCanvas;
             bool own = root != null && view.transform.IsChildOf(root.transform);
-            return own && t != null && typeof(IUIGeneral).IsAssignableFrom(t) ? Create(t, null) : null;
+            return own && t != null && typeof(IUIGeneral).IsAssignableFrom(t) ? Create(t, null) : own ? createListItem(view, name) : null;
         });
+    }
+
+    /// <summary>
+    /// 不以界面类命名的列表项预制体（如GM指令的"Btn_Commond"）：界面代码NewListViewItem("名字")之后GetComponent&lt;T&gt;()取的组件，空白项上挂上
+    /// </summary>
+    private static GameObject createListItem(GameObject view, string name)
+    {
+        const BindingFlags flags = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+        for (Transform node = view.transform; node != null; node = node.parent)
+        {
+            Type owner = typeof(UIPlaceholder).Assembly.GetType(node.name);
+            if (owner == null || !typeof(IUIGeneral).IsAssignableFrom(owner)) continue;
+            foreach (var m in owner.GetMethods(flags))
+            {
+                var list = read(m);
+                int at = list.FindIndex(x => x.code == OpCodes.Ldstr && (string)x.operand == name);
+                int get = at < 0 ? -1 : list.FindIndex(at, x => (x.operand as MethodInfo)?.Name == "GetComponent" && ((MethodInfo)x.operand).IsGenericMethod);
+                if (get < 0 || get > at + 30) continue;
+                Type want = ((MethodInfo)list[get].operand).GetGenericArguments()[0];
+                var item = new GameObject(name, typeof(RectTransform));
+                if (typeof(Component).IsAssignableFrom(want) && !want.IsAbstract) item.AddComponent(want);
+                return item;
+            }
+        }
+        return null;
     }
 
     private static Object createMissingAsset(string path, Type type)
