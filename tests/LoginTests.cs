@@ -346,6 +346,20 @@ public class LoginFlowTests : IClassFixture<LoginFixture>
     }
 
     [Fact]
+    public void Step3d_LoggingInWithTheCodeSentToThePhoneOpensTheRouteScreen()
+    {
+        const string phone = "13900000000"; // registered in Step3b
+        Find("LoginPanel/m_Com_Login/m_UTog_Code").GetComponent<CustomToggle>().onValueChanged.Invoke(true);
+        Input("m_Com_Login/m_ITxt_MessageAccount", phone);
+        Click("m_Com_Login/m_Btn_MessageCode");
+        Input("m_Com_Login/m_ITxt_MessagePasswd", CodeSent(phone, "messageCodeLogin"));
+        Click("LoginPanel/m_Com_Login/m_Btn_Login");
+        // the route screen with the account's roles (its "logged in" tip plays once a screen: it may show the account before)
+        RunUntil(() => Find("RouteSelectPanel/m_Btn_EnteyGame") != null && Singleton<DataCenterHotfix>.Instance.Account.FirstOrDefault()?.cdkey == phone + "1");
+        Assert.Contains("[web] <- logincode {\"cdkey\":\"13900000000\"", fixture.ServerLog.ToString());
+    }
+
+    [Fact]
     public void Step4_ChoosingTheLineThenAnEmptySlotCreatesARoleAndEntersTheMainUI()
     {
         LogIn(LoginFixture.Phone, LoginFixture.Password);
