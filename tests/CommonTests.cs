@@ -454,6 +454,54 @@ public class CommonTests : IDisposable
         }
     }
 
+    // the account warehouse: its tab asks for the account bank; taking a pile out asks for the count and sends the chosen one
+    [Fact]
+    public void TakingAPileOutOfTheAccountWarehouseAsksForTheCount()
+    {
+        InitManagers();
+        ItemRow(2002, "面包");
+        string main = PlayerDataHolder.MainPlayerUid;
+        PlayerDataHolder.MainPlayerUid = BagRole("account-role");
+        PlayerDataHolder.GetPlayerFromUid("account-role").MonthCardTime = TimeManager.GetServerTime() + 3600;
+        try
+        {
+            var bag = OpenPanel<BackPackPanel>(p => p.Open());
+            bag.m_Tog_Tab_2.isOn = true;
+            Receive(LSSPROTO.LSSPROTO_BANK_FUNC, new Proto_SC_Bank { Type = "更新道具", GridNum = 10, KUid = "account-role" });
+            var wh = UIManager.GetChildPanel<ChildWareHousePanel>();
+            RunUntil(() => wh.eUIState == EUIState.Open);
+            wh.m_Tog_Account.isOn = true;
+            Assert.Equal("远程账号道具仓库", LastSent<Proto_CS_Activity>(LSSPROTO.LSSPROTO_ACTIVITY_FUNC).Type);
+            var bank = new Proto_SC_Bank { Type = "更新道具", GridNum = 10, KUid = "account-role" };
+            bank.UpdateItem.Add(new Proto_Bank_UpdateItem { Index = 3, Id = 2002, Itemid = 2002, Pile = 4 });
+            Receive(LSSPROTO.LSSPROTO_ACCOUNT_BANK_FUNC, bank);
+
+            var slot = wh.m_GRoll_WareHouse.transform.Find("Cell0").gameObject;
+            Assert.True(slot.activeSelf);   // the account warehouse's cells (its config's item pool)
+            slot.GetComponent<CustomButton>().onClick.Invoke();
+            Assert.Equal("获取道具信息", LastSent<Proto_CS_Bank>(LSSPROTO.LSSPROTO_ACCOUNT_BANK_FUNC).Type);
+            var detail = new Proto_ItemData { Index = 3, Id = 2002, Name = "面包", Pile = 4, Type = 30, UseFlag = true };
+            Receive(LSSPROTO.LSSPROTO_ACCOUNT_BANK_FUNC, new Proto_SC_Bank { Type = "更新道具详细信息", ItemByte = detail.ToByteString(), KUid = "account-role" });
+            var info = UIManager.GetUIPanel<ItemInfoPanel>();
+            RunUntil(() => info.eUIState == EUIState.Open);
+            info.m_Btn_TakeOut.onClick.Invoke();
+            var num = UIManager.GetUIPanel<SelectNumPanel>();
+            RunUntil(() => num.eUIState == EUIState.Open);
+            num.m_Btn_add.onClick.Invoke();
+            num.m_Btn_confirm.onClick.Invoke();
+            var sent = LastSent<Proto_CS_Bank>(LSSPROTO.LSSPROTO_ACCOUNT_BANK_FUNC);
+            Assert.Equal("取道具", sent.Type);
+            Assert.Equal(2, sent.Num);
+            Assert.Equal(new[] { 3 }, sent.IndexList);
+            bag.Close();
+        }
+        finally
+        {
+            Manager<RoleManager>.Instance.OpenBankFromBag = false;
+            PlayerDataHolder.MainPlayerUid = main;
+        }
+    }
+
     // a split of a single item is refused with a tip, and no count is asked for
     [Fact]
     public void SplittingASingleItemIsRefused()
