@@ -45,6 +45,7 @@ public class ActivityTests
     private static void InitManagers()
     {
         if (string.IsNullOrEmpty(PlayerDataHolder.MainPlayerUid)) PlayerDataHolder.MainPlayerUid = "act-role";
+        ExternalAbManager.Init();    // as HotfixEntry does: the pictures' info the boss figure reads
         UIManager.Init();
         Manager<NetManager>.Instance.Init();
         Manager<RoleManager>.Instance.Init();
@@ -295,7 +296,7 @@ public class ActivityTests
         var config = Manager<cfg.ConfigManager>.Instance;
         var check = new cfg.Task.MissionCheckConfig(new ConfigTableTests.LubanWriter().Int(35).Buf());
         var w = new ConfigTableTests.LubanWriter().Int(9101).Str("寻找宠物").Int(0).Int(1).Int(1).Int(1).Str("说明");
-        w.Int(1).Str("now(35)").Str("接到任务");
+        w.Int(1).Str("now(35)").Str("任务:接到");
         w.Str("end(35)").Int(0).Bool(true).Int(0).Int(0).Int(0);
         var mission = new cfg.Task.MissionInfoConfig(w.Buf());
         config.GetTbMissionCheckConfig().DataList.Add(check);
@@ -309,14 +310,22 @@ public class ActivityTests
             var states = new List<MissionStatus>();
             foreach (var (now, end) in new[] { (0, 0), (1 << 3, 0), (1 << 3, 1 << 3) })
             {
-                var msg = new Proto_SC_MissionEx { KUid = "act-mission" };
+                var msg = new Proto_SC_MissionEx { KUid = PlayerDataHolder.SelectPlayerUid };
                 msg.Progress.Add(new[] { 0, now });     // event 35: second word, bit 3
                 msg.Completeds.Add(new[] { 0, end });
                 msg.Resetarray.Add(new[] { 0, 0 });
                 Receive(LSSPROTO.LSSPROTO_MISSIONEX_FUNC, msg);
-                states.Add(MissionDataHolder.GetMissionDataFromUid("act-mission")[9101].taskstatus);
+                states.Add(MissionDataHolder.GetMissionDataFromUid(PlayerDataHolder.SelectPlayerUid)[9101].taskstatus);
             }
             Assert.Equal(new[] { MissionStatus.NotStart, MissionStatus.Started, MissionStatus.Ended }, states);
+
+            var panel = UIManager.GetUIPanel<taskPanel>();     // the task screen's finished page lists it, its condition met
+            panel.Open();
+            RunUntil(() => panel.eUIState == EUIState.Open);
+            panel.m_Tog_Tab_2.IsOn = true;
+            Assert.Equal("说明", panel.m_Txt_Message.text);
+            Assert.Equal("任务:<color=#8E460F>接到</color>", panel.m_Tran_TaskConditionRoot.GetChild(0).GetComponent<TMPro.TextMeshProUGUI>().text);
+            panel.Close();
         }
         finally
         {
@@ -347,24 +356,43 @@ public class ActivityTests
         Assert.Equal("2万", item.Find("m_Txt_Num").GetComponent<TMPro.TextMeshProUGUI>().text);
         shown.Close();
 
-        var floors = Manager<cfg.ConfigManager>.Instance.GetTbMonsterTowerMonsterConfig();
-        var floor = new cfg.Activity.MonsterTowerMonsterConfig(new ConfigTableTests.LubanWriter()
-            .Int(4).Int(0).Int(10).Int(0).Str("第四层").Str("").Str("").Int(30).Int(1).Buf());
-        floors.DataList.Add(floor);
+        var view = UIManager.GetUIPanel<TowerEctypeViewAwardsPanel>();
+        view.Open();
+        RunUntil(() => view.eUIState == EUIState.Open);
+        var row = view.m_URollv_List.content.GetChild(0);
+        Assert.Equal("第一层奖励", row.Find("m_Txt_Title").GetComponent<TMPro.TextMeshProUGUI>().text);
+        view.Close();
+        manager.TowerNowFloor = manager.TowerMoneyType = 0;
+    }
+
+    // job: climb the tower — the server's screen info opens it on its first floor with the boss and the tries left;
+    // entering takes a team led by oneself, then asks the server to start the floor
+    [Fact]
+    public void TheTowerOpensOnItsFloorAndOnlyATeamLeaderStartsIt()
+    {
+        InitManagers();
+        string uid = PlayerDataHolder.SelectPlayerUid;
+        Receive(LSSPROTO.LSSPROTO_MONSTERTOWER_FUNC, new Proto_SC_MonsterTower { Type = "界面信息", Cycle = 1, Layer = 1, Times = 3 });
+        var panel = UIManager.GetUIPanel<TowerEctypePanel>();
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        Assert.Equal(("第一层", "赤焰龙", "今日剩余挑战：3次"), (panel.m_Txt_DungeonName.text, panel.m_Txt_BossName.text, panel.m_Txt_EnterNum.text));
+        var savedLeader = PlayerDataHolder.teamData[0];
+        int before = Sent<Proto_CS_MonsterTower>(LSSPROTO.LSSPROTO_MONSTERTOWER_FUNC).Count;
         try
         {
-            var view = UIManager.GetUIPanel<TowerEctypeViewAwardsPanel>();
-            view.Open();
-            RunUntil(() => view.eUIState == EUIState.Open);
-            var row = view.m_URollv_List.content.GetChild(0);
-            Assert.Equal("第四层奖励", row.Find("m_Txt_Title").GetComponent<TMPro.TextMeshProUGUI>().text);
-            view.Close();
+            PlayerDataHolder.teamData[0] = null;
+            panel.m_Btn_Enter.onClick.Invoke();                 // no team: refused
+            PlayerDataHolder.teamData[0] = new Proto_TeamInfo { UseFlag = 1, Player = new Proto_PlayerInfo { Uid = uid } };
+            panel.m_Btn_Enter.onClick.Invoke();
         }
         finally
         {
-            floors.DataList.Remove(floor);
-            manager.TowerNowFloor = manager.TowerMoneyType = 0;
+            PlayerDataHolder.teamData[0] = savedLeader;
+            panel.Close();
         }
+        var sent = Sent<Proto_CS_MonsterTower>(LSSPROTO.LSSPROTO_MONSTERTOWER_FUNC);
+        Assert.Equal(before + 1, sent.Count);
+        Assert.Equal(("开启挑战", 1, uid), (sent[before].Type, sent[before].Layer, sent[before].KUid));
     }
 
     // job: the flurry PK rank in the sidebar — before the match a countdown to its start, then the teams' ranks and one's own
