@@ -214,6 +214,31 @@ public class BattleTests : IDisposable
         Assert.Equal(30, told.Exp.Total);
     }
 
+    // job: auto fight — the operation screen's auto button plays the role's two actions by the server's auto settings (guard, guard)
+    [Fact]
+    public void AutoFight_SendsTheActionsOfTheServersAutoSettings()
+    {
+        var operation = PlayerOperation();
+        var auto = new Proto_AutoBattle { Type = 0 };
+        auto.Config.Add(new Proto_BattleConfig { Type = 2 });
+        auto.Config.Add(new Proto_BattleConfig { Type = 2 });
+        var config = new Proto_SC_AutoBattleConfig { KUid = "battle-role" };
+        config.Autos.Add(auto);
+        Receive(LSSPROTO.LSSPROTO_BATTLE_CONFIG_FUNC, config);
+        int before = SentCommands().Count;
+        operation.m_Btn_AutoFight.onClick.Invoke();
+        for (int i = 0; i < 60 && SentCommands().Count < before + 2; i++) EngineLoop.RunFrame();
+
+        var sent = SentCommands();
+        Assert.Equal(before + 2, sent.Count);
+        Assert.True(sent[before].Isauto && sent[before + 1].Isauto);
+        Assert.Equal(new[] { "G", "G" }, new[] { sent[before].Str, sent[before + 1].Str });
+        var autoFight = UIManager.GetUIPanel<BattlePanel>().m_Com_BattleOperation.m_Com_BattleAutoFight;
+        Assert.True(autoFight.collector.gameObject.activeSelf);
+        autoFight.m_Btn_Auto.onClick.Invoke();   // cancelled again
+        Assert.False(Manager<BattleManager>.Instance.IsAutoBattle);
+    }
+
     [Fact]
     public void OperationScreen_RefusesTheBag_OnceTheRoleHasSpentItsMagicThisRound()
     {
