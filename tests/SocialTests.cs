@@ -385,8 +385,9 @@ public class SocialTests
         return null;
     }
 
-    // jobs: add a friend and chat with one — a request is agreed on the new-friends page; a contact clicked opens the chat
-    // with them (the list re-asked from its own item callback), the text typed goes to them and their answer shows
+    // jobs: add a friend, chat with one, lose one — a request is agreed on the new-friends page; a contact clicked opens the
+    // chat with them (the list re-asked from its own item callback), the text typed goes to them and their answer shows;
+    // the server's delete takes them off the contacts
     [Fact]
     public void AFriendRequestIsAgreedAndAContactClickedIsChattedWith()
     {
@@ -423,11 +424,41 @@ public class SocialTests
             });
             EngineLoop.RunFrames(2);
             Assert.Contains(child.m_URollv_MsgList.content.GetComponentsInChildren<TMPro.TMP_Text>(), t => t.text.Replace("\u200B", "") == "在的");
+
+            // the server's delete takes them off the contacts
+            child.m_Tog_Contacts.isOn = true;
+            var gone = new Proto_SC_Friend { KUid = me };
+            gone.Friend.Add(new Proto_PlayerInfo { Uid = "f1" });
+            Receive(LSSPROTO.LSSPROTO_FRIEND_DEL_FUNC, gone);
+            Assert.Null(FriendItem(child, "小红"));
+            Assert.True(child.m_Obj_ListEmpty.activeSelf);
         }
         finally
         {
             panel.Close();
             Manager<ChatManager>.Instance.GetFriendMessageByUid(me).Clear();
+        }
+    }
+
+    // job: team invite — an invitation from the server shows on the mini chat's apply box; accepting joins that team
+    [Fact]
+    public void ATeamInvitationAcceptedJoinsThatTeam()
+    {
+        var mini = OpenMiniChat();
+        Manager<TeamManager>.Instance.Init();
+        try
+        {
+            Receive(LSSPROTO.LSSPROTO_TEAM_FUNC, new Proto_SC_Team { Type = "邀请组队", Id = "T9", Role = new Proto_PlayerInfo { Uid = "p2", Name = "小红" } });
+            var box = mini.m_Com_ApplyConfirm;
+            Assert.Equal(("小红", "邀请你加入队伍"), (box.m_Txt_Name.text, box.m_Txt_Status.text));
+            Sent<Proto_CS_Team>(LSSPROTO.LSSPROTO_TEAM_FUNC);
+            box.m_Btn_Submit.onClick.Invoke();
+            var sent = Sent<Proto_CS_Team>(LSSPROTO.LSSPROTO_TEAM_FUNC);
+            Assert.Equal(("加入队伍", "T9"), (Assert.Single(sent).Type, sent[0].Id));
+        }
+        finally
+        {
+            UIManager.GetUIPanel<ChatPanel>().Close();
         }
     }
 
