@@ -533,5 +533,12 @@ public class LoginFlowTests : IClassFixture<LoginFixture>
         RunUntil(() => Find("RouteSelectPanel/m_Btn_Restore") != null);
         Assert.Null(Find("RouteSelectPanel/m_Btn_Detele"));
         Assert.True(Singleton<DataCenterHotfix>.Instance.Account[0].deleteTime > 0);
+        Assert.True(fixture.Server.Accounts[LoginFixture.Phone].roles[0].deleteAt > 0);
+
+        // restoring it, after the box's confirmation
+        Click("RouteSelectPanel/m_Btn_Restore");
+        RunUntil(() => Find("MessageBoxPanel/m_Btn_Confirm") != null);
+        Click("MessageBoxPanel/m_Btn_Confirm");
+        RunUntil(() => fixture.Server.Accounts[LoginFixture.Phone].roles[0].deleteAt == 0 && Singleton<DataCenterHotfix>.Instance.Account[0].deleteTime == 0);
     }
 }

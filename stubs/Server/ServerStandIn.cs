@@ -30,6 +30,7 @@ public class ServerStandIn
         public string kUid;
         public bool locked;
         public int lockCode;
+        public long deleteAt; // unix time the role is deleted at; 0: not being deleted
     }
 
     public class Account
@@ -215,6 +216,7 @@ public class ServerStandIn
                     var answer = Ok("");
                     answer["cdkey"] = role.cdkey;
                     if (method == "DelRole") answer["deltime"] = "86400";
+                    role.deleteAt = method == "DelRole" ? DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 86400 : 0;
                     return answer;
                 }
                 case "createPayOrder": // the payment: no order is ever paid here
@@ -240,7 +242,7 @@ public class ServerStandIn
             state = 1,
             msg = "",
             token = acc.token,
-            role = acc.roles.Select(r => new { r.cdkey, r.pass, r.name, r.face, r.lv, r.job, online = 0, r.regtime, deleteTime = 0, head_id = r.face }).ToArray(),
+            role = acc.roles.Select(r => new { r.cdkey, r.pass, r.name, r.face, r.lv, r.job, online = 0, r.regtime, deleteTime = r.deleteAt > 0 ? (int)(r.deleteAt - DateTimeOffset.UtcNow.ToUnixTimeSeconds()) : 0, head_id = r.face }).ToArray(),
             server = new[]
             {
                 new
