@@ -502,6 +502,34 @@ public class CommonTests : IDisposable
         }
     }
 
+    // job: the toolbar's multi button opens the multi-role panel with the roles of the server's multi info
+    [Fact]
+    public void TheToolbarsMultiButtonShowsTheServersRoles()
+    {
+        InitManagers();
+        string main = PlayerDataHolder.MainPlayerUid;
+        PlayerDataHolder.MainPlayerUid = "multi-role";
+        var multiBefore = Manager<TeamManager>.Instance.MultiInfo;
+        var multi = new Proto_SC_Multi { Type = "多控信息", KUid = "multi-role" };
+        multi.Players.Add(new Proto_PlayerInfo { Uid = "multi-role", Name = "Hero", Online = 1, Level = 3 });
+        Receive(LSSPROTO.LSSPROTO_MULTI_FUNC, multi);
+        try
+        {
+            var bar = OpenPanel<ToolbarPanel>(p => p.Open());
+            bar.m_Btn_Mulit.onClick.Invoke();
+            var panel = UIManager.GetUIPanel<MulitPanel>();
+            RunUntil(() => panel.eUIState == EUIState.Open);
+            Assert.Equal("Hero", panel.m_Com_BtnMulit1.m_Txt_PlayerName.text);
+            panel.Close();
+            bar.Close();
+        }
+        finally
+        {
+            Manager<TeamManager>.Instance.MultiInfo = multiBefore;
+            PlayerDataHolder.MainPlayerUid = main;
+        }
+    }
+
     // a split of a single item is refused with a tip, and no count is asked for
     [Fact]
     public void SplittingASingleItemIsRefused()
