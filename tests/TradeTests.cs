@@ -556,4 +556,31 @@ public class TradeTests : IDisposable
         Assert.Equal(4, cells());
         panel.Close();
     }
+
+    // job: draw blind boxes — the server's data opens the draw; a tapped box is drawn only with the coins for one draw
+    // (the config's single cost, 100); the warehouse button opens the warehouse
+    [Fact]
+    public void ABlindBoxIsDrawnOnlyWithTheCoinsForIt()
+    {
+        Manager<ActivityManager>.Instance.Init();
+        var me = PlayerDataHolder.GetPlayerFromUid(Uid);
+        int gold = me.unBindGold;
+        me.unBindGold = 50;
+        Receive(LSSPROTO.LSSPROTO_BLINDBOX_FUNC, new Proto_SC_BlindBox { Type = "获取数据", KUid = Uid, DrawCount = 5 });
+        var panel = Opened<BlindboxDrawPanel>();
+        panel.m_Com_BlindBox3.m_Obj_Click.GetComponent<PointerClickListener>().onClick(null);
+        Assert.DoesNotContain(Sent(), f => f.id == LSSPROTO.LSSPROTO_BLINDBOX_FUNC);
+        panel.Close();
+
+        me.unBindGold = 500;
+        Receive(LSSPROTO.LSSPROTO_BLINDBOX_FUNC, new Proto_SC_BlindBox { Type = "获取数据", KUid = Uid, DrawCount = 5 });
+        panel = Opened<BlindboxDrawPanel>();
+        panel.m_Com_BlindBox3.m_Obj_Click.GetComponent<PointerClickListener>().onClick(null);
+        var draw = Last<Proto_CS_BlindBox>(LSSPROTO.LSSPROTO_BLINDBOX_FUNC);
+        Assert.Equal(("抽奖", 3), (draw.Type, Assert.Single(draw.ClientIndice)));
+        panel.m_Btn_Warehouse.onClick.Invoke();
+        Opened<BlindboxWarehousePanel>().Close();
+        panel.Close();
+        me.unBindGold = gold;
+    }
 }

@@ -402,6 +402,16 @@ public static class UIPlaceholder
                     }
                     continue;
                 }
+                if (owner == null && called.Name == "GetComponent" && !byName.ContainsKey(field.Name) && !field.DeclaringType.IsAssignableFrom(uiType)
+                    && typeof(IUIGeneral).IsAssignableFrom(field.DeclaringType))
+                {
+                    // com.m_X.GetComponent<T>()（子布局的绑定节点）：挂在各子布局里以该字段命名的节点上
+                    foreach (var node in root.GetComponentsInChildren<Transform>(true))
+                    {
+                        if (node.name == field.Name && node.gameObject.GetComponent(want) == null) node.gameObject.AddComponent(want);
+                    }
+                    continue;
+                }
                 GameObject go = owner != null ? (byName.TryGetValue(owner.Name, out obj) ? (obj as Component)?.gameObject : null)
                     : field.Name == "collector" ? root.gameObject
                     : byName.TryGetValue(field.Name, out obj) ? (obj as GameObject ?? (obj as Component)?.gameObject) : null;
