@@ -143,6 +143,34 @@ public class PetTests
         panel.Close();
     }
 
+    // job: ride a pet — the role screen's ride tab (Ctrl+C) lists the ride table's pets and asks the server which are
+    // the role's; its answer marks them
+    [Fact]
+    public void TheRideTabAsksTheServerAndMarksTheRidesItHolds()
+    {
+        EnterGame("pet-ride");
+        PlayerDataHolder.GameType = GAME_TYPE.GAME;
+        Manager<HotKeyCallBack>.Instance.Init();
+        Press(KeyCode.LeftControl, KeyCode.C);
+        var role = UIManager.GetUIPanel<RoleInfoPanel>();
+        RunUntil(() => role.eUIState == EUIState.Open);
+        Sent();
+        role.m_Tog_Tab_5.IsOn = true;
+        var ride = UIManager.GetChildPanel<PetRideChildPanel>();
+        RunUntil(() => ride.eUIState == EUIState.Open);
+        var asked = Sent().FindAll(s => s.id == LSSPROTO.LSSPROTO_PET_RIDE_FUNC);
+        Assert.NotEmpty(asked);
+        Assert.All(asked, s => Assert.Equal(new Proto_CS_Pet_Ride { KUid = "pet-ride", Type = "骑宠列表", Tribe = -1, Index = -1 }, Proto_CS_Pet_Ride.Parser.ParseFrom(s.body)));
+
+        var item = ride.m_URollv_Right.content.GetChild(0);      // the shipped ride row: 101
+        Assert.Equal("赤焰龙", item.Find("m_Txt_PetName").GetComponent<TMPro.TextMeshProUGUI>().text);
+        var answer = new Proto_SC_Pet_Ride { KUid = "pet-ride", Tribe = -1 };
+        answer.PetRideMap.Add(101, new Proto_PetRideInfo { IsActivate = true, ExpireTime = -1 });
+        Receive(LSSPROTO.LSSPROTO_PET_RIDE_FUNC, answer);
+        Assert.Equal("永久", item.Find("m_Txt_Time").GetComponent<TMPro.TextMeshProUGUI>().text);
+        role.Close();
+    }
+
     // job: assign BP points — each add is capped at half of all points, the points left count down, submit sends them
     [Fact]
     public void BpPointsAddUpToHalfOfAllPointsAndTheSubmitSendsThem()
