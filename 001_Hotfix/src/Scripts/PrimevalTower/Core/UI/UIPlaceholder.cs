@@ -32,8 +32,33 @@ public static class UIPlaceholder
             Type t = typeof(UIPlaceholder).Assembly.GetType(name);
             Canvas root = UIManager.RootCanvas;
             bool own = root != null && view.transform.IsChildOf(root.transform);
-            return own && t != null && typeof(IUIGeneral).IsAssignableFrom(t) ? Create(t, null) : null;
+            return own && t != null && typeof(IUIGeneral).IsAssignableFrom(t) ? Create(t, null) : own ? createListItem(view, name) : null;
         });
+    }
+
+    /// <summary>
+    /// 不以界面类命名的列表项预制体（如GM指令的"Btn_Commond"）：界面代码NewListViewItem("名字")之后GetComponent&lt;T&gt;()取的组件，空白项上挂上
+    /// </summary>
+    private static GameObject createListItem(GameObject view, string name)
+    {
+        const BindingFlags flags = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+        for (Transform node = view.transform; node != null; node = node.parent)
+        {
+            Type owner = typeof(UIPlaceholder).Assembly.GetType(node.name);
+            if (owner == null || !typeof(IUIGeneral).IsAssignableFrom(owner)) continue;
+            foreach (var m in owner.GetMethods(flags))
+            {
+                var list = read(m);
+                int at = list.FindIndex(x => x.code == OpCodes.Ldstr && (string)x.operand == name);
+                int get = at < 0 ? -1 : list.FindIndex(at, x => (x.operand as MethodInfo)?.Name == "GetComponent" && ((MethodInfo)x.operand).IsGenericMethod);
+                if (get < 0 || get > at + 30) continue;
+                Type want = ((MethodInfo)list[get].operand).GetGenericArguments()[0];
+                var item = new GameObject(name, typeof(RectTransform));
+                if (typeof(Component).IsAssignableFrom(want) && !want.IsAbstract) item.AddComponent(want);
+                return item;
+            }
+        }
+        return null;
     }
 
     private static Object createMissingAsset(string path, Type type)
@@ -238,6 +263,17 @@ public static class UIPlaceholder
                 methods.AddRange(nested.GetMethods(flags));
             }
         }
+        // 界面泛型方法按约束new出、交给界面根节点的类（ScreenTransitionPanel.DoTransition<T>的转场效果）：它们在rootContent下Find的节点
+        foreach (var gm in uiType.GetMethods(flags))
+        {
+            foreach (var c in gm.IsGenericMethodDefinition ? gm.GetGenericArguments()[0].GetGenericParameterConstraints() : Type.EmptyTypes)
+            {
+                foreach (var t in uiType.Module.GetTypes())
+                {
+                    if (c.GetProperty("rootContent") != null && c.IsAssignableFrom(t) && !t.IsAbstract) methods.AddRange(t.GetMethods(flags));
+                }
+            }
+        }
         foreach (var m in methods)
         {
             var list = read(m);
@@ -315,14 +351,15 @@ public static class UIPlaceholder
                     }
                     continue;
                 }
-                if (list[i].code == OpCodes.Ldfld && field != null && called != null && called.Name == "get_transform" && i + 3 < list.Count
+                bool rootContent = called != null && called.Name == "get_rootContent";
+                if ((rootContent || list[i].code == OpCodes.Ldfld && field != null && called != null && called.Name == "get_transform") && i + 3 < list.Count
                     && list[i + 2].code == OpCodes.Ldstr && (list[i + 3].operand as MethodInfo)?.Name == "Find")
                 {
                     // collector.transform.Find("路径")（.GetComponent<T>()）：预制体上本有的子节点
                     Object at;
                     // m_Com_X.collector.transform.Find(…)：在该组件的节点下
-                    FieldInfo comOwner = field.Name == "collector" && i > 0 && list[i - 1].code == OpCodes.Ldfld ? list[i - 1].operand as FieldInfo : null;
-                    string bound = comOwner != null ? comOwner.Name : field.Name;
+                    FieldInfo comOwner = !rootContent && field.Name == "collector" && i > 0 && list[i - 1].code == OpCodes.Ldfld ? list[i - 1].operand as FieldInfo : null;
+                    string bound = rootContent ? "collector" : comOwner != null ? comOwner.Name : field.Name;
                     GameObject found = bound == "collector" ? root.gameObject
                         : byName.TryGetValue(bound, out at) ? (at as GameObject ?? (at as Component)?.gameObject) : null;
                     var parents = new List<GameObject>();
