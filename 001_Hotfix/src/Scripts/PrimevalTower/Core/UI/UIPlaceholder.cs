@@ -263,6 +263,17 @@ public static class UIPlaceholder
                 methods.AddRange(nested.GetMethods(flags));
             }
         }
+        // 界面泛型方法按约束new出、交给界面根节点的类（ScreenTransitionPanel.DoTransition<T>的转场效果）：它们在rootContent下Find的节点
+        foreach (var gm in uiType.GetMethods(flags))
+        {
+            foreach (var c in gm.IsGenericMethodDefinition ? gm.GetGenericArguments()[0].GetGenericParameterConstraints() : Type.EmptyTypes)
+            {
+                foreach (var t in uiType.Module.GetTypes())
+                {
+                    if (c.GetProperty("rootContent") != null && c.IsAssignableFrom(t) && !t.IsAbstract) methods.AddRange(t.GetMethods(flags));
+                }
+            }
+        }
         foreach (var m in methods)
         {
             var list = read(m);
@@ -340,14 +351,15 @@ public static class UIPlaceholder
                     }
                     continue;
                 }
-                if (list[i].code == OpCodes.Ldfld && field != null && called != null && called.Name == "get_transform" && i + 3 < list.Count
+                bool rootContent = called != null && called.Name == "get_rootContent";
+                if ((rootContent || list[i].code == OpCodes.Ldfld && field != null && called != null && called.Name == "get_transform") && i + 3 < list.Count
                     && list[i + 2].code == OpCodes.Ldstr && (list[i + 3].operand as MethodInfo)?.Name == "Find")
                 {
                     // collector.transform.Find("路径")（.GetComponent<T>()）：预制体上本有的子节点
                     Object at;
                     // m_Com_X.collector.transform.Find(…)：在该组件的节点下
-                    FieldInfo comOwner = field.Name == "collector" && i > 0 && list[i - 1].code == OpCodes.Ldfld ? list[i - 1].operand as FieldInfo : null;
-                    string bound = comOwner != null ? comOwner.Name : field.Name;
+                    FieldInfo comOwner = !rootContent && field.Name == "collector" && i > 0 && list[i - 1].code == OpCodes.Ldfld ? list[i - 1].operand as FieldInfo : null;
+                    string bound = rootContent ? "collector" : comOwner != null ? comOwner.Name : field.Name;
                     GameObject found = bound == "collector" ? root.gameObject
                         : byName.TryGetValue(bound, out at) ? (at as GameObject ?? (at as Component)?.gameObject) : null;
                     var parents = new List<GameObject>();
@@ -424,6 +436,16 @@ public static class UIPlaceholder
                         {
                             at.gameObject.AddComponent(want);
                         }
+                    }
+                    continue;
+                }
+                if (owner == null && called.Name == "GetComponent" && !byName.ContainsKey(field.Name) && !field.DeclaringType.IsAssignableFrom(uiType)
+                    && typeof(IUIGeneral).IsAssignableFrom(field.DeclaringType))
+                {
+                    // com.m_X.GetComponent<T>()（子布局的绑定节点）：挂在各子布局里以该字段命名的节点上
+                    foreach (var node in root.GetComponentsInChildren<Transform>(true))
+                    {
+                        if (node.name == field.Name && node.gameObject.GetComponent(want) == null) node.gameObject.AddComponent(want);
                     }
                     continue;
                 }
