@@ -129,16 +129,16 @@ public class BattleTests : IDisposable
 
     /// <summary>The server's battle start: the battle, its players (a role without pet: it acts twice), then its roles
     /// appearing (index 0 the player's, 10 the enemy). A battle an earlier test left open is first ended by the server.</summary>
-    private static void EnterBattle()
+    private static void EnterBattle(BATTLE_TYPE mode = BATTLE_TYPE.P_vs_E, int commandTime = 0)
     {
         EnterGame();
         if (BattleDataHolder.IsInBattle) EndBattle(null);
-        Receive(LSSPROTO.LSSPROTO_CREATE_BATTLE_FUNC, new Proto_SC_CreateBattle { Result = (int)BATTLE_TYPE.P_vs_E, Field = 1 });
+        Receive(LSSPROTO.LSSPROTO_CREATE_BATTLE_FUNC, new Proto_SC_CreateBattle { Result = (int)mode, Field = 1 });
         var players = new Proto_SC_BattlePlayer();
         players.Player.Add(new Proto_BattlePlayer { Uid = "battle-role", Index = 0, BpFlg = BP_FLAG.PET_MENU_NON });
         Receive(LSSPROTO.LSSPROTO_BATTLE_COMMAND_PLAYER_FUNC, players);
         var chars = new Proto_SC_BattleChar();
-        chars.Chars.Add(new Proto_BattleChar { Index = 0, AnimationId = 100002, Name = "me", Hp = 50, MaxHp = 50, Bcflag = (int)BC_FLAG.APPEAR });
+        chars.Chars.Add(new Proto_BattleChar { Index = 0, AnimationId = 100002, Name = "me", Hp = 50, MaxHp = 50, Bcflag = (int)BC_FLAG.APPEAR, CommondTime = commandTime });
         chars.Chars.Add(new Proto_BattleChar { Index = 10, AnimationId = 100002, Name = "foe", Hp = 20, MaxHp = 20, Bcflag = (int)BC_FLAG.APPEAR });
         Receive(LSSPROTO.LSSPROTO_BATTLE_COMMAND_CHAR_FUNC, chars);
         for (int i = 0; i < 10 && BattleRoleContainer.BattleRoleDic.Count < 2; i++) EngineLoop.RunFrame();
@@ -171,9 +171,9 @@ public class BattleTests : IDisposable
     }
 
     /// <summary>The battle screen as EnterBattle brings it up once the screen has turned: the turn passes to the player's role, its operation screen shows.</summary>
-    private static Com_PlayerOperation PlayerOperation()
+    private static Com_PlayerOperation PlayerOperation(BATTLE_TYPE mode = BATTLE_TYPE.P_vs_E, int commandTime = 0)
     {
-        EnterBattle();
+        EnterBattle(mode, commandTime);
         var operation = UIManager.GetUIPanel<BattlePanel>().m_Com_BattleOperation.m_Com_PlayerOperation;
         for (int i = 0; i < 300 && !operation.collector.gameObject.activeInHierarchy; i++) EngineLoop.RunFrame();
         return operation;
@@ -237,6 +237,22 @@ public class BattleTests : IDisposable
         Assert.True(autoFight.collector.gameObject.activeSelf);
         autoFight.m_Btn_Auto.onClick.Invoke();   // cancelled again
         Assert.False(Manager<BattleManager>.Instance.IsAutoBattle);
+    }
+
+    // job: the countdown — the role's command time counts down on the battle screen; at its end a PvP round sends the idle
+    // command for each action not chosen (a PvE round turns to auto fight instead)
+    [Fact]
+    public void Countdown_CountsTheRolesCommandTime_AndItsEndSendsTheIdleCommandsInPvp()
+    {
+        PlayerOperation(BATTLE_TYPE.P_vs_P, 2);
+        var time = UIManager.GetUIPanel<BattlePanel>().m_Com_BattleOperation.m_Com_BattleCountDown.m_Txt_Time;
+        Assert.Equal("2", time.text);
+        int before = SentCommands().Count;
+        for (int i = 0; i < 120 && SentCommands().Count < before + 2; i++) EngineLoop.RunFrame();
+
+        Assert.Equal("0", time.text);
+        var sent = SentCommands();
+        Assert.Equal(new[] { "N", "N" }, new[] { sent[before].Str, sent[before + 1].Str });
     }
 
     [Fact]
