@@ -462,6 +462,22 @@ public class SocialTests
         }
     }
 
+    // job: talk to an NPC — the NPC chat opens on the NPC with the task's phrase typed in; sending says it to that NPC and closes
+    [Fact]
+    public void TheNpcChatSaysTheTypedTextToItsNpc()
+    {
+        LoggedIn();
+        var panel = UIManager.GetUIPanel<NPCChatPanel>();
+        panel.Open(7, "芝麻开门");
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        Assert.Equal("芝麻开门", panel.m_ITxt_Message.text);
+        Sent<Proto_CS_Talk>(LSSPROTO.LSSPROTO_TALK_FUNC);
+        panel.m_Btn_Send.onClick.Invoke();
+        var said = Sent<Proto_CS_Talk>(LSSPROTO.LSSPROTO_TALK_FUNC);
+        Assert.Equal((7, "芝麻开门"), (Assert.Single(said).Index, said[0].Message));
+        Assert.Equal(EUIState.Destroy, panel.eUIState);
+    }
+
     // job: GM tools — the mini chat's GM button opens them; a command typed goes to the server on the GM channel and
     // heads the command history, whose item sends it again
     [Fact]
