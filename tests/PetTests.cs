@@ -346,6 +346,10 @@ public class PetTests
         Assert.True(race.m_Com_Dragon.m_Obj_Select.activeSelf);
         Assert.Equal(Color.gray, race.m_Com_Human.m_Img_Race.color);
         Assert.Equal(Color.white, race.m_Com_WalkingDead.m_Img_Race.color);
+        // the shipped row of the first race: no restraints, only itself lit
+        race.m_Com_Human.button.onClick.Invoke();
+        Assert.Equal(Color.white, race.m_Com_Human.m_Img_Race.color);
+        Assert.Equal(Color.gray, race.m_Com_Dragon.m_Img_Race.color);
         race.Close();
         screen.Close();
     }
