@@ -583,4 +583,46 @@ public class TradeTests : IDisposable
         panel.Close();
         me.unBindGold = gold;
     }
+
+    // job: the month card — the activity list, then the card's activity opens its page: not active yet, so the card can't be set
+    // to destroy cards; the daily award is asked for and the server's answer hides the button
+    [Fact]
+    public void TheMonthCardPageClaimsItsDailyAwardButSetsNothingWhileInactive()
+    {
+        Manager<ActivityManager>.Instance.Init();
+        Receive(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, new Proto_SC_Activity { Type = "活动列表", KUid = Uid, Titles = { new Proto_ActivityTitleData { Id = 7 } } });
+        Receive(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, new Proto_SC_Activity { Type = "特权月卡", KUid = Uid, ActivityId = 7 });
+        var panel = Opened<ActivityPanel>();
+        var card = UIManager.GetChildPanel<MonthCardChildPanel>();
+        RunUntil(() => card.eUIState == EUIState.Open);
+        Assert.Equal("未激活", card.m_Txt_TimeLeft.text);
+        Sent();
+        card.m_Btn_DestroyCard.onClick.Invoke();
+        Assert.DoesNotContain(Sent(), f => f.id == LSSPROTO.LSSPROTO_ACTIVITY_FUNC);
+
+        card.m_Btn_Get.onClick.Invoke();
+        var get = Last<Proto_CS_Activity>(LSSPROTO.LSSPROTO_ACTIVITY_FUNC);
+        Assert.Equal(("领取每日奖励", 7), (get.Type, get.ActivityId));
+        Receive(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, new Proto_SC_Activity { Type = "领取每日奖励", KUid = Uid, TqkbDay = true });
+        Assert.False(card.m_Btn_Get.gameObject.activeSelf);
+        panel.Close();
+    }
+
+    // job: buy from the GM store — a search lists the config's items; buying needs a chosen item, then sends the GM command
+    [Fact]
+    public void TheGmStoreAddsOnlyAChosenItem()
+    {
+        Manager<GmManager>.Instance.Init();
+        UIManager.GetUIPanel<GMStorePanel>().Open();
+        var panel = Opened<GMStorePanel>();
+        panel.m_Btn_Buy.onClick.Invoke();
+        Assert.DoesNotContain(Sent(), f => f.id == LSSPROTO.LSSPROTO_TALKEX_FUNC);
+        panel.m_ITxt_Account.text = "2002";
+        panel.m_Btn_SmallButton.onClick.Invoke();
+        panel.m_GRoll_Items.GetComponentsInChildren<UnityEngine.UI.Toggle>()[0].isOn = true;
+        panel.m_Btn_Buy.onClick.Invoke();
+        var gm = Last<Proto_SC_TalkEx>(LSSPROTO.LSSPROTO_TALKEX_FUNC);
+        Assert.Equal((PROTO_CHANNEL_TYPE.PROTO_CHANNEL_TYPE_GM, "additem 1 2002 2"), (gm.Channel, gm.Msg));
+        panel.Close();
+    }
 }
