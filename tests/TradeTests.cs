@@ -556,4 +556,73 @@ public class TradeTests : IDisposable
         Assert.Equal(4, cells());
         panel.Close();
     }
+
+    // job: draw blind boxes — the server's data opens the draw; a tapped box is drawn only with the coins for one draw
+    // (the config's single cost, 100); the warehouse button opens the warehouse
+    [Fact]
+    public void ABlindBoxIsDrawnOnlyWithTheCoinsForIt()
+    {
+        Manager<ActivityManager>.Instance.Init();
+        var me = PlayerDataHolder.GetPlayerFromUid(Uid);
+        int gold = me.unBindGold;
+        me.unBindGold = 50;
+        Receive(LSSPROTO.LSSPROTO_BLINDBOX_FUNC, new Proto_SC_BlindBox { Type = "获取数据", KUid = Uid, DrawCount = 5 });
+        var panel = Opened<BlindboxDrawPanel>();
+        panel.m_Com_BlindBox3.m_Obj_Click.GetComponent<PointerClickListener>().onClick(null);
+        Assert.DoesNotContain(Sent(), f => f.id == LSSPROTO.LSSPROTO_BLINDBOX_FUNC);
+        panel.Close();
+
+        me.unBindGold = 500;
+        Receive(LSSPROTO.LSSPROTO_BLINDBOX_FUNC, new Proto_SC_BlindBox { Type = "获取数据", KUid = Uid, DrawCount = 5 });
+        panel = Opened<BlindboxDrawPanel>();
+        panel.m_Com_BlindBox3.m_Obj_Click.GetComponent<PointerClickListener>().onClick(null);
+        var draw = Last<Proto_CS_BlindBox>(LSSPROTO.LSSPROTO_BLINDBOX_FUNC);
+        Assert.Equal(("抽奖", 3), (draw.Type, Assert.Single(draw.ClientIndice)));
+        panel.m_Btn_Warehouse.onClick.Invoke();
+        Opened<BlindboxWarehousePanel>().Close();
+        panel.Close();
+        me.unBindGold = gold;
+    }
+
+    // job: the month card — the activity list, then the card's activity opens its page: not active yet, so the card can't be set
+    // to destroy cards; the daily award is asked for and the server's answer hides the button
+    [Fact]
+    public void TheMonthCardPageClaimsItsDailyAwardButSetsNothingWhileInactive()
+    {
+        Manager<ActivityManager>.Instance.Init();
+        Receive(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, new Proto_SC_Activity { Type = "活动列表", KUid = Uid, Titles = { new Proto_ActivityTitleData { Id = 7 } } });
+        Receive(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, new Proto_SC_Activity { Type = "特权月卡", KUid = Uid, ActivityId = 7 });
+        var panel = Opened<ActivityPanel>();
+        var card = UIManager.GetChildPanel<MonthCardChildPanel>();
+        RunUntil(() => card.eUIState == EUIState.Open);
+        Assert.Equal("未激活", card.m_Txt_TimeLeft.text);
+        Sent();
+        card.m_Btn_DestroyCard.onClick.Invoke();
+        Assert.DoesNotContain(Sent(), f => f.id == LSSPROTO.LSSPROTO_ACTIVITY_FUNC);
+
+        card.m_Btn_Get.onClick.Invoke();
+        var get = Last<Proto_CS_Activity>(LSSPROTO.LSSPROTO_ACTIVITY_FUNC);
+        Assert.Equal(("领取每日奖励", 7), (get.Type, get.ActivityId));
+        Receive(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, new Proto_SC_Activity { Type = "领取每日奖励", KUid = Uid, TqkbDay = true });
+        Assert.False(card.m_Btn_Get.gameObject.activeSelf);
+        panel.Close();
+    }
+
+    // job: buy from the GM store — a search lists the config's items; buying needs a chosen item, then sends the GM command
+    [Fact]
+    public void TheGmStoreAddsOnlyAChosenItem()
+    {
+        Manager<GmManager>.Instance.Init();
+        UIManager.GetUIPanel<GMStorePanel>().Open();
+        var panel = Opened<GMStorePanel>();
+        panel.m_Btn_Buy.onClick.Invoke();
+        Assert.DoesNotContain(Sent(), f => f.id == LSSPROTO.LSSPROTO_TALKEX_FUNC);
+        panel.m_ITxt_Account.text = "2002";
+        panel.m_Btn_SmallButton.onClick.Invoke();
+        panel.m_GRoll_Items.GetComponentsInChildren<UnityEngine.UI.Toggle>()[0].isOn = true;
+        panel.m_Btn_Buy.onClick.Invoke();
+        var gm = Last<Proto_SC_TalkEx>(LSSPROTO.LSSPROTO_TALKEX_FUNC);
+        Assert.Equal((PROTO_CHANNEL_TYPE.PROTO_CHANNEL_TYPE_GM, "additem 1 2002 2"), (gm.Channel, gm.Msg));
+        panel.Close();
+    }
 }
