@@ -102,13 +102,15 @@ public class BattleTests : IDisposable
     }
 
     /// <summary>The battle commands the client has queued for the server (NetManager.SendMessage).</summary>
-    private static List<Proto_CS_BattleCommand> SentCommands()
+    private static List<Proto_CS_BattleCommand> SentCommands() => Sent(LSSPROTO.LSSPROTO_BATTLE_COMMAND_FUNC, Proto_CS_BattleCommand.Parser);
+
+    private static List<T> Sent<T>(LSSPROTO msgId, MessageParser<T> parser) where T : IMessage<T>
     {
         var queue = (List<byte[]>)typeof(NetworkClient).GetField("m_SendQueue", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(NetworkManager.Client);
-        var found = new List<Proto_CS_BattleCommand>();
+        var found = new List<T>();
         var reader = new FrameReader();
         foreach (var frame in queue.ToArray())
-            reader.Feed(frame, frame.Length, (id, body) => { if (id == (short)LSSPROTO.LSSPROTO_BATTLE_COMMAND_FUNC) found.Add(Proto_CS_BattleCommand.Parser.ParseFrom(body)); });
+            reader.Feed(frame, frame.Length, (id, body) => { if (id == (short)msgId) found.Add(parser.ParseFrom(body)); });
         return found;
     }
 
@@ -253,6 +255,24 @@ public class BattleTests : IDisposable
         Assert.Equal("0", time.text);
         var sent = SentCommands();
         Assert.Equal(new[] { "N", "N" }, new[] { sent[before].Str, sent[before + 1].Str });
+    }
+
+    // job: watch another's battle — the watch screen (the map sidebar's watch button) lists the watch table's maps, the
+    // first one chosen, and asks the server for that map's battles
+    [Fact]
+    public void WatchScreen_AsksTheServerForTheBattlesOfTheFirstMap()
+    {
+        EnterGame();
+        int before = Sent(LSSPROTO.LSSPROTO_WATCH_BATTLE_FUNC, Proto_CS_WatchBattle.Parser).Count;
+        Manager<BattleWatchManager>.Instance.Open();
+        var panel = UIManager.GetUIPanel<Hotfix.SpectateMainPanel>();
+        for (int i = 0; i < 10 && Sent(LSSPROTO.LSSPROTO_WATCH_BATTLE_FUNC, Proto_CS_WatchBattle.Parser).Count == before; i++) EngineLoop.RunFrame();
+
+        var sent = Sent(LSSPROTO.LSSPROTO_WATCH_BATTLE_FUNC, Proto_CS_WatchBattle.Parser);
+        Assert.Equal(before + 1, sent.Count);
+        Assert.Equal("观战信息", sent[before].Type);
+        Assert.Equal(1, sent[before].Objindex);   // the map's watch type (野外)
+        panel.Close();
     }
 
     [Fact]
