@@ -292,10 +292,10 @@ public class SocialTests
         Assert.Equal(("组队设置", 1, "阿强,小明"), (sent.Type, sent.Config.FriendFlag, string.Join(",", sent.Config.NameList)));
     }
 
-    // job: leave a team — in the team the server sends, a member clicking themself is offered leaving only (not the
-    // leader's setup nor another's info), which is sent
+    // jobs: create and leave a team — without a team the team tab offers creating one; in the team the server sends, a
+    // member clicking themself is offered leaving only (not the leader's setup nor another's info), which is sent
     [Fact]
-    public void AMemberClickingThemselfInTheTeamLeavesIt()
+    public void TheTeamTabCreatesATeamAndAMemberClickingThemselfLeavesIt()
     {
         LoggedIn();
         Manager<TeamManager>.Instance.Init();
@@ -307,6 +307,9 @@ public class SocialTests
         {
             RunUntil(() => side.eUIState == EUIState.Open, 100);
             side.m_Tog_Team.isOn = true;
+            Sent<Proto_CS_Team>(LSSPROTO.LSSPROTO_TEAM_FUNC);
+            side.m_Com_CreateTeam.m_Btn_CreateTeam.onClick.Invoke();
+            Assert.Equal("创建队伍", Assert.Single(Sent<Proto_CS_Team>(LSSPROTO.LSSPROTO_TEAM_FUNC)).Type);
             var team = new Proto_SC_Team { Type = "队伍全部信息", KUid = PlayerDataHolder.MainPlayerUid };
             team.AllInfo.Add(new Proto_TeamInfo { Index = 0, UseFlag = 1, ObjIndex = 71, Player = new Proto_PlayerInfo { Uid = "lead", Name = "队长" } });
             team.AllInfo.Add(new Proto_TeamInfo { Index = 1, UseFlag = 1, ObjIndex = 72, Player = new Proto_PlayerInfo { Uid = PlayerDataHolder.MainPlayerUid, Name = "Hero" } });
