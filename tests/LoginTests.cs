@@ -541,4 +541,16 @@ public class LoginFlowTests : IClassFixture<LoginFixture>
         Click("MessageBoxPanel/m_Btn_Confirm");
         RunUntil(() => fixture.Server.Accounts[LoginFixture.Phone].roles[0].deleteAt == 0 && Singleton<DataCenterHotfix>.Instance.Account[0].deleteTime == 0);
     }
+
+    [Fact]
+    public void Step9_WhenTheServerIsGoneTheReconnectGivesUpAndItsBoxReturnsToTheLoginScreen()
+    {
+        Click("RouteSelectPanel/m_Btn_EnteyGame");
+        RunUntil(() => UIManager.IsPanleOpen<ToolbarPanel>());
+        fixture.Server.Stop();
+        RunUntil(() => Text("MessageBoxPanel/m_Txt_ContentClient") == "重连失败，请重新登录。", 15);
+        Click("MessageBoxPanel/m_Btn_Cancel");
+        RunUntil(() => Find("LoginPanel/m_Com_Login/m_Btn_Login") != null);
+        Assert.Null(UnityEngine.Object.FindObjectOfType<GameManagerHotfix>());
+    }
 }
