@@ -192,6 +192,9 @@ public class LoginFixture : IDisposable
     public void Dispose()
     {
         NetworkManager.Client.Close();
+        // a reconnect given up on leaves it set until the next login clears it
+        NetworkManager.Client.IsReConnectFlag = false;
+        BattleDataHolder.IsReConnectFlag = false;
         Server.Stop();
         GameSetting.Instance.ServerUrl = urlBefore;
         UnityEngine.Object.Destroy(GameManager.Launcher.gameObject);
