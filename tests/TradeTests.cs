@@ -625,4 +625,27 @@ public class TradeTests : IDisposable
         Assert.Equal((PROTO_CHANNEL_TYPE.PROTO_CHANNEL_TYPE_GM, "additem 1 2002 2"), (gm.Channel, gm.Msg));
         panel.Close();
     }
+
+    // job: see offline trade records — the record button asks for the purchases, whose list opens the records;
+    // the sell tab asks for the sales, and their list reaches the open records
+    [Fact]
+    public void OfflineTradeRecordsOpenOnPurchasesAndTurnToSales()
+    {
+        UIManager.GetUIPanel<OfflineTradeMainPanel>().Open();
+        var main = Opened<OfflineTradeMainPanel>();
+        main.m_Btn_TradeRecord.onClick.Invoke();
+        Assert.Equal("购买记录", Last<Proto_CS_OfflineTrade>(LSSPROTO.LSSPROTO_OFFLINE_TRADE).Type);
+        var bought = new Proto_SC_OfflineTrade { Type = "购买列表", KUid = Uid, Orders = { new OfflineTradeOrderInfo { OrderId = 7, State = 3, Token = "111222" } } };
+        Receive(LSSPROTO.LSSPROTO_OFFLINE_TRADE, bought);
+        var records = Opened<OfflineTradeRecordPanel>();
+        Func<string, bool> shows = code => Array.Exists(records.gameObject.GetComponentsInChildren<TMPro.TMP_Text>(), t => t.text.Contains(code));
+        Assert.True(shows("111222"));
+
+        records.m_Tog_Sell.isOn = true;
+        Assert.Equal("出售记录", Last<Proto_CS_OfflineTrade>(LSSPROTO.LSSPROTO_OFFLINE_TRADE).Type);
+        Receive(LSSPROTO.LSSPROTO_OFFLINE_TRADE, new Proto_SC_OfflineTrade { Type = "出售列表", KUid = Uid, Orders = { new OfflineTradeOrderInfo { OrderId = 8, State = 1, Token = "333444" } } });
+        Assert.True(shows("333444") && !shows("111222"));
+        records.Close();
+        main.Close();
+    }
 }
