@@ -192,6 +192,9 @@ public class LoginFixture : IDisposable
     public void Dispose()
     {
         NetworkManager.Client.Close();
+        // a reconnect given up on leaves it set until the next login clears it
+        NetworkManager.Client.IsReConnectFlag = false;
+        BattleDataHolder.IsReConnectFlag = false;
         Server.Stop();
         GameSetting.Instance.ServerUrl = urlBefore;
         UnityEngine.Object.Destroy(GameManager.Launcher.gameObject);
@@ -540,5 +543,17 @@ public class LoginFlowTests : IClassFixture<LoginFixture>
         RunUntil(() => Find("MessageBoxPanel/m_Btn_Confirm") != null);
         Click("MessageBoxPanel/m_Btn_Confirm");
         RunUntil(() => fixture.Server.Accounts[LoginFixture.Phone].roles[0].deleteAt == 0 && Singleton<DataCenterHotfix>.Instance.Account[0].deleteTime == 0);
+    }
+
+    [Fact]
+    public void Step9_WhenTheServerIsGoneTheReconnectGivesUpAndItsBoxReturnsToTheLoginScreen()
+    {
+        Click("RouteSelectPanel/m_Btn_EnteyGame");
+        RunUntil(() => UIManager.IsPanleOpen<ToolbarPanel>());
+        fixture.Server.Stop();
+        RunUntil(() => Text("MessageBoxPanel/m_Txt_ContentClient") == "重连失败，请重新登录。", 15);
+        Click("MessageBoxPanel/m_Btn_Cancel");
+        RunUntil(() => Find("LoginPanel/m_Com_Login/m_Btn_Login") != null);
+        Assert.Null(UnityEngine.Object.FindObjectOfType<GameManagerHotfix>());
     }
 }
