@@ -275,6 +275,19 @@ public class BattleTests : IDisposable
         panel.Close();
     }
 
+    // job: watch another's battle — a battle the server sends as watched shows the watch bar, and no operation screen
+    [Fact]
+    public void WatchedBattle_ShowsTheWatchBar_NotTheOperationScreen()
+    {
+        EnterBattle(BATTLE_TYPE.WATCH);
+        var battle = UIManager.GetUIPanel<BattlePanel>();
+        for (int i = 0; i < 300 && !battle.m_Com_BattleWatch.collector.gameObject.activeInHierarchy; i++) EngineLoop.RunFrame();
+
+        Assert.Equal("普通观战", battle.m_Txt_BattleType.text);
+        Assert.True(battle.m_Com_BattleWatch.collector.gameObject.activeInHierarchy);
+        Assert.False(battle.m_Com_BattleOperation.collector.gameObject.activeInHierarchy);
+    }
+
     [Fact]
     public void OperationScreen_RefusesTheBag_OnceTheRoleHasSpentItsMagicThisRound()
     {
