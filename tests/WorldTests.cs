@@ -615,6 +615,42 @@ public class WorldTests
         }
     }
 
+    // job: see and wear the role's halos — the effects tab's halo page asks the server; the answer opens the halo page, whose button, confirmed, asks to wear the chosen halo
+    [Fact]
+    public void TheEffectsTabsHaloPageShowsTheServersHalosAndWearsTheChosenOne()
+    {
+        var role = OpenRoleScreen("world-halo");
+        try
+        {
+            role.m_Tog_Tab_4.isOn = true;
+            var effects = UIManager.GetChildPanel<RoleEffectsChildPanel>();
+            int sent = Sent(LSSPROTO.LSSPROTO_FRAME_FUNC, Proto_CS_Frame.Parser).Count;
+            RunUntil(() => Sent(LSSPROTO.LSSPROTO_FRAME_FUNC, Proto_CS_Frame.Parser).Count > sent);  // the first page asks on opening
+            sent = Sent(LSSPROTO.LSSPROTO_FRAME_FUNC, Proto_CS_Frame.Parser).Count;
+            Array.Find(effects.m_GRoll_LeftTypeScrollView.GetComponentsInChildren<Transform>(true), t => t.name == "Cell5")
+                .GetComponent<UnityEngine.UI.Button>().onClick.Invoke();  // 光 环
+            Assert.Equal("角色光环列表", Sent(LSSPROTO.LSSPROTO_FRAME_FUNC, Proto_CS_Frame.Parser)[sent].Type);
+
+            var frame = new Proto.Proto_SC_Frame { KUid = "world-halo", Type = "发送角色光环列表" };
+            frame.RoleHalo.Add(new Proto_RoleHaloData { Id = 3, Grano = 2, Name = "星辉", Memo = "活动获得", Status = 1 });
+            Receive(LSSPROTO.LSSPROTO_FRAME_FUNC, frame);
+            var halos = UIManager.GetChildPanel<HoleChildPanel>();
+            RunUntil(() => halos.eUIState == EUIState.Open && halos.m_Txt_HoleName.text == "星辉");
+            Assert.Equal("到期时间：永久", halos.m_Txt_HoleTime.text);
+            sent = Sent(LSSPROTO.LSSPROTO_FRAME_FUNC, Proto_CS_Frame.Parser).Count;
+            halos.m_Btn_HoleSubmit.onClick.Invoke();
+            var box = UIManager.GetUIPanel<MessageBoxPanel>();
+            RunUntil(() => box.eUIState == EUIState.Open);
+            box.m_Btn_Confirm.onClick.Invoke();
+            var wear = Sent(LSSPROTO.LSSPROTO_FRAME_FUNC, Proto_CS_Frame.Parser)[sent];
+            Assert.Equal("装备角色光环 3", wear.Type + " " + wear.Id);
+        }
+        finally
+        {
+            role.Close();
+        }
+    }
+
     // job: see another player's info — a nearby player's head asks the server about the player; the answer opens the info screen
     [Fact]
     public void TheQueryForAPlayerOpensItsInfoWithTheServersAnswer()
