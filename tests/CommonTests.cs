@@ -234,12 +234,16 @@ public class CommonTests : IDisposable
     }
 
     // job: quick-equip — a better equipment that the role's job can wear, got for the first time, makes the toolbar open
-    // the quick-equip panel, whose button puts it on and, with no record left, closes the panel
+    // the quick-equip panel with the role's name (the server's player update), whose button puts it on and, with no record left, closes the panel
     [Fact]
     public void QuickEquipOpensFromTheToolbarAndUsesTheRecordedEquipment()
     {
         InitManagers();
         ItemRow(2101, "铁剑");
+        // the role's name, as the server sends it on entering (before it is the main role: no window title here)
+        var name = new Proto_SC_UpdatePlayer { KUid = "equip-role" };
+        name.Players.Add(new Proto_PlayerUpdate { Type = PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_NAME, Name = "Hero" });
+        Receive(LSSPROTO.LSSPROTO_UPDATE_PLAYER_FUNC, name);
         string main = PlayerDataHolder.MainPlayerUid;
         PlayerDataHolder.MainPlayerUid = "equip-role";
         var items = Manager<ItemManager>.Instance;
@@ -252,6 +256,7 @@ public class CommonTests : IDisposable
             BagRole("equip-role", new Proto_ItemData { Index = 12, Id = 2101, Name = "铁剑", Pile = 1, Type = 0, Time = Environment.TickCount, Equip = new Proto_EquipData { AttackPower = 20 } });
             var panel = UIManager.GetUIPanel<FastEquipPanel>();
             RunUntil(() => panel.eUIState == EUIState.Open);
+            Assert.Equal("Hero", panel.m_Txt_Name.text);
 
             panel.m_Btn_FastEquip.onClick.Invoke();
             var used = LastSent<Proto_CS_UseItem>(LSSPROTO.LSSPROTO_USE_ITEM_FUNC);

@@ -310,6 +310,7 @@ public class ServerStandIn
         { LSSPROTO.LSSPROTO_ECHO_FUNC, typeof(Proto_CS_Echo) },
         { LSSPROTO.LSSPROTO_LOCK_FUNC, typeof(Proto_CS_Lock) },
         { LSSPROTO.LSSPROTO_ONLINE_INFO_FUNC, typeof(Proto_CS_OnLineInfo) },
+        { LSSPROTO.LSSPROTO_MULTI_FUNC, typeof(Proto_CS_Multi) },
     };
 
     /// <summary>The answer types this server sends, by message id (typed commands may name them).</summary>
@@ -322,6 +323,7 @@ public class ServerStandIn
         { typeof(Proto_SC_Lock), LSSPROTO.LSSPROTO_LOCK_FUNC },
         { typeof(Proto_SC_OnLineInfo), LSSPROTO.LSSPROTO_ONLINE_INFO_FUNC },
         { typeof(Proto_SC_UpdatePlayer), LSSPROTO.LSSPROTO_UPDATE_PLAYER_FUNC },
+        { typeof(Proto_SC_Multi), LSSPROTO.LSSPROTO_MULTI_FUNC },
     };
 
     /// <summary>The lines of the game behind the gate port: a role enters on line 1 and may switch.</summary>
@@ -333,6 +335,16 @@ public class ServerStandIn
         for (int line = 1; line <= GameLines; line++)
             info.LineInfos.Add(new LineInfo { LineId = line, PlayerCnt = m_Sessions.Count(s => s.Role != null && s.Line == line) });
         Send(session, info);
+    }
+
+    /// <summary>The roles of the session's account that the client may control (multi control): its created roles.</summary>
+    private void SendMulti(Session session, string type)
+    {
+        var multi = new Proto_SC_Multi { Type = type, KUid = session.Role.kUid };
+        foreach (var r in session.Account.roles.Where(r => r.face != 0))
+            multi.Players.Add(new Proto_PlayerInfo { Uid = r.kUid, Name = r.name, Level = r.lv, CreateTime = r.regtime,
+                Online = m_Sessions.Any(s => s.Role == r) ? 1 : 0 });
+        Send(session, multi);
     }
 
     private void HandleGame(Session session, short rawId, byte[] body)
@@ -395,8 +407,16 @@ public class ServerStandIn
                     }
                     Send(session, new Proto_SC_CharLogin { Result = 0, KUid = session.Role.kUid, Name = session.Role.name });
                     SendLines(session);
+                    // on entering, the role's own data (its name) and the account's multi-control roles
+                    var name = new Proto_SC_UpdatePlayer { KUid = session.Role.kUid };
+                    name.Players.Add(new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_NAME, Name = session.Role.name });
+                    Send(session, name);
+                    SendMulti(session, "获取多控");
                     break;
                 }
+                case Proto_CS_Multi multi when multi.Type == "获取多控" && session.Role != null:
+                    SendMulti(session, multi.Type);
+                    break;
                 case Proto_CS_CharLogout _:
                     session.Socket.Close();
                     break;
