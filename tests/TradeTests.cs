@@ -97,7 +97,7 @@ public class TradeTests : IDisposable
         return panel;
     }
 
-    // job: buy on the exchange — the sidebar's request, the answer opens the exchange; the record button asks for the records
+    // job: buy on the exchange — the sidebar's request, the answer opens the exchange; the record button asks for the records, which list the logged item
     [Fact]
     public void TheExchangeOpensOnTheServersAnswerAndAsksForItsRecords()
     {
@@ -112,8 +112,14 @@ public class TradeTests : IDisposable
 
         buy.m_Btn_Record.onClick.Invoke();
         Assert.Equal("交易记录", Last<Proto_CS_TradeBank>(LSSPROTO.LSSPROTO_TRADE_BANK).Type);
-        Receive(LSSPROTO.LSSPROTO_TRADE_BANK, new Proto_SC_TradeBank { Type = "交易记录", KUid = Uid });
+        var answer = new Proto_SC_TradeBank { Type = "交易记录", KUid = Uid };
+        answer.BuyLogs.Add(new Proto_TradeLog { Type = 1, Id = 2002, Count = 2, Price = 10, Tcost = 1, Ctime = 1700000000 });
+        Receive(LSSPROTO.LSSPROTO_TRADE_BANK, answer);
         var records = Opened<ExchangeRecordPanel>();
+        var texts = Array.ConvertAll(records.m_GRoll_BuyRecordList.GetComponentsInChildren<TMPro.TextMeshProUGUI>(true), t => t.text);
+        Assert.Contains("面包*2", texts);
+        Assert.Contains("<sprite=1>20", texts);
+        Assert.False(records.m_Obj_BuyEmpty.activeSelf);
         records.Close();
         panel.Close();
     }
