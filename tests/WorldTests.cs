@@ -480,6 +480,41 @@ public class WorldTests
         }
     }
 
+    // job: game time's weather — the main UI's sidebar, when the server's time turns from noon to dusk, sets the dusk weather (18:00)
+    [Fact]
+    public void TheSidebarSetsTheWeatherOfTheServersTimeSection()
+    {
+        InScene(hero =>
+        {
+            const long era = 988284391;  // a world's hour is 300 s from this second's midnights
+            long midnight = era + (DateTimeOffset.UtcNow.ToUnixTimeSeconds() - era) / 7200 * 7200;
+            var sidebar = UIManager.GetUIPanel<MapSidebarPanel>();
+            void Steps(int hour, uint minutes)
+            {
+                Receive(LSSPROTO.LSSPROTO_ECHO_FUNC, new Proto_SC_Echo { Time = (int)midnight + hour * 300 });
+                for (int i = 0; i < 200 && Manager<WeatherSystem>.Instance.CurWeatherMinutes != minutes; i++)
+                {
+                    EngineLoop.RunFrame();
+                    Timer.Update(Time.deltaTime, Time.unscaledDeltaTime, Time.frameCount);
+                    SingletonExt<EventCenter>.Instance.UpdateBeat.Dispatch();  // UIManager's frame: the panels' steps
+                    System.Threading.Thread.Sleep(10);
+                }
+            }
+            try
+            {
+                if (sidebar.eUIState != EUIState.Open) sidebar.Open();
+                Steps(8, 12 * 60);
+                Steps(17, 18 * 60);
+                Assert.Equal(18u * 60, Manager<WeatherSystem>.Instance.CurWeatherMinutes);
+            }
+            finally
+            {
+                sidebar.Close();
+                TimeManager.SetServerTime(0);
+            }
+        });
+    }
+
     // job: collection — the toolbar's button asks for the area data; the answer opens the collection screen, which shows the later updates
     [Fact]
     public void TheCollectionButtonAsksForTheAreaAndTheAnswerOpensTheScreen()
