@@ -563,6 +563,34 @@ public class TradeTests : IDisposable
         panel.Close();
     }
 
+    // job: sell an item on the exchange — the sell page's item tab lists a white-listed bag item; tapping it opens the item's
+    // info with the sell child (TradeSellChildPanel) at the white list's price; putting it up sends the sale
+    [Fact]
+    public void AWhiteListedBagItemIsPutUpOnTheExchange()
+    {
+        PlayerDataHolder.GetPlayerFromUid(Uid).itemGridNum = 20;
+        var bag = new Proto_SC_Item { KUid = Uid };
+        bag.Items.Add(new Proto_ItemData { Index = 9, Id = 2002, Name = "面包", Pile = 5, Type = 30, UseFlag = true, Flg = PROTO_ITEM_FLAG.PROTO_ITEM_FLAG_APPRAISAL });
+        Receive(LSSPROTO.LSSPROTO_ITEM_FUNC, bag);
+        Receive(LSSPROTO.LSSPROTO_TRADE_BANK, new Proto_SC_TradeBank { Type = "道具统计", ItemMainType = 1, KUid = Uid });
+        var panel = Opened<ExchangePanel>();
+        panel.m_Tog_Tab_2.isOn = true;
+        Receive(LSSPROTO.LSSPROTO_TRADE_BANK, new Proto_SC_TradeBank { Type = "我的商品", GridCount = 2, GridLimit = 8, KUid = Uid });
+        var sell = UIManager.GetChildPanel<ExchangeSellPanel>();
+        RunUntil(() => sell.eUIState == EUIState.Open);
+        sell.m_Tog_Pet.isOn = true;
+        sell.m_Tog_Item.isOn = true;
+
+        sell.m_URollv_ItemList.content.GetChild(0).GetComponent<CustomButton>().onClick.Invoke();
+        var child = UIManager.GetChildPanel<TradeSellChildPanel>();
+        RunUntil(() => child.eUIState == EUIState.Open);
+        child.m_Btn_PutUp.onClick.Invoke();
+        var put = Last<Proto_CS_TradeBank>(LSSPROTO.LSSPROTO_TRADE_BANK);
+        Assert.Equal(("上架道具", 1, 10, 1, 9), (put.Type, put.Count, put.Price, put.Tcost, put.ItemGrid));
+        UIManager.GetUIPanel<ItemInfoPanel>().Close();
+        panel.Close();
+    }
+
     // job: draw blind boxes — the server's data opens the draw; a tapped box is drawn only with the coins for one draw
     // (the config's single cost, 100); the warehouse button opens the warehouse
     [Fact]

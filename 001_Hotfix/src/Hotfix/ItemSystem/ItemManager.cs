@@ -750,7 +750,7 @@ public class ItemManager : Manager<ItemManager>
         ItemInfoData itemInfoData = new ItemInfoData();
         itemInfoData.info = item;
         itemInfoData.anchoredPosition = new Vector2(-210, 0);
-        itemInfoData.showType = buy ? ITEM_INFO_SHOW_TYPE.MARKET_BUY : ITEM_INFO_SHOW_TYPE.MARKET_SELL;
+        itemInfoData.showType = buy ? ITEM_INFO_SHOW_TYPE.TRADE_BUY : ITEM_INFO_SHOW_TYPE.TRADE_SELL;
         itemInfoData.isOpenMask = true;
         var panel = UIManager.GetUIPanel<ItemInfoPanel>();
         if (panel.eUIState == EUIState.Opened)
