@@ -53,6 +53,7 @@ public class SocialTests
     private static void LoggedIn()
     {
         if (string.IsNullOrEmpty(PlayerDataHolder.MainPlayerUid)) PlayerDataHolder.MainPlayerUid = "social-me";
+        ExternalAbManager.Init();    // as HotfixEntry does: the pictures' info the figures read
         Manager<NetManager>.Instance.Init();
         Manager<HotfixUpdateManager>.Instance.Init();
         // of the managers that GameManagerHotfix brings up on entering the game, those the social screens use
@@ -266,6 +267,32 @@ public class SocialTests
         {
             panel.Close();
             PlayerDataHolder.playerData.familyName = "";
+        }
+    }
+
+    // job: family boss — the server's boss info opens the boss screen on the bosses with the hp they have left;
+    // challenging the chosen boss is sent while challenges are left
+    [Fact]
+    public void TheFamilyBossScreenShowsTheBossesHpAndChallengesTheChosenOne()
+    {
+        LoggedIn();
+        var boss = Family("BOSS信息");
+        boss.BossInfo = new Proto_FamilyBossInfo { LastChallengeTimes = 1, BossHp = { 500 } };
+        var panel = UIManager.GetUIPanel<FamilyBossPanel>();
+        try
+        {
+            Receive(LSSPROTO.LSSPROTO_FAMILY_FUNC, boss);
+            RunUntil(() => panel.eUIState == EUIState.Open);
+            var hp = Array.FindLast(panel.m_GRoll_ScrollView.GetComponentsInChildren<TMPro.TextMeshProUGUI>(), t => t.name == "m_Txt_HPSlider");
+            Assert.Equal("500/1000", hp.text);
+            Sent<Proto_CS_Family>(LSSPROTO.LSSPROTO_FAMILY_FUNC);
+            panel.m_Btn_Battle.onClick.Invoke();
+            var sent = Sent<Proto_CS_Family>(LSSPROTO.LSSPROTO_FAMILY_FUNC);
+            Assert.Equal(("挑战BOSS", "1"), (Assert.Single(sent).Type, sent[0].Id));
+        }
+        finally
+        {
+            panel.Close();
         }
     }
 
