@@ -288,6 +288,21 @@ public class BattleTests : IDisposable
         Assert.False(battle.m_Com_BattleOperation.collector.gameObject.activeInHierarchy);
     }
 
+    // job: leave a watched battle — the watch bar's end button tells the server ("U") and leaves to the main UI
+    [Fact]
+    public void WatchBar_End_TellsTheServer_AndLeavesTheBattle()
+    {
+        EnterBattle(BATTLE_TYPE.WATCH);
+        var watch = UIManager.GetUIPanel<BattlePanel>().m_Com_BattleWatch;
+        for (int i = 0; i < 300 && !watch.collector.gameObject.activeInHierarchy; i++) EngineLoop.RunFrame();
+        int before = SentCommands().Count;
+        watch.m_Btn_End.onClick.Invoke();
+        for (int i = 0; i < 600 && BattleDataHolder.IsInBattle; i++) EngineLoop.RunFrame();
+
+        Assert.Equal("U", SentCommands()[before].Str);
+        Assert.False(BattleDataHolder.IsInBattle);
+    }
+
     [Fact]
     public void OperationScreen_RefusesTheBag_OnceTheRoleHasSpentItsMagicThisRound()
     {
