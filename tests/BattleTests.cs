@@ -303,6 +303,30 @@ public class BattleTests : IDisposable
         Assert.False(BattleDataHolder.IsInBattle);
     }
 
+    // job: learn a skill — the server's learn list (an NPC's "人物学习技能") opens the learn screen; the skill chosen, then a
+    // free slot of the role's, its sure button asks the server to learn that skill into that slot
+    [Fact]
+    public void LearnScreen_FromTheServersList_SendsTheChosenSkillAndSlot()
+    {
+        EnterGame();
+        PlayerDataHolder.MainPlayerUid = "battle-role";   // as the role's login names it
+        PlayerDataHolder.playerData.HaveSkillLimit = 1;
+        PlayerDataHolder.magicDatas[0] = new MagicData();   // the role's one slot, empty
+        var list = new Proto_SC_Skill { Type = "人物学习技能", Objindex = 3 };
+        list.Skill.Add(new Proto_SkillItem { Name = "火焰", Index = 7 });
+        Receive(LSSPROTO.LSSPROTO_SKILL_FUNC, list);
+        var panel = UIManager.GetUIPanel<PlayerLearnSkillPanel>();
+        EngineLoop.RunFrame();
+        Assert.Equal("学习职业技能", panel.m_Txt_Title.text);
+
+        panel.m_Btn_GoToLearn.onClick.Invoke();
+        Assert.Equal("选择栏位", panel.m_Txt_Title.text);
+        panel.m_Btn_playerSure.onClick.Invoke();
+        var sent = Sent(LSSPROTO.LSSPROTO_SKILL_FUNC, Proto_CS_Skill.Parser);
+        Assert.Equal(("人物学习技能", 0, 3, 7), (sent[^1].Type, sent[^1].Skillindex, sent[^1].Objindex, sent[^1].Buyindex));
+        panel.Close();
+    }
+
     [Fact]
     public void OperationScreen_RefusesTheBag_OnceTheRoleHasSpentItsMagicThisRound()
     {
