@@ -327,6 +327,29 @@ public class BattleTests : IDisposable
         panel.Close();
     }
 
+    // job: replay — the battle last fought, recorded as it came, is played again from the GM tools' play button: the
+    // battle screen shows the replay bar; its end button leaves the replay
+    [Fact]
+    public void Replay_TheGmToolsPlayButton_ReplaysTheLastBattle_WithTheReplayBar()
+    {
+        EnterBattle();
+        EndBattle(null);
+        var gm = UIManager.GetUIPanel<GMToolsPanel>();
+        gm.Open();
+        EngineLoop.RunFrame();
+        gm.m_Btn_Play.onClick.Invoke();
+        var replay = UIManager.GetUIPanel<BattlePanel>().m_Com_BattleReplay;
+        for (int i = 0; i < 300 && !replay.collector.gameObject.activeInHierarchy; i++) EngineLoop.RunFrame();
+
+        Assert.True(BattleDataHolder.IsInBattle);
+        Assert.True(replay.collector.gameObject.activeInHierarchy);
+        Assert.Equal(2, BattleRoleContainer.BattleRoleDic.Count);
+        replay.m_Btn_End.onClick.Invoke();
+        for (int i = 0; i < 600 && BattleDataHolder.IsInBattle; i++) EngineLoop.RunFrame();
+        Assert.False(Manager<BattleRelpayManager>.Instance.rePlayBattle);
+        gm.Close();
+    }
+
     [Fact]
     public void OperationScreen_RefusesTheBag_OnceTheRoleHasSpentItsMagicThisRound()
     {
