@@ -296,6 +296,29 @@ public class SocialTests
         }
     }
 
+    // job: family battle sign-up — the server's sign-up opens the battle screen on the zone (no holder: the default
+    // start time of the battle config); signing up is sent for that zone
+    [Fact]
+    public void TheFamilyBattleSignUpShowsTheDefaultStartAndSignsUpForTheZone()
+    {
+        LoggedIn();
+        var panel = UIManager.GetUIPanel<FamilyPVPPanel>();
+        try
+        {
+            Receive(LSSPROTO.LSSPROTO_FAMILY_BATTLE_FUNC, new Proto_SC_FamilyBattle { Type = "比赛报名", Zone = 1 });
+            RunUntil(() => panel.eUIState == EUIState.Open);
+            Assert.Equal(("无", "20:00"), (panel.m_Txt_FamilyTxt.text, panel.m_Txt_StartTime.text.Split(' ')[1]));
+            Sent<Proto_CS_FamilyBattle>(LSSPROTO.LSSPROTO_FAMILY_BATTLE_FUNC);
+            panel.m_Btn_Start.onClick.Invoke();
+            var sent = Sent<Proto_CS_FamilyBattle>(LSSPROTO.LSSPROTO_FAMILY_BATTLE_FUNC);
+            Assert.Equal(("比赛报名", 1), (Assert.Single(sent).Type, sent[0].Zone));
+        }
+        finally
+        {
+            panel.Close();
+        }
+    }
+
     // job: team settings — asking sends the request; the server's settings open the setting screen (closed till then)
     // with their names; a name typed is added and closing sends the settings back
     [Fact]
