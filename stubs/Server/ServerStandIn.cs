@@ -324,6 +324,7 @@ public class ServerStandIn
         { typeof(Proto_SC_OnLineInfo), LSSPROTO.LSSPROTO_ONLINE_INFO_FUNC },
         { typeof(Proto_SC_UpdatePlayer), LSSPROTO.LSSPROTO_UPDATE_PLAYER_FUNC },
         { typeof(Proto_SC_Multi), LSSPROTO.LSSPROTO_MULTI_FUNC },
+        { typeof(Proto_SC_SelectPlayerNo), LSSPROTO.LSSPROTO_SELECTPLAYERNO_FUNC },
     };
 
     /// <summary>The lines of the game behind the gate port: a role enters on line 1 and may switch.</summary>
@@ -407,6 +408,7 @@ public class ServerStandIn
                     }
                     Send(session, new Proto_SC_CharLogin { Result = 0, KUid = session.Role.kUid, Name = session.Role.name });
                     SendLines(session);
+                    Send(session, new Proto_SC_SelectPlayerNo { Uid = session.Role.kUid });   // the role entered: the client sets up its player (RoleManager)
                     // on entering, the role's own data (its name) and the account's multi-control roles
                     var name = new Proto_SC_UpdatePlayer { KUid = session.Role.kUid };
                     name.Players.Add(new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_NAME, Name = session.Role.name });
