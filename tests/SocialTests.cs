@@ -319,6 +319,27 @@ public class SocialTests
         }
     }
 
+    // job: family battle match — the server's match info opens the match screen on the two families fighting
+    [Fact]
+    public void TheFamilyBattleMatchShowsBothFamilies()
+    {
+        LoggedIn();
+        var panel = UIManager.GetUIPanel<FamilyShowInfoPanel>();
+        var match = new Proto_SC_FamilyBattle { Type = "比赛信息", Zone = 1, BattleTime = { 20, 0 } };
+        match.BattleFamily.Add(new Proto_FamilyBattleFamily { FamilyName = "青龙", FamilyNum = "2", FamilyMaxNum = 30 });
+        match.BattleFamily.Add(new Proto_FamilyBattleFamily { FamilyName = "白虎", FamilyNum = "3", FamilyMaxNum = 30 });
+        try
+        {
+            Receive(LSSPROTO.LSSPROTO_FAMILY_BATTLE_FUNC, match);
+            RunUntil(() => panel.eUIState == EUIState.Open);
+            Assert.Equal(("青龙", "白虎", "3/30"), (panel.m_Txt_LeftFamilyName.text, panel.m_Txt_RightFamilyName.text, panel.m_Txt_RightCongregationNum.text));
+        }
+        finally
+        {
+            panel.Close();
+        }
+    }
+
     // job: team settings — asking sends the request; the server's settings open the setting screen (closed till then)
     // with their names; a name typed is added and closing sends the settings back
     [Fact]
