@@ -288,6 +288,68 @@ public class BattleTests : IDisposable
         Assert.False(battle.m_Com_BattleOperation.collector.gameObject.activeInHierarchy);
     }
 
+    // job: leave a watched battle — the watch bar's end button tells the server ("U") and leaves to the main UI
+    [Fact]
+    public void WatchBar_End_TellsTheServer_AndLeavesTheBattle()
+    {
+        EnterBattle(BATTLE_TYPE.WATCH);
+        var watch = UIManager.GetUIPanel<BattlePanel>().m_Com_BattleWatch;
+        for (int i = 0; i < 300 && !watch.collector.gameObject.activeInHierarchy; i++) EngineLoop.RunFrame();
+        int before = SentCommands().Count;
+        watch.m_Btn_End.onClick.Invoke();
+        for (int i = 0; i < 600 && BattleDataHolder.IsInBattle; i++) EngineLoop.RunFrame();
+
+        Assert.Equal("U", SentCommands()[before].Str);
+        Assert.False(BattleDataHolder.IsInBattle);
+    }
+
+    // job: learn a skill — the server's learn list (an NPC's "人物学习技能") opens the learn screen; the skill chosen, then a
+    // free slot of the role's, its sure button asks the server to learn that skill into that slot
+    [Fact]
+    public void LearnScreen_FromTheServersList_SendsTheChosenSkillAndSlot()
+    {
+        EnterGame();
+        PlayerDataHolder.MainPlayerUid = "battle-role";   // as the role's login names it
+        PlayerDataHolder.playerData.HaveSkillLimit = 1;
+        PlayerDataHolder.magicDatas[0] = new MagicData();   // the role's one slot, empty
+        var list = new Proto_SC_Skill { Type = "人物学习技能", Objindex = 3 };
+        list.Skill.Add(new Proto_SkillItem { Name = "火焰", Index = 7 });
+        Receive(LSSPROTO.LSSPROTO_SKILL_FUNC, list);
+        var panel = UIManager.GetUIPanel<PlayerLearnSkillPanel>();
+        EngineLoop.RunFrame();
+        Assert.Equal("学习职业技能", panel.m_Txt_Title.text);
+
+        panel.m_Btn_GoToLearn.onClick.Invoke();
+        Assert.Equal("选择栏位", panel.m_Txt_Title.text);
+        panel.m_Btn_playerSure.onClick.Invoke();
+        var sent = Sent(LSSPROTO.LSSPROTO_SKILL_FUNC, Proto_CS_Skill.Parser);
+        Assert.Equal(("人物学习技能", 0, 3, 7), (sent[^1].Type, sent[^1].Skillindex, sent[^1].Objindex, sent[^1].Buyindex));
+        panel.Close();
+    }
+
+    // job: replay — the battle last fought, recorded as it came, is played again from the GM tools' play button: the
+    // battle screen shows the replay bar; its end button leaves the replay
+    [Fact]
+    public void Replay_TheGmToolsPlayButton_ReplaysTheLastBattle_WithTheReplayBar()
+    {
+        EnterBattle();
+        EndBattle(null);
+        var gm = UIManager.GetUIPanel<GMToolsPanel>();
+        gm.Open();
+        EngineLoop.RunFrame();
+        gm.m_Btn_Play.onClick.Invoke();
+        var replay = UIManager.GetUIPanel<BattlePanel>().m_Com_BattleReplay;
+        for (int i = 0; i < 300 && !replay.collector.gameObject.activeInHierarchy; i++) EngineLoop.RunFrame();
+
+        Assert.True(BattleDataHolder.IsInBattle);
+        Assert.True(replay.collector.gameObject.activeInHierarchy);
+        Assert.Equal(2, BattleRoleContainer.BattleRoleDic.Count);
+        replay.m_Btn_End.onClick.Invoke();
+        for (int i = 0; i < 600 && BattleDataHolder.IsInBattle; i++) EngineLoop.RunFrame();
+        Assert.False(Manager<BattleRelpayManager>.Instance.rePlayBattle);
+        gm.Close();
+    }
+
     [Fact]
     public void OperationScreen_RefusesTheBag_OnceTheRoleHasSpentItsMagicThisRound()
     {

@@ -53,6 +53,7 @@ public class SocialTests
     private static void LoggedIn()
     {
         if (string.IsNullOrEmpty(PlayerDataHolder.MainPlayerUid)) PlayerDataHolder.MainPlayerUid = "social-me";
+        ExternalAbManager.Init();    // as HotfixEntry does: the pictures' info the figures read
         Manager<NetManager>.Instance.Init();
         Manager<HotfixUpdateManager>.Instance.Init();
         // of the managers that GameManagerHotfix brings up on entering the game, those the social screens use
@@ -266,6 +267,76 @@ public class SocialTests
         {
             panel.Close();
             PlayerDataHolder.playerData.familyName = "";
+        }
+    }
+
+    // job: family boss — the server's boss info opens the boss screen on the bosses with the hp they have left;
+    // challenging the chosen boss is sent while challenges are left
+    [Fact]
+    public void TheFamilyBossScreenShowsTheBossesHpAndChallengesTheChosenOne()
+    {
+        LoggedIn();
+        var boss = Family("BOSS信息");
+        boss.BossInfo = new Proto_FamilyBossInfo { LastChallengeTimes = 1, BossHp = { 500 } };
+        var panel = UIManager.GetUIPanel<FamilyBossPanel>();
+        try
+        {
+            Receive(LSSPROTO.LSSPROTO_FAMILY_FUNC, boss);
+            RunUntil(() => panel.eUIState == EUIState.Open);
+            var hp = Array.FindLast(panel.m_GRoll_ScrollView.GetComponentsInChildren<TMPro.TextMeshProUGUI>(), t => t.name == "m_Txt_HPSlider");
+            Assert.Equal("500/1000", hp.text);
+            Sent<Proto_CS_Family>(LSSPROTO.LSSPROTO_FAMILY_FUNC);
+            panel.m_Btn_Battle.onClick.Invoke();
+            var sent = Sent<Proto_CS_Family>(LSSPROTO.LSSPROTO_FAMILY_FUNC);
+            Assert.Equal(("挑战BOSS", "1"), (Assert.Single(sent).Type, sent[0].Id));
+        }
+        finally
+        {
+            panel.Close();
+        }
+    }
+
+    // job: family battle sign-up — the server's sign-up opens the battle screen on the zone (no holder: the default
+    // start time of the battle config); signing up is sent for that zone
+    [Fact]
+    public void TheFamilyBattleSignUpShowsTheDefaultStartAndSignsUpForTheZone()
+    {
+        LoggedIn();
+        var panel = UIManager.GetUIPanel<FamilyPVPPanel>();
+        try
+        {
+            Receive(LSSPROTO.LSSPROTO_FAMILY_BATTLE_FUNC, new Proto_SC_FamilyBattle { Type = "比赛报名", Zone = 1 });
+            RunUntil(() => panel.eUIState == EUIState.Open);
+            Assert.Equal(("无", "20:00"), (panel.m_Txt_FamilyTxt.text, panel.m_Txt_StartTime.text.Split(' ')[1]));
+            Sent<Proto_CS_FamilyBattle>(LSSPROTO.LSSPROTO_FAMILY_BATTLE_FUNC);
+            panel.m_Btn_Start.onClick.Invoke();
+            var sent = Sent<Proto_CS_FamilyBattle>(LSSPROTO.LSSPROTO_FAMILY_BATTLE_FUNC);
+            Assert.Equal(("比赛报名", 1), (Assert.Single(sent).Type, sent[0].Zone));
+        }
+        finally
+        {
+            panel.Close();
+        }
+    }
+
+    // job: family battle match — the server's match info opens the match screen on the two families fighting
+    [Fact]
+    public void TheFamilyBattleMatchShowsBothFamilies()
+    {
+        LoggedIn();
+        var panel = UIManager.GetUIPanel<FamilyShowInfoPanel>();
+        var match = new Proto_SC_FamilyBattle { Type = "比赛信息", Zone = 1, BattleTime = { 20, 0 } };
+        match.BattleFamily.Add(new Proto_FamilyBattleFamily { FamilyName = "青龙", FamilyNum = "2", FamilyMaxNum = 30 });
+        match.BattleFamily.Add(new Proto_FamilyBattleFamily { FamilyName = "白虎", FamilyNum = "3", FamilyMaxNum = 30 });
+        try
+        {
+            Receive(LSSPROTO.LSSPROTO_FAMILY_BATTLE_FUNC, match);
+            RunUntil(() => panel.eUIState == EUIState.Open);
+            Assert.Equal(("青龙", "白虎", "3/30"), (panel.m_Txt_LeftFamilyName.text, panel.m_Txt_RightFamilyName.text, panel.m_Txt_RightCongregationNum.text));
+        }
+        finally
+        {
+            panel.Close();
         }
     }
 
