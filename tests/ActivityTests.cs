@@ -436,7 +436,7 @@ public class ActivityTests
         try
         {
             Receive(LSSPROTO.LSSPROTO_FLURRYPK_RANK, new Proto_SC_FlurryPkRank { MatchEndtime = TimeManager.GetServerTime() + 125 });
-            Assert.Equal("距离开始 02:05", rank.m_Txt_BeginTime.text);
+            Assert.Matches("距离开始 02:0[45]", rank.m_Txt_BeginTime.text); // a second may pass between the answer and the text
             Assert.False(rank.m_GRoll_RankList.gameObject.activeSelf);
 
             var ranks = new Proto_SC_FlurryPkRank();
