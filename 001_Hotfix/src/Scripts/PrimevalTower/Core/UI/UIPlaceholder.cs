@@ -310,10 +310,9 @@ public static class UIPlaceholder
                 if (slot >= 0 && copies.TryGetValue(slot, out copied) && called != null && called.Name == "GetComponent" && called.IsGenericMethod)
                 {
                     Type asked = called.GetGenericArguments()[0];
-                    var node = byName[copied] as GameObject ?? (byName[copied] as Component)?.gameObject;
-                    if (node != null && typeof(Component).IsAssignableFrom(asked) && !asked.IsAbstract && !typeof(Transform).IsAssignableFrom(asked) && node.GetComponent(asked) == null)
+                    if (!typeof(Transform).IsAssignableFrom(asked))
                     {
-                        node.AddComponent(asked);
+                        addMissing(nodeOf(byName[copied]), asked);
                     }
                     continue;
                 }
@@ -332,7 +331,7 @@ public static class UIPlaceholder
                         {
                             var key = k < node.childCount ? node.GetChild(k).gameObject : new GameObject(k.ToString(), typeof(RectTransform));
                             key.transform.SetParent(node, false);
-                            if (asked != null && typeof(Component).IsAssignableFrom(asked) && !asked.IsAbstract && key.GetComponent(asked) == null) key.AddComponent(asked);
+                            if (asked != null) addMissing(key, asked);
                         }
                         continue;
                     }
@@ -343,11 +342,7 @@ public static class UIPlaceholder
                     foreach (var name in stored)
                     {
                         Object o;
-                        var g = byName.TryGetValue(name, out o) ? (o as GameObject ?? (o as Component)?.gameObject) : null;
-                        if (g != null && typeof(Component).IsAssignableFrom(inArray) && !inArray.IsAbstract && g.GetComponent(inArray) == null)
-                        {
-                            g.AddComponent(inArray);
-                        }
+                        addMissing(byName.TryGetValue(name, out o) ? nodeOf(o) : null, inArray);
                     }
                     continue;
                 }
@@ -361,7 +356,7 @@ public static class UIPlaceholder
                     FieldInfo comOwner = !rootContent && field.Name == "collector" && i > 0 && list[i - 1].code == OpCodes.Ldfld ? list[i - 1].operand as FieldInfo : null;
                     string bound = rootContent ? "collector" : comOwner != null ? comOwner.Name : field.Name;
                     GameObject found = bound == "collector" ? root.gameObject
-                        : byName.TryGetValue(bound, out at) ? (at as GameObject ?? (at as Component)?.gameObject) : null;
+                        : byName.TryGetValue(bound, out at) ? nodeOf(at) : null;
                     var parents = new List<GameObject>();
                     if (found != null)
                     {
@@ -378,7 +373,7 @@ public static class UIPlaceholder
                                 if (ne.name == field.Name && entries[k].comType == field.DeclaringType && nested != null && ne.index < nested.ReferenceMap.Length)
                                 {
                                     var o = nested.ReferenceMap[ne.index];
-                                    var g = o as GameObject ?? (o as Component)?.gameObject;
+                                    var g = nodeOf(o);
                                     if (g != null) parents.Add(g);
                                 }
                             }
@@ -451,7 +446,7 @@ public static class UIPlaceholder
                 }
                 GameObject go = owner != null ? (byName.TryGetValue(owner.Name, out obj) ? (obj as Component)?.gameObject : null)
                     : field.Name == "collector" ? root.gameObject
-                    : byName.TryGetValue(field.Name, out obj) ? (obj as GameObject ?? (obj as Component)?.gameObject) : null;
+                    : byName.TryGetValue(field.Name, out obj) ? nodeOf(obj) : null;
                 if (go != null && called.Name == "GetComponentInChildren" && go.GetComponentInChildren(want, true) == null)
                 {
                     // m_X.GetComponentInChildren<T>()：预制体里该节点下的子节点（如按钮的文字）
@@ -464,6 +459,25 @@ public static class UIPlaceholder
                     go.AddComponent(want);
                 }
             }
+        }
+    }
+
+    /// <summary>
+    /// 绑定表里的对象所在的节点：GameObject本身，或组件的gameObject
+    /// </summary>
+    private static GameObject nodeOf(Object o)
+    {
+        return o as GameObject ?? (o as Component)?.gameObject;
+    }
+
+    /// <summary>
+    /// 节点上还没有的、可挂的组件类型，挂上
+    /// </summary>
+    private static void addMissing(GameObject node, Type type)
+    {
+        if (node != null && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && node.GetComponent(type) == null)
+        {
+            node.AddComponent(type);
         }
     }
 
