@@ -591,8 +591,86 @@ public class TradeTests : IDisposable
         panel.Close();
     }
 
+    /// <summary>An exchange good: a serialized 面包 (2002) of the count, at 10 crystal, on sale until the time given.</summary>
+    private static Proto_ShopInfo Good(string seller, long order, int count, int dtime) => new Proto_ShopInfo
+    {
+        Cdkey = seller, Order = order, Type = 1, Id = 2002, Count = count, Price = 10, Tcost = 1, Dtime = dtime,
+        Pb = new Proto_ItemData { Id = 2002, Name = "面包", Pile = count, Type = 30, UseFlag = true, Flg = PROTO_ITEM_FLAG.PROTO_ITEM_FLAG_APPRAISAL }.ToByteString(),
+    };
+
+    // job: buy on the exchange — a kind's cell asks for its goods, whose list the buy page shows; the buy child cuts the count
+    // to the stock and buys; an expired good is not bought
+    [Fact]
+    public void TheExchangeBuysAListedGoodUpToItsStockButNotAnExpiredOne()
+    {
+        var kinds = new Proto_SC_TradeBank { Type = "道具统计", ItemMainType = 1, KUid = Uid };
+        kinds.Nums.Add(0, 2);
+        Receive(LSSPROTO.LSSPROTO_TRADE_BANK, kinds);
+        var panel = Opened<ExchangePanel>();
+        var buy = UIManager.GetChildPanel<ExchangeBuyPanel>();
+        RunUntil(() => buy.eUIState == EUIState.Open);
+        Array.Find(buy.m_GRoll_TypeList.GetComponentsInChildren<UnityEngine.UI.Button>(), b => b.name == "m_Btn_Control").onClick.Invoke();
+        Assert.Equal("道具详情", Last<Proto_CS_TradeBank>(LSSPROTO.LSSPROTO_TRADE_BANK).Type);
+
+        var goods = new Proto_SC_TradeBank { Type = "道具详情", ItemMainType = 1, Page = 1, SumPage = 1, KUid = Uid };
+        goods.List.Add(Good("30001", 55, 3, int.MaxValue));
+        goods.List.Add(Good("30001", 56, 3, 1));
+        Receive(LSSPROTO.LSSPROTO_TRADE_BANK, goods);
+        Assert.Equal("面包", buy.m_Com_ExchangeItem0.m_Txt_Name.text);
+        buy.m_Com_ExchangeItem0.m_Btn_Control.onClick.Invoke();
+        var child = UIManager.GetChildPanel<TradeBuyChildPanel>();
+        RunUntil(() => child.eUIState == EUIState.Open);
+        child.m_ITxt_Num.text = "5";
+        child.m_ITxt_Num.onEndEdit.Invoke("5");
+        Assert.Equal("3", child.m_ITxt_Num.text);
+        child.m_Btn_Buy.onClick.Invoke();
+        var ask = Last<Proto_CS_TradeBank>(LSSPROTO.LSSPROTO_TRADE_BANK);
+        Assert.Equal(("购买商品", 55L, 3, 10), (ask.Type, ask.Orderid, ask.BuyNum, ask.Price));
+
+        buy.m_Com_ExchangeItem1.m_Btn_Control.onClick.Invoke();
+        RunUntil(() => child.eUIState == EUIState.Open);
+        child.m_Btn_Buy.onClick.Invoke();
+        Assert.DoesNotContain(Sent(), f => f.id == LSSPROTO.LSSPROTO_TRADE_BANK);
+        panel.Close();
+    }
+
+    // the exchange's order states: the server's answer to a put-up lists the good on the shelf; a good on sale can only be
+    // taken down, an expired one is put up again at a new price
+    [Fact]
+    public void TheShelfTakesDownAGoodOnSaleAndPutsAnExpiredOneUpAgain()
+    {
+        Receive(LSSPROTO.LSSPROTO_TRADE_BANK, new Proto_SC_TradeBank { Type = "道具统计", ItemMainType = 1, KUid = Uid });
+        var panel = Opened<ExchangePanel>();
+        panel.m_Tog_Tab_2.isOn = true;
+        var shelf = new Proto_SC_TradeBank { Type = "我的商品", GridCount = 2, GridLimit = 2, KUid = Uid };
+        shelf.List.Add(Good(Uid, 56, 2, int.MaxValue));
+        Receive(LSSPROTO.LSSPROTO_TRADE_BANK, shelf);
+        var sell = UIManager.GetChildPanel<ExchangeSellPanel>();
+        RunUntil(() => sell.eUIState == EUIState.Open);
+        Assert.Equal("已上架物品：1/2", sell.m_Txt_Notice.text);
+        Action tapGood = () => Array.Find(sell.m_URollv_SellList.content.GetChild(0).GetComponentsInChildren<UnityEngine.UI.Button>(), b => b.name == "m_Btn_Control").onClick.Invoke();
+        var child = UIManager.GetChildPanel<TradeSellChildPanel>();
+
+        tapGood();
+        RunUntil(() => child.eUIState == EUIState.Open);
+        Assert.False(child.m_Btn_PutUp.gameObject.activeSelf);
+        child.m_Btn_GetDown.onClick.Invoke();
+        var down = Last<Proto_CS_TradeBank>(LSSPROTO.LSSPROTO_TRADE_BANK);
+        Assert.Equal(("下架商品", 56L), (down.Type, down.Orderid));
+
+        shelf.List[0] = Good(Uid, 56, 2, 1);
+        Receive(LSSPROTO.LSSPROTO_TRADE_BANK, shelf);
+        tapGood();
+        RunUntil(() => child.eUIState == EUIState.Open);
+        child.m_ITxt_Price.text = "12";
+        child.m_Btn_PutUp.onClick.Invoke();
+        var again = Last<Proto_CS_TradeBank>(LSSPROTO.LSSPROTO_TRADE_BANK);
+        Assert.Equal(("重新上架", 56L, 12), (again.Type, again.Orderid, again.Price));
+        panel.Close();
+    }
+
     // job: draw blind boxes — the server's data opens the draw; a tapped box is drawn only with the coins for one draw
-    // (the config's single cost, 100); the warehouse button opens the warehouse
+    // (the config's single cost, 100); the drawn box shows its item, the warehouse button opens the warehouse
     [Fact]
     public void ABlindBoxIsDrawnOnlyWithTheCoinsForIt()
     {
@@ -612,9 +690,23 @@ public class TradeTests : IDisposable
         panel.m_Com_BlindBox3.m_Obj_Click.GetComponent<PointerClickListener>().onClick(null);
         var draw = Last<Proto_CS_BlindBox>(LSSPROTO.LSSPROTO_BLINDBOX_FUNC);
         Assert.Equal(("抽奖", 3), (draw.Type, Assert.Single(draw.ClientIndice)));
+        // the answer opens the box on its pool row's item; the warehouse shows what the server keeps there
+        Receive(LSSPROTO.LSSPROTO_BLINDBOX_FUNC, new Proto_SC_BlindBox { Type = "获取数据", KUid = Uid, DrawCount = 4, ClientIndice = { 3 }, DrawRet = { 1 } });
+        Assert.Equal("面包", panel.m_Com_BlindBox3.m_Txt_ItemName.text);
+        var bag = new Proto_BlindBoxBag { Index = 1, Item = new Proto_ItemData { Id = 2002, Pile = 7, UseFlag = true } };
+        Receive(LSSPROTO.LSSPROTO_BLINDBOX_FUNC, new Proto_SC_BlindBox { Type = "卡仓数据", KUid = Uid, Page = 1, BagInfo = { bag } });
         panel.m_Btn_Warehouse.onClick.Invoke();
-        Opened<BlindboxWarehousePanel>().Close();
+        var warehouse = Opened<BlindboxWarehousePanel>();
+        RunUntil(() => Array.Exists(warehouse.m_URollv_Warehouse.content.GetComponentsInChildren<TMPro.TMP_Text>(), t => t.text == "7"));
+        warehouse.Close();
         panel.Close();
+
+        // a round drawn out lists its pool's items
+        Receive(LSSPROTO.LSSPROTO_BLINDBOX_FUNC, new Proto_SC_BlindBox { Type = "获取数据", KUid = Uid, List = { 1, 1 } });
+        var pool = UIManager.GetChildPanel<BlindboxItemChildPanel>();
+        RunUntil(() => pool.eUIState == EUIState.Open);
+        Assert.Equal("面包", pool.m_Com_BlindboxItem2.m_Txt_Name.text);
+        UIManager.GetUIPanel<BlindboxDrawPanel>().Close();
         me.unBindGold = gold;
     }
 

@@ -534,8 +534,17 @@ public class ServerStandIn
     // the first commit's message classes mark their properties [CompilerGenerated], which Json.NET passes over by default
     static readonly JsonSerializerSettings TypedJson = new JsonSerializerSettings
     {
-        ContractResolver = new Newtonsoft.Json.Serialization.DefaultContractResolver { SerializeCompilerGeneratedMembers = true }
+        ContractResolver = new Newtonsoft.Json.Serialization.DefaultContractResolver { SerializeCompilerGeneratedMembers = true },
+        Converters = { new ByteStringJson() },
     };
+
+    // a bytes field (e.g. an exchange good's serialized item) typed as base64, as protobuf's JSON form writes it
+    sealed class ByteStringJson : JsonConverter<ByteString>
+    {
+        public override ByteString ReadJson(JsonReader reader, Type objectType, ByteString existingValue, bool hasExistingValue, JsonSerializer serializer) =>
+            ByteString.FromBase64((string)reader.Value);
+        public override void WriteJson(JsonWriter writer, ByteString value, JsonSerializer serializer) => writer.WriteValue(value.ToBase64());
+    }
 
     /// <summary>
     /// A typed command: "TypeName {json}" or "LSSPROTO_NAME TypeName {json}" (or a number for the id).
