@@ -799,6 +799,52 @@ public class CommonTests : IDisposable
         Assert.Equal(EUIState.Destroy, panel.eUIState);   // other renames close the dialog
     }
 
+    // the custom title's rename refuses an empty name and one with a colour tag (tips), and sends a plain one
+    [Fact]
+    public void TheCustomTitlesRenameRefusesAnEmptyOrTaggedName()
+    {
+        InitManagers();
+        Manager<SkinManager>.Instance.Init();
+        string main = PlayerDataHolder.MainPlayerUid, select = PlayerDataHolder.SelectPlayerUid;
+        PlayerDataHolder.MainPlayerUid = PlayerDataHolder.SelectPlayerUid = "title-role";
+        var role = UIManager.GetUIPanel<RoleInfoPanel>();
+        try
+        {
+            role.Open(false);
+            RunUntil(() => role.eUIState == EUIState.Open);
+            var page = UIManager.GetChildPanel<RoleChildPanel>();
+            RunUntil(() => page.eUIState == EUIState.Open);
+            page.m_Btn_OpenTitle.onClick.Invoke();
+            Receive(LSSPROTO.LSSPROTO_TITLEEX_FUNC, new Proto_SC_TitleEx { KUid = "title-role", Type = "获取称号数据", Custom = "行者" });
+            var titles = UIManager.GetChildPanel<RoleTitleChildPanel>();
+            RunUntil(() => titles.eUIState == EUIState.Open);
+            titles.m_Btn_CustomTitle.onClick.Invoke();
+            var panel = UIManager.GetUIPanel<ChangeNamePanel>();
+            RunUntil(() => panel.eUIState == EUIState.Open);
+            var hint = UIManager.GetUIPanel<HintMessagePanel>();
+            foreach (var (name, tip) in new[] { ("", "称号不能为空"), ("<color=red>", "自定义称号非法") })
+            {
+                hint.Close();
+                panel.m_ITxt_Name.text = name;
+                panel.m_Btn_Submit.onClick.Invoke();
+                RunUntil(() => hint.eUIState == EUIState.Open);
+                Assert.Contains(tip, string.Join("|", TextsUnder(hint.collector.gameObject)));
+                Assert.NotEqual("修改自定义称号", LastSent<Proto_CS_TitleEx>(LSSPROTO.LSSPROTO_TITLEEX_FUNC)?.Type);
+            }
+            panel.m_ITxt_Name.text = "行者";
+            panel.m_Btn_Submit.onClick.Invoke();
+            var title = LastSent<Proto_CS_TitleEx>(LSSPROTO.LSSPROTO_TITLEEX_FUNC);
+            Assert.Equal(("修改自定义称号", "行者"), (title.Type, title.Name));
+            panel.Close();
+        }
+        finally
+        {
+            role.Close();
+            PlayerDataHolder.MainPlayerUid = main;
+            PlayerDataHolder.SelectPlayerUid = select;
+        }
+    }
+
     // job: exit the game — Back closes the dialog; Exit asks the application to quit (refused here by a wantsToQuit handler)
     [Fact]
     public void ExitAsksTheApplicationToQuitAndBackCloses()
