@@ -272,6 +272,46 @@ public class PetTests
         screen.Close();
     }
 
+    // a continuous refine drops a result below its targets and refines again; one that meets them stops, to be kept
+    [Fact]
+    public void AContinuousRefineDropsAResultBelowItsTargetsAndStopsOnOneThatMeetsThem()
+    {
+        EnterGame("pet-refine-on");
+        PlayerDataHolder.GetPlayerFromUid("pet-refine-on").crystal = 100;
+        Proto_PetInfo Reset(bool result, int vital) => new Proto_PetInfo { ResetInfo = new Proto_PetResetInfo { IsReset = true, Crystal = 10, VitalAuto = 2, UseFlag = result, Vitalbase = vital } };
+        UpdatePet("pet-refine-on", 0,
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_MAXVITALBASE, new Proto_PetInfo { Maxvitalbase = 20 }),
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_RESET_INFO, Reset(false, 0)));
+        var screen = OpenPetScreen();
+        screen.m_Tog_Tab_4.IsOn = true;
+        var refine = screen.m_Com_PetRefinement;
+        refine.m_Tog_Continuous.isOn = true;
+        refine.m_Btn_Refinement.onClick.Invoke();
+        var confirm = UIManager.GetUIPanel<PetResetConfirmPanel>();
+        RunUntil(() => confirm.eUIState == EUIState.Open);
+        confirm.m_Btn_Confirm.onClick.Invoke();
+        var refined = new Proto_CS_PetReset { KUid = "pet-refine-on", Type = "宠物洗档", Index = 0 };
+        Assert.Equal(refined, Proto_CS_PetReset.Parser.ParseFrom(Assert.Single(Sent()).body));
+
+        // vital 21 of 20: 1 above, the target 2 not met: dropped, refined again a quarter second later
+        var sent = new List<(LSSPROTO id, byte[] body)>();
+        bool Step() { Timer.Update(0.1f, 0.1f, Time.frameCount); sent.AddRange(Sent()); return sent.Count > 0; }
+        UpdatePet("pet-refine-on", 0, (PROTO_PET_TYPE.PROTO_PET_TYPE_RESET_INFO, Reset(true, 21)));
+        Receive(LSSPROTO.LSSPROTO_PET_RESET_FUNC, new Proto_SC_PetReset { Type = "宠物洗档" });
+        RunUntil(Step, 100);
+        Assert.Equal(refined, Proto_CS_PetReset.Parser.ParseFrom(Assert.Single(sent).body));
+        Assert.False(refine.m_Btn_Replace.gameObject.activeSelf);
+
+        // vital 22: the target met, the refining stops and the result can be kept
+        sent.Clear();
+        UpdatePet("pet-refine-on", 0, (PROTO_PET_TYPE.PROTO_PET_TYPE_RESET_INFO, Reset(true, 22)));
+        Receive(LSSPROTO.LSSPROTO_PET_RESET_FUNC, new Proto_SC_PetReset { Type = "宠物洗档" });
+        RunUntil(() => { Step(); return refine.m_Btn_Replace.gameObject.activeSelf; }, 100);
+        for (int i = 0; i < 10; i++) Step();
+        Assert.Empty(sent);
+        screen.Close();
+    }
+
     /// <summary>The toggle of the first entry that a panel's list view shows.</summary>
     private static CustomToggle FirstEntry(UnityEngine.UI.ScrollRect list)
     {
@@ -482,25 +522,31 @@ public class PetTests
         screen.Close();
     }
 
-    // job: see rare pets — the gear status of a rare pet opens the rare panel with that gear's bonuses
+    // job: see rare pets — the gear of a rare pet on the pet screen (its bases' sum less their maxima) opens the rare
+    // panel with that gear's bonuses from the shipped damage row of rarity 1
     [Fact]
-    public void ClickingARarePetsGearOpensTheRarePanelWithItsBonuses()
+    public void ARarePetsGearOnThePetScreenOpensTheRarePanelWithItsBonuses()
     {
-        UIManager.Init();
-        DamageRow(901, new[] { 100, 200, 300, 400, 2500 }, new[] { 0, 0, 0, 600, 1200 });
-        var (status, button) = GearStatus();
-        status.SetData(0, 901);
-        button.OnPointerClick(null);
+        EnterGame("pet-rare");
+        UpdatePet("pet-rare", 0,
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_NAME, new Proto_PetInfo { Name = "Rare" }),
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_NOWVITALBASE, new Proto_PetInfo { Nowvitalbase = 20 }),
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_MAXVITALBASE, new Proto_PetInfo { Maxvitalbase = 21 }),
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_RARE, new Proto_PetInfo { Rare = 1 }));
+        var screen = OpenPetScreen();
+        var status = screen.m_Com_PetAttribute.m_Com_PetAttrStatus;
+        Assert.Equal("-1档", status.m_Txt_Status1.text);
+        status.collector.GetComponent<CustomButton>().onClick.Invoke();
 
         var panel = UIManager.GetUIPanel<PetRarePanel>();
         RunUntil(() => panel.eUIState == EUIState.Open);
-        Assert.Equal("伤害加成增加   25%", panel.m_Txt_RareAttack.text);
-        Assert.Equal("受到伤害减少   12%", panel.m_Txt_RareDefense.text);
+        Assert.Equal("伤害加成增加   4%", panel.m_Txt_RareAttack.text);
+        Assert.Equal("受到伤害减少   4%", panel.m_Txt_RareDefense.text);
 
         // a click on the panel closes it
         panel.m_Obj_Rare.GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
         Assert.Equal(EUIState.Destroy, panel.eUIState);
-        UnityEngine.Object.Destroy(status.collector.gameObject);
+        screen.Close();
     }
 
     // the gear counts down from the last rate; below gear -4, or where both rates are 0, nothing opens
@@ -521,7 +567,7 @@ public class PetTests
 
         status.SetData(-4, 902);     // first rates: both 0
         button.OnPointerClick(null);
-        status.SetData(-5, 902);     // below the table
+        status.SetData(-5, 1);       // below the table
         button.OnPointerClick(null);
         status.SetData(0, 903);      // no row for this rarity
         button.OnPointerClick(null);
