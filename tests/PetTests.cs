@@ -108,7 +108,7 @@ public class PetTests
     }
 
     // job: open the pet screen — Ctrl+P in the game (not at login) opens it on the pets the server sent, with their
-    // attributes; the ride button asks the server
+    // attributes and skills; the ride button asks the server
     [Fact]
     public void ThePetScreenShowsThePetTheServerSentAndAsksToRideIt()
     {
@@ -140,6 +140,12 @@ public class PetTests
         var (id, body) = Assert.Single(Sent());
         Assert.Equal(LSSPROTO.LSSPROTO_PET_RIDE_FUNC, id);
         Assert.Equal(new Proto_CS_Pet_Ride { Type = "改变骑乘状态", Tribe = -2, Index = 0, KUid = "pet-screen" }, Proto_CS_Pet_Ride.Parser.ParseFrom(body));
+
+        // the pet's skills that the server sends, on the skills tab
+        Receive(LSSPROTO.LSSPROTO_PET_TECH_FUNC, new Proto_SC_PetTech { KUid = "pet-screen", Petindex = 0, Skills = { new Proto_TechData { Use = true, Name = "火焰", Memo = "火" } } });
+        panel.m_Tog_Tab_3.IsOn = true;
+        Assert.Equal("火焰", panel.m_Com_PetSkill.m_Com_PetSkillItem1.m_Com_Skill.m_Txt_Name.text);
+        Assert.Equal("技能栏：<color=#F6DC64>1/0</color>", panel.m_Com_PetSkill.m_Txt_Num.text);
         panel.Close();
     }
 
@@ -350,8 +356,12 @@ public class PetTests
         Sent();
         Assert.Equal("<color=#F6DC64>1</color>/5", storage.m_Txt_Num.text);
 
-        // the carried pet (right) goes in; the stored one (left) comes out
+        // the carried pet (right) goes in, not in a battle; the stored one (left) comes out
         FirstEntry(storage.m_URollv_RightPet).IsOn = true;
+        BattleDataHolder.IsInBattle = true;
+        storage.m_Btn_Submit.onClick.Invoke();
+        BattleDataHolder.IsInBattle = false;
+        Assert.Empty(Sent());
         storage.m_Btn_Submit.onClick.Invoke();
         FirstEntry(storage.m_URollv_LeftPet).IsOn = true;
         storage.m_Btn_Submit.onClick.Invoke();
