@@ -388,6 +388,31 @@ public class PetTests
         screen.Close();
     }
 
+    // job: browse the pet book — its race list (a list view) shows every race of the table and the first race's kind
+    // under it, as the book's screen-high list does, not only the first entry
+    [Fact]
+    public void ThePetBooksRaceListShowsEveryRace()
+    {
+        EnterGame("pet-book-races");
+        var screen = OpenPetScreen();
+        screen.m_Btn_PetBook.onClick.Invoke();
+        var book = UIManager.GetUIPanel<PetBookPanel>();
+        RunUntil(() => book.eUIState == EUIState.Open);
+        List<string> Names()
+        {
+            var names = new List<string>();
+            foreach (Transform entry in book.m_Com_PetBook.m_URollv_PetTypeList.content)
+            {
+                if (entry.gameObject.activeSelf) names.Add(Array.Find(entry.GetComponentsInChildren<TMPro.TMP_Text>(), t => t.text != "")?.text);
+            }
+            return names;
+        }
+        RunUntil(() => Names().Count > 1);
+        Assert.Equal(new[] { "人形系", "飞龙", "龙形系", "不死系", "飞行系", "昆虫系", "植物系", "野兽系", "特殊系", "金属系", "邪魔系" }, Names());
+        book.Close();
+        screen.Close();
+    }
+
     // job: bond a pet — the bond screen lists the pet whose bond the tables hold; a bond pet of the open level asks for
     // a carried pet of its kind, and the pick goes to the server
     [Fact]

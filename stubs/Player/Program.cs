@@ -4,6 +4,7 @@
 //   click PATH         pointer down/up/click on the object whose path ends with PATH (e.g. LoginPanel/m_Btn_Login)
 //   press PATH SECS    holds the pointer down on that object for SECS seconds of frames, then lets go (a long press)
 //   input PATH TEXT    sets the text of the input field there, then calls its onEndEdit and onSubmit (a slider: its value)
+//   scroll PATH VALUE  sets the normalized position (0..1) of the scroll view there: vertical 1 top, 0 bottom; horizontal 0 left
 //   frames N           runs N frames
 //   key KEY...         presses the keys (KeyCode names, e.g. key LeftControl P) together for one frame
 //   quit               Application.Quit(): asks the wantsToQuit handlers, ends when they agree
@@ -30,7 +31,7 @@ public static class Program
         Type launcher = Type.GetType("Launcher, Assembly-CSharp");
         if (launcher == null) { Console.WriteLine("Player: no Launcher class in Assembly-CSharp"); return 1; }
         new GameObject("Launcher").AddComponent(launcher);
-        Console.WriteLine("Player: Launcher created; commands: tree [all|PATH], click PATH, press PATH SECONDS, input PATH TEXT, frames N, key KEY..., quit");
+        Console.WriteLine("Player: Launcher created; commands: tree [all|PATH], click PATH, press PATH SECONDS, input PATH TEXT, scroll PATH VALUE, frames N, key KEY..., quit");
         Run(FramesBetweenCommands);
 
         string line;
@@ -57,6 +58,7 @@ public static class Program
             case "click": if (parts.Length < 2) Console.WriteLine("usage: click PATH"); else Click(parts[1]); break;
             case "press": if (parts.Length < 2) Console.WriteLine("usage: press PATH SECONDS"); else Press(parts[1], parts.Length > 2 && float.TryParse(parts[2], out float secs) ? secs : 1f); break;
             case "input": if (parts.Length < 2) Console.WriteLine("usage: input PATH TEXT"); else Input(parts[1], parts.Length > 2 ? parts[2] : ""); break;
+            case "scroll": if (parts.Length < 3) Console.WriteLine("usage: scroll PATH VALUE"); else Scroll(parts[1], parts[2]); break;
             case "frames": Run(parts.Length > 1 && int.TryParse(parts[1], out int n) ? n : 1); break;
             case "key": Key(line.Substring(3).Split(' ', StringSplitOptions.RemoveEmptyEntries)); break;
             case "quit": case "exit":
@@ -211,6 +213,17 @@ public static class Program
         if (pressed == null) { Console.WriteLine("nothing at " + path + " handles a pointer"); return; }
         Run(Math.Max(1, (int)Math.Ceiling(seconds / EngineLoop.FrameTime)));
         ExecuteEvents.Execute(pressed, ped, ExecuteEvents.pointerUpHandler);
+    }
+
+    // ---------------- scroll ----------------
+    static void Scroll(string path, string value)
+    {
+        var go = Find(path);
+        if (go == null) return;
+        var sr = go.GetComponentInParent<UnityEngine.UI.ScrollRect>();
+        if (sr == null) { Console.WriteLine("no scroll view at " + path); return; }
+        float v = float.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
+        if (sr.vertical) sr.verticalNormalizedPosition = v; else sr.horizontalNormalizedPosition = v;
     }
 
     // ---------------- input ----------------

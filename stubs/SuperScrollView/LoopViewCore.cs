@@ -151,7 +151,14 @@ namespace SuperScrollView
             }
             foreach (var item in shown.ToArray())
                 if (item == null || !wanted.Contains(item.ItemIndex)) { shown.Remove(item); Recycle(item); }
+            Order();
+        }
+
+        /// <summary>Keeps the shown items in index order, also as children of the content (what the Player's tree lists).</summary>
+        void Order()
+        {
             shown.Sort((a, b) => a.ItemIndex.CompareTo(b.ItemIndex));
+            foreach (var item in shown) item.transform.SetAsLastSibling();
         }
 
         void Show(TItem item, int i)
@@ -222,6 +229,7 @@ namespace SuperScrollView
         /// <summary>Takes the count; the items are asked for on the view's next frame, as the list view's own update does.</summary>
         internal void Init(int newCount)
         {
+            if (Content != owner.transform) ToStart(Content);
             initialized = true;
             count = Math.Max(0, newCount);
             lastOffset = float.NaN;
@@ -250,6 +258,7 @@ namespace SuperScrollView
                 if (item == null) break;
                 Show(item, i);
             }
+            Order();
             lastOffset = float.NaN;
         }
 
@@ -291,6 +300,18 @@ namespace SuperScrollView
             return view.InverseTransformPoint(corners[corner]);
         }
 
+        /// <summary>Puts a rect's anchors and pivot on the scroll axis at the list's start edge (top, or left), as the list
+        /// view does with its content and items: offsets along the axis are then measured from that edge.</summary>
+        void ToStart(RectTransform r)
+        {
+            if (r == null) return;
+            int axis = Vertical ? 1 : 0;
+            float edge = Vertical ? 1f : 0f;
+            Vector2 min = r.anchorMin, max = r.anchorMax, pivot = r.pivot;
+            min[axis] = max[axis] = pivot[axis] = edge;
+            r.anchorMin = min; r.anchorMax = max; r.pivot = pivot;
+        }
+
         internal TItem Get(int index) => shown.Find(x => x != null && x.ItemIndex == index);
 
         /// <summary>A recycled item made from the prefab, or a new copy of the prefab (a child of the view with
@@ -305,6 +326,7 @@ namespace SuperScrollView
                 }
             GameObject copy = UnityEngine.Object.Instantiate(Prefab(prefabName), Content != null ? Content : owner.transform, false);
             copy.name = prefabName;
+            ToStart(copy.transform as RectTransform);
             var item = copy.GetComponent<TItem>();
             if (item == null) item = copy.AddComponent<TItem>();
             item.ItemPrefabName = prefabName;

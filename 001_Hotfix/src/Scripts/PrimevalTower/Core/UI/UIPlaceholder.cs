@@ -533,13 +533,23 @@ public static class UIPlaceholder
         var scrollRect = component as UnityEngine.UI.ScrollRect;
         if (scrollRect != null && scrollRect.content == null)
         {
-            // 滚动列表：Viewport下的Content承载列表项
+            // 滚动列表：Viewport下的Content承载列表项；列表占屏幕大小，Viewport铺满列表，Content贴顶横向铺满（如Unity的Scroll View）
+            ((RectTransform)child.transform).sizeDelta = new Vector2(Screen.width, Screen.height);
             var viewport = new GameObject("Viewport", typeof(RectTransform));
             viewport.transform.SetParent(child.transform, false);
+            var viewRect = (RectTransform)viewport.transform;
+            viewRect.anchorMin = Vector2.zero;
+            viewRect.anchorMax = Vector2.one;
+            viewRect.sizeDelta = Vector2.zero;
             var content = new GameObject("Content", typeof(RectTransform));
             content.transform.SetParent(viewport.transform, false);
-            scrollRect.viewport = (RectTransform)viewport.transform;
-            scrollRect.content = (RectTransform)content.transform;
+            var contentRect = (RectTransform)content.transform;
+            contentRect.anchorMin = new Vector2(0f, 1f);
+            contentRect.anchorMax = Vector2.one;
+            contentRect.pivot = new Vector2(0f, 1f);
+            contentRect.sizeDelta = Vector2.zero;
+            scrollRect.viewport = viewRect;
+            scrollRect.content = contentRect;
         }
         var button = component as UnityEngine.UI.Button;
         if (button != null && button.targetGraphic == null)
