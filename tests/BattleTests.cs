@@ -63,6 +63,33 @@ public class BattleTests : IDisposable
     }
 
     [Fact]
+    public void CommandString_EachCommandLetter_IsReadIntoItsCommandWithItsFields()
+    {
+        var cmds = Parse("M|@A|5|FF|10|0|hi|@C|3|1|@D|2|@E|1|2|FF|@G|1|@J|4|@K|a6|a0|A|1|@L|1|2|a3|a0|a9|@M|a7|@N|C0001|0|0|2|5|" +
+            "@O|3|FF|@P|a2|0|@Q|4|1|2|3|4|5|6|7|@S|8|@T|2|0|10|@U|3|1|@V|6|@W|1|@X|1|0|A|0|@Z|9|1E|@Y|");
+        Assert.Equal(new[] { typeof(CHTCommand), typeof(EscapeCommand), typeof(MONCommand), typeof(Clr), typeof(Plv), typeof(GuardCommand),
+            typeof(ITMCommand), typeof(PSNCommand), typeof(ANRCommand), typeof(SkillCommand), typeof(Sup), typeof(Gmn), typeof(Cbc),
+            typeof(ACTCommand), typeof(Reg), typeof(Bst), typeof(Pue), typeof(Pdn), typeof(RideCommand), typeof(Rhp) }, Array.ConvertAll(cmds, c => c.GetType()));
+        Assert.Equal((5, "hi"), (((CHTCommand)cmds[0]).index, ((CHTCommand)cmds[0]).str));
+        Assert.Equal((3, 1), (((EscapeCommand)cmds[1]).index, ((EscapeCommand)cmds[1]).flg));
+        Assert.Equal(2, ((MONCommand)cmds[2]).index);
+        Assert.Equal(new[] { 1, 2, -1 }, ((Clr)cmds[3]).index[..3]);
+        Assert.Equal(4, ((GuardCommand)cmds[5]).index);
+        Assert.Equal((10, 1), (((ITMCommand)cmds[6]).targetIndex, ((ITMCommand)cmds[6]).stutas));   // a capture (use type 6) of role 10
+        Assert.Equal((3, 9), (((PSNCommand)cmds[7]).index, ((PSNCommand)cmds[7]).damage));
+        Assert.Equal(7, ((ANRCommand)cmds[8]).index);
+        Assert.True(cmds[9].InterfereCheck(new HashSet<int> { 2 }));   // the attack of role 2
+        Assert.Equal(3, ((Sup)cmds[10]).index[0]);
+        Assert.Equal((2, 0), (((Gmn)cmds[11]).index, ((Gmn)cmds[11]).type));
+        Assert.Equal((4, 7), (((Cbc)cmds[12]).index, ((Cbc)cmds[12]).headgearimage));
+        Assert.Equal(8, ((ACTCommand)cmds[13]).index);
+        Assert.Equal((3, 1), (((Bst)cmds[15]).index, ((Bst)cmds[15]).time1));
+        Assert.Equal((6, 1), (((Pue)cmds[16]).index, ((Pdn)cmds[17]).index));
+        Assert.True(cmds[18].InterfereCheck(new HashSet<int> { 10 }));  // the ride's pet, role 10
+        Assert.Equal((9, 30), (((Rhp)cmds[19]).index, ((Rhp)cmds[19]).hp));
+    }
+
+    [Fact]
     public void CommandsOnTheSameRole_PlayInLaterSteps_OthersTogether()
     {
         var cmds = Parse("M|@I|5|@H|6|@I|5|");
@@ -347,6 +374,74 @@ public class BattleTests : IDisposable
         replay.m_Btn_End.onClick.Invoke();
         for (int i = 0; i < 600 && BattleDataHolder.IsInBattle; i++) EngineLoop.RunFrame();
         Assert.False(Manager<BattleRelpayManager>.Instance.rePlayBattle);
+        gm.Close();
+    }
+
+    /// <summary>The GM tools' play button, then the replay's frames until its bar shows.</summary>
+    private static Com_BattleReplay PlayReplay(GMToolsPanel gm)
+    {
+        gm.m_Btn_Play.onClick.Invoke();
+        var battle = UIManager.GetUIPanel<BattlePanel>();
+        for (int i = 0; i < 300 && battle.m_Com_BattleReplay?.collector.gameObject.activeInHierarchy != true; i++) EngineLoop.RunFrame();
+        return battle.m_Com_BattleReplay;
+    }
+
+    // job: replay from a saved file — the GM tools' storage button writes the battle last fought to the replay file; after
+    // another battle its read button loads the stored one back, and the play button replays that one
+    [Fact]
+    public void Replay_TheStoredBattle_IsReadBackFromItsFile_AndReplayed()
+    {
+        EnterBattle(BATTLE_TYPE.P_vs_P);
+        EndBattle(null);
+        var gm = UIManager.GetUIPanel<GMToolsPanel>();
+        gm.Open();
+        EngineLoop.RunFrame();
+        Record.Exception(gm.m_Btn_Storage.onClick.Invoke);   // the file is written; its path shown needs the editor's Assets folder
+        gm.Close();
+        EnterBattle();
+        EndBattle(null);
+        gm = UIManager.GetUIPanel<GMToolsPanel>();
+        gm.Open();
+        EngineLoop.RunFrame();
+        gm.m_Btn_Read.onClick.Invoke();
+        var replay = PlayReplay(gm);
+
+        Assert.True(replay.collector.gameObject.activeInHierarchy);
+        Assert.Equal(BATTLE_TYPE.P_vs_P, Manager<BattleRelpayManager>.Instance.realBattleType);
+        replay.m_Btn_End.onClick.Invoke();
+        for (int i = 0; i < 600 && BattleDataHolder.IsInBattle; i++) EngineLoop.RunFrame();
+        gm.Close();
+    }
+
+    // job: round stepping in the replay — the replay bar's forward button stops the round playing; the next round waits for
+    // the bar's 3-second countdown
+    [Fact]
+    public void ReplayBar_Forward_StopsTheRoundPlaying_TheNextRoundWaitsItsCountdown()
+    {
+        var operation = PlayerOperation();
+        operation.m_Btn_Guard.onClick.Invoke();
+        operation.m_Btn_Guard.onClick.Invoke();
+        Receive(LSSPROTO.LSSPROTO_BATTLE_COMMAND_ACTION_FUNC, new Proto_SC_BattleAction { Str = "M|@C|10|0|@Y|" });   // the foe fails to escape
+        var players = new Proto_SC_BattlePlayer();
+        players.Player.Add(new Proto_BattlePlayer { Uid = "battle-role", Index = 0, BpFlg = BP_FLAG.PET_MENU_NON, Round = 1 });
+        Receive(LSSPROTO.LSSPROTO_BATTLE_COMMAND_PLAYER_FUNC, players);
+        Receive(LSSPROTO.LSSPROTO_BATTLE_COMMAND_CHAR_FUNC, new Proto_SC_BattleChar());
+        for (int i = 0; i < 300 && !operation.collector.gameObject.activeInHierarchy; i++) EngineLoop.RunFrame();   // the second round's turn
+        EndBattle(null);
+        var gm = UIManager.GetUIPanel<GMToolsPanel>();
+        gm.Open();
+        EngineLoop.RunFrame();
+        var replay = PlayReplay(gm);
+        for (int i = 0; i < 300 && !Manager<BattleManager>.Instance.CmdRunningFlag; i++) EngineLoop.RunFrame();   // the foe's escape plays
+
+        Timer.Update(1f, 1f, Time.frameCount);   // a second of HotfixEntry's update: the bar steps a second after its last step
+        SingletonExt<EventCenter>.Instance.UpdateBeat.Dispatch();
+        replay.m_Btn_Forward.onClick.Invoke();
+        Assert.Equal(RunningStatus.Stop, BattleCommandRunner.runningStatus);
+        for (int i = 0; i < 300 && replay.m_Com_BattleCountDown.m_Txt_Time.text != "3"; i++) EngineLoop.RunFrame();
+        Assert.Equal("3", replay.m_Com_BattleCountDown.m_Txt_Time.text);
+        replay.m_Btn_End.onClick.Invoke();
+        for (int i = 0; i < 600 && BattleDataHolder.IsInBattle; i++) EngineLoop.RunFrame();
         gm.Close();
     }
 

@@ -21,27 +21,27 @@ public class RideCommand : BattleCommandBase
     private Dictionary<int, IDisposable> m_IDisposables = new Dictionary<int, IDisposable>();
     protected override void ParseCommand(ref int subCmdIndex)
     {
-        state = getIntNum(subCmdArr[subCmdIndex++]);
+        state = getIntNum(subCmdArr[++subCmdIndex]);
         topEntry = new CommandEntry();
-        topEntry.attackerIndex = getIntNum(subCmdArr[subCmdIndex++]);
+        topEntry.attackerIndex = getIntNum(subCmdArr[++subCmdIndex]);
         actionRoleSet.Add(topEntry.attackerIndex);
-        topEntry.defenderindex = getIntNum(subCmdArr[subCmdIndex++]);
+        topEntry.defenderindex = getIntNum(subCmdArr[++subCmdIndex]);
         actionRoleSet.Add(topEntry.defenderindex);
-        topEntry.CommandFlag = (BM_FLAG)getIntNum(subCmdArr[subCmdIndex++]);
+        topEntry.CommandFlag = (BM_FLAG)getIntNum(subCmdArr[++subCmdIndex]);
 
         if (topEntry.CommandFlag.HasFlag(BM_FLAG.SUCCESS))
         {
             playerRoleData = new BattleRoleData();
             Proto_BattleChar playerChar = new Proto_BattleChar();
-            playerChar.Name = subCmdArr[subCmdIndex++];
-            m_RideId = getIntNum(subCmdArr[subCmdIndex++]);
-            playerChar.HeadDress = getIntNum(subCmdArr[subCmdIndex++]);
-            playerChar.Level = getIntNum(subCmdArr[subCmdIndex++]);
-            playerChar.Hp = getIntNum(subCmdArr[subCmdIndex++]);
-            playerChar.MaxHp = getIntNum(subCmdArr[subCmdIndex++]);
-            playerChar.Mp = getIntNum(subCmdArr[subCmdIndex++]);
-            playerChar.MaxMp = getIntNum(subCmdArr[subCmdIndex++]);
-            playerChar.Bcflag = getIntNum(subCmdArr[subCmdIndex++]);
+            playerChar.Name = subCmdArr[++subCmdIndex];
+            m_RideId = getIntNum(subCmdArr[++subCmdIndex]);
+            playerChar.HeadDress = getIntNum(subCmdArr[++subCmdIndex]);
+            playerChar.Level = getIntNum(subCmdArr[++subCmdIndex]);
+            playerChar.Hp = getIntNum(subCmdArr[++subCmdIndex]);
+            playerChar.MaxHp = getIntNum(subCmdArr[++subCmdIndex]);
+            playerChar.Mp = getIntNum(subCmdArr[++subCmdIndex]);
+            playerChar.MaxMp = getIntNum(subCmdArr[++subCmdIndex]);
+            playerChar.Bcflag = getIntNum(subCmdArr[++subCmdIndex]);
             playerChar.Index = topEntry.attackerIndex;
             playerRoleData.Char = playerChar;
             playerRoleData.SetAttr();
@@ -50,22 +50,22 @@ public class RideCommand : BattleCommandBase
             {
                 PetRoleData = new BattleRoleData();
                 Proto_BattleChar petChar = new Proto_BattleChar();
-                petChar.Name = subCmdArr[subCmdIndex++];
-                petChar.AnimationId = getIntNum(subCmdArr[subCmdIndex++]);
-                petChar.Level = getIntNum(subCmdArr[subCmdIndex++]);
-                petChar.Hp = getIntNum(subCmdArr[subCmdIndex++]);
-                petChar.MaxHp = getIntNum(subCmdArr[subCmdIndex++]);
-                petChar.Mp = getIntNum(subCmdArr[subCmdIndex++]);
-                petChar.MaxMp = getIntNum(subCmdArr[subCmdIndex++]);
-                petChar.Bcflag = getIntNum(subCmdArr[subCmdIndex++]);
-                petChar.Earth = getIntNum(subCmdArr[subCmdIndex++]);
-                petChar.Water = getIntNum(subCmdArr[subCmdIndex++]);
-                petChar.Fire = getIntNum(subCmdArr[subCmdIndex++]);
-                petChar.Wind = getIntNum(subCmdArr[subCmdIndex++]);
-                petChar.Halo = getIntNum(subCmdArr[subCmdIndex++]);    
-                petChar.Perfectpet = getIntNum(subCmdArr[subCmdIndex++]);    
-                petChar.Mutation = getIntNum(subCmdArr[subCmdIndex++]) == 0 ? false : true;
-                petChar.Tribe = getIntNum(subCmdArr[subCmdIndex++]);
+                petChar.Name = subCmdArr[++subCmdIndex];
+                petChar.AnimationId = getIntNum(subCmdArr[++subCmdIndex]);
+                petChar.Level = getIntNum(subCmdArr[++subCmdIndex]);
+                petChar.Hp = getIntNum(subCmdArr[++subCmdIndex]);
+                petChar.MaxHp = getIntNum(subCmdArr[++subCmdIndex]);
+                petChar.Mp = getIntNum(subCmdArr[++subCmdIndex]);
+                petChar.MaxMp = getIntNum(subCmdArr[++subCmdIndex]);
+                petChar.Bcflag = getIntNum(subCmdArr[++subCmdIndex]);
+                petChar.Earth = getIntNum(subCmdArr[++subCmdIndex]);
+                petChar.Water = getIntNum(subCmdArr[++subCmdIndex]);
+                petChar.Fire = getIntNum(subCmdArr[++subCmdIndex]);
+                petChar.Wind = getIntNum(subCmdArr[++subCmdIndex]);
+                petChar.Halo = getIntNum(subCmdArr[++subCmdIndex]);    
+                petChar.Perfectpet = getIntNum(subCmdArr[++subCmdIndex]);    
+                petChar.Mutation = getIntNum(subCmdArr[++subCmdIndex]) == 0 ? false : true;
+                petChar.Tribe = getIntNum(subCmdArr[++subCmdIndex]);
                 petChar.Index = topEntry.defenderindex;
                 PetRoleData.Char = petChar;
                 PetRoleData.SetAttr();
