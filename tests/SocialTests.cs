@@ -13,14 +13,14 @@ using Xunit;
 public class SocialTests
 {
     /// <summary>A server message handed to the handler registered for it, as NetManager does with what the client reads.</summary>
-    private static void Receive(LSSPROTO id, IMessage msg)
+    internal static void Receive(LSSPROTO id, IMessage msg)
     {
         typeof(NetManager).GetMethod("receiveMsg", BindingFlags.Instance | BindingFlags.NonPublic)
             .Invoke(Manager<NetManager>.Instance, new object[] { (short)id, msg.ToByteArray() });
     }
 
     /// <summary>The messages of one id that NetManager queued for the server since the last call (taken off the queue).</summary>
-    private static List<T> Sent<T>(LSSPROTO id) where T : IMessage<T>, new()
+    internal static List<T> Sent<T>(LSSPROTO id) where T : IMessage<T>, new()
     {
         var queue = (List<byte[]>)typeof(NetworkClient).GetField("m_SendQueue", BindingFlags.Instance | BindingFlags.NonPublic)
             .GetValue(NetworkManager.Client);
@@ -40,7 +40,7 @@ public class SocialTests
         return got;
     }
 
-    private static void RunUntil(Func<bool> done, int maxFrames = 10)
+    internal static void RunUntil(Func<bool> done, int maxFrames = 10)
     {
         for (int i = 0; i < maxFrames && !done(); i++)
         {
@@ -50,7 +50,7 @@ public class SocialTests
     }
 
     /// <summary>The role this client plays, as the login sets it.</summary>
-    private static void LoggedIn()
+    internal static void LoggedIn()
     {
         if (string.IsNullOrEmpty(PlayerDataHolder.MainPlayerUid)) PlayerDataHolder.MainPlayerUid = "social-me";
         ExternalAbManager.Init();    // as HotfixEntry does: the pictures' info the figures read
@@ -197,7 +197,7 @@ public class SocialTests
         }
     }
 
-    private static Proto_SC_Family Family(string type)
+    internal static Proto_SC_Family Family(string type)
     {
         return new Proto_SC_Family
         {

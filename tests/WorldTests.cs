@@ -307,14 +307,14 @@ public class WorldTests
         return found;
     }
 
-    private static Proto_ObjData Char(int index, CharacterEntityType type, int x, int y)
+    internal static Proto_ObjData Char(int index, CharacterEntityType type, int x, int y)
     {
         return new Proto_ObjData { Index = index, Type = PROTO_CHAR_OBJTYPE.PROTO_CHAR_OBJTYPE_CHAR,
             Char = new Proto_Obj_Char { Index = index, Type = (int)type, Grano = 100002, X = x, Y = y, Name = "c" + index, Npcindex = -1 } };
     }
 
     /// <summary>The game entered as the server's scene messages bring it: role "world-hero" (index 5) on the 8x8 map 951 at (2,3).</summary>
-    private static void InScene(Action<Hotfix.CharacterEntity> body)
+    internal static void InScene(Action<Hotfix.CharacterEntity> body)
     {
         EntityPlaceholder.RegisterMissingPrefabs();  // the tests' copy of the hotfix
         UIManager.Init();
