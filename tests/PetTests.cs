@@ -355,6 +355,12 @@ public class PetTests
         RunUntil(() => storage.eUIState == EUIState.Open);
         Sent();
         Assert.Equal("<color=#F6DC64>1</color>/5", storage.m_Txt_Num.text);
+        Assert.True(storage.m_Btn_Add.gameObject.activeSelf);     // 5 cells of the role bank's 10: it can grow
+        storage.m_Btn_Add.onClick.Invoke();
+        Assert.Equal(new Proto_CS_Bank { KUid = "pet-store", Type = "宠物仓库扩展" }, Proto_CS_Bank.Parser.ParseFrom(Assert.Single(Sent()).body));
+        bank.GridNum = 11;
+        Receive(LSSPROTO.LSSPROTO_BANK_FUNC, bank);
+        Assert.False(storage.m_Btn_Add.gameObject.activeSelf);
 
         // the carried pet (right) goes in, not in a battle; the stored one (left) comes out
         FirstEntry(storage.m_URollv_RightPet).IsOn = true;
