@@ -354,6 +354,55 @@ public class BattleTests : IDisposable
         panel.Close();
     }
 
+    // job: a skill's tooltip — a skill chosen in the learn screen's list opens SkillPanel with its name, kind (the common skill
+    // table's row of its icon), cost and text
+    [Fact]
+    public void LearnList_ASkillChosen_ShowsItsTooltip()
+    {
+        EnterGame();
+        var list = new Proto_SC_Skill { Type = "人物学习技能", Objindex = 3 };
+        list.Skill.Add(new Proto_SkillItem { Name = "冰冻", Index = 6, Icon = 7 });
+        list.Skill.Add(new Proto_SkillItem { Name = "火焰", Index = 7, Icon = 7, Mp = 5, Info = "火焰攻击一名敌人" });
+        Receive(LSSPROTO.LSSPROTO_SKILL_FUNC, list);
+        var learn = UIManager.GetUIPanel<PlayerLearnSkillPanel>();
+        EngineLoop.RunFrame();
+        var content = learn.m_URollv_SkillList.content;
+        content.GetChild(content.childCount - 1).GetComponent<CustomToggle>().isOn = true;   // the second skill
+        var tip = UIManager.GetUIPanel<Hotfix.SkillPanel>();
+        EngineLoop.RunFrame();
+
+        Assert.Equal(EUIState.Open, tip.eUIState);
+        Assert.Equal(("火焰", "战斗技能", "5fp", "火焰攻击一名敌人"), (tip.m_Txt_Name.text, tip.m_Txt_Type.text, tip.m_Txt_Mp.text, tip.m_Txt_Memo.text));
+        tip.Close();
+        learn.Close();
+    }
+
+    // job: the role's skill page — the server's skill slots and a skill's techniques show on the role screen's skill tab: the
+    // skill listed, chosen first, its first technique's text
+    [Fact]
+    public void RoleScreensSkillTab_ShowsTheServersSkill_AndItsFirstTechnique()
+    {
+        EnterGame();
+        PlayerDataHolder.SelectPlayerUid = "battle-role";
+        var magics = new Proto_SC_PlayerMagic { KUid = "battle-role" };
+        for (int i = 0; i < 15; i++) magics.Magics.Add(new Proto_MagicData { Index = i, Use = i == 0, Id = 7, Name = "火焰", Level = 1, Requireslot = 1 });
+        Receive(LSSPROTO.LSSPROTO_PLAYER_MAGIC_FUNC, magics);
+        var techs = new Proto_SC_UpdateTech { KUid = "battle-role", Skillindex = 0 };
+        techs.Techs.Add(new Proto_TechData { Use = true, Index = 0, Name = "火球", Memo = "火焰攻击一名敌人", Level = 1, Flg = true });
+        Receive(LSSPROTO.LSSPROTO_UPDATE_TECH_FUNC, techs);
+        var role = UIManager.GetUIPanel<RoleInfoPanel>();
+        role.Open(false);   // as the role hotkey opens it
+        for (int i = 0; i < 10 && role.eUIState != EUIState.Open; i++) EngineLoop.RunFrame();
+        role.m_Tog_Tab_3.isOn = true;
+        var page = UIManager.GetChildPanel<RoleSkillChildPanel>();
+        for (int i = 0; i < 10 && page.eUIState != EUIState.Open; i++) EngineLoop.RunFrame();
+
+        Assert.Equal("火焰", page.m_Com_RoleSkill1.m_Txt_SkillName.text);
+        Assert.Equal("火焰", page.m_Txt_RightSkillName.text);
+        Assert.Equal("火焰攻击一名敌人", page.m_Txt_SkillDescribe.text);
+        role.Close();
+    }
+
     // job: replay — the battle last fought, recorded as it came, is played again from the GM tools' play button: the
     // battle screen shows the replay bar; its end button leaves the replay
     [Fact]
