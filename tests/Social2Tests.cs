@@ -15,7 +15,7 @@ public class Social2Tests
         return Array.FindLast(root.GetComponentsInChildren<T>(), c => c.name == name);
     }
 
-    // job: talk to an NPC on the map — an NPC the server places with its chat on shows its chat button; clicked beside
+    // job: talk to an NPC on the map — an NPC the server places with its chat on shows its chat button (one without hides it); clicked beside
     // the role, it opens the NPC chat for that NPC, whose words go to it
     [Fact]
     public void AnNpcsChatButtonOpensTheChatThatTalksToIt()
@@ -26,8 +26,10 @@ public class Social2Tests
             var objs = new Proto_SC_UpdateObj { KUid = PlayerDataHolder.MainPlayerUid };
             objs.Objs.Add(WorldTests.Char(8, CharacterEntityType.TownPeople, 3, 4));
             objs.Objs[0].Char.Chat = 1;
+            objs.Objs.Add(WorldTests.Char(9, CharacterEntityType.TownPeople, 1, 1));    // one without a chat
             Receive(LSSPROTO.LSSPROTO_UPDATE_OBJ_FUNC, objs);
             EngineLoop.RunFrames(2);
+            Assert.False(EntityContainer.entities[9].worldUI.npcChatButton.gameObject.activeSelf);
             var button = EntityContainer.entities[8].worldUI.npcChatButton;
             typeof(MEvent3DTrigger).GetMethod("onEvent", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { false });
             var panel = UIManager.GetUIPanel<NPCChatPanel>();
