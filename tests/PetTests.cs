@@ -108,7 +108,7 @@ public class PetTests
     }
 
     // job: open the pet screen — Ctrl+P in the game (not at login) opens it on the pets the server sent, with their
-    // attributes; the ride button asks the server
+    // attributes and skills; the ride button asks the server
     [Fact]
     public void ThePetScreenShowsThePetTheServerSentAndAsksToRideIt()
     {
@@ -140,6 +140,12 @@ public class PetTests
         var (id, body) = Assert.Single(Sent());
         Assert.Equal(LSSPROTO.LSSPROTO_PET_RIDE_FUNC, id);
         Assert.Equal(new Proto_CS_Pet_Ride { Type = "改变骑乘状态", Tribe = -2, Index = 0, KUid = "pet-screen" }, Proto_CS_Pet_Ride.Parser.ParseFrom(body));
+
+        // the pet's skills that the server sends, on the skills tab
+        Receive(LSSPROTO.LSSPROTO_PET_TECH_FUNC, new Proto_SC_PetTech { KUid = "pet-screen", Petindex = 0, Skills = { new Proto_TechData { Use = true, Name = "火焰", Memo = "火" } } });
+        panel.m_Tog_Tab_3.IsOn = true;
+        Assert.Equal("火焰", panel.m_Com_PetSkill.m_Com_PetSkillItem1.m_Com_Skill.m_Txt_Name.text);
+        Assert.Equal("技能栏：<color=#F6DC64>1/0</color>", panel.m_Com_PetSkill.m_Txt_Num.text);
         panel.Close();
     }
 
@@ -350,8 +356,12 @@ public class PetTests
         Sent();
         Assert.Equal("<color=#F6DC64>1</color>/5", storage.m_Txt_Num.text);
 
-        // the carried pet (right) goes in; the stored one (left) comes out
+        // the carried pet (right) goes in, not in a battle; the stored one (left) comes out
         FirstEntry(storage.m_URollv_RightPet).IsOn = true;
+        BattleDataHolder.IsInBattle = true;
+        storage.m_Btn_Submit.onClick.Invoke();
+        BattleDataHolder.IsInBattle = false;
+        Assert.Empty(Sent());
         storage.m_Btn_Submit.onClick.Invoke();
         FirstEntry(storage.m_URollv_LeftPet).IsOn = true;
         storage.m_Btn_Submit.onClick.Invoke();
@@ -424,6 +434,31 @@ public class PetTests
         // the first race's first pet (the shipped tables' 101) with its bond of three
         RunUntil(() => bonds.m_Txt_PetName.text == "赤焰龙");
         Assert.Equal("×3", bonds.m_Txt_Heart.text);
+        book.Close();
+        screen.Close();
+    }
+
+    // job: browse the pet book — its race list (a list view) shows every race of the table and the first race's kind
+    // under it, as the book's screen-high list does, not only the first entry
+    [Fact]
+    public void ThePetBooksRaceListShowsEveryRace()
+    {
+        EnterGame("pet-book-races");
+        var screen = OpenPetScreen();
+        screen.m_Btn_PetBook.onClick.Invoke();
+        var book = UIManager.GetUIPanel<PetBookPanel>();
+        RunUntil(() => book.eUIState == EUIState.Open);
+        List<string> Names()
+        {
+            var names = new List<string>();
+            foreach (Transform entry in book.m_Com_PetBook.m_URollv_PetTypeList.content)
+            {
+                if (entry.gameObject.activeSelf) names.Add(Array.Find(entry.GetComponentsInChildren<TMPro.TMP_Text>(), t => t.text != "")?.text);
+            }
+            return names;
+        }
+        RunUntil(() => Names().Count > 1);
+        Assert.Equal(new[] { "人形系", "飞龙", "龙形系", "不死系", "飞行系", "昆虫系", "植物系", "野兽系", "特殊系", "金属系", "邪魔系" }, Names());
         book.Close();
         screen.Close();
     }
