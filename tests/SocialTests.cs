@@ -656,6 +656,146 @@ public class SocialTests
         UnityEngine.Object.Destroy(mask);
     }
 
+    // job: nearby players — the mini chat's nearby button lists the other players on the map and asks the server about
+    // them; its answer lists those in a team on the team tab
+    [Fact]
+    public void TheNearbyScreenListsThePlayersOnTheMapAndTheServersTeamedOnesOnItsTeamTab()
+    {
+        var mini = OpenMiniChat();
+        Manager<EntityManager>.Instance.Init();
+        // as the server's scene messages put them on the map (EntityManager)
+        EntityDataHolder.characterDatas[71] = new CharacterData { objindex = 71, id = "20002", name = "Bob", charEntityType = CharacterEntityType.Player };
+        EntityDataHolder.characterDatas[72] = new CharacterData { objindex = 72, name = "村民", charEntityType = CharacterEntityType.TownPeople };
+        var panel = UIManager.GetUIPanel<NearbyPanel>();
+        Launcher launcherBefore = GameManager.Launcher;  // the object the hotfix runs its coroutines on (the chat panel's repel)
+        GameManager.Launcher = launcherBefore ?? new GameObject("Launcher").AddComponent<Launcher>();
+        GameManager.Launcher.enabled = launcherBefore != null && launcherBefore.enabled;
+        try
+        {
+            Sent<Proto_CS_Nearby>(LSSPROTO.LSSPROTO_NEARBY_FUNC);
+            mini.m_Btn_Nearby.onClick.Invoke();
+            RunUntil(() => panel.eUIState == EUIState.Open);
+            Assert.Equal(new[] { 71 }, Assert.Single(Sent<Proto_CS_Nearby>(LSSPROTO.LSSPROTO_NEARBY_FUNC)).Ids);
+            Assert.Contains(panel.m_GRoll_All.GetComponentsInChildren<TMPro.TMP_Text>(), t => t.text == "Bob");
+
+            EngineLoop.RunFrame(1.1f);    // a refresh more than a second after the last
+            panel.m_Tog_Tab2.isOn = true;
+            var answer = new Proto_SC_Nearby { Type = "对象数据" };
+            answer.Objs.Add(new Proto_ObjInfo { Objindex = 71, Teamnum = 2, Job = "剑士" });
+            Receive(LSSPROTO.LSSPROTO_NEARBY_FUNC, answer);
+            Assert.Equal(("Bob", "剑士", "1/1"), (panel.m_Com_NearbyOther1.m_Txt_Name.text, panel.m_Com_NearbyOther1.m_Txt_Profession.text, panel.m_Txt_ViewNum.text));
+            Assert.False(panel.m_Com_NearbyOther2.collector.gameObject.activeSelf);
+        }
+        finally
+        {
+            panel.Close();
+            UIManager.GetUIPanel<ChatPanel>().Close();
+            if (launcherBefore == null) UnityEngine.Object.DestroyImmediate(GameManager.Launcher.gameObject);
+            GameManager.Launcher = launcherBefore;
+            EntityDataHolder.characterDatas.Remove(71);
+            EntityDataHolder.characterDatas.Remove(72);
+        }
+    }
+
+    // job: the rich menu — the emoji button opens it; its history lists the messages sent, one clicked goes out again
+    // from the role's account id (the server's player update on entering)
+    [Fact]
+    public void TheRichMenusHistorySendsASentMessageAgain()
+    {
+        var mini = OpenMiniChat();
+        var cdkey = new Proto_SC_UpdatePlayer { KUid = PlayerDataHolder.MainPlayerUid };
+        cdkey.Players.Add(new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_CDKEY, Cdkey = "138000000001" });
+        Receive(LSSPROTO.LSSPROTO_UPDATE_PLAYER_FUNC, cdkey);
+        try
+        {
+            mini.m_ITxt_Message.text = "集合";
+            mini.m_Btn_Send.onClick.Invoke();
+            Sent<Proto_SC_TalkEx>(LSSPROTO.LSSPROTO_TALKEX_FUNC);
+            mini.m_Btn_Emoji.onClick.Invoke();
+            mini.m_Com_ChatRichMenu.m_Btn_ChatHostory.onClick.Invoke();
+            var item = Array.Find(mini.m_Com_ChatBottom.m_GRoll_History.GetComponentsInChildren<CustomButton>(), b => b.Title.text == "集合");
+            item.OnPointerClick(null);
+            var again = Assert.Single(Sent<Proto_SC_TalkEx>(LSSPROTO.LSSPROTO_TALKEX_FUNC));
+            Assert.Equal((PROTO_CHANNEL_TYPE.PROTO_CHANNEL_TYPE_WORLD, "138000000001"), (again.Channel, again.Id));
+            Assert.Contains("集合", again.Msg);
+        }
+        finally
+        {
+            UIManager.GetUIPanel<ChatPanel>().Close();
+        }
+    }
+
+    // the chat's channel rules: nothing is sent on the system channel; the compositive one sends on the normal channel
+    [Fact]
+    public void TheSystemChannelRefusesAMessageAndTheCompositiveOneSendsOnTheNormal()
+    {
+        LoggedIn();
+        Sent<Proto_SC_TalkEx>(LSSPROTO.LSSPROTO_TALKEX_FUNC);
+        Manager<ChatManager>.Instance.SendChatMessage("喂", PROTO_CHANNEL_TYPE.PROTO_CHANNEL_TYPE_SYSTEM);
+        Assert.Empty(Sent<Proto_SC_TalkEx>(LSSPROTO.LSSPROTO_TALKEX_FUNC));
+        Manager<ChatManager>.Instance.SendChatMessage("喂", PROTO_CHANNEL_TYPE.PROTO_CHANNEL_TYPE_COMPOSITIVE);
+        Assert.Equal(PROTO_CHANNEL_TYPE.PROTO_CHANNEL_TYPE_NORMAL, Assert.Single(Sent<Proto_SC_TalkEx>(LSSPROTO.LSSPROTO_TALKEX_FUNC)).Channel);
+    }
+
+    // job: repair notice — the server's repair price opens the notice with it; confirming asks to repair that cell
+    [Fact]
+    public void TheServersRepairPriceIsShownAndConfirmingRepairsTheCell()
+    {
+        LoggedIn();
+        Manager<MakeManager>.Instance.Init();
+        Receive(LSSPROTO.LSSPROTO_DUR_REPAIRE_FUNC, new Proto_SC_DurRepaire { Type = "单个修理价格", Price = "30", Gird = 3, KUid = "social-me" });
+        var panel = UIManager.GetUIPanel<RepairNoticePanel>();
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        Assert.Contains("魔币30", panel.m_Txt_NoticeMessage.text);
+        Sent<Proto_CS_DurRepaire>(LSSPROTO.LSSPROTO_DUR_REPAIRE_FUNC);
+        panel.m_Btn_NoticeSubmit.onClick.Invoke();
+        var sent = Assert.Single(Sent<Proto_CS_DurRepaire>(LSSPROTO.LSSPROTO_DUR_REPAIRE_FUNC));
+        Assert.Equal(("单个修理", 3, "social-me"), (sent.Type, sent.Gird, sent.KUid));
+        Assert.Equal(EUIState.Destroy, panel.eUIState);
+    }
+
+    // job: notices — the notice button asks the web service, which lists its notices: the titles show, the first one's
+    // text, and a title clicked shows its own
+    [Fact]
+    public void TheNoticesTheWebServiceListsShowByTitle()
+    {
+        LoggedIn();
+        Manager<LoginManager>.Instance.Init();
+        string file = System.IO.Path.GetTempFileName();
+        System.IO.File.WriteAllText(file, "[{\"type\":0,\"title\":\"维护公告\",\"information\":\"今晚维护\"},{\"type\":1,\"title\":\"活动\",\"information\":\"双倍经验\"}]");
+        var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        l.Start();
+        int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        var server = new ServerStandIn(port, 0) { Out = System.IO.TextWriter.Null, NoticeFile = file };
+        string url = GameSetting.Instance.ServerUrl;
+        Launcher launcher = GameManager.Launcher;
+        GameManager.Launcher = new GameObject("NoticeHost").AddComponent<Launcher>();
+        GameManager.Launcher.enabled = false;
+        var panel = UIManager.GetUIPanel<NoticePanel>();
+        try
+        {
+            server.Start();
+            GameSetting.Instance.ServerUrl = $"http://127.0.0.1:{port}/";
+            Manager<LoginManager>.Instance.OpenNoticePanel();
+            RunUntil(() => { System.Threading.Thread.Sleep(5); return panel.eUIState == EUIState.Open; }, 600);
+            var titles = Array.FindAll(panel.m_URollv_TitleList.content.GetComponentsInChildren<ReferenceCollector>(), c => c.gameObject.activeSelf);
+            Assert.Equal(new[] { "维护公告", "活动" }, Array.ConvertAll(titles, c => c.GetComponentsInChildren<TMPro.TMP_Text>()[0].text));
+            Assert.Equal("今晚维护", panel.m_Txt_NoticeMsg.text);
+            titles[1].GetComponent<CustomButton>().onClick.Invoke();
+            Assert.Equal("双倍经验", panel.m_Txt_NoticeMsg.text);
+        }
+        finally
+        {
+            panel.Close();
+            server.Stop();
+            GameSetting.Instance.ServerUrl = url;
+            UnityEngine.Object.Destroy(GameManager.Launcher.gameObject);
+            GameManager.Launcher = launcher;
+            System.IO.File.Delete(file);
+        }
+    }
+
     // the word filter masks a listed word, also with one character between its letters, and no wider gap
     [Fact]
     public void WordFilterMasksListedWordsWithinTheFilterDepth()

@@ -48,6 +48,7 @@ public class ServerStandIn
     public readonly int GamePort;
     public readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>();
     public TextWriter Out = Console.Out;
+    public string NoticeFile; // the notices the web service lists (a JSON array of {type, title, information}), read on each request
 
     private readonly object m_Lock = new object();
     private readonly Dictionary<string, string> m_Codes = new Dictionary<string, string>();
@@ -206,7 +207,7 @@ public class ServerStandIn
                         { "qq_guide", $"http://127.0.0.1:{WebPort}/qq_guide" },
                     };
                 case "notice":
-                    return new { state = 1, msg = "", noticeVOList = new object[0] };
+                    return new { state = 1, msg = "", noticeVOList = NoticeFile != null ? JArray.Parse(File.ReadAllText(NoticeFile)) : new JArray() };
                 case "DelRole":
                 case "Restore":
                 {
@@ -409,9 +410,10 @@ public class ServerStandIn
                     Send(session, new Proto_SC_CharLogin { Result = 0, KUid = session.Role.kUid, Name = session.Role.name });
                     SendLines(session);
                     Send(session, new Proto_SC_SelectPlayerNo { Uid = session.Role.kUid });   // the role entered: the client sets up its player (RoleManager)
-                    // on entering, the role's own data (its name) and the account's multi-control roles
+                    // on entering, the role's own data (its name and account id) and the account's multi-control roles
                     var name = new Proto_SC_UpdatePlayer { KUid = session.Role.kUid };
                     name.Players.Add(new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_NAME, Name = session.Role.name });
+                    name.Players.Add(new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_CDKEY, Cdkey = session.Role.cdkey });
                     Send(session, name);
                     SendMulti(session, "获取多控");
                     break;
