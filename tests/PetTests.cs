@@ -108,7 +108,7 @@ public class PetTests
     }
 
     // job: open the pet screen — Ctrl+P in the game (not at login) opens it on the pets the server sent, with their
-    // attributes; the ride button asks the server
+    // attributes and skills; the ride button asks the server
     [Fact]
     public void ThePetScreenShowsThePetTheServerSentAndAsksToRideIt()
     {
@@ -140,6 +140,12 @@ public class PetTests
         var (id, body) = Assert.Single(Sent());
         Assert.Equal(LSSPROTO.LSSPROTO_PET_RIDE_FUNC, id);
         Assert.Equal(new Proto_CS_Pet_Ride { Type = "改变骑乘状态", Tribe = -2, Index = 0, KUid = "pet-screen" }, Proto_CS_Pet_Ride.Parser.ParseFrom(body));
+
+        // the pet's skills that the server sends, on the skills tab
+        Receive(LSSPROTO.LSSPROTO_PET_TECH_FUNC, new Proto_SC_PetTech { KUid = "pet-screen", Petindex = 0, Skills = { new Proto_TechData { Use = true, Name = "火焰", Memo = "火" } } });
+        panel.m_Tog_Tab_3.IsOn = true;
+        Assert.Equal("火焰", panel.m_Com_PetSkill.m_Com_PetSkillItem1.m_Com_Skill.m_Txt_Name.text);
+        Assert.Equal("技能栏：<color=#F6DC64>1/0</color>", panel.m_Com_PetSkill.m_Txt_Num.text);
         panel.Close();
     }
 
@@ -272,6 +278,46 @@ public class PetTests
         screen.Close();
     }
 
+    // a continuous refine drops a result below its targets and refines again; one that meets them stops, to be kept
+    [Fact]
+    public void AContinuousRefineDropsAResultBelowItsTargetsAndStopsOnOneThatMeetsThem()
+    {
+        EnterGame("pet-refine-on");
+        PlayerDataHolder.GetPlayerFromUid("pet-refine-on").crystal = 100;
+        Proto_PetInfo Reset(bool result, int vital) => new Proto_PetInfo { ResetInfo = new Proto_PetResetInfo { IsReset = true, Crystal = 10, VitalAuto = 2, UseFlag = result, Vitalbase = vital } };
+        UpdatePet("pet-refine-on", 0,
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_MAXVITALBASE, new Proto_PetInfo { Maxvitalbase = 20 }),
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_RESET_INFO, Reset(false, 0)));
+        var screen = OpenPetScreen();
+        screen.m_Tog_Tab_4.IsOn = true;
+        var refine = screen.m_Com_PetRefinement;
+        refine.m_Tog_Continuous.isOn = true;
+        refine.m_Btn_Refinement.onClick.Invoke();
+        var confirm = UIManager.GetUIPanel<PetResetConfirmPanel>();
+        RunUntil(() => confirm.eUIState == EUIState.Open);
+        confirm.m_Btn_Confirm.onClick.Invoke();
+        var refined = new Proto_CS_PetReset { KUid = "pet-refine-on", Type = "宠物洗档", Index = 0 };
+        Assert.Equal(refined, Proto_CS_PetReset.Parser.ParseFrom(Assert.Single(Sent()).body));
+
+        // vital 21 of 20: 1 above, the target 2 not met: dropped, refined again a quarter second later
+        var sent = new List<(LSSPROTO id, byte[] body)>();
+        bool Step() { Timer.Update(0.1f, 0.1f, Time.frameCount); sent.AddRange(Sent()); return sent.Count > 0; }
+        UpdatePet("pet-refine-on", 0, (PROTO_PET_TYPE.PROTO_PET_TYPE_RESET_INFO, Reset(true, 21)));
+        Receive(LSSPROTO.LSSPROTO_PET_RESET_FUNC, new Proto_SC_PetReset { Type = "宠物洗档" });
+        RunUntil(Step, 100);
+        Assert.Equal(refined, Proto_CS_PetReset.Parser.ParseFrom(Assert.Single(sent).body));
+        Assert.False(refine.m_Btn_Replace.gameObject.activeSelf);
+
+        // vital 22: the target met, the refining stops and the result can be kept
+        sent.Clear();
+        UpdatePet("pet-refine-on", 0, (PROTO_PET_TYPE.PROTO_PET_TYPE_RESET_INFO, Reset(true, 22)));
+        Receive(LSSPROTO.LSSPROTO_PET_RESET_FUNC, new Proto_SC_PetReset { Type = "宠物洗档" });
+        RunUntil(() => { Step(); return refine.m_Btn_Replace.gameObject.activeSelf; }, 100);
+        for (int i = 0; i < 10; i++) Step();
+        Assert.Empty(sent);
+        screen.Close();
+    }
+
     /// <summary>The toggle of the first entry that a panel's list view shows.</summary>
     private static CustomToggle FirstEntry(UnityEngine.UI.ScrollRect list)
     {
@@ -310,8 +356,12 @@ public class PetTests
         Sent();
         Assert.Equal("<color=#F6DC64>1</color>/5", storage.m_Txt_Num.text);
 
-        // the carried pet (right) goes in; the stored one (left) comes out
+        // the carried pet (right) goes in, not in a battle; the stored one (left) comes out
         FirstEntry(storage.m_URollv_RightPet).IsOn = true;
+        BattleDataHolder.IsInBattle = true;
+        storage.m_Btn_Submit.onClick.Invoke();
+        BattleDataHolder.IsInBattle = false;
+        Assert.Empty(Sent());
         storage.m_Btn_Submit.onClick.Invoke();
         FirstEntry(storage.m_URollv_LeftPet).IsOn = true;
         storage.m_Btn_Submit.onClick.Invoke();
@@ -384,6 +434,31 @@ public class PetTests
         // the first race's first pet (the shipped tables' 101) with its bond of three
         RunUntil(() => bonds.m_Txt_PetName.text == "赤焰龙");
         Assert.Equal("×3", bonds.m_Txt_Heart.text);
+        book.Close();
+        screen.Close();
+    }
+
+    // job: browse the pet book — its race list (a list view) shows every race of the table and the first race's kind
+    // under it, as the book's screen-high list does, not only the first entry
+    [Fact]
+    public void ThePetBooksRaceListShowsEveryRace()
+    {
+        EnterGame("pet-book-races");
+        var screen = OpenPetScreen();
+        screen.m_Btn_PetBook.onClick.Invoke();
+        var book = UIManager.GetUIPanel<PetBookPanel>();
+        RunUntil(() => book.eUIState == EUIState.Open);
+        List<string> Names()
+        {
+            var names = new List<string>();
+            foreach (Transform entry in book.m_Com_PetBook.m_URollv_PetTypeList.content)
+            {
+                if (entry.gameObject.activeSelf) names.Add(Array.Find(entry.GetComponentsInChildren<TMPro.TMP_Text>(), t => t.text != "")?.text);
+            }
+            return names;
+        }
+        RunUntil(() => Names().Count > 1);
+        Assert.Equal(new[] { "人形系", "飞龙", "龙形系", "不死系", "飞行系", "昆虫系", "植物系", "野兽系", "特殊系", "金属系", "邪魔系" }, Names());
         book.Close();
         screen.Close();
     }
@@ -482,25 +557,31 @@ public class PetTests
         screen.Close();
     }
 
-    // job: see rare pets — the gear status of a rare pet opens the rare panel with that gear's bonuses
+    // job: see rare pets — the gear of a rare pet on the pet screen (its bases' sum less their maxima) opens the rare
+    // panel with that gear's bonuses from the shipped damage row of rarity 1
     [Fact]
-    public void ClickingARarePetsGearOpensTheRarePanelWithItsBonuses()
+    public void ARarePetsGearOnThePetScreenOpensTheRarePanelWithItsBonuses()
     {
-        UIManager.Init();
-        DamageRow(901, new[] { 100, 200, 300, 400, 2500 }, new[] { 0, 0, 0, 600, 1200 });
-        var (status, button) = GearStatus();
-        status.SetData(0, 901);
-        button.OnPointerClick(null);
+        EnterGame("pet-rare");
+        UpdatePet("pet-rare", 0,
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_NAME, new Proto_PetInfo { Name = "Rare" }),
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_NOWVITALBASE, new Proto_PetInfo { Nowvitalbase = 20 }),
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_MAXVITALBASE, new Proto_PetInfo { Maxvitalbase = 21 }),
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_RARE, new Proto_PetInfo { Rare = 1 }));
+        var screen = OpenPetScreen();
+        var status = screen.m_Com_PetAttribute.m_Com_PetAttrStatus;
+        Assert.Equal("-1档", status.m_Txt_Status1.text);
+        status.collector.GetComponent<CustomButton>().onClick.Invoke();
 
         var panel = UIManager.GetUIPanel<PetRarePanel>();
         RunUntil(() => panel.eUIState == EUIState.Open);
-        Assert.Equal("伤害加成增加   25%", panel.m_Txt_RareAttack.text);
-        Assert.Equal("受到伤害减少   12%", panel.m_Txt_RareDefense.text);
+        Assert.Equal("伤害加成增加   4%", panel.m_Txt_RareAttack.text);
+        Assert.Equal("受到伤害减少   4%", panel.m_Txt_RareDefense.text);
 
         // a click on the panel closes it
         panel.m_Obj_Rare.GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
         Assert.Equal(EUIState.Destroy, panel.eUIState);
-        UnityEngine.Object.Destroy(status.collector.gameObject);
+        screen.Close();
     }
 
     // the gear counts down from the last rate; below gear -4, or where both rates are 0, nothing opens
@@ -521,7 +602,7 @@ public class PetTests
 
         status.SetData(-4, 902);     // first rates: both 0
         button.OnPointerClick(null);
-        status.SetData(-5, 902);     // below the table
+        status.SetData(-5, 1);       // below the table
         button.OnPointerClick(null);
         status.SetData(0, 903);      // no row for this rarity
         button.OnPointerClick(null);
