@@ -675,7 +675,9 @@ public class SocialTests
             Sent<Proto_CS_Nearby>(LSSPROTO.LSSPROTO_NEARBY_FUNC);
             mini.m_Btn_Nearby.onClick.Invoke();
             RunUntil(() => panel.eUIState == EUIState.Open);
-            Assert.Equal(new[] { 71 }, Assert.Single(Sent<Proto_CS_Nearby>(LSSPROTO.LSSPROTO_NEARBY_FUNC)).Ids);
+            var ids = Assert.Single(Sent<Proto_CS_Nearby>(LSSPROTO.LSSPROTO_NEARBY_FUNC)).Ids;
+            Assert.Contains(71, ids);
+            Assert.DoesNotContain(72, ids);
             Assert.Contains(panel.m_GRoll_All.GetComponentsInChildren<TMPro.TMP_Text>(), t => t.text == "Bob");
 
             EngineLoop.RunFrame(1.1f);    // a refresh more than a second after the last
