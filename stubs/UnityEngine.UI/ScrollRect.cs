@@ -60,6 +60,10 @@ namespace UnityEngine.UI
             Vector3 a = vr.InverseTransformPoint(m_Content.TransformPoint(new Vector3(cr.xMin, cr.yMin, 0f)));
             Vector3 b = vr.InverseTransformPoint(m_Content.TransformPoint(new Vector3(cr.xMax, cr.yMax, 0f)));
             cont = Rect.MinMaxRect(Math.Min(a.x, b.x), Math.Min(a.y, b.y), Math.Max(a.x, b.x), Math.Max(a.y, b.y));
+            // a content smaller than the view counts as the view's size, grown around its pivot (as Unity bounds it)
+            Vector2 excess = new Vector2(Math.Max(0f, view.width - cont.width), Math.Max(0f, view.height - cont.height)), pivot = m_Content.pivot;
+            cont = Rect.MinMaxRect(cont.xMin - excess.x * pivot.x, cont.yMin - excess.y * pivot.y,
+                cont.xMax + excess.x * (1f - pivot.x), cont.yMax + excess.y * (1f - pivot.y));
         }
 
         float GetNormalized(int axis)

@@ -152,6 +152,11 @@ public static class UIPlaceholder
                 if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && !typeof(ReferenceCollector).IsAssignableFrom(t) && go.GetComponent(t) == null)
                 {
                     go.AddComponent(t);
+                    if (t == typeof(SuperScrollView.LoopListView2) || t == typeof(SuperScrollView.LoopStaggeredGridView))
+                    {
+                        // 列表组件在预制体上挂在滚动列表（ScrollRect）上
+                        scrollView(go.GetComponent<UnityEngine.UI.ScrollRect>() ?? go.AddComponent<UnityEngine.UI.ScrollRect>());
+                    }
                 }
             }
         }
@@ -531,25 +536,9 @@ public static class UIPlaceholder
         }
         Component component = child.GetComponent(t) ?? child.AddComponent(t);
         var scrollRect = component as UnityEngine.UI.ScrollRect;
-        if (scrollRect != null && scrollRect.content == null)
+        if (scrollRect != null)
         {
-            // 滚动列表：Viewport下的Content承载列表项；列表占屏幕大小，Viewport铺满列表，Content贴顶横向铺满（如Unity的Scroll View）
-            ((RectTransform)child.transform).sizeDelta = new Vector2(Screen.width, Screen.height);
-            var viewport = new GameObject("Viewport", typeof(RectTransform));
-            viewport.transform.SetParent(child.transform, false);
-            var viewRect = (RectTransform)viewport.transform;
-            viewRect.anchorMin = Vector2.zero;
-            viewRect.anchorMax = Vector2.one;
-            viewRect.sizeDelta = Vector2.zero;
-            var content = new GameObject("Content", typeof(RectTransform));
-            content.transform.SetParent(viewport.transform, false);
-            var contentRect = (RectTransform)content.transform;
-            contentRect.anchorMin = new Vector2(0f, 1f);
-            contentRect.anchorMax = Vector2.one;
-            contentRect.pivot = new Vector2(0f, 1f);
-            contentRect.sizeDelta = Vector2.zero;
-            scrollRect.viewport = viewRect;
-            scrollRect.content = contentRect;
+            scrollView(scrollRect);
         }
         var button = component as UnityEngine.UI.Button;
         if (button != null && button.targetGraphic == null)
@@ -573,6 +562,33 @@ public static class UIPlaceholder
             tmpInput.textComponent.spriteAsset = ScriptableObject.CreateInstance<TMPro.TMP_SpriteAsset>();
         }
         return component;
+    }
+
+    /// <summary>
+    /// 滚动列表：Viewport下的Content承载列表项；列表占屏幕大小，Viewport铺满列表，Content贴顶横向铺满（如Unity的Scroll View）
+    /// </summary>
+    private static void scrollView(UnityEngine.UI.ScrollRect scrollRect)
+    {
+        if (scrollRect.content != null)
+        {
+            return;
+        }
+        ((RectTransform)scrollRect.transform).sizeDelta = new Vector2(Screen.width, Screen.height);
+        var viewport = new GameObject("Viewport", typeof(RectTransform));
+        viewport.transform.SetParent(scrollRect.transform, false);
+        var viewRect = (RectTransform)viewport.transform;
+        viewRect.anchorMin = Vector2.zero;
+        viewRect.anchorMax = Vector2.one;
+        viewRect.sizeDelta = Vector2.zero;
+        var content = new GameObject("Content", typeof(RectTransform));
+        content.transform.SetParent(viewport.transform, false);
+        var contentRect = (RectTransform)content.transform;
+        contentRect.anchorMin = new Vector2(0f, 1f);
+        contentRect.anchorMax = Vector2.one;
+        contentRect.pivot = new Vector2(0f, 1f);
+        contentRect.sizeDelta = Vector2.zero;
+        scrollRect.viewport = viewRect;
+        scrollRect.content = contentRect;
     }
 
     private static List<Entry> scan(Type uiType)
