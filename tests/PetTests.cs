@@ -465,6 +465,12 @@ public class PetTests
         }
         RunUntil(() => Names().Count > 1);
         Assert.Equal(new[] { "人形系", "飞龙", "龙形系", "不死系", "飞行系", "昆虫系", "植物系", "野兽系", "特殊系", "金属系", "邪魔系" }, Names());
+        // the open kind's pets (the shipped 101-103), the first shown; a head shows its pet
+        var heads = book.m_Com_PetBook.m_URollv_HeadList.content;
+        Assert.Equal(3, heads.childCount);
+        Assert.Equal("赤焰龙", book.m_Com_PetBook.m_Txt_PetName.text);
+        heads.GetChild(2).GetComponent<CustomButton>().onClick.Invoke();
+        Assert.Equal("青风龙", book.m_Com_PetBook.m_Txt_PetName.text);
         book.Close();
         screen.Close();
     }
