@@ -1,7 +1,8 @@
 // The Player: a console host that plays the Unity engine's part for the first scene. It creates the `Launcher`
 // GameObject as the scene would, runs frames (EngineLoop), and reads typed commands on stdin:
 //   tree [all|PATH]    active objects under the UI root (all: every root; PATH: that object) with their texts
-//   click PATH         pointer down/up/click on the object whose path ends with PATH (e.g. LoginPanel/m_Btn_Login)
+//   click PATH [X Y]   pointer down/up/click on the object whose path ends with PATH (e.g. LoginPanel/m_Btn_Login),
+//                      with X Y: the pointer at that point of the object's rect (from its pivot, in its units)
 //   press PATH SECS    holds the pointer down on that object for SECS seconds of frames, then lets go (a long press)
 //   input PATH TEXT    sets the text of the input field there, then calls its onEndEdit and onSubmit (a slider: its value)
 //   scroll PATH VALUE  sets the normalized position (0..1) of the scroll view there: vertical 1 top, 0 bottom; horizontal 0 left
@@ -31,7 +32,7 @@ public static class Program
         Type launcher = Type.GetType("Launcher, Assembly-CSharp");
         if (launcher == null) { Console.WriteLine("Player: no Launcher class in Assembly-CSharp"); return 1; }
         new GameObject("Launcher").AddComponent(launcher);
-        Console.WriteLine("Player: Launcher created; commands: tree [all|PATH], click PATH, press PATH SECONDS, input PATH TEXT, scroll PATH VALUE, frames N, key KEY..., quit");
+        Console.WriteLine("Player: Launcher created; commands: tree [all|PATH], click PATH [X Y], press PATH SECONDS, input PATH TEXT, scroll PATH VALUE, frames N, key KEY..., quit");
         Run(FramesBetweenCommands);
 
         string line;
@@ -55,7 +56,7 @@ public static class Program
         switch (cmd)
         {
             case "tree": Tree(parts.Length > 1 ? line.Substring(line.IndexOf(' ') + 1).Trim() : null); break;
-            case "click": if (parts.Length < 2) Console.WriteLine("usage: click PATH"); else Click(parts[1]); break;
+            case "click": if (parts.Length < 2) Console.WriteLine("usage: click PATH [X Y]"); else Click(parts[1], parts.Length > 2 ? parts[2] : null); break;
             case "press": if (parts.Length < 2) Console.WriteLine("usage: press PATH SECONDS"); else Press(parts[1], parts.Length > 2 && float.TryParse(parts[2], out float secs) ? secs : 1f); break;
             case "input": if (parts.Length < 2) Console.WriteLine("usage: input PATH TEXT"); else Input(parts[1], parts.Length > 2 ? parts[2] : ""); break;
             case "scroll": if (parts.Length < 3) Console.WriteLine("usage: scroll PATH VALUE"); else Scroll(parts[1], parts[2]); break;
@@ -169,10 +170,20 @@ public static class Program
     static bool HasMember(Type t, string name) => t.GetMember(name, BindingFlags.Public | BindingFlags.Instance).Length > 0;
 
     // ---------------- click ----------------
-    static void Click(string path)
+    static void Click(string path, string at)
     {
         var target = Find(path);
         if (target == null) return;
+        Vector2 position = Vector2.zero;
+        if (at != null)
+        {
+            // the point of the object's rect, on the screen as its canvas's camera sees it
+            string[] xy = at.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            var local = new Vector3(float.Parse(xy[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(xy[1], System.Globalization.CultureInfo.InvariantCulture), 0f);
+            Canvas canvas = target.GetComponentInParent<Canvas>()?.rootCanvas;
+            Camera cam = canvas != null && canvas.renderMode != RenderMode.ScreenSpaceOverlay ? canvas.worldCamera : null;
+            position = RectTransformUtility.WorldToScreenPoint(cam, target.transform.TransformPoint(local));
+        }
         var es = EventSystem.current;
         var ped = new PointerEventData(es)
         {
@@ -181,6 +192,7 @@ public static class Program
             clickCount = 1,
             clickTime = Time.unscaledTime,
             useDragThreshold = true,
+            position = position,
         };
         ped.pointerPressRaycast = ped.pointerCurrentRaycast = new RaycastResult { gameObject = target };
         ped.pointerEnter = target;
