@@ -462,6 +462,41 @@ public class BattleTests : IDisposable
         gm.Close();
     }
 
+    // job: replay a player's battle report — the report files under CrossProto/BattleBug/<date>/<player>/<time>/, read when the
+    // game is entered, are listed by the GM tools' battle bug page (date, player, file); its play button replays the chosen one
+    [Fact]
+    public void BattleBugPage_ListsTheReportFile_AndItsPlayButtonReplaysIt()
+    {
+        EnterBattle(BATTLE_TYPE.P_vs_P);
+        EndBattle(null);
+        var gm = UIManager.GetUIPanel<GMToolsPanel>();
+        gm.Open();
+        EngineLoop.RunFrame();
+        Record.Exception(gm.m_Btn_Storage.onClick.Invoke);   // the stored battle, downloaded as a player's report:
+        System.IO.Directory.CreateDirectory("CrossProto/BattleBug/20261211/Hero/023600");
+        System.IO.File.Copy(Manager<BattleRelpayManager>.Instance.m_BattleDataTempFile, "CrossProto/BattleBug/20261211/Hero/023600/BattleDataTempFile.dat", true);
+        typeof(BattleRelpayManager).GetMethod("InitBattleBugFileList", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Manager<BattleRelpayManager>.Instance, null);   // as its init on entering
+        gm.Close();
+        EnterBattle();
+        EndBattle(null);
+        gm = UIManager.GetUIPanel<GMToolsPanel>();
+        gm.Open();
+        EngineLoop.RunFrame();
+        gm.m_Btn_BattleBug.onClick.Invoke();
+        EngineLoop.RunFrame();
+        Assert.Equal("20261211", gm.m_GRoll_BattleBugDateList.transform.Find("Cell0/m_Txt_name").GetComponent<TMPro.TMP_Text>().text);
+        gm.m_GRoll_BattleBugList.transform.Find("Cell0").GetComponent<UnityEngine.UI.Toggle>().isOn = true;   // the date's player's one file
+        gm.m_Btn_BugPlay.onClick.Invoke();
+        var battle = UIManager.GetUIPanel<BattlePanel>();
+        for (int i = 0; i < 300 && battle.m_Com_BattleReplay?.collector.gameObject.activeInHierarchy != true; i++) EngineLoop.RunFrame();
+
+        Assert.Equal(BATTLE_TYPE.P_vs_P, Manager<BattleRelpayManager>.Instance.realBattleType);
+        battle.m_Com_BattleReplay.m_Btn_End.onClick.Invoke();
+        for (int i = 0; i < 600 && BattleDataHolder.IsInBattle; i++) EngineLoop.RunFrame();
+        gm.Close();
+        System.IO.Directory.Delete("CrossProto", true);
+    }
+
     // job: round stepping in the replay — the replay bar's forward button stops the round playing; the next round waits for
     // the bar's 3-second countdown
     [Fact]

@@ -67,6 +67,7 @@ public class BattleRelpayManager : Manager<BattleRelpayManager>
         
         mEvent = Manager<BattleManager>.Instance.OnEvent.Add(OnNextRoundEvent);
         updateHandle = SingletonExt<EventCenter>.Instance.UpdateBeat.Add(OnUpdate);
+        InitBattleBugFileList();
     }
 
     protected override void OnDisConnect()
