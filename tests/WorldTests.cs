@@ -395,6 +395,48 @@ public class WorldTests
         });
     }
 
+    // job: the chat bar's map list (Com_Maps) — a map's loading hands it the floor's places; a place clicked walks the role there and speaks to its NPC
+    [Fact]
+    public void TheLoadedFloorsPlaceListWalksToThePlaceAndSpeaksToItsNpc()
+    {
+        InScene(hero =>
+        {
+            var chat = UIManager.GetUIPanel<ChatPanel>();
+            if (chat.eUIState != EUIState.Open) chat.Open();
+            var mini = UIManager.GetChildPanel<Com_ChatMini>();
+            RunUntil(() => mini.m_Com_Maps != null);
+            var place = new cfg.Map.WorldMapInfoConfig(new ConfigTableTests.LubanWriter().Int(90).Int(951).Int(1).Str("村长").Int(5).Int(3).Int(0).Str("村长-3").Buf());
+            Manager<MiniMapManager>.Instance.MapInfoDic[951] = new List<cfg.Map.WorldMapInfoConfig> { place };
+            var objs = new Proto_SC_UpdateObj { KUid = "world-hero" };
+            objs.Objs.Add(Char(8, CharacterEntityType.TownPeople, 6, 3));
+            objs.Objs[0].Char.Name = "村长";
+            objs.Objs[0].Char.Npcindex = 3;  // an NPC is named with its index
+            Receive(LSSPROTO.LSSPROTO_UPDATE_OBJ_FUNC, objs);
+            Receive(LSSPROTO.LSSPROTO_MAP_CHECK_FUNC, new Proto_SC_MapCheck { Floor = 951, Maxx = 8, Maxy = 8, X = 2, Y = 3 });
+            try
+            {
+                mini.m_Btn_Navigation.onClick.Invoke();
+                var item = mini.m_Com_Maps.m_Rollv_Maps.content.GetChild(0);
+                Assert.Equal("村长", item.GetComponentInChildren<TMPro.TextMeshProUGUI>().text);
+                int sent = Sent(LSSPROTO.LSSPROTO_LOOK_NPC_FUNC, Proto_CS_LookNpc.Parser).Count;
+                item.GetComponent<CustomButton>().onClick.Invoke();
+                for (int i = 0; i < 500 && Sent(LSSPROTO.LSSPROTO_LOOK_NPC_FUNC, Proto_CS_LookNpc.Parser).Count == sent; i++)
+                {
+                    EngineLoop.RunFrame();
+                    Timer.Update(Time.deltaTime, Time.unscaledDeltaTime, Time.frameCount);
+                    SingletonExt<EventCenter>.Instance.UpdateBeat.Dispatch();
+                    System.Threading.Thread.Sleep(2);
+                }
+                Assert.Equal(new Vector2Int(5, 3), hero.location);
+                Assert.Equal(8, Sent(LSSPROTO.LSSPROTO_LOOK_NPC_FUNC, Proto_CS_LookNpc.Parser)[sent].Objindex);
+            }
+            finally
+            {
+                chat.Close();
+            }
+        });
+    }
+
     // job: auto path finding — a walk to a point (the collection's and the world map's "go"), its sign shows while the role walks and goes when it arrives
     [Fact]
     public void TheAutoPathSignShowsWhileTheRoleWalksToThePointAndGoesOnArrival()

@@ -74,7 +74,7 @@ public class MapManager : MonoSingleton<MapManager>
         clickFlagGameObject.SetActive(false);
         var navigateRoot = new GameObject("Navigates").transform;
         navigateRoot.SetParent(transform, false);
-        var pathNodeTemplate = new GameObject("PathNode");
+        var pathNodeTemplate = new GameObject("PathNode", typeof(RenderOcclusionShowEffect));  // 路径点预制体：遮挡时显示
         pathNodeTemplate.transform.SetParent(navigateRoot, false);
         pathNodeTemplate.SetActive(false);
         m_Navigates = new MapNavigates(this, pathNodeTemplate, navigateRoot);
@@ -217,6 +217,7 @@ public class MapManager : MonoSingleton<MapManager>
     {
         var msg = NetManager.ReadMsg<Proto_SC_MapName>(data);
         currentFloorName = msg.Mapname;
+        Manager<MiniMapManager>.Instance.OnEvent.Dispatch(MINI_MAP_TYPE_EVENT.UPDATE, currentFloor);
     }
 
     /// <summary>
@@ -270,6 +271,11 @@ public class MapManager : MonoSingleton<MapManager>
         if (result)
         {
             OnMapLoaded?.Invoke(new MapPoint((ushort)floor, (ushort)location.x, (ushort)location.y));
+            // 小地图事件：侧边栏地名、聊天栏的地图列表(Com_Maps)、任务栏
+            foreach (var type in new[] { MINI_MAP_TYPE_EVENT.UPDATE, MINI_MAP_TYPE_EVENT.PANELINIT, MINI_MAP_TYPE_EVENT.MAP_CUR_FLOOR, MINI_MAP_TYPE_EVENT.MAP_CHANGE })
+            {
+                Manager<MiniMapManager>.Instance.OnEvent.Dispatch(type, floor);
+            }
         }
         return result;
     }
