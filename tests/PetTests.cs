@@ -177,6 +177,27 @@ public class PetTests
         role.Close();
     }
 
+    // the attributes tab counts the gears: the bases plus the stars gained over the first ones, against the maxima
+    [Fact]
+    public void TheAttributesTabCountsTheGearsOfTheBasesAgainstTheirMaxima()
+    {
+        EnterGame("pet-gears");
+        UpdatePet("pet-gears", 0,
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_NOWVITALBASE, new Proto_PetInfo { Nowvitalbase = 20 }),
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_MAXVITALBASE, new Proto_PetInfo { Maxvitalbase = 21 }),
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_NOWSTRBASE, new Proto_PetInfo { Nowstrbase = 15 }),
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_MAXSTRBASE, new Proto_PetInfo { Maxstrbase = 15 }),
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_NOWVITALSTAR, new Proto_PetInfo { NowVitalStar = 3 }),
+            (PROTO_PET_TYPE.PROTO_PET_TYPE_INITVITALSTAR, new Proto_PetInfo { Initvitalstar = 1 }));
+        var screen = OpenPetScreen();
+        screen.m_Tog_Tab_2.IsOn = true;
+        var bars = screen.m_Com_PetAttributeBar;
+        Assert.Equal("37/38", bars.m_Txt_TotalGears.text);      // 20 + 15 + 3 - 1 of 21 + 15 + 3 - 1
+        Assert.Equal("(减1档)", bars.m_Txt_CutNum.text);
+        Assert.Equal("20/21", bars.m_Com_AttributePhysical.m_Txt_Value.text);
+        screen.Close();
+    }
+
     // job: assign BP points — each add is capped at half of all points, the points left count down, submit sends them
     [Fact]
     public void BpPointsAddUpToHalfOfAllPointsAndTheSubmitSendsThem()
