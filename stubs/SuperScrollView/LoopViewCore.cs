@@ -196,9 +196,11 @@ namespace SuperScrollView
             }
         }
 
+        /// <summary>The snap item: the shown item whose start is nearest the viewport's start (the list view's default snap
+        /// pivots, at the start edges; a page list's page in view).</summary>
         void UpdateNearest()
         {
-            float center = Offset + Math.Max(0, ViewLength) * 0.5f;
+            float at = Offset;
             int best = -1;
             float bestDist = float.MaxValue;
             var start = new float[count];
@@ -207,7 +209,7 @@ namespace SuperScrollView
             foreach (var item in shown)
             {
                 int i = item.ItemIndex;
-                float d = Math.Abs(start[i] + SizeOf(i) * 0.5f - center);
+                float d = Math.Abs(start[i] - at);
                 if (d < bestDist) { bestDist = d; best = i; }
             }
             if (best == nearest) return;
@@ -278,7 +280,7 @@ namespace SuperScrollView
             Fill();
         }
 
-        /// <summary>Scrolls so that the item's middle is at the viewport's middle.</summary>
+        /// <summary>Snaps to the item: scrolls so that it starts at the viewport's start.</summary>
         internal void CenterOn(int index)
         {
             if (count <= 0) return;
@@ -286,7 +288,7 @@ namespace SuperScrollView
             var start = new float[count];
             var column = new int[count];
             Layout(count, start, column, out _);
-            Offset = Math.Max(0, start[index] + SizeOf(index) * 0.5f - Math.Max(0, ViewLength) * 0.5f);
+            Offset = Math.Max(0, start[index]);
             Fill();
         }
 
