@@ -535,29 +535,47 @@ public class CommonTests : IDisposable
         }
     }
 
-    // a split of a single item is refused with a tip, and no count is asked for
+    // job: split an item — a pile's split sends the chosen count; a single item is refused with a tip and no count is asked
+    // for, and a split on a full bag is refused with a tip and not sent
     [Fact]
-    public void SplittingASingleItemIsRefused()
+    public void SplittingAPileSendsTheCountAndASingleItemOrAFullBagIsRefused()
     {
         InitManagers();
         ItemRow(2002, "药水");
         string main = PlayerDataHolder.MainPlayerUid;
-        PlayerDataHolder.MainPlayerUid = BagRole("split-role", new Proto_ItemData { Index = 8, Id = 2002, Name = "药水", Pile = 1, Type = 30 });
+        PlayerDataHolder.MainPlayerUid = BagRole("split-role", new Proto_ItemData { Index = 8, Id = 2002, Name = "药水", Pile = 1, Type = 30 },
+            new Proto_ItemData { Index = 9, Id = 2002, Name = "药水", Pile = 5, Type = 30 });
         try
         {
             var bag = OpenPanel<BackPackPanel>(p => p.Open());
             bag.m_Tog_Tab_1.isOn = true;
             bag.m_ChildBackPackPanel.m_Tog_All.isOn = true;
-            var cell = bag.m_ChildBackPackPanel.m_Com_Back.m_Com_Items[0];
-            cell.Button.onClick(cell.collector.gameObject);
             var info = UIManager.GetUIPanel<ItemInfoPanel>();
-            RunUntil(() => info.eUIState == EUIState.Open);
             var hint = UIManager.GetUIPanel<HintMessagePanel>();
-            hint.Close();
-            info.m_Btn_Split.onClick.Invoke();
-            RunUntil(() => hint.eUIState == EUIState.Open);
-            Assert.Contains("只有1个道具，无法拆分", string.Join("|", TextsUnder(hint.collector.gameObject)));
-            Assert.NotEqual(EUIState.Open, UIManager.GetUIPanel<ItemOperatePanel>().eUIState);
+            var op = UIManager.GetUIPanel<ItemOperatePanel>();
+            Func<int, int, string> split = (i, num) =>
+            {
+                var cell = bag.m_ChildBackPackPanel.m_Com_Back.m_Com_Items[i];
+                cell.Button.onClick(cell.collector.gameObject);
+                RunUntil(() => info.eUIState == EUIState.Open);
+                hint.Close();
+                info.m_Btn_Split.onClick.Invoke();
+                EngineLoop.RunFrames(3);
+                if (op.eUIState == EUIState.Open) { op.m_Sld_Num.value = num; op.m_Btn_Submit.onClick.Invoke(); EngineLoop.RunFrames(3); }
+                return hint.eUIState == EUIState.Open ? string.Join("|", TextsUnder(hint.collector.gameObject)) : "";
+            };
+            Assert.Contains("只有1个道具，无法拆分", split(0, 1));
+            Assert.NotEqual(EUIState.Open, op.eUIState);   // no count asked for
+
+            Assert.Equal("", split(1, 2));
+            var sent = LastSent<Proto_CS_Backpack>(LSSPROTO.LSSPROTO_BACKPACK_FUNC);
+            Assert.Equal(("拆分道具", 9, 2), (sent.Type, sent.Haveitemindex, sent.Num));
+
+            var fill = new Proto_SC_Item { KUid = "split-role" };
+            for (int i = 10; i < 20; i++) fill.Items.Add(new Proto_ItemData { Index = i, Id = 2002, Pile = 1, Type = 30, UseFlag = true });
+            Receive(LSSPROTO.LSSPROTO_ITEM_FUNC, fill);
+            Assert.Contains("背包已满，无法拆分", split(1, 3));
+            Assert.Equal(2, LastSent<Proto_CS_Backpack>(LSSPROTO.LSSPROTO_BACKPACK_FUNC).Num);   // the refused split of 3 not sent
             info.Close();
             bag.Close();
         }
