@@ -17,6 +17,7 @@ public static class EntityPlaceholder
         { EntityFactory.BATTLE_ENTITY, new[] { typeof(CharacterEntity), typeof(BattleUnitUI), typeof(CharacterEffectManager), typeof(DebuffEffectManager) } },
         { EntityFactory.NPC_ENTITY, new[] { typeof(NPCEntity), typeof(CharacterUI), typeof(CharacterEffectManager) } },
         { EntityFactory.ITEM_ENTITY, new[] { typeof(ItemEntity), typeof(ItemUI) } },
+        { nameof(EffectEntity), new[] { typeof(EffectEntity) } },   // EffectFactory spawns effects by their class name
     };
 
     // fields whose object the code reads another component from (RenderSystem: the character's sprite; EntityUIBase: the name's outline; FrameItem: its touch trigger)
@@ -42,6 +43,7 @@ public static class EntityPlaceholder
         }
         var root = new GameObject(prefabName);
         root.SetActive(false);
+        if (typeof(EffectEntityBase).IsAssignableFrom(types[0])) root.AddComponent<SpriteRenderer>();   // an effect is a sprite, drawn by its RenderSystem
         fill(root.AddComponent(types[0]), 2);
         for (int i = 1; i < types.Length; i++)
         {
