@@ -49,6 +49,23 @@ public class SocialTests
         Assert.True(done());
     }
 
+    /// <summary>Runs the body with the object the hotfix runs its coroutines on (CommonUtils' delays; disabled: no second hotfix copy).</summary>
+    private static void WithLauncher(Action body)
+    {
+        Launcher before = GameManager.Launcher;
+        GameManager.Launcher = before ?? new GameObject("Launcher").AddComponent<Launcher>();
+        GameManager.Launcher.enabled = before != null && before.enabled;
+        try
+        {
+            body();
+        }
+        finally
+        {
+            if (before == null) UnityEngine.Object.DestroyImmediate(GameManager.Launcher.gameObject);
+            GameManager.Launcher = before;
+        }
+    }
+
     /// <summary>The role this client plays, as the login sets it.</summary>
     internal static void LoggedIn()
     {
@@ -363,6 +380,25 @@ public class SocialTests
         Assert.Equal(("组队设置", 1, "阿强,小明"), (sent.Type, sent.Config.FriendFlag, string.Join(",", sent.Config.NameList)));
     }
 
+    // the team settings' custom names: a name already there is refused, and no more than four are kept
+    [Fact]
+    public void TheTeamSettingsKeepFourDifferentCustomNames()
+    {
+        LoggedIn();
+        Manager<TeamManager>.Instance.Init();
+        Manager<TeamManager>.Instance.OpenTeamSetting();
+        var config = new Proto_SC_TeamConfig { Config = new Proto_TeamConfig { Type = 1 } };
+        config.Config.NameList.Add(new[] { "甲", "乙", "丙" });
+        Receive(LSSPROTO.LSSPROTO_TEAMCONFIG_FUNC, config);
+        var panel = UIManager.GetUIPanel<TeamSettingPanel>();
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        foreach (var name in new[] { "乙", "丁", "戊" }) panel.m_ITxt_CustomName.onEndEdit.Invoke(name);
+        Sent<Proto_CS_TeamConfig>(LSSPROTO.LSSPROTO_TEAMCONFIG_FUNC);
+        panel.m_Btn_Close.onClick.Invoke();
+        var sent = Assert.Single(Sent<Proto_CS_TeamConfig>(LSSPROTO.LSSPROTO_TEAMCONFIG_FUNC));
+        Assert.Equal("甲,乙,丙,丁", string.Join(",", sent.Config.NameList));
+    }
+
     // jobs: create and leave a team — without a team the team tab offers creating one; in the team the server sends, a
     // member clicking themself is offered leaving only (not the leader's setup nor another's info), which is sent
     [Fact]
@@ -667,36 +703,63 @@ public class SocialTests
         EntityDataHolder.characterDatas[71] = new CharacterData { objindex = 71, id = "20002", name = "Bob", charEntityType = CharacterEntityType.Player };
         EntityDataHolder.characterDatas[72] = new CharacterData { objindex = 72, name = "村民", charEntityType = CharacterEntityType.TownPeople };
         var panel = UIManager.GetUIPanel<NearbyPanel>();
-        Launcher launcherBefore = GameManager.Launcher;  // the object the hotfix runs its coroutines on (the chat panel's repel)
-        GameManager.Launcher = launcherBefore ?? new GameObject("Launcher").AddComponent<Launcher>();
-        GameManager.Launcher.enabled = launcherBefore != null && launcherBefore.enabled;
-        try
+        WithLauncher(() =>    // the chat's repel by the screen
         {
-            Sent<Proto_CS_Nearby>(LSSPROTO.LSSPROTO_NEARBY_FUNC);
-            mini.m_Btn_Nearby.onClick.Invoke();
-            RunUntil(() => panel.eUIState == EUIState.Open);
-            var ids = Assert.Single(Sent<Proto_CS_Nearby>(LSSPROTO.LSSPROTO_NEARBY_FUNC)).Ids;
-            Assert.Contains(71, ids);
-            Assert.DoesNotContain(72, ids);
-            Assert.Contains(panel.m_GRoll_All.GetComponentsInChildren<TMPro.TMP_Text>(), t => t.text == "Bob");
+            try
+            {
+                Sent<Proto_CS_Nearby>(LSSPROTO.LSSPROTO_NEARBY_FUNC);
+                mini.m_Btn_Nearby.onClick.Invoke();
+                RunUntil(() => panel.eUIState == EUIState.Open);
+                var ids = Assert.Single(Sent<Proto_CS_Nearby>(LSSPROTO.LSSPROTO_NEARBY_FUNC)).Ids;
+                Assert.Contains(71, ids);
+                Assert.DoesNotContain(72, ids);
+                Assert.Contains(panel.m_GRoll_All.GetComponentsInChildren<TMPro.TMP_Text>(), t => t.text == "Bob");
 
-            EngineLoop.RunFrame(1.1f);    // a refresh more than a second after the last
-            panel.m_Tog_Tab2.isOn = true;
-            var answer = new Proto_SC_Nearby { Type = "对象数据" };
-            answer.Objs.Add(new Proto_ObjInfo { Objindex = 71, Teamnum = 2, Job = "剑士" });
-            Receive(LSSPROTO.LSSPROTO_NEARBY_FUNC, answer);
-            Assert.Equal(("Bob", "剑士", "1/1"), (panel.m_Com_NearbyOther1.m_Txt_Name.text, panel.m_Com_NearbyOther1.m_Txt_Profession.text, panel.m_Txt_ViewNum.text));
-            Assert.False(panel.m_Com_NearbyOther2.collector.gameObject.activeSelf);
-        }
-        finally
+                EngineLoop.RunFrame(1.1f);    // a refresh more than a second after the last
+                panel.m_Tog_Tab2.isOn = true;
+                var answer = new Proto_SC_Nearby { Type = "对象数据" };
+                answer.Objs.Add(new Proto_ObjInfo { Objindex = 71, Teamnum = 2, Job = "剑士" });
+                Receive(LSSPROTO.LSSPROTO_NEARBY_FUNC, answer);
+                Assert.Equal(("Bob", "剑士", "1/1"), (panel.m_Com_NearbyOther1.m_Txt_Name.text, panel.m_Com_NearbyOther1.m_Txt_Profession.text, panel.m_Txt_ViewNum.text));
+                Assert.False(panel.m_Com_NearbyOther2.collector.gameObject.activeSelf);
+            }
+            finally
+            {
+                panel.Close();
+                UIManager.GetUIPanel<ChatPanel>().Close();
+                EntityDataHolder.characterDatas.Remove(71);
+                EntityDataHolder.characterDatas.Remove(72);
+            }
+        });
+    }
+
+    // job: bullet screen — a bullet typed in the watch's bullet input goes to the server (an empty one is refused); the
+    // server's bullets queue up, and the battle's bullet panel puts each on a road (with no text: the frames' art is blank)
+    [Fact]
+    public void AWatchBulletIsSentAndTheServersBulletGoesOnARoad()
+    {
+        var mini = OpenMiniChat();
+        Manager<BattleWatchManager>.Instance.Init();
+        WithLauncher(() =>
         {
-            panel.Close();
+            Sent<Proto_CS_WatchBattle>(LSSPROTO.LSSPROTO_WATCH_BATTLE_FUNC);
+            foreach (var text in new[] { " ", "加油" })
+            {
+                mini.m_Com_Bullet.m_ITxt_Input.text = text;
+                mini.m_Com_Bullet.m_Btn_SendBullet.onClick.Invoke();
+            }
+            var sent = Assert.Single(Sent<Proto_CS_WatchBattle>(LSSPROTO.LSSPROTO_WATCH_BATTLE_FUNC));
+            Assert.Equal(("观战弹幕", "加油"), (sent.Type, sent.Msg));
             UIManager.GetUIPanel<ChatPanel>().Close();
-            if (launcherBefore == null) UnityEngine.Object.DestroyImmediate(GameManager.Launcher.gameObject);
-            GameManager.Launcher = launcherBefore;
-            EntityDataHolder.characterDatas.Remove(71);
-            EntityDataHolder.characterDatas.Remove(72);
-        }
+
+            Receive(LSSPROTO.LSSPROTO_WATCH_BATTLE_FUNC, new Proto_SC_WatchBattle { Type = "观战弹幕", Msg = "加油" });
+            var bullets = new Com_BulletPanel();
+            bullets.InitGeneralObjects(UIPlaceholder.Create(typeof(Com_BulletPanel), null));
+            bullets.SpawnBullet();    // as the battle panel does every half second of a watch
+            Assert.Empty(Manager<BattleWatchManager>.Instance.m_BulletQue);
+            Assert.Single(bullets.collector.GetComponentsInChildren<ReferenceCollector>(), c => c.name == "m_Com_Bullet(Clone)");
+            UnityEngine.Object.Destroy(bullets.collector.gameObject);
+        });
     }
 
     // job: the rich menu — the emoji button opens it; its history lists the messages sent, one clicked goes out again
@@ -786,6 +849,8 @@ public class SocialTests
             Assert.Equal("今晚维护", panel.m_Txt_NoticeMsg.text);
             titles[1].GetComponent<CustomButton>().onClick.Invoke();
             Assert.Equal("双倍经验", panel.m_Txt_NoticeMsg.text);
+            var web = typeof(NetManager).GetField("m_WebCoroutine", BindingFlags.Instance | BindingFlags.NonPublic);
+            RunUntil(() => web.GetValue(Manager<NetManager>.Instance) == null);    // the request's coroutine on this host ends
         }
         finally
         {

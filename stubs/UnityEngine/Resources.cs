@@ -1,7 +1,7 @@
 // Stands in for UnityEngine.Resources, TextAsset and ScriptableObject: assets are files under
 // AppContext.BaseDirectory/Resources, found by path without extension; a missing asset is null. A file asked for as a
 // ScriptableObject type (a TMP sprite asset, a config asset) gives a blank instance of that type: its data is not read
-// (but a TMP sprite asset's sprite names).
+// (but a TMP sprite asset's sprite names); its serialized [Serializable] class, array and List fields are empty, not null.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -32,9 +32,26 @@ namespace UnityEngine
         {
             var so = (ScriptableObject)Activator.CreateInstance(type, true);
             so.name = "";
+            FillSerialized(so, 0);
             Messages.Find(type, "Awake")?.Invoke(so, null);
             Messages.Find(type, "OnEnable")?.Invoke(so, null);
             return so;
+        }
+
+        // As Unity's serializer leaves them: a serialized field of a [Serializable] class, an array or a List is never null.
+        static void FillSerialized(object o, int depth)
+        {
+            foreach (var f in o.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
+            {
+                Type t = f.FieldType;
+                if (depth > 7 || f.IsNotSerialized || !(f.IsPublic || f.IsDefined(typeof(SerializeField), false)) || f.GetValue(o) != null) continue;
+                bool list = t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>);
+                bool plain = t.IsClass && t.IsSerializable && !typeof(Object).IsAssignableFrom(t) && t != typeof(string) && t.GetConstructor(Type.EmptyTypes) != null;
+                object v = t.IsArray ? Array.CreateInstance(t.GetElementType(), 0) : list || plain ? Activator.CreateInstance(t) : null;
+                if (v == null) continue;
+                f.SetValue(o, v);
+                if (plain && !list) FillSerialized(v, depth + 1);
+            }
         }
 
         /// <summary>The asset file's text (Unity's YAML); a type that keeps data from it reads it here.</summary>

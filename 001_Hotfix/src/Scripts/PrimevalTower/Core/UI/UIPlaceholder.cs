@@ -71,6 +71,15 @@ public static class UIPlaceholder
         {
             return new UnityEngine.U2D.SpriteAtlas { name = System.IO.Path.GetFileNameWithoutExtension(path) };
         }
+        // 配置资源（.asset）：文件名是其CreateAssetMenu默认文件名的ScriptableObject类，空白实例
+        string file = System.IO.Path.GetFileNameWithoutExtension(path);
+        foreach (Type t in path.EndsWith(".asset", StringComparison.OrdinalIgnoreCase) ? typeof(UIPlaceholder).Assembly.GetTypes() : Type.EmptyTypes)
+        {
+            if (type.IsAssignableFrom(t) && typeof(ScriptableObject).IsAssignableFrom(t) && t.GetCustomAttribute<CreateAssetMenuAttribute>()?.fileName == file)
+            {
+                return ScriptableObject.CreateInstance(t);
+            }
+        }
         return null;
     }
 
