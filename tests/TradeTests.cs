@@ -263,31 +263,23 @@ public class TradeTests : IDisposable
         panel.Close();
     }
 
-    // job: exchange currencies — the server's rate opens the panel; the count stays between 1 and what is held
+    // job: exchange currencies — the server's rate opens the panel on the currency rows (钻石 into 魔币); the count stays between
+    // 1 and what is held
     [Fact]
     public void CurrencyExchangeCountsBetweenOneAndTheHeldAmount()
     {
-        var remove = (Currency(1, "魔币"), Currency(2, "钻石"));
-        try
+        Receive(LSSPROTO.LSSPROTO_CURRENCY_EXCHANGE_FUNC, new com.proto.game.Proto_SC_CurrencyExchange
         {
-            Receive(LSSPROTO.LSSPROTO_CURRENCY_EXCHANGE_FUNC, new com.proto.game.Proto_SC_CurrencyExchange
-            {
-                KUid = Uid, ExchangedCurrencyType = (PROTO_CURRENCY)1, ExchangedCurrencyAmount = 2, TargetCurrencyType = (PROTO_CURRENCY)2, RateDescribe = "1:100",
-            });
-            var panel = Opened<CurrencyExchangePanel>();
-            Assert.Equal("钻石兑换", panel.m_Txt_Title.text);
-            panel.m_Btn_Cut.OnPointerClick(null);
-            for (int i = 0; i < 3; i++) panel.m_Btn_Add.OnPointerClick(null);
-            panel.m_Btn_Submit.onClick.Invoke();
-            var ask = Last<Proto_CS_CurrencyExchange>(LSSPROTO.LSSPROTO_CURRENCY_EXCHANGE_FUNC);
-            Assert.Equal(("兑换货币", (PROTO_CURRENCY)2, 2), (ask.Type, ask.CurrencyType, ask.ExchangeAmount));
-            Assert.Equal(EUIState.Destroy, panel.eUIState);
-        }
-        finally
-        {
-            remove.Item1();
-            remove.Item2();
-        }
+            KUid = Uid, ExchangedCurrencyType = PROTO_CURRENCY.PROTO_CURRENCY_CRYSTAL, ExchangedCurrencyAmount = 2, TargetCurrencyType = PROTO_CURRENCY.PROTO_CURRENCY_COINS, RateDescribe = "1:100",
+        });
+        var panel = Opened<CurrencyExchangePanel>();
+        Assert.Equal(("魔币兑换", "我的钻石："), (panel.m_Txt_Title.text, panel.m_Txt_Exchanged.text));
+        panel.m_Btn_Cut.OnPointerClick(null);
+        for (int i = 0; i < 3; i++) panel.m_Btn_Add.OnPointerClick(null);
+        panel.m_Btn_Submit.onClick.Invoke();
+        var ask = Last<Proto_CS_CurrencyExchange>(LSSPROTO.LSSPROTO_CURRENCY_EXCHANGE_FUNC);
+        Assert.Equal(("兑换货币", PROTO_CURRENCY.PROTO_CURRENCY_COINS, 2), (ask.Type, ask.CurrencyType, ask.ExchangeAmount));
+        Assert.Equal(EUIState.Destroy, panel.eUIState);
     }
 
     // job: buy in offline trade — a 6-digit code looks the order up; the buyer locks an open order, pays a locked one
@@ -385,16 +377,26 @@ public class TradeTests : IDisposable
         }
     }
 
-    // job: add to the HP/MP pool — the server's pool answer opens the panel; using needs a chosen item
+    // job: add to the HP/MP pool — the server's pool answer opens the panel on the pool's item row (面包); with none held nothing
+    // is used, with some held the chosen count is
     [Fact]
-    public void TheHpPoolOpensOnTheServersAnswerAndUsesOnlyAChosenItem()
+    public void TheHpPoolUsesTheChosenCountOfAHeldItem()
     {
         MissionDataHolder.endEventsDic[Uid] = new List<int> { 1047 };    // the pool's guide step is done
         Receive(LSSPROTO.LSSPROTO_HPFP_FUNC, new Proto_SC_HpFp { Type = "获取血池道具", KUid = Uid, Max = 5000 });
         var panel = Opened<HpMpAddPanel>();
         Assert.Equal(5000, PlayerDataHolder.HpMpPoolMax);
+        RunUntil(() => panel.m_Txt_ItemName.text == "面包");
         panel.m_Btn_Use.onClick.Invoke();
         Assert.DoesNotContain(Sent(), f => f.id == LSSPROTO.LSSPROTO_HPFP_FUNC);
+
+        Receive(LSSPROTO.LSSPROTO_HPFP_FUNC, new Proto_SC_HpFp { Type = "获取血池道具", KUid = Uid, Max = 5000, Info = { new Proto_HpFpInfo { ItemId = 2002, Pile = 3 } } });
+        panel.m_GRoll_ItemList.GetComponentInChildren<CustomButton>().onClick.Invoke();
+        Assert.Equal(3, panel.m_USld_Chose.maxValue);
+        panel.m_USld_Chose.value = 2;
+        panel.m_Btn_Use.onClick.Invoke();
+        var use = Last<Proto_CS_HpFp>(LSSPROTO.LSSPROTO_HPFP_FUNC);
+        Assert.Equal(("使用血池道具", 2002, 2), (use.Type, use.ItemId, use.Pile));
         panel.Close();
         MissionDataHolder.endEventsDic.Remove(Uid);
     }
