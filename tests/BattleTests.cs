@@ -526,6 +526,7 @@ public class BattleTests : IDisposable
         Assert.Equal("3", replay.m_Com_BattleCountDown.m_Txt_Time.text);
         replay.m_Btn_End.onClick.Invoke();
         for (int i = 0; i < 600 && BattleDataHolder.IsInBattle; i++) EngineLoop.RunFrame();
+        Assert.Equal(0, Manager<BattleRelpayManager>.Instance.countDown);   // left during the countdown: it ends with the replay
         gm.Close();
     }
 

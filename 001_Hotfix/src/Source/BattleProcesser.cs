@@ -1826,10 +1826,10 @@ public class BattleProcesser : ProcesserBase
         ShowBattleReslut();
         BattleDataHolder.BattleIndex = -1;
         BattleDataHolder.forceQuitBattle = false;
+        Manager<BattleRelpayManager>.Instance.CleanReplayData();
         Manager<BattleRelpayManager>.Instance.rePlayBattle = false;
         Manager<BattleManager>.Instance.PlayerActionMagics.Clear();
         Manager<RoleManager>.Instance.ShowOrHideOnHookWindow (true);
-        Manager<BattleRelpayManager>.Instance.CleanReplayData();
         Manager<PlayerManager>.Instance.playerEntity.SetHookMove();
 
         Manager<RoleManager>.Instance.SetOnHookAskedState();
