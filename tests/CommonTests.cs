@@ -863,6 +863,55 @@ public class CommonTests : IDisposable
         }
     }
 
+    // job: invite a mercenary — the server's mercenary list is kept; the team leader's invite tips when the role's
+    // reserves are too low, else sends 出战 for the resting mercenary
+    [Fact]
+    public void TheTeamsInviteSendsTheRestingMercenaryWhenTheReservesAllow()
+    {
+        InitManagers();
+        Manager<MercenaryManager>.Instance.Init();
+        Manager<FamilyManager>.Instance.Init();
+        Manager<TaskManager>.Instance.Init();
+        Manager<PVPActivityManager>.Instance.Init();
+        Manager<MiniMapManager>.Instance.Init();
+        string main = PlayerDataHolder.MainPlayerUid;
+        PlayerDataHolder.MainPlayerUid = "merc-role";
+        var side = UIManager.GetUIPanel<MissionSidebarPanel>();
+        side.Open();
+        try
+        {
+            RunUntil(() => side.eUIState == EUIState.Open, 100);
+            side.m_Tog_Team.isOn = true;
+            var team = new Proto_SC_Team { Type = "队伍全部信息", KUid = "merc-role" };
+            team.AllInfo.Add(new Proto_TeamInfo { Index = 0, UseFlag = 1, Player = new Proto_PlayerInfo { Uid = "merc-role", Name = "Hero" } });
+            for (int i = 1; i < 5; i++) team.AllInfo.Add(new Proto_TeamInfo { Index = i });
+            Receive(LSSPROTO.LSSPROTO_TEAM_FUNC, team);
+            var heads = new Proto_SC_Accompany { Type = "头像数据" };
+            heads.HeadInfoList.Add(new Proto_MercenaryHeadInfo { Id = 2, Name = "佣兵乙", Status = 1, Usenum = 10 });
+            heads.HeadInfoList.Add(new Proto_MercenaryHeadInfo { Id = 3, Name = "佣兵甲", Status = 0, Usenum = 10 });
+            Receive(LSSPROTO.LSSPROTO_ACCOMPANY_FUNC, heads);
+            var hint = UIManager.GetUIPanel<HintMessagePanel>();
+            hint.Close();
+
+            Receive(LSSPROTO.LSSPROTO_PLAYERBUFF_FUNC, new Proto_SC_PlayerBuff { KUid = "merc-role", HpfpHp = 5, HpfpFp = 5 });
+            side.m_Com_Team.m_Btn_Mercenary.onClick.Invoke();
+            RunUntil(() => hint.eUIState == EUIState.Open);
+            Assert.Contains("需要生命储备高于10或魔力储备高于30才能邀请佣兵", string.Join("|", TextsUnder(hint.collector.gameObject)));
+            Assert.Null(LastSent<Proto_CS_Accompany>(LSSPROTO.LSSPROTO_ACCOMPANY_FUNC));
+
+            Receive(LSSPROTO.LSSPROTO_PLAYERBUFF_FUNC, new Proto_SC_PlayerBuff { KUid = "merc-role", HpfpHp = 50, HpfpFp = 5 });
+            side.m_Com_Team.m_Btn_Mercenary.onClick.Invoke();
+            var sent = LastSent<Proto_CS_Accompany>(LSSPROTO.LSSPROTO_ACCOMPANY_FUNC);
+            Assert.Equal(("出战", 3), (sent.Type, sent.Id));
+        }
+        finally
+        {
+            side.Close();
+            for (int i = 0; i < 5; i++) PlayerDataHolder.teamData[i] = null;
+            PlayerDataHolder.MainPlayerUid = main;
+        }
+    }
+
     // job: exit the game — Back closes the dialog; Exit asks the application to quit (refused here by a wantsToQuit handler)
     [Fact]
     public void ExitAsksTheApplicationToQuitAndBackCloses()
