@@ -536,8 +536,18 @@ public class ServerStandIn
     // the first commit's message classes mark their properties [CompilerGenerated], which Json.NET passes over by default
     static readonly JsonSerializerSettings TypedJson = new JsonSerializerSettings
     {
-        ContractResolver = new Newtonsoft.Json.Serialization.DefaultContractResolver { SerializeCompilerGeneratedMembers = true }
+        ContractResolver = new Newtonsoft.Json.Serialization.DefaultContractResolver { SerializeCompilerGeneratedMembers = true },
+        Converters = { new ByteStringJson() }
     };
+
+    // a bytes field typed as base64, as protobuf's JSON writes it (e.g. the account bank's pets, Proto_Bank_UpdatePet.petBytes)
+    sealed class ByteStringJson : JsonConverter<ByteString>
+    {
+        public override ByteString ReadJson(JsonReader reader, Type objectType, ByteString existingValue, bool hasExistingValue, JsonSerializer serializer)
+            => ByteString.FromBase64((string)reader.Value);
+
+        public override void WriteJson(JsonWriter writer, ByteString value, JsonSerializer serializer) => writer.WriteValue(value.ToBase64());
+    }
 
     /// <summary>
     /// A typed command: "TypeName {json}" or "LSSPROTO_NAME TypeName {json}" (or a number for the id).
