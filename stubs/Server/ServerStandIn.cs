@@ -537,15 +537,14 @@ public class ServerStandIn
     static readonly JsonSerializerSettings TypedJson = new JsonSerializerSettings
     {
         ContractResolver = new Newtonsoft.Json.Serialization.DefaultContractResolver { SerializeCompilerGeneratedMembers = true },
-        Converters = { new ByteStringJson() }
+        Converters = { new ByteStringJson() },
     };
 
-    // a bytes field typed as base64, as protobuf's JSON writes it (e.g. the account bank's pets, Proto_Bank_UpdatePet.petBytes)
+    // a bytes field (e.g. an exchange good's serialized item) typed as base64, as protobuf's JSON form writes it
     sealed class ByteStringJson : JsonConverter<ByteString>
     {
-        public override ByteString ReadJson(JsonReader reader, Type objectType, ByteString existingValue, bool hasExistingValue, JsonSerializer serializer)
-            => ByteString.FromBase64((string)reader.Value);
-
+        public override ByteString ReadJson(JsonReader reader, Type objectType, ByteString existingValue, bool hasExistingValue, JsonSerializer serializer) =>
+            ByteString.FromBase64((string)reader.Value);
         public override void WriteJson(JsonWriter writer, ByteString value, JsonSerializer serializer) => writer.WriteValue(value.ToBase64());
     }
 
