@@ -790,6 +790,35 @@ public class SocialTests
         }
     }
 
+    // job: emoji — the rich menu's faces are those of the emoji sheet (the art the mini chat's input carries); a face
+    // chosen goes out at once as a face message
+    [Fact]
+    public void AFaceChosenInTheRichMenuIsSentAtOnce()
+    {
+        var mini = OpenMiniChat();
+        var sheet = ScriptableObject.CreateInstance<TMPro.TMP_SpriteAsset>();    // the sheet's two faces
+        sheet.spriteGlyphTable.Add(new TMPro.TMP_SpriteGlyph());
+        sheet.spriteGlyphTable.Add(new TMPro.TMP_SpriteGlyph());
+        Manager<ChatManager>.Instance.EmojiAsset = sheet;
+        try
+        {
+            Timer.Update(1.1f, 1.1f, Time.frameCount + 1);    // the mini chat loads the faces a second after opening
+            mini.m_Btn_Emoji.onClick.Invoke();
+            mini.m_Com_ChatRichMenu.m_Btn_ChatFace.onClick.Invoke();
+            Assert.True(mini.m_Com_ChatBottom.m_Obj_Emoji.activeSelf);
+            var faces = mini.m_Com_ChatBottom.m_GRoll_Emoji.GetComponentsInChildren<Button>();
+            Assert.Equal(2, faces.Length);
+            faces[1].onClick.Invoke();
+            Assert.Equal("<chatface=1>", Assert.Single(Sent<Proto_SC_TalkEx>(LSSPROTO.LSSPROTO_TALKEX_FUNC)).Msg);
+            Assert.Equal("", mini.m_ITxt_Message.text);
+        }
+        finally
+        {
+            UIManager.GetUIPanel<ChatPanel>().Close();
+            Manager<ChatManager>.Instance.EmojiAsset = null;
+        }
+    }
+
     // the chat's channel rules: nothing is sent on the system channel; the compositive one sends on the normal channel
     [Fact]
     public void TheSystemChannelRefusesAMessageAndTheCompositiveOneSendsOnTheNormal()
