@@ -819,6 +819,38 @@ public class SocialTests
         }
     }
 
+    // job: chat boxes — the role screen's effects tab shows the server's chat boxes; the chosen one is asked to be used
+    [Fact]
+    public void TheServersChatBoxesShowOnTheEffectsTabAndTheChosenOneIsUsed()
+    {
+        LoggedIn();
+        Manager<SkinManager>.Instance.Init();
+        PlayerDataHolder.SelectPlayerUid = PlayerDataHolder.MainPlayerUid;
+        var role = UIManager.GetUIPanel<RoleInfoPanel>();
+        role.Open(false);
+        try
+        {
+            RunUntil(() => role.eUIState == EUIState.Open);
+            role.m_Tog_Tab_4.isOn = true;
+            RunUntil(() => UIManager.GetChildPanel<RoleEffectsChildPanel>().eUIState == EUIState.Open);
+            var frames = new Proto_SC_Frame { Type = "发送聊天框数据", KUid = PlayerDataHolder.MainPlayerUid };
+            frames.Data.Add(new Proto_FrameData { Id = 3, Image = 1, Name = "星空气泡", Desc = "活动" });
+            Receive(LSSPROTO.LSSPROTO_FRAME_FUNC, frames);
+            var boxes = UIManager.GetChildPanel<ChatBoxChildPanel>();
+            // the first box is chosen a frame after the list loads (HotfixEntry's frame action runs the timers)
+            RunUntil(() => { Timer.Update(0f, 0f, Time.frameCount); return boxes.eUIState == EUIState.Open && boxes.m_Txt_ChatBoxName.text == "星空气泡"; });
+            Assert.Equal("获取路径：活动", boxes.m_Txt_ChatBoxObtain.text);
+            Sent<Proto_CS_Frame>(LSSPROTO.LSSPROTO_FRAME_FUNC);
+            boxes.m_Btn_ChatBoxSubmit.onClick.Invoke();
+            var use = Assert.Single(Sent<Proto_CS_Frame>(LSSPROTO.LSSPROTO_FRAME_FUNC));
+            Assert.Equal(("使用聊天框", 3), (use.Type, use.Id));
+        }
+        finally
+        {
+            role.Close();
+        }
+    }
+
     // the chat's channel rules: nothing is sent on the system channel; the compositive one sends on the normal channel
     [Fact]
     public void TheSystemChannelRefusesAMessageAndTheCompositiveOneSendsOnTheNormal()
