@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// 图片加载器：挂在Image或SpriteRenderer所在的节点上，按资源路径（异步）加载Sprite并设置，重复加载时取消上一次
+/// 图片加载器：挂在Image或SpriteRenderer所在的节点上，按资源路径（同步或异步）加载Sprite并设置，重复加载时取消上一次
 /// </summary>
 public class SpriteLoader : MonoBehaviour
 {
@@ -26,8 +26,8 @@ public class SpriteLoader : MonoBehaviour
     /// <param name="spritePath">资源路径</param>
     /// <param name="callback">加载完成回调</param>
     /// <param name="clearFirst">加载期间先清空当前图片</param>
-    /// <param name="asyncLoad">异步加载</param>
-    public void LoadSprite(string spritePath, Action<Sprite> callback = null, bool clearFirst = true, bool asyncLoad = true)
+    /// <param name="asyncLoad">异步加载(默认同步：世界地图读刚加载的图片尺寸)</param>
+    public void LoadSprite(string spritePath, Action<Sprite> callback = null, bool clearFirst = true, bool asyncLoad = false)
     {
         cancelLoad();
         if (clearFirst)
