@@ -851,6 +851,32 @@ public class SocialTests
         }
     }
 
+    // job: rich menu item share — a bag item chosen in the rich menu is typed into the message as [name] and goes out attached
+    [Fact]
+    public void ABagItemSharedFromTheRichMenuGoesOutAttached()
+    {
+        var mini = OpenMiniChat();
+        Manager<ItemManager>.Instance.Init();
+        var bag = new Proto_SC_Item { KUid = PlayerDataHolder.MainPlayerUid };
+        bag.Items.Add(new Proto_ItemData { Index = 9, Id = 2002, Name = "面包", Pile = 1, UseFlag = true });
+        Receive(LSSPROTO.LSSPROTO_ITEM_FUNC, bag);
+        try
+        {
+            mini.m_Btn_Emoji.onClick.Invoke();
+            mini.m_Com_ChatRichMenu.m_Btn_ItemShare.onClick.Invoke();
+            mini.m_Com_ChatBottom.m_Com_Back.m_Com_Items[9 - Com_Back.EQUIP_COUNT].Button.onClick(null);
+            Assert.Equal("[面包]", mini.m_ITxt_Message.text);
+            mini.m_Btn_Send.onClick.Invoke();
+            var sent = Assert.Single(Sent<Proto_SC_TalkEx>(LSSPROTO.LSSPROTO_TALKEX_FUNC));
+            Assert.Equal((PROTO_CHAT_ATTACH_TYPE.PROTO_CHAT_ATTACH_TYPE_ITEM, 9), (Assert.Single(sent.AttachServer).Type, sent.AttachServer[0].Item));
+        }
+        finally
+        {
+            UIManager.GetUIPanel<ChatPanel>().Close();
+            Receive(LSSPROTO.LSSPROTO_ITEM_FUNC, new Proto_SC_Item { KUid = PlayerDataHolder.MainPlayerUid, Items = { new Proto_ItemData { Index = 9 } } });
+        }
+    }
+
     // the chat's channel rules: nothing is sent on the system channel; the compositive one sends on the normal channel
     [Fact]
     public void TheSystemChannelRefusesAMessageAndTheCompositiveOneSendsOnTheNormal()

@@ -1002,6 +1002,7 @@ public class Com_ChatMini : UIChild, IUIGeneral
         m_Btn_Setting01.onClick.AddListener(OnClickSetting);
 
         m_Com_ChatBottom.Init(new Vector2(-1.5f, 0f), CHAT_PANEL_TYPE.CHATMINI, EmojiCallBack, HistoryCallback);
+        Manager<ChatManager>.Instance.InputField = m_ITxt_Message;
 
         var txt = m_ITxt_Message.textComponent;
         if (txt != null)
