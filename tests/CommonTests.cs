@@ -585,6 +585,39 @@ public class CommonTests : IDisposable
         }
     }
 
+    // job: use an item on a target — the server's target list opens the select panel on the role and its pets; the
+    // chosen pet is sent with the item's cell; an item used up meanwhile is refused with a tip
+    [Fact]
+    public void TheServersTargetListOpensTheSelectPanelAndUsesTheItemOnTheChosenPet()
+    {
+        InitManagers();
+        string uid = BagRole("target-role", new Proto_ItemData { Index = 8, Id = 2002, Pile = 1, Type = 30 });
+        var targets = new Proto_SC_Backpack { Type = "选择对象数据", KUid = uid, Haveitemindex = 8 };
+        targets.Data.Add(new Proto_BackpackData { Id = 1, Name = "Hero", Pet = { new Client.Hotfix.Proto_BackpackDataPet { Id = 77, Name = "小狗" } } });
+        Receive(LSSPROTO.LSSPROTO_BACKPACK_FUNC, targets);
+        var panel = UIManager.GetUIPanel<SelectPanel>();
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        try
+        {
+            Assert.Equal(("Hero", "小狗"), (panel.m_Com_UseItemSelectTog0.m_Txt_Name.text, panel.m_Com_UseItemSelectTog1.m_Txt_Name.text));
+            panel.m_Com_UseItemSelectTog1.toggle.isOn = true;
+            panel.m_Btn_Use.onClick.Invoke();
+            var sent = LastSent<Proto_CS_Backpack>(LSSPROTO.LSSPROTO_BACKPACK_FUNC);
+            Assert.Equal(("使用道具到指定对象", 8, 77), (sent.Type, sent.Haveitemindex, sent.Objindex));
+
+            var hint = UIManager.GetUIPanel<HintMessagePanel>();
+            hint.Close();
+            PlayerDataHolder.GetItemDatasFromUid(uid)[8].useFlag = 0;
+            panel.m_Btn_Use.onClick.Invoke();
+            RunUntil(() => hint.eUIState == EUIState.Open);
+            Assert.Contains("该道具已经消耗光了", string.Join("|", TextsUnder(hint.collector.gameObject)));
+        }
+        finally
+        {
+            panel.Close();
+        }
+    }
+
     // an item move swaps the two cells; the first empty cell is the first unused one past the 8 equipment cells, 0 when the bag is full
     [Fact]
     public void ItemMoveSwapsCellsAndTheFirstEmptyCellSkipsEquipment()
