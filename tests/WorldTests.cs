@@ -495,6 +495,38 @@ public class WorldTests
         });
     }
 
+    // job: walk by the minimap — on a floor with no world map row the world map is the minimap; a click on it walks the role to the cell under the pointer
+    [Fact]
+    public void AClickOnTheWorldMapsMinimapWalksToTheCellClicked()
+    {
+        InScene(hero =>
+        {
+            var panel = UIManager.GetUIPanel<WorldMapPanel>();
+            panel.Open();
+            RunUntil(() => panel.eUIState == EUIState.Open);
+            try
+            {
+                var image = panel.m_RImg_MiniMapImage.rectTransform;
+                // a cell is 4 by 2 of the minimap's points from the role, drawn 1.5 times as large: (9.5, 4.5) is 3 cells along x
+                var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current)
+                    { position = RectTransformUtility.WorldToScreenPoint(UIManager.UICamera, image.TransformPoint(new Vector3(9.5f, 4.5f, 0f))) };
+                UnityEngine.EventSystems.ExecuteEvents.Execute(image.gameObject, ped, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
+                for (int i = 0; i < 500 && hero.location != new Vector2Int(5, 3); i++)
+                {
+                    EngineLoop.RunFrame();
+                    Timer.Update(Time.deltaTime, Time.unscaledDeltaTime, Time.frameCount);
+                    SingletonExt<EventCenter>.Instance.UpdateBeat.Dispatch();
+                    System.Threading.Thread.Sleep(2);
+                }
+                Assert.Equal(new Vector2Int(5, 3), hero.location);
+            }
+            finally
+            {
+                panel.Close();
+            }
+        });
+    }
+
     // job: auto path finding — a walk to a point (the collection's and the world map's "go"), its sign shows while the role walks and goes when it arrives
     [Fact]
     public void TheAutoPathSignShowsWhileTheRoleWalksToThePointAndGoesOnArrival()
