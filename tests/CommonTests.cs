@@ -585,6 +585,39 @@ public class CommonTests : IDisposable
         }
     }
 
+    // job: use an item on a target — the server's target list opens the select panel on the role and its pets; the
+    // chosen pet is sent with the item's cell; an item used up meanwhile is refused with a tip
+    [Fact]
+    public void TheServersTargetListOpensTheSelectPanelAndUsesTheItemOnTheChosenPet()
+    {
+        InitManagers();
+        string uid = BagRole("target-role", new Proto_ItemData { Index = 8, Id = 2002, Pile = 1, Type = 30 });
+        var targets = new Proto_SC_Backpack { Type = "选择对象数据", KUid = uid, Haveitemindex = 8 };
+        targets.Data.Add(new Proto_BackpackData { Id = 1, Name = "Hero", Pet = { new Client.Hotfix.Proto_BackpackDataPet { Id = 77, Name = "小狗" } } });
+        Receive(LSSPROTO.LSSPROTO_BACKPACK_FUNC, targets);
+        var panel = UIManager.GetUIPanel<SelectPanel>();
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        try
+        {
+            Assert.Equal(("Hero", "小狗"), (panel.m_Com_UseItemSelectTog0.m_Txt_Name.text, panel.m_Com_UseItemSelectTog1.m_Txt_Name.text));
+            panel.m_Com_UseItemSelectTog1.toggle.isOn = true;
+            panel.m_Btn_Use.onClick.Invoke();
+            var sent = LastSent<Proto_CS_Backpack>(LSSPROTO.LSSPROTO_BACKPACK_FUNC);
+            Assert.Equal(("使用道具到指定对象", 8, 77), (sent.Type, sent.Haveitemindex, sent.Objindex));
+
+            var hint = UIManager.GetUIPanel<HintMessagePanel>();
+            hint.Close();
+            PlayerDataHolder.GetItemDatasFromUid(uid)[8].useFlag = 0;
+            panel.m_Btn_Use.onClick.Invoke();
+            RunUntil(() => hint.eUIState == EUIState.Open);
+            Assert.Contains("该道具已经消耗光了", string.Join("|", TextsUnder(hint.collector.gameObject)));
+        }
+        finally
+        {
+            panel.Close();
+        }
+    }
+
     // an item move swaps the two cells; the first empty cell is the first unused one past the 8 equipment cells, 0 when the bag is full
     [Fact]
     public void ItemMoveSwapsCellsAndTheFirstEmptyCellSkipsEquipment()
@@ -617,6 +650,42 @@ public class CommonTests : IDisposable
         Assert.Contains("背包已满", string.Join("|", TextsUnder(hint.collector.gameObject)));
         Manager<NotifyManager>.Instance.Tip("无法拆分");
         Assert.Contains("无法拆分", string.Join("|", TextsUnder(hint.collector.gameObject)));
+    }
+
+    // job: a help tip — the flurry PK screen's notice button opens the tips panel on its config row's title and text;
+    // a row the table lacks is told as a tip and the panel stays hidden
+    [Fact]
+    public void TheNoticeButtonShowsItsTipsRowOrTipsThatItIsMissing()
+    {
+        InitManagers();
+        Manager<PVPActivityManager>.Instance.Init();
+        var rows = Manager<cfg.ConfigManager>.Instance.GetTbWindowsTipsConfig().DataMap;
+        rows.Remove(25);
+        Receive(LSSPROTO.LSSPROTO_FLURRYPK_BATTLE_FUNC, new Proto_SC_Flurry());
+        var flurry = UIManager.GetUIPanel<FlurryPKPanel>();
+        RunUntil(() => flurry.eUIState == EUIState.Open);
+        var tips = UIManager.GetUIPanel<TipsPanel>();
+        var hint = UIManager.GetUIPanel<HintMessagePanel>();
+        hint.Close();
+        flurry.m_Btn_Notice.onClick.Invoke();
+        RunUntil(() => hint.eUIState == EUIState.Open && tips.eUIState == EUIState.Open);
+        Assert.Contains("25配置尚未设置,请策划跟进", string.Join("|", TextsUnder(hint.collector.gameObject)));
+        Assert.False(tips.collector.gameObject.activeSelf);
+        tips.Close();
+
+        rows[25] = new cfg.Message.WindowsTipsConfig(new ConfigTableTests.LubanWriter().Int(25).Str("规则").Str("组队报名").Buf());
+        try
+        {
+            flurry.m_Btn_Notice.onClick.Invoke();
+            RunUntil(() => tips.eUIState == EUIState.Open);
+            Assert.Equal(("规则", "组队报名", true), (tips.m_Txt_Title.text, tips.m_Txt_Content.text, tips.collector.gameObject.activeSelf));
+        }
+        finally
+        {
+            rows.Remove(25);
+            tips.Close();
+            flurry.Close();
+        }
     }
 
     private static List<string> TextsUnder(GameObject root)
