@@ -518,15 +518,29 @@ public class TradeTests : IDisposable
         panel.Close();
     }
 
-    // job: open a stall — the server's stall data opens the manager (the role in the town); its goods page lists the shelf,
-    // and starting to sell sends only the goods newly put up (status 2)
+    // job: open a stall — the sidebar's stall button asks for the stall only in the town (floor 1000, which the server's player
+    // update sets); the stall data opens the manager; its goods page lists the shelf, and starting to sell sends only the goods
+    // newly put up (status 2)
     [Fact]
     public void OwnStallStartsSellingTheGoodsNewlyPutUp()
     {
         var me = PlayerDataHolder.GetPlayerFromUid(Uid);
         var saved = (me.floor, me.mapId);
-        (me.floor, me.mapId) = (1000, 0);
-        Receive(LSSPROTO.LSSPROTO_STREET_FUNC, new Proto_SC_Street { Type = "获取数据", KUid = Uid, Status = 1 });
+        (me.floor, me.mapId) = (100, 0);
+        Manager<MiniMapManager>.Instance.Init();
+        Manager<ActivityManager>.Instance.Init();
+        Manager<BountyOfferedManager>.Instance.Init();
+        var sidebar = UIManager.GetUIPanel<MapSidebarPanel>();
+        sidebar.Open();
+        RunUntil(() => sidebar.eUIState == EUIState.Open);
+        sidebar.m_Btn_Stall.onClick.Invoke();
+        Assert.DoesNotContain(Sent(), f => f.id == LSSPROTO.LSSPROTO_STREET_FUNC);
+        Receive(LSSPROTO.LSSPROTO_UPDATE_PLAYER_FUNC, new Proto_SC_UpdatePlayer { KUid = Uid, Players = { new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_FLOOR, Floor = 1000 } } });
+        sidebar.m_Btn_Stall.onClick.Invoke();
+        Assert.Equal("摊位状态", Last<Proto_CS_Street>(LSSPROTO.LSSPROTO_STREET_FUNC).Type);
+        sidebar.Close();
+
+        Receive(LSSPROTO.LSSPROTO_STREET_FUNC, new Proto_SC_Street { Type = "摊位状态", KUid = Uid, Status = 1 });
         var panel = Opened<StallPanel>();
         panel.m_Tog_1.isOn = true;
         Assert.Equal("摊位管理", Last<Proto_CS_Street>(LSSPROTO.LSSPROTO_STREET_FUNC).Type);
