@@ -240,6 +240,7 @@ public class BattleTests : IDisposable
         Assert.False(BattleDataHolder.IsInBattle);
         Assert.False(UIManager.GetUIPanel<BattlePanel>().active);
         Assert.True(UIManager.GetUIPanel<ToolbarPanel>().active);
+        Assert.True(UIManager.GetUIPanel<ChatPanel>().active);
         Assert.Equal(30, told.Exp.Total);
     }
 
@@ -302,7 +303,7 @@ public class BattleTests : IDisposable
         panel.Close();
     }
 
-    // job: watch another's battle — a battle the server sends as watched shows the watch bar, and no operation screen
+    // job: watch another's battle — a battle the server sends as watched shows the watch bar and the mini chat, no operation screen
     [Fact]
     public void WatchedBattle_ShowsTheWatchBar_NotTheOperationScreen()
     {
@@ -313,6 +314,7 @@ public class BattleTests : IDisposable
         Assert.Equal("普通观战", battle.m_Txt_BattleType.text);
         Assert.True(battle.m_Com_BattleWatch.collector.gameObject.activeInHierarchy);
         Assert.False(battle.m_Com_BattleOperation.collector.gameObject.activeInHierarchy);
+        Assert.True(UIManager.GetUIPanel<ChatPanel>().active);   // the mini chat, with the watch's bullet input
     }
 
     // job: leave a watched battle — the watch bar's end button tells the server ("U") and leaves to the main UI

@@ -4,7 +4,7 @@ using System.Reflection;
 
 /// <summary>
 /// 界面组：进入游戏后常驻的主界面组（Main，Start打开）与战斗界面组（Battle）。战斗组在进入战斗时（ENTER_BATTEL，转场之前）
-/// 隐藏着打开，先收到转场与切换角色等战斗事件；离开战斗时（OUT_BATTEL）关闭，同一自定义互斥组里被它压着的主界面随之恢复。
+/// 隐藏着打开，先收到转场与切换角色等战斗事件；离开战斗时（OUT_BATTEL）关闭其中不属于主界面组的面板，同一自定义互斥组里被它压着的主界面随之恢复。
 /// 进出战斗时按组隐藏/显示（未打开的先打开）。组内面板按类名登记，找不到的类跳过
 /// </summary>
 public class UIGroupLoader
@@ -12,7 +12,7 @@ public class UIGroupLoader
     private static readonly Dictionary<string, string[]> groups = new Dictionary<string, string[]>
     {
         { "Main", new[] { "MapSidebarPanel", "MissionSidebarPanel", "ChatPanel", "MiddleBtnsPanel", "ToolbarPanel", "ScreenClickEffectPanel" } },
-        { "Battle", new[] { "BattlePanel" } },
+        { "Battle", new[] { "BattlePanel", "ChatPanel" } },   // 战斗中聊天小窗仍在（观战弹幕、挂机、血蓝详情按钮）
     };
 
     private static readonly MethodInfo getUIPanel = typeof(UIManager).GetMethod("GetUIPanel");
@@ -40,7 +40,10 @@ public class UIGroupLoader
         {
             foreach (var panel in panelsOf("Battle"))
             {
-                panel.Close();
+                if (!Array.Exists(groups["Main"], name => name == panel.GetType().Name))
+                {
+                    panel.Close();
+                }
             }
         }
     }
