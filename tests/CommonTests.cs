@@ -715,6 +715,37 @@ public class CommonTests : IDisposable
         Assert.Equal("right", answer);
     }
 
+    // the confirm box queues applications: the latest shows; refusing it sends nothing and shows the one before,
+    // whose accepting sends it and hides the box; the same player's application again while one counts down is ignored
+    [Fact]
+    public void TheApplyBoxAnswersTheLatestApplicationAndThenTheOneBefore()
+    {
+        InitManagers();
+        SocialTests.LoggedIn();   // the managers the mini chat hears
+        var chat = UIManager.GetUIPanel<ChatPanel>();
+        if (chat.eUIState != EUIState.Open) chat.Open();
+        var mini = UIManager.GetChildPanel<Com_ChatMini>();
+        RunUntil(() => chat.eUIState == EUIState.Open && mini.m_Btn_Send != null);
+        try
+        {
+            var box = mini.m_Com_ApplyConfirm;
+            foreach (var (team, uid, name) in new[] { ("T1", "p1", "小红"), ("T2", "p2", "小明"), ("T3", "p1", "小红") })
+                Receive(LSSPROTO.LSSPROTO_TEAM_FUNC, new Proto_SC_Team { Type = "邀请组队", Id = team, Role = new Proto_PlayerInfo { Uid = uid, Name = name } });
+            Assert.Equal("小明", box.m_Txt_Name.text);
+            string before = LastSent<Proto_CS_Team>(LSSPROTO.LSSPROTO_TEAM_FUNC)?.Id;
+            box.m_Btn_Cancel.onClick.Invoke();
+            Assert.Equal(before, LastSent<Proto_CS_Team>(LSSPROTO.LSSPROTO_TEAM_FUNC)?.Id);
+            Assert.Equal("小红", box.m_Txt_Name.text);
+            box.m_Btn_Submit.onClick.Invoke();
+            Assert.Equal(("加入队伍", "T1"), (LastSent<Proto_CS_Team>(LSSPROTO.LSSPROTO_TEAM_FUNC).Type, LastSent<Proto_CS_Team>(LSSPROTO.LSSPROTO_TEAM_FUNC).Id));
+            Assert.False(box.collector.gameObject.activeSelf);
+        }
+        finally
+        {
+            chat.Close();
+        }
+    }
+
     // job: the toolbar — the bag button opens the backpack; the server's area red point lights and clears the collection dot
     [Fact]
     public void ToolbarOpensTheBackpackAndShowsTheAreaRedPoint()
