@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using Proto;
 using UnityEngine;
 using UnityEngine.UI;
@@ -13,6 +12,28 @@ public class Social2Tests
     private static T Named<T>(Component root, string name) where T : Component
     {
         return Array.FindLast(root.GetComponentsInChildren<T>(), c => c.name == name);
+    }
+
+    /// <summary>The mouse pressed for a frame at the object's point on the main camera, then let go, as the Player's click on a world object.</summary>
+    internal static void MouseClick(Transform target)
+    {
+        Input.mousePosition = MonoSingleton<CameraManager>.instance.MainCamera.WorldToScreenPoint(target.position);
+        try
+        {
+            Input.PressedKeys.Add(KeyCode.Mouse0);
+            EngineLoop.RunFrame();
+            SingletonExt<EventCenter>.Instance.UpdateBeat.Dispatch();   // the frame's update, as HotfixEntry's hands it on
+            Input.PressedKeys.Clear();
+            Input.ReleasedKeys.Add(KeyCode.Mouse0);
+            EngineLoop.RunFrame();
+            SingletonExt<EventCenter>.Instance.UpdateBeat.Dispatch();
+        }
+        finally
+        {
+            Input.PressedKeys.Clear();
+            Input.ReleasedKeys.Clear();
+            Input.mousePosition = Vector3.zero;
+        }
     }
 
     // job: talk to an NPC on the map — an NPC the server places with its chat on shows its chat button (one without hides it); clicked beside
@@ -31,7 +52,7 @@ public class Social2Tests
             EngineLoop.RunFrames(2);
             Assert.False(EntityContainer.entities[9].worldUI.npcChatButton.gameObject.activeSelf);
             var button = EntityContainer.entities[8].worldUI.npcChatButton;
-            typeof(MEvent3DTrigger).GetMethod("onEvent", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { false });
+            MouseClick(button.transform);
             var panel = UIManager.GetUIPanel<NPCChatPanel>();
             RunUntil(() => panel.eUIState == EUIState.Open);
             panel.m_ITxt_Message.text = "你好";

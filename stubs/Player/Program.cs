@@ -2,7 +2,8 @@
 // GameObject as the scene would, runs frames (EngineLoop), and reads typed commands on stdin:
 //   tree [all|PATH]    active objects under the UI root (all: every root; PATH: that object) with their texts
 //   click PATH [X Y]   pointer down/up/click on the object whose path ends with PATH (e.g. LoginPanel/m_Btn_Login),
-//                      with X Y: the pointer at that point of the object's rect (from its pivot, in its units)
+//                      with X Y: the pointer at that point of the object's rect (from its pivot, in its units);
+//                      a world object (no RectTransform): the mouse pressed for a frame at its point on the main camera, then let go
 //   press PATH SECS    holds the pointer down on that object for SECS seconds of frames, then lets go (a long press)
 //   input PATH TEXT    sets the text of the input field there, then calls its onEndEdit and onSubmit (a slider: its value)
 //   scroll PATH VALUE  sets the normalized position (0..1) of the scroll view there: vertical 1 top, 0 bottom; horizontal 0 left
@@ -174,6 +175,7 @@ public static class Program
     {
         var target = Find(path);
         if (target == null) return;
+        if (!(target.transform is RectTransform) && Camera.main != null) { MouseClick(Camera.main.WorldToScreenPoint(target.transform.position)); return; }
         Vector2 position = Vector2.zero;
         if (at != null)
         {
@@ -212,6 +214,18 @@ public static class Program
         ped.pointerPress = null; ped.rawPointerPress = null;
         ExecuteEvents.ExecuteHierarchy(target, ped, ExecuteEvents.pointerExitHandler);
         if (pressed == null && !clicked) Console.WriteLine("nothing at " + path + " handles a pointer");
+    }
+
+    // The mouse pressed at a screen point for a frame, let go in the next: the game's own update finds what is under it.
+    static void MouseClick(Vector3 screen)
+    {
+        UnityEngine.Input.mousePosition = new Vector3(screen.x, screen.y, 0f);
+        UnityEngine.Input.PressedKeys.Add(KeyCode.Mouse0);
+        Run(1);
+        UnityEngine.Input.PressedKeys.Clear();
+        UnityEngine.Input.ReleasedKeys.Add(KeyCode.Mouse0);
+        Run(1);
+        UnityEngine.Input.ReleasedKeys.Clear();
     }
 
     // A long press: pointer down, frames for the given seconds, pointer up, no click.

@@ -7,7 +7,8 @@ using UnityEngine;
 
 /// <summary>
 /// 实体预制体缺失时的空白占位（对象池按预制体名生成）：根节点挂实体组件，头顶UI与特效管理器各一个子节点
-/// （EntityFactory按这些类型取用）；各组件序列化的组件/GameObject字段各得一个以字段命名的空白子节点（UI控件的节点是RectTransform），数组字段为空数组
+/// （EntityFactory按这些类型取用）；各组件序列化的组件/GameObject字段各得一个以字段命名的空白子节点（UI控件的节点是RectTransform），数组字段为空数组；
+/// 点击触发器(MEvent3DTrigger)的节点带一个0.3x0.3的2D碰撞盒（触发器靠射线碰到它）
 /// </summary>
 public static class EntityPlaceholder
 {
@@ -88,6 +89,10 @@ public static class EntityPlaceholder
                 }
                 Component value = go.AddComponent(ft);
                 f.SetValue(component, value);
+                if (go.GetComponent<MEvent3DTrigger>() != null)
+                {
+                    go.AddComponent<BoxCollider2D>().size = new Vector2(0.3f, 0.3f);   // a touch trigger finds its object by a 2D ray on its collider (30 pixels, as NPCEntity's at least: within a map cell)
+                }
                 if (depth > 1)
                 {
                     fill(value, depth - 1);
