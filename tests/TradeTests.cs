@@ -124,21 +124,24 @@ public class TradeTests : IDisposable
         panel.Close();
     }
 
-    // job: recharge — the tip panel opens with the server's pay ways; the order is refused while it is unpaid
+    // job: recharge — the currency bar's recharge screen asks for a custom recharge; the tip panel opens with the server's pay
+    // ways and its least amount, and orders it; the order is refused while it is unpaid
     [Fact]
     public void ARechargeOrderStaysUnpaid()
     {
-        var tip = new RechargeTip { ID = 3, MoneyNum = 6, Uid = Uid, Type = RechargeTipType.common, Info = "60彩钻" };
-        Manager<RechargeManager>.Instance.SendS2CGetPlats(Uid, tip);
-        Assert.Equal("获取配置", Last<Proto_CS_PayLua>(LSSPROTO.LSSPROTO_PAY_LUA).Type);
+        UIManager.GetUIPanel<MagicCoreRechargePanel>().Open(Uid);
+        var recharge = Opened<MagicCoreRechargePanel>();
+        recharge.m_Btn_CustomRecharge.onClick.Invoke();
+        Assert.Equal("自定配置", Last<Proto_CS_PayLua>(LSSPROTO.LSSPROTO_PAY_LUA).Type);
 
-        var answer = new Proto_SC_PayLua { Type = "获取配置", Id = 3 };
+        var answer = new Proto_SC_PayLua { Type = "自定配置", Min = 6 };
         answer.CanPlats.Add("ALI_SCAN_PAY", "支付宝");
         Receive(LSSPROTO.LSSPROTO_PAY_LUA, answer);
         var panel = Opened<RechargeTipPanel>();
         panel.m_Btn_Confirm.onClick.Invoke();
         var order = Last<Proto_CS_PayLua>(LSSPROTO.LSSPROTO_PAY_LUA);
-        Assert.Equal(("创建订单", "ALI_SCAN_PAY", 3), (order.Type, order.Plat, order.Id));
+        Assert.Equal(("自定订单", "ALI_SCAN_PAY", 6), (order.Type, order.Plat, order.Rmb));
+        recharge.Close();
 
         // the web service that the order goes to (the server stand-in) never reports it paid
         int port = FreePort();
@@ -280,6 +283,17 @@ public class TradeTests : IDisposable
         var ask = Last<Proto_CS_CurrencyExchange>(LSSPROTO.LSSPROTO_CURRENCY_EXCHANGE_FUNC);
         Assert.Equal(("兑换货币", PROTO_CURRENCY.PROTO_CURRENCY_COINS, 2), (ask.Type, ask.CurrencyType, ask.ExchangeAmount));
         Assert.Equal(EUIState.Destroy, panel.eUIState);
+    }
+
+    // the server's currency choice: its tip shows the bound and unbound coins to pay with; the one chosen is sent back
+    [Fact]
+    public void TheCurrencyTipSendsTheChosenCoins()
+    {
+        Receive(LSSPROTO.LSSPROTO_USE_CURRENCY_TIP, new Proto_SC_UseCurrencyTip { KUid = Uid, Gold = 20, Coins = 30 });
+        var panel = Opened<UseCurrencyTipsPanel>();
+        panel.m_Com_Money1Coins.Button.onClick.Invoke();
+        panel.m_Btn_Confirm.onClick.Invoke();
+        Assert.Equal((int)PROTO_CURRENCY.PROTO_CURRENCY_COINS, Last<Proto_CS_UseCurrencyTip>(LSSPROTO.LSSPROTO_USE_CURRENCY_TIP).CurrencyType);
     }
 
     // job: buy in offline trade — a 6-digit code looks the order up; the buyer locks an open order, pays a locked one
