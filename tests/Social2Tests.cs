@@ -37,7 +37,7 @@ public class Social2Tests
     }
 
     // job: talk to an NPC on the map — an NPC the server places with its chat on shows its chat button (one without hides it); clicked beside
-    // the role, it opens the NPC chat for that NPC, whose words go to it
+    // the role, it opens the NPC chat for that NPC, whose words go to it; a click on the NPC itself asks the server about it
     [Fact]
     public void AnNpcsChatButtonOpensTheChatThatTalksToIt()
     {
@@ -60,6 +60,12 @@ public class Social2Tests
             panel.m_Btn_Send.onClick.Invoke();
             var said = Sent<Proto_CS_Talk>(LSSPROTO.LSSPROTO_TALK_FUNC);
             Assert.Equal((8, "你好"), (Assert.Single(said).Index, said[0].Message));
+
+            Sent<Proto_CS_LookNpc>(LSSPROTO.LSSPROTO_LOOK_NPC_FUNC);
+            MouseClick(EntityContainer.entities[8].transform);    // its body, apart from its chat button: the NPC's own trigger asks about it
+            var looks = new System.Collections.Generic.List<Proto_CS_LookNpc>();
+            RunUntil(() => { looks.AddRange(Sent<Proto_CS_LookNpc>(LSSPROTO.LSSPROTO_LOOK_NPC_FUNC)); return looks.Count > 0; });
+            Assert.Equal(8, Assert.Single(looks).Objindex);
         });
     }
 

@@ -8,7 +8,7 @@ using UnityEngine;
 /// <summary>
 /// 实体预制体缺失时的空白占位（对象池按预制体名生成）：根节点挂实体组件，头顶UI与特效管理器各一个子节点
 /// （EntityFactory按这些类型取用）；各组件序列化的组件/GameObject字段各得一个以字段命名的空白子节点（UI控件的节点是RectTransform），数组字段为空数组；
-/// 点击触发器(MEvent3DTrigger)的节点带一个0.3x0.3的2D碰撞盒（触发器靠射线碰到它）
+/// 点击触发器(MEvent3DTrigger)的节点带一个0.3x0.3的2D碰撞盒（触发器靠射线碰到它），NPC根节点带身体的碰撞盒
 /// </summary>
 public static class EntityPlaceholder
 {
@@ -45,6 +45,7 @@ public static class EntityPlaceholder
         var root = new GameObject(prefabName);
         root.SetActive(false);
         if (typeof(EffectEntityBase).IsAssignableFrom(types[0])) root.AddComponent<SpriteRenderer>();   // an effect is a sprite, drawn by its RenderSystem
+        if (types[0] == typeof(NPCEntity)) root.AddComponent<BoxCollider2D>().size = new Vector2(0.3f, 0.48f);   // the body its click trigger is hit on, which NPCEntity sizes (30x48 pixels at least)
         fill(root.AddComponent(types[0]), 2);
         for (int i = 1; i < types.Length; i++)
         {
@@ -91,7 +92,13 @@ public static class EntityPlaceholder
                 f.SetValue(component, value);
                 if (go.GetComponent<MEvent3DTrigger>() != null)
                 {
-                    go.AddComponent<BoxCollider2D>().size = new Vector2(0.3f, 0.3f);   // a touch trigger finds its object by a 2D ray on its collider (30 pixels, as NPCEntity's at least: within a map cell)
+                    go.AddComponent<BoxCollider2D>().size = new Vector2(0.3f, 0.3f);   // a touch trigger finds its object by a 2D ray on its collider (30 pixels: within a map cell)
+                }
+                if (ft == typeof(MEvent3DTrigger))
+                {
+                    // a button the code shows itself (an NPC's chat button): hidden until then, over the body's collider
+                    go.SetActive(false);
+                    go.transform.localPosition = new Vector3(0f, 0.48f, 0f);
                 }
                 if (depth > 1)
                 {
