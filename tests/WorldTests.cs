@@ -527,6 +527,40 @@ public class WorldTests
         });
     }
 
+    // job: walk by a click on the map — the scene clicked (not the UI) under the pointer: the role walks to that cell
+    [Fact]
+    public void AClickOnTheMapWalksTheRoleToTheCellClicked()
+    {
+        InScene(hero =>
+        {
+            var camera = MonoSingleton<CameraManager>.instance.MainCamera;
+            MonoSingleton<MapManager>.instance.m_ClickFromNpc = false;  // an NPC's click (an earlier test's) takes the map's next click
+            Input.mousePosition = camera.WorldToScreenPoint(MapManager.LocationToWorldPos(5, 3));
+            try
+            {
+                foreach (var keys in new[] { Input.PressedKeys, Input.ReleasedKeys })  // the left button down for a frame, then up
+                {
+                    keys.Add(KeyCode.Mouse0);
+                    EngineLoop.RunFrame();
+                    SingletonExt<EventCenter>.Instance.UpdateBeat.Dispatch();
+                    keys.Clear();
+                }
+                for (int i = 0; i < 500 && hero.location != new Vector2Int(5, 3); i++)
+                {
+                    EngineLoop.RunFrame();
+                    Timer.Update(Time.deltaTime, Time.unscaledDeltaTime, Time.frameCount);
+                    SingletonExt<EventCenter>.Instance.UpdateBeat.Dispatch();
+                    System.Threading.Thread.Sleep(2);
+                }
+                Assert.Equal(new Vector2Int(5, 3), hero.location);
+            }
+            finally
+            {
+                Input.mousePosition = Vector3.zero;
+            }
+        });
+    }
+
     // job: auto path finding — a walk to a point (the collection's and the world map's "go"), its sign shows while the role walks and goes when it arrives
     [Fact]
     public void TheAutoPathSignShowsWhileTheRoleWalksToThePointAndGoesOnArrival()

@@ -8,6 +8,7 @@
 //   scroll PATH VALUE  sets the normalized position (0..1) of the scroll view there: vertical 1 top, 0 bottom; horizontal 0 left
 //   frames N           runs N frames
 //   key KEY...         presses the keys (KeyCode names, e.g. key LeftControl P) together for one frame
+//   tap X Y            the left mouse button down for a frame, then up, at that screen point (a click on the scene, not a UI object)
 //   quit               Application.Quit(): asks the wantsToQuit handlers, ends when they agree
 using System;
 using System.Collections.Generic;
@@ -62,6 +63,7 @@ public static class Program
             case "scroll": if (parts.Length < 3) Console.WriteLine("usage: scroll PATH VALUE"); else Scroll(parts[1], parts[2]); break;
             case "frames": Run(parts.Length > 1 && int.TryParse(parts[1], out int n) ? n : 1); break;
             case "key": Key(line.Substring(3).Split(' ', StringSplitOptions.RemoveEmptyEntries)); break;
+            case "tap": if (parts.Length < 3) Console.WriteLine("usage: tap X Y"); else Tap(parts[1], parts[2]); break;
             case "quit": case "exit":
                 Application.Quit();
                 Run(1);
@@ -76,6 +78,17 @@ public static class Program
         foreach (var name in names) UnityEngine.Input.PressedKeys.Add(Enum.Parse<KeyCode>(name, true));
         Run(1);
         UnityEngine.Input.PressedKeys.Clear();
+    }
+
+    // A tap on the screen: the pointer at X Y (screen pixels from the lower left), Mouse0 down for a frame, then up for a frame.
+    static void Tap(string x, string y)
+    {
+        var inv = System.Globalization.CultureInfo.InvariantCulture;
+        UnityEngine.Input.mousePosition = new Vector3(float.Parse(x, inv), float.Parse(y, inv), 0f);
+        Key(new[] { "Mouse0" });
+        UnityEngine.Input.ReleasedKeys.Add(KeyCode.Mouse0);
+        Run(1);
+        UnityEngine.Input.ReleasedKeys.Clear();
     }
 
     static readonly Stopwatch s_Clock = Stopwatch.StartNew();

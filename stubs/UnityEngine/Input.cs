@@ -1,6 +1,6 @@
 // Stands in for UnityEngine.Input and KeyCode: there is no input device, so no touch is down, axes are 0; the mouse
-// stays at the origin. Keys are pressed only by the host (the Player's `key` command): held and down for one frame;
-// the mouse buttons are the keys Mouse0… (a press at the origin).
+// is where the host puts it (the origin unless the Player's `tap` moves it). Keys are pressed only by the host (the
+// Player's `key` command): held and down for one frame, and let go (up) for one frame; the mouse buttons are the keys Mouse0….
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -9,14 +9,17 @@ namespace UnityEngine
     {
         /// <summary>The keys the host presses in the current frame (it clears them after the frame).</summary>
         public static readonly HashSet<KeyCode> PressedKeys = new HashSet<KeyCode>();
-        public static Vector3 mousePosition => Vector3.zero;
+        /// <summary>The keys the host lets go of in the current frame (it clears them after the frame).</summary>
+        public static readonly HashSet<KeyCode> ReleasedKeys = new HashSet<KeyCode>();
+        /// <summary>The pointer's place on the screen: where the host puts it (the Player's `tap`), else the origin.</summary>
+        public static Vector3 mousePosition { get; set; }
         public static Vector2 mouseScrollDelta => Vector2.zero;
         public static bool anyKeyDown => PressedKeys.Count > 0;
         public static int touchCount => 0;
         public static Vector3 acceleration => Vector3.zero;
         public static bool GetMouseButton(int button) => PressedKeys.Contains(KeyCode.Mouse0 + button);
         public static bool GetMouseButtonDown(int button) => PressedKeys.Contains(KeyCode.Mouse0 + button);
-        public static bool GetMouseButtonUp(int button) => false;
+        public static bool GetMouseButtonUp(int button) => ReleasedKeys.Contains(KeyCode.Mouse0 + button);
         public static bool GetKey(KeyCode key) => PressedKeys.Contains(key);
         public static bool GetKeyDown(KeyCode key) => PressedKeys.Contains(key);
         public static bool GetButtonDown(string buttonName) => false;
