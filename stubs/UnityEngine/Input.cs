@@ -1,6 +1,6 @@
 // Stands in for UnityEngine.Input and KeyCode: there is no input device, so no touch is down, axes are 0; the mouse
-// is where the host puts it (the origin unless the Player's `tap` moves it). Keys are pressed only by the host (the
-// Player's `key` command): held and down for one frame, and let go (up) for one frame; the mouse buttons are the keys Mouse0….
+// is where the host puts it (the origin until then). Keys are pressed only by the host (the Player's `key` command):
+// held and down for one frame; the mouse buttons are the keys Mouse0…, let go (up) in a frame the host releases them.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -11,7 +11,6 @@ namespace UnityEngine
         public static readonly HashSet<KeyCode> PressedKeys = new HashSet<KeyCode>();
         /// <summary>The keys the host lets go of in the current frame (it clears them after the frame).</summary>
         public static readonly HashSet<KeyCode> ReleasedKeys = new HashSet<KeyCode>();
-        /// <summary>The pointer's place on the screen: where the host puts it (the Player's `tap`), else the origin.</summary>
         public static Vector3 mousePosition { get; set; }
         public static Vector2 mouseScrollDelta => Vector2.zero;
         public static bool anyKeyDown => PressedKeys.Count > 0;
