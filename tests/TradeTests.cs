@@ -252,6 +252,32 @@ public class TradeTests : IDisposable
         removeCurrency();
     }
 
+    // the main store's sky tab (彩钻): its goods are the recharge shop's rows by index; a tapped one shows its price and is bought
+    // in the tab's currency
+    [Fact]
+    public void TheSkyTabBuysARechargeShopGood()
+    {
+        var list = new Proto_SC_Shop { Type = "商店列表", KUid = Uid, TabIndex = 1 };
+        list.Tabs.Add(new Proto_ShopTabData { Name = "杂货", Index = 1, CurrencyType = 1 });
+        list.Tabs.Add(new Proto_ShopTabData { Name = "天空", Index = 5, CurrencyType = 4 });
+        Receive(LSSPROTO.LSSPROTO_SHOP_FUNC, list);
+        Receive(LSSPROTO.LSSPROTO_SHOP_FUNC, new Proto_SC_Shop { Type = "商品列表", KUid = Uid, TabIndex = 1 });
+        var store = Opened<StoreMainPanel>();
+        store.m_Tog_Tab_2.isOn = true;
+        var ask = Last<Proto_CS_Shop>(LSSPROTO.LSSPROTO_SHOP_FUNC);
+        Assert.Equal(("商品列表", 5), (ask.Type, ask.TabIndex));
+
+        Receive(LSSPROTO.LSSPROTO_SHOP_FUNC, new Proto_SC_Shop { Type = "商品列表", KUid = Uid, TabIndex = 5, Items = { new Proto_ShopItemData { Index = 1, Price = 6 } } });
+        var sky = UIManager.GetChildPanel<CaizuanSroreChildPanel>();
+        RunUntil(() => sky.eUIState == EUIState.Open);
+        sky.m_GRoll_LeftView.GetComponentInChildren<CustomButton>().onClick.Invoke();
+        Assert.Equal("6", sky.m_Txt_CaiZuanNum.text);
+        sky.m_Btn_Buy.onClick.Invoke();
+        var buy = Last<Proto_CS_Shop>(LSSPROTO.LSSPROTO_SHOP_FUNC);
+        Assert.Equal(("购买商品", 5, 1, PROTO_CURRENCY.PROTO_CURRENCY_CARD), (buy.Type, buy.TabIndex, buy.Infos.Index, buy.Curr));
+        store.Close();
+    }
+
     // job: buy vigor — the server's offer opens the panel, confirming buys, the next offer refreshes it
     [Fact]
     public void VigorIsOfferedBoughtAndRefreshed()
