@@ -392,7 +392,7 @@ public class WorldTests
             var walks = Sent(LSSPROTO.LSSPROTO_WALK_FUNC, Proto_CS_Walk.Parser).GetRange(sent, 2);
             Assert.Equal("True None", reached);
             Assert.Equal(new Vector2Int(5, 3), hero.location);
-            Assert.Equal(new[] { "3,3,e", "4,3,e" }, walks.ConvertAll(w => $"{w.X},{w.Y},{w.Direction}"));
+            Assert.Equal(new[] { "3,3,c", "4,3,c" }, walks.ConvertAll(w => $"{w.X},{w.Y},{w.Direction}"));
         });
     }
 

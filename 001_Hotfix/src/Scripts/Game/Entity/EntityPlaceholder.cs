@@ -18,6 +18,7 @@ public static class EntityPlaceholder
         { EntityFactory.NPC_ENTITY, new[] { typeof(NPCEntity), typeof(CharacterUI), typeof(CharacterEffectManager) } },
         { EntityFactory.ITEM_ENTITY, new[] { typeof(ItemEntity), typeof(ItemUI) } },
         { nameof(EffectEntity), new[] { typeof(EffectEntity) } },   // EffectFactory spawns effects by their class name
+        { nameof(FloatingText), new[] { typeof(FloatingText) } },   // the scene's floating numbers (FloatingTextCreater's pool)
     };
 
     // fields whose object the code reads another component from (RenderSystem: the character's sprite; EntityUIBase: the name's outline; FrameItem: its touch trigger)
@@ -32,6 +33,17 @@ public static class EntityPlaceholder
     public static void RegisterMissingPrefabs()
     {
         SpawnPool.PlaceholderPrefab = Create;
+        UnityEngine.SceneManagement.SceneManager.sceneLoaded -= putSceneObjects;
+        UnityEngine.SceneManagement.SceneManager.sceneLoaded += putSceneObjects;
+        putSceneObjects(default, default);
+    }
+
+    private static FloatingTextCreater floatingTextCreater;
+
+    /// <summary>The blank stand-in of what the game's scenes hold: the floating numbers' creator (damage, healing) with its pool.</summary>
+    private static void putSceneObjects(UnityEngine.SceneManagement.Scene scene, UnityEngine.SceneManagement.LoadSceneMode mode)
+    {
+        if (floatingTextCreater == null) fill(floatingTextCreater = new GameObject(nameof(FloatingTextCreater)).AddComponent<FloatingTextCreater>(), 1);
     }
 
     private static GameObject Create(string prefabName)
