@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using Proto;
 using UnityEngine;
 using UnityEngine.UI;
@@ -15,8 +14,30 @@ public class Social2Tests
         return Array.FindLast(root.GetComponentsInChildren<T>(), c => c.name == name);
     }
 
+    /// <summary>The mouse pressed for a frame at the object's point on the main camera, then let go, as the Player's click on a world object.</summary>
+    internal static void MouseClick(Transform target)
+    {
+        Input.mousePosition = MonoSingleton<CameraManager>.instance.MainCamera.WorldToScreenPoint(target.position);
+        try
+        {
+            Input.PressedKeys.Add(KeyCode.Mouse0);
+            EngineLoop.RunFrame();
+            SingletonExt<EventCenter>.Instance.UpdateBeat.Dispatch();   // the frame's update, as HotfixEntry's hands it on
+            Input.PressedKeys.Clear();
+            Input.ReleasedKeys.Add(KeyCode.Mouse0);
+            EngineLoop.RunFrame();
+            SingletonExt<EventCenter>.Instance.UpdateBeat.Dispatch();
+        }
+        finally
+        {
+            Input.PressedKeys.Clear();
+            Input.ReleasedKeys.Clear();
+            Input.mousePosition = Vector3.zero;
+        }
+    }
+
     // job: talk to an NPC on the map — an NPC the server places with its chat on shows its chat button (one without hides it); clicked beside
-    // the role, it opens the NPC chat for that NPC, whose words go to it
+    // the role, it opens the NPC chat for that NPC, whose words go to it; a click on the NPC itself asks the server about it
     [Fact]
     public void AnNpcsChatButtonOpensTheChatThatTalksToIt()
     {
@@ -31,7 +52,7 @@ public class Social2Tests
             EngineLoop.RunFrames(2);
             Assert.False(EntityContainer.entities[9].worldUI.npcChatButton.gameObject.activeSelf);
             var button = EntityContainer.entities[8].worldUI.npcChatButton;
-            typeof(MEvent3DTrigger).GetMethod("onEvent", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { false });
+            MouseClick(button.transform);
             var panel = UIManager.GetUIPanel<NPCChatPanel>();
             RunUntil(() => panel.eUIState == EUIState.Open);
             panel.m_ITxt_Message.text = "你好";
@@ -39,6 +60,12 @@ public class Social2Tests
             panel.m_Btn_Send.onClick.Invoke();
             var said = Sent<Proto_CS_Talk>(LSSPROTO.LSSPROTO_TALK_FUNC);
             Assert.Equal((8, "你好"), (Assert.Single(said).Index, said[0].Message));
+
+            Sent<Proto_CS_LookNpc>(LSSPROTO.LSSPROTO_LOOK_NPC_FUNC);
+            MouseClick(EntityContainer.entities[8].transform);    // its body, apart from its chat button: the NPC's own trigger asks about it
+            var looks = new System.Collections.Generic.List<Proto_CS_LookNpc>();
+            RunUntil(() => { looks.AddRange(Sent<Proto_CS_LookNpc>(LSSPROTO.LSSPROTO_LOOK_NPC_FUNC)); return looks.Count > 0; });
+            Assert.Equal(8, Assert.Single(looks).Objindex);
         });
     }
 

@@ -124,21 +124,24 @@ public class TradeTests : IDisposable
         panel.Close();
     }
 
-    // job: recharge — the tip panel opens with the server's pay ways; the order is refused while it is unpaid
+    // job: recharge — the currency bar's recharge screen asks for a custom recharge; the tip panel opens with the server's pay
+    // ways and its least amount, and orders it; the order is refused while it is unpaid
     [Fact]
     public void ARechargeOrderStaysUnpaid()
     {
-        var tip = new RechargeTip { ID = 3, MoneyNum = 6, Uid = Uid, Type = RechargeTipType.common, Info = "60彩钻" };
-        Manager<RechargeManager>.Instance.SendS2CGetPlats(Uid, tip);
-        Assert.Equal("获取配置", Last<Proto_CS_PayLua>(LSSPROTO.LSSPROTO_PAY_LUA).Type);
+        UIManager.GetUIPanel<MagicCoreRechargePanel>().Open(Uid);
+        var recharge = Opened<MagicCoreRechargePanel>();
+        recharge.m_Btn_CustomRecharge.onClick.Invoke();
+        Assert.Equal("自定配置", Last<Proto_CS_PayLua>(LSSPROTO.LSSPROTO_PAY_LUA).Type);
 
-        var answer = new Proto_SC_PayLua { Type = "获取配置", Id = 3 };
+        var answer = new Proto_SC_PayLua { Type = "自定配置", Min = 6 };
         answer.CanPlats.Add("ALI_SCAN_PAY", "支付宝");
         Receive(LSSPROTO.LSSPROTO_PAY_LUA, answer);
         var panel = Opened<RechargeTipPanel>();
         panel.m_Btn_Confirm.onClick.Invoke();
         var order = Last<Proto_CS_PayLua>(LSSPROTO.LSSPROTO_PAY_LUA);
-        Assert.Equal(("创建订单", "ALI_SCAN_PAY", 3), (order.Type, order.Plat, order.Id));
+        Assert.Equal(("自定订单", "ALI_SCAN_PAY", 6), (order.Type, order.Plat, order.Rmb));
+        recharge.Close();
 
         // the web service that the order goes to (the server stand-in) never reports it paid
         int port = FreePort();
@@ -263,31 +266,34 @@ public class TradeTests : IDisposable
         panel.Close();
     }
 
-    // job: exchange currencies — the server's rate opens the panel; the count stays between 1 and what is held
+    // job: exchange currencies — the server's rate opens the panel on the currency rows (钻石 into 魔币); the count stays between
+    // 1 and what is held
     [Fact]
     public void CurrencyExchangeCountsBetweenOneAndTheHeldAmount()
     {
-        var remove = (Currency(1, "魔币"), Currency(2, "钻石"));
-        try
+        Receive(LSSPROTO.LSSPROTO_CURRENCY_EXCHANGE_FUNC, new com.proto.game.Proto_SC_CurrencyExchange
         {
-            Receive(LSSPROTO.LSSPROTO_CURRENCY_EXCHANGE_FUNC, new com.proto.game.Proto_SC_CurrencyExchange
-            {
-                KUid = Uid, ExchangedCurrencyType = (PROTO_CURRENCY)1, ExchangedCurrencyAmount = 2, TargetCurrencyType = (PROTO_CURRENCY)2, RateDescribe = "1:100",
-            });
-            var panel = Opened<CurrencyExchangePanel>();
-            Assert.Equal("钻石兑换", panel.m_Txt_Title.text);
-            panel.m_Btn_Cut.OnPointerClick(null);
-            for (int i = 0; i < 3; i++) panel.m_Btn_Add.OnPointerClick(null);
-            panel.m_Btn_Submit.onClick.Invoke();
-            var ask = Last<Proto_CS_CurrencyExchange>(LSSPROTO.LSSPROTO_CURRENCY_EXCHANGE_FUNC);
-            Assert.Equal(("兑换货币", (PROTO_CURRENCY)2, 2), (ask.Type, ask.CurrencyType, ask.ExchangeAmount));
-            Assert.Equal(EUIState.Destroy, panel.eUIState);
-        }
-        finally
-        {
-            remove.Item1();
-            remove.Item2();
-        }
+            KUid = Uid, ExchangedCurrencyType = PROTO_CURRENCY.PROTO_CURRENCY_CRYSTAL, ExchangedCurrencyAmount = 2, TargetCurrencyType = PROTO_CURRENCY.PROTO_CURRENCY_COINS, RateDescribe = "1:100",
+        });
+        var panel = Opened<CurrencyExchangePanel>();
+        Assert.Equal(("魔币兑换", "我的钻石："), (panel.m_Txt_Title.text, panel.m_Txt_Exchanged.text));
+        panel.m_Btn_Cut.OnPointerClick(null);
+        for (int i = 0; i < 3; i++) panel.m_Btn_Add.OnPointerClick(null);
+        panel.m_Btn_Submit.onClick.Invoke();
+        var ask = Last<Proto_CS_CurrencyExchange>(LSSPROTO.LSSPROTO_CURRENCY_EXCHANGE_FUNC);
+        Assert.Equal(("兑换货币", PROTO_CURRENCY.PROTO_CURRENCY_COINS, 2), (ask.Type, ask.CurrencyType, ask.ExchangeAmount));
+        Assert.Equal(EUIState.Destroy, panel.eUIState);
+    }
+
+    // the server's currency choice: its tip shows the bound and unbound coins to pay with; the one chosen is sent back
+    [Fact]
+    public void TheCurrencyTipSendsTheChosenCoins()
+    {
+        Receive(LSSPROTO.LSSPROTO_USE_CURRENCY_TIP, new Proto_SC_UseCurrencyTip { KUid = Uid, Gold = 20, Coins = 30 });
+        var panel = Opened<UseCurrencyTipsPanel>();
+        panel.m_Com_Money1Coins.Button.onClick.Invoke();
+        panel.m_Btn_Confirm.onClick.Invoke();
+        Assert.Equal((int)PROTO_CURRENCY.PROTO_CURRENCY_COINS, Last<Proto_CS_UseCurrencyTip>(LSSPROTO.LSSPROTO_USE_CURRENCY_TIP).CurrencyType);
     }
 
     // job: buy in offline trade — a 6-digit code looks the order up; the buyer locks an open order, pays a locked one
@@ -385,16 +391,26 @@ public class TradeTests : IDisposable
         }
     }
 
-    // job: add to the HP/MP pool — the server's pool answer opens the panel; using needs a chosen item
+    // job: add to the HP/MP pool — the server's pool answer opens the panel on the pool's item row (面包); with none held nothing
+    // is used, with some held the chosen count is
     [Fact]
-    public void TheHpPoolOpensOnTheServersAnswerAndUsesOnlyAChosenItem()
+    public void TheHpPoolUsesTheChosenCountOfAHeldItem()
     {
         MissionDataHolder.endEventsDic[Uid] = new List<int> { 1047 };    // the pool's guide step is done
         Receive(LSSPROTO.LSSPROTO_HPFP_FUNC, new Proto_SC_HpFp { Type = "获取血池道具", KUid = Uid, Max = 5000 });
         var panel = Opened<HpMpAddPanel>();
         Assert.Equal(5000, PlayerDataHolder.HpMpPoolMax);
+        RunUntil(() => panel.m_Txt_ItemName.text == "面包");
         panel.m_Btn_Use.onClick.Invoke();
         Assert.DoesNotContain(Sent(), f => f.id == LSSPROTO.LSSPROTO_HPFP_FUNC);
+
+        Receive(LSSPROTO.LSSPROTO_HPFP_FUNC, new Proto_SC_HpFp { Type = "获取血池道具", KUid = Uid, Max = 5000, Info = { new Proto_HpFpInfo { ItemId = 2002, Pile = 3 } } });
+        panel.m_GRoll_ItemList.GetComponentInChildren<CustomButton>().onClick.Invoke();
+        Assert.Equal(3, panel.m_USld_Chose.maxValue);
+        panel.m_USld_Chose.value = 2;
+        panel.m_Btn_Use.onClick.Invoke();
+        var use = Last<Proto_CS_HpFp>(LSSPROTO.LSSPROTO_HPFP_FUNC);
+        Assert.Equal(("使用血池道具", 2002, 2), (use.Type, use.ItemId, use.Pile));
         panel.Close();
         MissionDataHolder.endEventsDic.Remove(Uid);
     }
@@ -516,15 +532,29 @@ public class TradeTests : IDisposable
         panel.Close();
     }
 
-    // job: open a stall — the server's stall data opens the manager (the role in the town); its goods page lists the shelf,
-    // and starting to sell sends only the goods newly put up (status 2)
+    // job: open a stall — the sidebar's stall button asks for the stall only in the town (floor 1000, which the server's player
+    // update sets); the stall data opens the manager; its goods page lists the shelf, and starting to sell sends only the goods
+    // newly put up (status 2)
     [Fact]
     public void OwnStallStartsSellingTheGoodsNewlyPutUp()
     {
         var me = PlayerDataHolder.GetPlayerFromUid(Uid);
         var saved = (me.floor, me.mapId);
-        (me.floor, me.mapId) = (1000, 0);
-        Receive(LSSPROTO.LSSPROTO_STREET_FUNC, new Proto_SC_Street { Type = "获取数据", KUid = Uid, Status = 1 });
+        (me.floor, me.mapId) = (100, 0);
+        Manager<MiniMapManager>.Instance.Init();
+        Manager<ActivityManager>.Instance.Init();
+        Manager<BountyOfferedManager>.Instance.Init();
+        var sidebar = UIManager.GetUIPanel<MapSidebarPanel>();
+        sidebar.Open();
+        RunUntil(() => sidebar.eUIState == EUIState.Open);
+        sidebar.m_Btn_Stall.onClick.Invoke();
+        Assert.DoesNotContain(Sent(), f => f.id == LSSPROTO.LSSPROTO_STREET_FUNC);
+        Receive(LSSPROTO.LSSPROTO_UPDATE_PLAYER_FUNC, new Proto_SC_UpdatePlayer { KUid = Uid, Players = { new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_FLOOR, Floor = 1000 } } });
+        sidebar.m_Btn_Stall.onClick.Invoke();
+        Assert.Equal("摊位状态", Last<Proto_CS_Street>(LSSPROTO.LSSPROTO_STREET_FUNC).Type);
+        sidebar.Close();
+
+        Receive(LSSPROTO.LSSPROTO_STREET_FUNC, new Proto_SC_Street { Type = "摊位状态", KUid = Uid, Status = 1 });
         var panel = Opened<StallPanel>();
         panel.m_Tog_1.isOn = true;
         Assert.Equal("摊位管理", Last<Proto_CS_Street>(LSSPROTO.LSSPROTO_STREET_FUNC).Type);
