@@ -441,6 +441,21 @@ public class TradeTests : IDisposable
         MissionDataHolder.endEventsDic.Remove(Uid);
     }
 
+    // the HP pool's log: the server's records, the latest first; a record of an item names it with its count, one without an
+    // item is the recovery after a battle
+    [Fact]
+    public void TheHpPoolLogNamesTheItemUsedOrTheRecoveryAfterABattle()
+    {
+        var log = new Proto_SC_HpFp { Type = "血魔池记录", KUid = Uid };
+        log.Logs.Add(new Proto_HpFpLog { ItemId = 2002, Count = 2, Hp = 200, CurHp = 200, Time = 1700000000 }.ToByteString());
+        log.Logs.Add(new Proto_HpFpLog { Hp = 50, CurHp = 150, Time = 1700000100 }.ToByteString());
+        Receive(LSSPROTO.LSSPROTO_HPFP_FUNC, log);
+        var panel = Opened<HpMpNoticePanel>();
+        var details = Array.FindAll(panel.m_URollv_Log.content.GetComponentsInChildren<TMPro.TMP_Text>(), t => t.name == "m_Txt_Detail");
+        Assert.Equal(new[] { "战后恢复", "面包×2" }, Array.ConvertAll(details, t => t.text));
+        panel.Close();
+    }
+
     // job: deposit to and withdraw from the bank — the server opens it; the keys type an amount, cut to what is held there
     [Fact]
     public void TheBankTakesInAndGivesOutMagicCoinsUpToWhatIsHeld()
