@@ -866,4 +866,42 @@ public class WorldTests
             Manager<TeamManager>.Instance.MultiInfo = multiBefore;
         });
     }
+
+    // job: a team on the map — with the server's team info, a member follows the role, its leader, on the role's walk
+    [Fact]
+    public void ATeamsMemberFollowsTheRoleItsLeaderOnItsWalk()
+    {
+        InScene(hero =>
+        {
+            var objs = new Proto_SC_UpdateObj { KUid = "world-hero" };
+            objs.Objs.Add(Char(7, CharacterEntityType.Player, 5, 5));
+            Receive(LSSPROTO.LSSPROTO_UPDATE_OBJ_FUNC, objs);
+            var team = new Proto_SC_Team { Type = "队伍全部信息", KUid = "world-hero" };
+            team.AllInfo.Add(new Proto_TeamInfo { Index = 0, UseFlag = 1, ObjIndex = 5, Player = new Proto_PlayerInfo { Uid = "world-hero" } });
+            team.AllInfo.Add(new Proto_TeamInfo { Index = 1, UseFlag = 1, ObjIndex = 7, Player = new Proto_PlayerInfo { Uid = "member" } });
+            for (int i = 2; i < 5; i++) team.AllInfo.Add(new Proto_TeamInfo { Index = i });
+            try
+            {
+                Receive(LSSPROTO.LSSPROTO_TEAM_FUNC, team);
+                string reached = null;
+                hero.MoveTo(new Vector2Int(2, 6), (ok, err) => reached = ok + " " + err);
+                for (int i = 0; i < 500 && reached == null; i++)
+                {
+                    EngineLoop.RunFrame();
+                    Timer.Update(Time.deltaTime, Time.unscaledDeltaTime, Time.frameCount);
+                    SingletonExt<EventCenter>.Instance.UpdateBeat.Dispatch();
+                    System.Threading.Thread.Sleep(2);
+                }
+                Assert.Equal("True None", reached);
+                Assert.NotEqual(MapManager.LocationToWorldPos(new Vector2Int(5, 5)), ((Hotfix.CharacterEntity)EntityContainer.entities[7]).position2D);   // it walked behind the role
+            }
+            finally
+            {
+                team = new Proto_SC_Team { Type = "队伍全部信息", KUid = "world-hero" };
+                for (int i = 0; i < 5; i++) team.AllInfo.Add(new Proto_TeamInfo { Index = i });
+                Receive(LSSPROTO.LSSPROTO_TEAM_FUNC, team);   // the team gone: no one follows
+                for (int i = 0; i < 5; i++) PlayerDataHolder.teamData[i] = null;
+            }
+        });
+    }
 }

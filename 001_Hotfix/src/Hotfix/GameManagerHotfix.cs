@@ -47,6 +47,7 @@ public class GameManagerHotfix : MonoSingleton<GameManagerHotfix>
         PlayerDataHolder.ResetData();
         BattleDataHolder.ResetData();
         MissionDataHolder.ResetData();
+        Hotfix.GroupManager.Init();   // 队伍跟随：在ResetData清空事件之后登记
 
         PlayerDataHolder.isSwitchRoute = false;
 
@@ -238,5 +239,6 @@ public class GameManagerHotfix : MonoSingleton<GameManagerHotfix>
         NetworkManager.OnNetworkStatusChanged -= NetworkManager_OnNetworkStatusChanged;
         uiLoader.OnDestroy();
         uiLoader = null;
+        Hotfix.GroupManager.Destroy();
     }
 }
