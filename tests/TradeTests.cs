@@ -124,21 +124,24 @@ public class TradeTests : IDisposable
         panel.Close();
     }
 
-    // job: recharge — the tip panel opens with the server's pay ways; the order is refused while it is unpaid
+    // job: recharge — the currency bar's recharge screen asks for a custom recharge; the tip panel opens with the server's pay
+    // ways and its least amount, and orders it; the order is refused while it is unpaid
     [Fact]
     public void ARechargeOrderStaysUnpaid()
     {
-        var tip = new RechargeTip { ID = 3, MoneyNum = 6, Uid = Uid, Type = RechargeTipType.common, Info = "60彩钻" };
-        Manager<RechargeManager>.Instance.SendS2CGetPlats(Uid, tip);
-        Assert.Equal("获取配置", Last<Proto_CS_PayLua>(LSSPROTO.LSSPROTO_PAY_LUA).Type);
+        UIManager.GetUIPanel<MagicCoreRechargePanel>().Open(Uid);
+        var recharge = Opened<MagicCoreRechargePanel>();
+        recharge.m_Btn_CustomRecharge.onClick.Invoke();
+        Assert.Equal("自定配置", Last<Proto_CS_PayLua>(LSSPROTO.LSSPROTO_PAY_LUA).Type);
 
-        var answer = new Proto_SC_PayLua { Type = "获取配置", Id = 3 };
+        var answer = new Proto_SC_PayLua { Type = "自定配置", Min = 6 };
         answer.CanPlats.Add("ALI_SCAN_PAY", "支付宝");
         Receive(LSSPROTO.LSSPROTO_PAY_LUA, answer);
         var panel = Opened<RechargeTipPanel>();
         panel.m_Btn_Confirm.onClick.Invoke();
         var order = Last<Proto_CS_PayLua>(LSSPROTO.LSSPROTO_PAY_LUA);
-        Assert.Equal(("创建订单", "ALI_SCAN_PAY", 3), (order.Type, order.Plat, order.Id));
+        Assert.Equal(("自定订单", "ALI_SCAN_PAY", 6), (order.Type, order.Plat, order.Rmb));
+        recharge.Close();
 
         // the web service that the order goes to (the server stand-in) never reports it paid
         int port = FreePort();
@@ -249,6 +252,32 @@ public class TradeTests : IDisposable
         removeCurrency();
     }
 
+    // the main store's sky tab (彩钻): its goods are the recharge shop's rows by index; a tapped one shows its price and is bought
+    // in the tab's currency
+    [Fact]
+    public void TheSkyTabBuysARechargeShopGood()
+    {
+        var list = new Proto_SC_Shop { Type = "商店列表", KUid = Uid, TabIndex = 1 };
+        list.Tabs.Add(new Proto_ShopTabData { Name = "杂货", Index = 1, CurrencyType = 1 });
+        list.Tabs.Add(new Proto_ShopTabData { Name = "天空", Index = 5, CurrencyType = 4 });
+        Receive(LSSPROTO.LSSPROTO_SHOP_FUNC, list);
+        Receive(LSSPROTO.LSSPROTO_SHOP_FUNC, new Proto_SC_Shop { Type = "商品列表", KUid = Uid, TabIndex = 1 });
+        var store = Opened<StoreMainPanel>();
+        store.m_Tog_Tab_2.isOn = true;
+        var ask = Last<Proto_CS_Shop>(LSSPROTO.LSSPROTO_SHOP_FUNC);
+        Assert.Equal(("商品列表", 5), (ask.Type, ask.TabIndex));
+
+        Receive(LSSPROTO.LSSPROTO_SHOP_FUNC, new Proto_SC_Shop { Type = "商品列表", KUid = Uid, TabIndex = 5, Items = { new Proto_ShopItemData { Index = 1, Price = 6 } } });
+        var sky = UIManager.GetChildPanel<CaizuanSroreChildPanel>();
+        RunUntil(() => sky.eUIState == EUIState.Open);
+        sky.m_GRoll_LeftView.GetComponentInChildren<CustomButton>().onClick.Invoke();
+        Assert.Equal("6", sky.m_Txt_CaiZuanNum.text);
+        sky.m_Btn_Buy.onClick.Invoke();
+        var buy = Last<Proto_CS_Shop>(LSSPROTO.LSSPROTO_SHOP_FUNC);
+        Assert.Equal(("购买商品", 5, 1, PROTO_CURRENCY.PROTO_CURRENCY_CARD), (buy.Type, buy.TabIndex, buy.Infos.Index, buy.Curr));
+        store.Close();
+    }
+
     // job: buy vigor — the server's offer opens the panel, confirming buys, the next offer refreshes it
     [Fact]
     public void VigorIsOfferedBoughtAndRefreshed()
@@ -280,6 +309,17 @@ public class TradeTests : IDisposable
         var ask = Last<Proto_CS_CurrencyExchange>(LSSPROTO.LSSPROTO_CURRENCY_EXCHANGE_FUNC);
         Assert.Equal(("兑换货币", PROTO_CURRENCY.PROTO_CURRENCY_COINS, 2), (ask.Type, ask.CurrencyType, ask.ExchangeAmount));
         Assert.Equal(EUIState.Destroy, panel.eUIState);
+    }
+
+    // the server's currency choice: its tip shows the bound and unbound coins to pay with; the one chosen is sent back
+    [Fact]
+    public void TheCurrencyTipSendsTheChosenCoins()
+    {
+        Receive(LSSPROTO.LSSPROTO_USE_CURRENCY_TIP, new Proto_SC_UseCurrencyTip { KUid = Uid, Gold = 20, Coins = 30 });
+        var panel = Opened<UseCurrencyTipsPanel>();
+        panel.m_Com_Money1Coins.Button.onClick.Invoke();
+        panel.m_Btn_Confirm.onClick.Invoke();
+        Assert.Equal((int)PROTO_CURRENCY.PROTO_CURRENCY_COINS, Last<Proto_CS_UseCurrencyTip>(LSSPROTO.LSSPROTO_USE_CURRENCY_TIP).CurrencyType);
     }
 
     // job: buy in offline trade — a 6-digit code looks the order up; the buyer locks an open order, pays a locked one
@@ -518,15 +558,29 @@ public class TradeTests : IDisposable
         panel.Close();
     }
 
-    // job: open a stall — the server's stall data opens the manager (the role in the town); its goods page lists the shelf,
-    // and starting to sell sends only the goods newly put up (status 2)
+    // job: open a stall — the sidebar's stall button asks for the stall only in the town (floor 1000, which the server's player
+    // update sets); the stall data opens the manager; its goods page lists the shelf, and starting to sell sends only the goods
+    // newly put up (status 2)
     [Fact]
     public void OwnStallStartsSellingTheGoodsNewlyPutUp()
     {
         var me = PlayerDataHolder.GetPlayerFromUid(Uid);
         var saved = (me.floor, me.mapId);
-        (me.floor, me.mapId) = (1000, 0);
-        Receive(LSSPROTO.LSSPROTO_STREET_FUNC, new Proto_SC_Street { Type = "获取数据", KUid = Uid, Status = 1 });
+        (me.floor, me.mapId) = (100, 0);
+        Manager<MiniMapManager>.Instance.Init();
+        Manager<ActivityManager>.Instance.Init();
+        Manager<BountyOfferedManager>.Instance.Init();
+        var sidebar = UIManager.GetUIPanel<MapSidebarPanel>();
+        sidebar.Open();
+        RunUntil(() => sidebar.eUIState == EUIState.Open);
+        sidebar.m_Btn_Stall.onClick.Invoke();
+        Assert.DoesNotContain(Sent(), f => f.id == LSSPROTO.LSSPROTO_STREET_FUNC);
+        Receive(LSSPROTO.LSSPROTO_UPDATE_PLAYER_FUNC, new Proto_SC_UpdatePlayer { KUid = Uid, Players = { new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_FLOOR, Floor = 1000 } } });
+        sidebar.m_Btn_Stall.onClick.Invoke();
+        Assert.Equal("摊位状态", Last<Proto_CS_Street>(LSSPROTO.LSSPROTO_STREET_FUNC).Type);
+        sidebar.Close();
+
+        Receive(LSSPROTO.LSSPROTO_STREET_FUNC, new Proto_SC_Street { Type = "摊位状态", KUid = Uid, Status = 1 });
         var panel = Opened<StallPanel>();
         panel.m_Tog_1.isOn = true;
         Assert.Equal("摊位管理", Last<Proto_CS_Street>(LSSPROTO.LSSPROTO_STREET_FUNC).Type);

@@ -392,7 +392,7 @@ public class WorldTests
             var walks = Sent(LSSPROTO.LSSPROTO_WALK_FUNC, Proto_CS_Walk.Parser).GetRange(sent, 2);
             Assert.Equal("True None", reached);
             Assert.Equal(new Vector2Int(5, 3), hero.location);
-            Assert.Equal(new[] { "3,3,e", "4,3,e" }, walks.ConvertAll(w => $"{w.X},{w.Y},{w.Direction}"));
+            Assert.Equal(new[] { "3,3,c", "4,3,c" }, walks.ConvertAll(w => $"{w.X},{w.Y},{w.Direction}"));
         });
     }
 
@@ -523,6 +523,40 @@ public class WorldTests
             finally
             {
                 panel.Close();
+            }
+        });
+    }
+
+    // job: walk by a click on the map — the scene clicked (not the UI) under the pointer: the role walks to that cell
+    [Fact]
+    public void AClickOnTheMapWalksTheRoleToTheCellClicked()
+    {
+        InScene(hero =>
+        {
+            var camera = MonoSingleton<CameraManager>.instance.MainCamera;
+            MonoSingleton<MapManager>.instance.m_ClickFromNpc = false;  // an NPC's click (an earlier test's) takes the map's next click
+            Input.mousePosition = camera.WorldToScreenPoint(MapManager.LocationToWorldPos(5, 3));
+            try
+            {
+                foreach (var keys in new[] { Input.PressedKeys, Input.ReleasedKeys })  // the left button down for a frame, then up
+                {
+                    keys.Add(KeyCode.Mouse0);
+                    EngineLoop.RunFrame();
+                    SingletonExt<EventCenter>.Instance.UpdateBeat.Dispatch();
+                    keys.Clear();
+                }
+                for (int i = 0; i < 500 && hero.location != new Vector2Int(5, 3); i++)
+                {
+                    EngineLoop.RunFrame();
+                    Timer.Update(Time.deltaTime, Time.unscaledDeltaTime, Time.frameCount);
+                    SingletonExt<EventCenter>.Instance.UpdateBeat.Dispatch();
+                    System.Threading.Thread.Sleep(2);
+                }
+                Assert.Equal(new Vector2Int(5, 3), hero.location);
+            }
+            finally
+            {
+                Input.mousePosition = Vector3.zero;
             }
         });
     }
