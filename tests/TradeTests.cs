@@ -550,6 +550,37 @@ public class TradeTests : IDisposable
         me.crystal = crystal;
     }
 
+    // job: buy from the family store — the family screen's store tab asks for the family shop (tab 7); its goods list fills the
+    // store, and a chosen good is bought in family contribution after the confirm box
+    [Fact]
+    public void TheFamilyStoreBuysAChosenGood()
+    {
+        Manager<FamilyManager>.Instance.Init();
+        var me = PlayerDataHolder.GetPlayerFromUid(Uid);
+        me.familyName = "青龙";
+        var info = new Proto.Proto_SC_Family { Type = "家族信息", KUid = Uid, SelfInfo = new Proto_FamilySelfInfo { FamilyName = "青龙", Level = 1, Identity = 4 } };
+        info.BuildingInfo = new Proto_FamilyBuildingInfo { HallLevel = 1, BankLevel = 1, CommunityLevel = 1, TrainLevel = 1, InstituteLevel = 1 };
+        Receive(LSSPROTO.LSSPROTO_FAMILY_FUNC, info);
+        var main = Opened<FamilyMainPanel>();
+        main.m_Tog_Tab_3.isOn = true;
+        var ask = Last<Proto_CS_Shop>(LSSPROTO.LSSPROTO_SHOP_FUNC);
+        Assert.Equal(("商店列表", 7), (ask.Type, ask.TabIndex));
+
+        var good = new Proto_ShopItemData { Index = 4, Price = 10 };
+        good.Item.Add(new Proto_AwardData { Tp = 1, Id = 2002, Count = 1, Item = new Proto_ItemData { Id = 2002, Name = "面包", Pile = 1, Type = 30 } });
+        var store = UIManager.GetChildPanel<FamilyStoreChildPanel>();
+        RunUntil(() => store.eUIState == EUIState.Open);
+        Receive(LSSPROTO.LSSPROTO_SHOP_FUNC, new Proto_SC_Shop { Type = "商店列表", KUid = Uid, TabIndex = 7, Tabs = { new Proto_ShopTabData { Index = 7, CurrencyType = 23 } } });
+        Receive(LSSPROTO.LSSPROTO_SHOP_FUNC, new Proto_SC_Shop { Type = "商品列表", KUid = Uid, TabIndex = 7, Items = { good } });
+        store.m_GRoll_itemList.GetComponentsInChildren<UnityEngine.UI.Toggle>()[0].isOn = true;
+        store.m_Btn_Buy.onClick.Invoke();
+        Opened<BuyItemPanel>().m_Btn_confirm.onClick.Invoke();
+        var buy = Last<Proto_CS_Shop>(LSSPROTO.LSSPROTO_SHOP_FUNC);
+        Assert.Equal(("购买商品", 7, 4, PROTO_CURRENCY.PROTO_CURRENCY_FAMILY_CONTRIBUTE), (buy.Type, buy.TabIndex, buy.Infos.Index, buy.Curr));
+        main.Close();
+        me.familyName = "";
+    }
+
     // job: the family bank — the server's bank answer opens the donation screen by its level's row; donating asks the server,
     // whose next answer refreshes the open screen
     [Fact]
