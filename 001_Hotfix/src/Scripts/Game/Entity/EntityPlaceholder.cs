@@ -19,6 +19,7 @@ public static class EntityPlaceholder
         { EntityFactory.NPC_ENTITY, new[] { typeof(NPCEntity), typeof(CharacterUI), typeof(CharacterEffectManager) } },
         { EntityFactory.ITEM_ENTITY, new[] { typeof(ItemEntity), typeof(ItemUI) } },
         { nameof(EffectEntity), new[] { typeof(EffectEntity) } },   // EffectFactory spawns effects by their class name
+        { nameof(ComboEffect), new[] { typeof(ComboEffect) } },
         { nameof(FloatingText), new[] { typeof(FloatingText) } },   // the scene's floating numbers (FloatingTextCreater's pool)
     };
 
