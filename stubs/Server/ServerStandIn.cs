@@ -326,6 +326,7 @@ public class ServerStandIn
         { typeof(Proto_SC_UpdatePlayer), LSSPROTO.LSSPROTO_UPDATE_PLAYER_FUNC },
         { typeof(Proto_SC_Multi), LSSPROTO.LSSPROTO_MULTI_FUNC },
         { typeof(Proto_SC_SelectPlayerNo), LSSPROTO.LSSPROTO_SELECTPLAYERNO_FUNC },
+        { typeof(Proto_SC_MissionEx), LSSPROTO.LSSPROTO_MISSIONEX_FUNC },
     };
 
     /// <summary>The lines of the game behind the gate port: a role enters on line 1 and may switch.</summary>
@@ -410,11 +411,12 @@ public class ServerStandIn
                     Send(session, new Proto_SC_CharLogin { Result = 0, KUid = session.Role.kUid, Name = session.Role.name });
                     SendLines(session);
                     Send(session, new Proto_SC_SelectPlayerNo { Uid = session.Role.kUid });   // the role entered: the client sets up its player (RoleManager)
-                    // on entering, the role's own data (its name and account id) and the account's multi-control roles
+                    // on entering, the role's own data (its name and account id, its missions) and the account's multi-control roles
                     var name = new Proto_SC_UpdatePlayer { KUid = session.Role.kUid };
                     name.Players.Add(new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_NAME, Name = session.Role.name });
                     name.Players.Add(new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_CDKEY, Cdkey = session.Role.cdkey });
                     Send(session, name);
+                    Send(session, new Proto_SC_MissionEx { KUid = session.Role.kUid });   // the role's missions: none done
                     SendMulti(session, "获取多控");
                     break;
                 }
