@@ -444,22 +444,10 @@ public class WorldTests
     {
         InScene(hero =>
         {
-            // the far floor 300 (the seventh island, its row and place 老人 at (10,10) shipped): reached through the warp at (7,3)
-            string far = MapManager.GetMapFileNameByFloor(0, 3, 300);
-            WriteMapFile(far, new string('.', 12), new string('.', 12), new string('.', 12), new string('.', 12), new string('.', 12), new string('.', 12),
-                new string('.', 12), new string('.', 12), new string('.', 12), new string('.', 12), new string('.', 12), new string('.', 12));
-            string graph = Path.Combine(Path.GetTempPath(), "world_graph_" + Guid.NewGuid().ToString("N") + ".dat");
-            using (var w = new BinaryWriter(File.Create(graph)))
-            {
-                w.Write(2);
-                foreach (var v in new ushort[] { 951, 7, 3, 300, 3, 3 }) w.Write(v);
-                w.Write(1);
-                w.Write((ushort)1);
-                w.Write((ushort)2);
-                w.Write(0);
-            }
+            // the shipped field maps and warp graph: floor 100's warp at (20,20) leads to 300 (3,3), the seventh island's floor (its place 老人 at (10,10))
+            Receive(LSSPROTO.LSSPROTO_MAP_CHECK_FUNC, new Proto_SC_MapCheck { Floor = 100, Maxx = 30, Maxy = 30, X = 17, Y = 20 });
             var finder = (PathFinder)typeof(MapManager).GetField("m_PathFinder", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(MonoSingleton<MapManager>.instance);
-            finder.graphDataPath = graph;  // the warp graph the game downloads (map/graph.dat)
+            finder.graphDataPath = finder.graphDataPath;  // read anew: another test's PathFinder shares its warp list
             var panel = UIManager.GetUIPanel<WorldMapPanel>();
             panel.Open();
             RunUntil(() => panel.eUIState == EUIState.Open);
@@ -473,8 +461,8 @@ public class WorldTests
                 panel.m_Btn_NavigateSubmit.onClick.Invoke();
                 for (int i = 0; i < 1000 && hero.location != new Vector2Int(10, 10); i++)
                 {
-                    if (hero.location == new Vector2Int(7, 3) && MonoSingleton<MapManager>.instance.currentFloor == 951)
-                        Receive(LSSPROTO.LSSPROTO_MAP_CHECK_FUNC, new Proto_SC_MapCheck { Floor = 300, Maxx = 12, Maxy = 12, X = 3, Y = 3 });  // the server warps the role
+                    if (hero.location == new Vector2Int(20, 20) && MonoSingleton<MapManager>.instance.currentFloor == 100)
+                        Receive(LSSPROTO.LSSPROTO_MAP_CHECK_FUNC, new Proto_SC_MapCheck { Floor = 300, Maxx = 30, Maxy = 30, X = 3, Y = 3 });  // the server warps the role
                     EngineLoop.RunFrame();
                     Timer.Update(Time.deltaTime, Time.unscaledDeltaTime, Time.frameCount);
                     SingletonExt<EventCenter>.Instance.UpdateBeat.Dispatch();
@@ -483,14 +471,11 @@ public class WorldTests
                 Assert.Equal(300, MonoSingleton<MapManager>.instance.currentFloor);
                 Assert.Equal(new Vector2Int(10, 10), hero.location);
                 var walks = Sent(LSSPROTO.LSSPROTO_WALK_FUNC, Proto_CS_Walk.Parser).GetRange(sent, 2);
-                Assert.Equal("2,3 3,3", walks[0].X + "," + walks[0].Y + " " + walks[1].X + "," + walks[1].Y);
+                Assert.Equal("17,20 18,20", walks[0].X + "," + walks[0].Y + " " + walks[1].X + "," + walks[1].Y);
             }
             finally
             {
                 panel.Close();
-                finder.graphDataPath = "";
-                File.Delete(graph);
-                File.Delete(far);
             }
         });
     }
