@@ -851,6 +851,37 @@ public class SocialTests
         }
     }
 
+    // job: barrage frames — the effects tab's barrage page lists the server's frames, previews the chosen one and asks to use it
+    [Fact]
+    public void TheServersBarrageFramesShowWithAPreviewAndTheChosenOneIsUsed()
+    {
+        LoggedIn();
+        Manager<SkinManager>.Instance.Init();
+        var role = UIManager.GetUIPanel<RoleInfoPanel>();
+        role.Open(false);
+        try
+        {
+            RunUntil(() => role.eUIState == EUIState.Open);
+            role.m_Tog_Tab_4.isOn = true;
+            RunUntil(() => UIManager.GetChildPanel<RoleEffectsChildPanel>().eUIState == EUIState.Open);
+            var frames = new Proto_SC_Frame { Type = "发送观战弹幕列表", KUid = PlayerDataHolder.MainPlayerUid, BarrasUseIndex = -1 };
+            frames.Btchaboxs.Add(new Proto_BattleChatBoxFrame { Id = 2, Name = "金色弹幕", Memo = "活动获得", Status = 1 });
+            Receive(LSSPROTO.LSSPROTO_FRAME_FUNC, frames);
+            var page = UIManager.GetChildPanel<BarrageChildPanel>();
+            RunUntil(() => { Timer.Update(0f, 0f, Time.frameCount); return page.eUIState == EUIState.Open && page.m_Txt_BarrageObtain.text == "活动获得"; });
+            page.SpwanBullet();    // as the page does every 0.2 s: a preview bullet of the chosen frame on a free road
+            Assert.Contains(page.m_Obj_BarrageRoot.GetComponentsInChildren<SampleBarrageAnim>(), b => b.contentText.text == "大佬加油");
+            Sent<Proto_CS_Frame>(LSSPROTO.LSSPROTO_FRAME_FUNC);
+            page.m_Btn_BarrageSubmit.onClick.Invoke();
+            var use = Assert.Single(Sent<Proto_CS_Frame>(LSSPROTO.LSSPROTO_FRAME_FUNC));
+            Assert.Equal(("使用观战弹幕框", 2), (use.Type, use.Id));
+        }
+        finally
+        {
+            role.Close();
+        }
+    }
+
     // job: rich menu item share — a bag item chosen in the rich menu is typed into the message as [name] and goes out attached
     [Fact]
     public void ABagItemSharedFromTheRichMenuGoesOutAttached()

@@ -1,7 +1,7 @@
 // Stands in for UnityEngine.Resources, TextAsset and ScriptableObject: assets are files under
 // AppContext.BaseDirectory/Resources, found by path without extension; a missing asset is null. A file asked for as a
 // ScriptableObject type (a TMP sprite asset, a config asset) gives a blank instance of that type: its data is not read
-// (but a TMP sprite asset's sprite names); its serialized [Serializable] class, array and List fields are empty, not null.
+// (but a TMP sprite asset's sprite names, a config asset's arrays); its serialized [Serializable] class, array and List fields are empty, not null.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -54,8 +54,53 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>The asset file's text (Unity's YAML); a type that keeps data from it reads it here.</summary>
-        internal virtual void ReadAsset(string text) { }
+        /// <summary>The asset file's text (Unity's YAML); a type that keeps data from it reads it here. Here: the arrays of its
+        /// serialized fields (its own or its serialized classes'), a "name:" line and then a "- {k: v, …}" line for each element:
+        /// a struct of float fields (Color {r, g, b, a}, Vector4 {x, y, z, w}) or an object reference ({fileID: 0}: none).</summary>
+        internal virtual void ReadAsset(string text)
+        {
+            var fields = new Dictionary<string, (object, System.Reflection.FieldInfo)>();
+            Collect(this, fields, 0);
+            (object o, System.Reflection.FieldInfo f) at = default;
+            var items = new List<object>();
+            foreach (var line in (text + "\n").Split('\n'))
+            {
+                string t = line.Trim();
+                if (at.f != null && t.StartsWith("- {")) { items.Add(Element(at.f.FieldType.GetElementType(), t.Substring(3).TrimEnd('}'))); continue; }
+                if (at.f != null)
+                {
+                    var array = Array.CreateInstance(at.f.FieldType.GetElementType(), items.Count);
+                    for (int i = 0; i < items.Count; i++) array.SetValue(items[i], i);
+                    at.f.SetValue(at.o, array);
+                    at = default;
+                    items.Clear();
+                }
+                if (t.EndsWith(":") && fields.TryGetValue(t.TrimEnd(':'), out var found) && found.Item2.FieldType.IsArray) at = found;
+            }
+        }
+
+        static void Collect(object o, Dictionary<string, (object, System.Reflection.FieldInfo)> fields, int depth)
+        {
+            foreach (var f in o.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
+            {
+                if (depth > 7 || f.IsNotSerialized || !(f.IsPublic || f.IsDefined(typeof(SerializeField), false))) continue;
+                fields[f.Name] = (o, f);
+                object v = f.GetValue(o);
+                if (v != null && f.FieldType.IsClass && f.FieldType.IsSerializable && !f.FieldType.IsArray && !(v is Object) && !(v is string)) Collect(v, fields, depth + 1);
+            }
+        }
+
+        static object Element(Type type, string pairs)
+        {
+            if (!type.IsValueType) return null;
+            object v = Activator.CreateInstance(type);
+            foreach (var pair in pairs.Split(','))
+            {
+                var kv = pair.Split(':');
+                type.GetField(kv[0].Trim())?.SetValue(v, float.Parse(kv[1].Trim(), System.Globalization.CultureInfo.InvariantCulture));
+            }
+            return v;
+        }
     }
 
     public static class Resources
@@ -124,6 +169,7 @@ namespace UnityEngine
             string name = Path.GetFileNameWithoutExtension(fileName);
             string ext = Path.GetExtension(fileName).ToLowerInvariant();
             bool image = IsImage(ext);
+            if (type == typeof(Object) && ext == ".asset") type = ScriptClass(Encoding.UTF8.GetString(bytes)) ?? typeof(Object);
             if (type == typeof(Object)) type = image ? typeof(Texture2D) : typeof(TextAsset);
             if (type == typeof(TextAsset)) return new TextAsset(bytes, name);
             if (typeof(ScriptableObject).IsAssignableFrom(type) && !type.IsAbstract)
@@ -146,6 +192,15 @@ namespace UnityEngine
                 s.name = name;
                 return s;
             }
+            return null;
+        }
+
+        // a config asset's class, as its YAML names it: "m_EditorClassIdentifier: Assembly::Class"
+        static Type ScriptClass(string text)
+        {
+            var m = System.Text.RegularExpressions.Regex.Match(text, @"m_EditorClassIdentifier: (\S+)::(\S+)");
+            foreach (var a in m.Success ? AppDomain.CurrentDomain.GetAssemblies() : Array.Empty<System.Reflection.Assembly>())
+                if (a.GetName().Name == m.Groups[1].Value) return a.GetType(m.Groups[2].Value);
             return null;
         }
     }

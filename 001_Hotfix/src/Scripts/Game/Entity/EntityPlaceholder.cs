@@ -68,7 +68,7 @@ public static class EntityPlaceholder
         return root;
     }
 
-    private static void fill(Component component, int depth)
+    internal static void fill(Component component, int depth)
     {
         for (Type t = component.GetType(); t != null && t.Assembly == typeof(EntityPlaceholder).Assembly; t = t.BaseType)
         {

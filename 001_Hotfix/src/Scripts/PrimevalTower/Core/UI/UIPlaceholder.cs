@@ -319,6 +319,23 @@ public static class UIPlaceholder
                         }
                     }
                 }
+                if ((list[i].operand as MethodInfo)?.Name == "Instantiate" && called != null && called.Name == "GetComponent" && called.IsGenericMethod)
+                {
+                    // Instantiate(m_Obj_X, …).GetComponent<T>()：m_Obj_X是挂着T的模板（T序列化的控件各一个空白子节点，T自身GetComponent取的组件也挂上）
+                    var source = list.GetRange(Math.Max(0, i - 6), Math.Min(i, 6)).Find(x => x.code == OpCodes.Ldfld && byName.ContainsKey(((FieldInfo)x.operand).Name));
+                    GameObject template = source.operand != null ? nodeOf(byName[((FieldInfo)source.operand).Name]) : null;
+                    Type asked = called.GetGenericArguments()[0];
+                    if (template != null && template.GetComponent(asked) == null && typeof(MonoBehaviour).IsAssignableFrom(asked))
+                    {
+                        addMissing(template, asked);
+                        EntityPlaceholder.fill(template.GetComponent(asked), 1);
+                        foreach (var m2 in asked.GetMethods(flags))
+                        {
+                            read(m2).ForEach(x => { var get = x.operand as MethodInfo; if (get != null && get.Name == "GetComponent" && get.IsGenericMethod) addMissing(template, get.GetGenericArguments()[0]); });
+                        }
+                    }
+                    continue;
+                }
                 slot = localIndex(list[i], false);
                 string copied;
                 if (slot >= 0 && copies.TryGetValue(slot, out copied) && called != null && called.Name == "GetComponent" && called.IsGenericMethod)
