@@ -568,22 +568,22 @@ public class BattleTests : IDisposable
         Assert.Equal("H|A", sent[before].Str);
     }
 
-    // job: a round's attack plays through the runner and its actions (SkillCommand, skill 73: NormalAttack; then the combo F:
-    // ComboAttack) — the foe is hit for 5 and 6 on the attack's hit frame (the blank role animation's), and the round plays to its end
+    // job: a round's attack plays through the runner and its actions (SkillCommand, skill 73: NormalAttack; skill 7: MagicAttack;
+    // the combo F: ComboAttack) — the foe is hit for 5, 4 and 6 (the attacks on the blank role animation's hit frame), and the round plays to its end
     [Fact]
     public void Round_WithAnAttack_HitsTheFoe_AndPlaysToItsEnd()
     {
         var operation = PlayerOperation();
         operation.m_Btn_Guard.onClick.Invoke();
         operation.m_Btn_Guard.onClick.Invoke();
-        Receive(LSSPROTO.LSSPROTO_BATTLE_COMMAND_ACTION_FUNC, new Proto_SC_BattleAction { Str = "M|@N|490001|0|0|0|A|0|5|FF|@F|dA|a0|f0|n6|FF|@Y|" });
+        Receive(LSSPROTO.LSSPROTO_BATTLE_COMMAND_ACTION_FUNC, new Proto_SC_BattleAction { Str = "M|@N|490001|0|0|0|A|0|5|FF|@N|70001|A|0|0|A|0|4|FF|@F|dA|a0|f0|n6|FF|@Y|" });
         var foe = BattleRoleContainer.BattleRoleDic[10].RoleData.Char;
         for (int i = 0; i < 600 && (foe.Hp == 20 || Manager<BattleManager>.Instance.CmdRunningFlag); i++)
         {
             EngineLoop.RunFrame();
             SingletonExt<EventCenter>.Instance.UpdateBeat.Dispatch();   // HotfixEntry's update steps the animations
         }
-        Assert.Equal(9, foe.Hp);
+        Assert.Equal(5, foe.Hp);
         Assert.False(Manager<BattleManager>.Instance.CmdRunningFlag);
     }
 }
