@@ -790,16 +790,12 @@ public class SocialTests
         }
     }
 
-    // job: emoji — the rich menu's faces are those of the emoji sheet (the art the mini chat's input carries); a face
-    // chosen goes out at once as a face message
+    // job: emoji — the rich menu's faces are those of the emoji sheet the mini chat's input carries (Sprite_Assets/chatemoji,
+    // six blank faces); a face chosen goes out at once as a face message
     [Fact]
     public void AFaceChosenInTheRichMenuIsSentAtOnce()
     {
         var mini = OpenMiniChat();
-        var sheet = ScriptableObject.CreateInstance<TMPro.TMP_SpriteAsset>();    // the sheet's two faces
-        sheet.spriteGlyphTable.Add(new TMPro.TMP_SpriteGlyph());
-        sheet.spriteGlyphTable.Add(new TMPro.TMP_SpriteGlyph());
-        Manager<ChatManager>.Instance.EmojiAsset = sheet;
         try
         {
             Timer.Update(1.1f, 1.1f, Time.frameCount + 1);    // the mini chat loads the faces a second after opening
@@ -807,7 +803,7 @@ public class SocialTests
             mini.m_Com_ChatRichMenu.m_Btn_ChatFace.onClick.Invoke();
             Assert.True(mini.m_Com_ChatBottom.m_Obj_Emoji.activeSelf);
             var faces = mini.m_Com_ChatBottom.m_GRoll_Emoji.GetComponentsInChildren<Button>();
-            Assert.Equal(2, faces.Length);
+            Assert.Equal(6, faces.Length);
             faces[1].onClick.Invoke();
             Assert.Equal("<chatface=1>", Assert.Single(Sent<Proto_SC_TalkEx>(LSSPROTO.LSSPROTO_TALKEX_FUNC)).Msg);
             Assert.Equal("", mini.m_ITxt_Message.text);
@@ -815,7 +811,6 @@ public class SocialTests
         finally
         {
             UIManager.GetUIPanel<ChatPanel>().Close();
-            Manager<ChatManager>.Instance.EmojiAsset = null;
         }
     }
 

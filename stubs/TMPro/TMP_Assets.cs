@@ -58,15 +58,19 @@ namespace TMPro
         public int GetSpriteIndexFromHashcode(int hashCode) => m_SpriteCharacterTable.FindIndex(c => c.name != null && c.name.GetHashCode() == hashCode);
         public void UpdateLookupTables() { }
 
-        // the names of the asset file's sprite character table (YAML "m_Name:" lines under m_SpriteCharacterTable), blank sprites
+        // the names of the asset file's sprite character table (YAML "m_Name:" lines under m_SpriteCharacterTable) and
+        // the glyphs of its glyph table ("m_Index:" lines under m_SpriteGlyphTable), blank sprites on a blank sheet
+        // where the file names one ("spriteSheet:")
         internal override void ReadAsset(string text)
         {
-            bool table = false;
+            string table = null;
             foreach (var line in text.Split('\n'))
             {
                 string t = line.Trim();
-                if (line.StartsWith("  m_")) table = t == "m_SpriteCharacterTable:";
-                else if (table && t.StartsWith("m_Name:")) m_SpriteCharacterTable.Add(new TMP_SpriteCharacter { name = t.Substring(7).Trim() });
+                if (line.StartsWith("  spriteSheet:")) spriteSheet = new Texture2D(2, 2) { name = name };
+                if (line.StartsWith("  m_")) table = t;
+                else if (table == "m_SpriteCharacterTable:" && t.StartsWith("m_Name:")) m_SpriteCharacterTable.Add(new TMP_SpriteCharacter { name = t.Substring(7).Trim() });
+                else if (table == "m_SpriteGlyphTable:" && t.StartsWith("- m_Index:")) m_SpriteGlyphTable.Add(new TMP_SpriteGlyph { index = uint.Parse(t.Substring(10).Trim()) });
             }
         }
     }

@@ -584,8 +584,8 @@ public static class UIPlaceholder
             text.transform.SetParent(area.transform, false);
             tmpInput.placeholder = placeholder.AddComponent<TMPro.TextMeshProUGUI>();
             tmpInput.textComponent = text.AddComponent<TMPro.TextMeshProUGUI>();
-            // 输入的文字可带表情（聊天输入框）：空白的表情图集
-            tmpInput.textComponent.spriteAsset = ScriptableObject.CreateInstance<TMPro.TMP_SpriteAsset>();
+            // 输入的文字可带表情（聊天输入框）：表情图集（Resources/Sprite_Assets/chatemoji，空白的表情）
+            tmpInput.textComponent.spriteAsset = Resources.Load<TMPro.TMP_SpriteAsset>("Sprite_Assets/chatemoji");
         }
         return component;
     }
