@@ -124,13 +124,16 @@ public class TradeTests : IDisposable
         panel.Close();
     }
 
-    // job: recharge — the currency bar's recharge screen asks for a custom recharge; the tip panel opens with the server's pay
+    // job: recharge — the currency bar's recharge screen asks for its config pack or a custom recharge; the tip panel opens with the server's pay
     // ways and its least amount, and orders it; the order is refused while it is unpaid
     [Fact]
     public void ARechargeOrderStaysUnpaid()
     {
         UIManager.GetUIPanel<MagicCoreRechargePanel>().Open(Uid);
         var recharge = Opened<MagicCoreRechargePanel>();
+        recharge.m_URollv_ScrollView.content.GetComponentInChildren<CustomButton>().onClick.Invoke(); // the config's pack
+        var pack = Last<Proto_CS_PayLua>(LSSPROTO.LSSPROTO_PAY_LUA);
+        Assert.Equal(("获取配置", 1), (pack.Type, pack.Id));
         recharge.m_Btn_CustomRecharge.onClick.Invoke();
         Assert.Equal("自定配置", Last<Proto_CS_PayLua>(LSSPROTO.LSSPROTO_PAY_LUA).Type);
 
