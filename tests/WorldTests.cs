@@ -546,6 +546,46 @@ public class WorldTests
         });
     }
 
+    // job: walk by the joystick — the scene's mouse held and dragged (InputManager's drag) sets the main UI's joystick on; it walks the role that way while held
+    [Fact]
+    public void TheJoystickDraggedOnTheSceneWalksTheRoleThatWay()
+    {
+        InScene(hero =>
+        {
+            var middle = UIManager.GetUIPanel<MiddleBtnsPanel>();
+            if (middle.eUIState != EUIState.Open) middle.Open();
+            RunUntil(() => middle.eUIState == EUIState.Open);
+            int sent = Sent(LSSPROTO.LSSPROTO_WALK_FUNC, Proto_CS_Walk.Parser).Count;
+            AppManager.Update();  // the screen's size, as the Launcher's frames take it
+            Input.mousePosition = new Vector3(960, 540, 0);
+            Input.PressedKeys.Add(KeyCode.Mouse0);
+            try
+            {
+                for (int i = 0; i < 500 && hero.location == new Vector2Int(2, 3); i++)
+                {
+                    SingletonExt<EventCenter>.Instance.UpdateBeat.Dispatch();  // the drag each frame, before the path found comes back
+                    EngineLoop.RunFrame();
+                    Timer.Update(Time.deltaTime, Time.unscaledDeltaTime, Time.frameCount);
+                    Input.PressedKeys.Clear();
+                    Input.HeldKeys.Add(KeyCode.Mouse0);  // held, moved 200 to the right
+                    Input.mousePosition = new Vector3(1160, 540, 0);
+                    System.Threading.Thread.Sleep(2);
+                }
+            }
+            finally
+            {
+                Input.PressedKeys.Clear();
+                Input.HeldKeys.Clear();
+                Input.mousePosition = Vector3.zero;
+            }
+            Assert.Equal(new Vector2Int(3, 4), hero.location);
+            var walk = Sent(LSSPROTO.LSSPROTO_WALK_FUNC, Proto_CS_Walk.Parser)[sent];
+            Assert.Equal("2,3", $"{walk.X},{walk.Y}");
+            Assert.True(MonoSingleton<MapManager>.instance.isJoystickMoving);
+            middle.Close();
+        });
+    }
+
     // job: auto path finding — a walk to a point (the collection's and the world map's "go"), its sign shows while the role walks and goes when it arrives
     [Fact]
     public void TheAutoPathSignShowsWhileTheRoleWalksToThePointAndGoesOnArrival()

@@ -1,6 +1,7 @@
 // The Player: a console host that plays the Unity engine's part for the first scene. It creates the `Launcher`
 // GameObject as the scene would, runs frames (EngineLoop), and reads typed commands on stdin:
-//   tree [all|PATH]    active objects under the UI root (all: every root; PATH: that object) with their texts
+//   tree [all|PATH]    active objects under the UI root (all: every root; PATH: that object) with their texts and a
+//                      slider's/scrollbar's value; active siblings of one name show as Name#1, Name#2… (in sibling order)
 //   click PATH [X Y]   pointer down/up/click on the object whose path ends with PATH (e.g. LoginPanel/m_Btn_Login),
 //                      with X Y: the pointer at that point of the object's rect (from its pivot, in its units);
 //                      a world object (no RectTransform): the mouse pressed for a frame at its point on the main camera, then let go
@@ -10,6 +11,9 @@
 //   frames N           runs N frames
 //   key KEY...         presses the keys (KeyCode names, e.g. key LeftControl P) together for one frame
 //   tap X Y            the left mouse button down for a frame, then up, at that screen point (a click on the scene, not a UI object)
+//   drag X Y DX DY [N] the left mouse button down at screen point X Y, held while the mouse moves by DX DY over N frames
+//                      (default 10) and stays there N more frames, then up (the scene's drag: the joystick)
+//   A PATH's name may carry #K: the K-th active sibling of that name (as tree prints it); without it the last one opened wins
 //   quit               Application.Quit(): asks the wantsToQuit handlers, ends when they agree
 using System;
 using System.Collections.Generic;
@@ -34,7 +38,7 @@ public static class Program
         Type launcher = Type.GetType("Launcher, Assembly-CSharp");
         if (launcher == null) { Console.WriteLine("Player: no Launcher class in Assembly-CSharp"); return 1; }
         new GameObject("Launcher").AddComponent(launcher);
-        Console.WriteLine("Player: Launcher created; commands: tree [all|PATH], click PATH [X Y], press PATH SECONDS, input PATH TEXT, scroll PATH VALUE, frames N, key KEY..., quit");
+        Console.WriteLine("Player: Launcher created; commands: tree [all|PATH], click PATH [X Y], press PATH SECONDS, input PATH TEXT, scroll PATH VALUE, frames N, key KEY..., tap X Y, drag X Y DX DY [FRAMES], quit");
         Run(FramesBetweenCommands);
 
         string line;
@@ -65,6 +69,7 @@ public static class Program
             case "frames": Run(parts.Length > 1 && int.TryParse(parts[1], out int n) ? n : 1); break;
             case "key": Key(line.Substring(3).Split(' ', StringSplitOptions.RemoveEmptyEntries)); break;
             case "tap": if (parts.Length < 3) Console.WriteLine("usage: tap X Y"); else Tap(parts[1], parts[2]); break;
+            case "drag": Drag(line.Substring(4).Split(' ', StringSplitOptions.RemoveEmptyEntries)); break;
             case "quit": case "exit":
                 Application.Quit();
                 Run(1);
@@ -86,6 +91,30 @@ public static class Program
     {
         var inv = System.Globalization.CultureInfo.InvariantCulture;
         MouseClick(new Vector3(float.Parse(x, inv), float.Parse(y, inv), 0f));
+    }
+
+    // A drag on the screen: the mouse down at X Y, held while it moves by DX DY over N frames and for N frames more, then up.
+    static void Drag(string[] a)
+    {
+        if (a.Length < 4) { Console.WriteLine("usage: drag X Y DX DY [FRAMES]"); return; }
+        var inv = System.Globalization.CultureInfo.InvariantCulture;
+        var from = new Vector3(float.Parse(a[0], inv), float.Parse(a[1], inv), 0f);
+        var by = new Vector3(float.Parse(a[2], inv), float.Parse(a[3], inv), 0f);
+        int n = a.Length > 4 ? Math.Max(1, int.Parse(a[4])) : 10;
+        UnityEngine.Input.mousePosition = from;
+        UnityEngine.Input.PressedKeys.Add(KeyCode.Mouse0);
+        Run(1);
+        UnityEngine.Input.PressedKeys.Clear();
+        UnityEngine.Input.HeldKeys.Add(KeyCode.Mouse0);
+        for (int i = 1; i <= 2 * n && !EngineLoop.HasQuit; i++)
+        {
+            UnityEngine.Input.mousePosition = from + by * Math.Min(1f, i / (float)n);
+            Run(1);
+        }
+        UnityEngine.Input.HeldKeys.Clear();
+        UnityEngine.Input.ReleasedKeys.Add(KeyCode.Mouse0);
+        Run(1);
+        UnityEngine.Input.ReleasedKeys.Clear();
     }
 
     static readonly Stopwatch s_Clock = Stopwatch.StartNew();
@@ -110,6 +139,28 @@ public static class Program
     // ---------------- finding objects ----------------
     static string PathOf(Transform t) => t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
 
+    // The name with #K when active siblings (or roots) share it: K counts them from 1 in sibling order.
+    static string IndexedName(Transform t)
+    {
+        var siblings = new List<Transform>();
+        if (t.parent != null) for (int i = 0; i < t.parent.childCount; i++) siblings.Add(t.parent.GetChild(i));
+        else foreach (var root in EngineLoop.GetRootGameObjects()) siblings.Add(root.transform);
+        int k = 0, count = 0;
+        foreach (var s in siblings)
+            if (s.name == t.name && s.gameObject.activeInHierarchy) { count++; if (s == t) k = count; }
+        return count > 1 ? t.name + "#" + k : t.name;
+    }
+
+    // Whether the path ends with the given segments, a segment with #K naming that sibling only.
+    static bool EndsWith(Transform t, string[] segments)
+    {
+        for (int i = segments.Length - 1; i >= 0; i--, t = t.parent)
+        {
+            if (t == null || (segments[i] != t.name && segments[i] != IndexedName(t))) return false;
+        }
+        return true;
+    }
+
     static void Walk(Transform t, List<Transform> all)
     {
         if (!t.gameObject.activeInHierarchy) return;
@@ -124,10 +175,10 @@ public static class Program
         var all = new List<Transform>();
         foreach (var root in EngineLoop.GetRootGameObjects()) Walk(root.transform, all);
         GameObject found = null; int count = 0;
+        string[] segments = suffix.Split('/');
         foreach (var t in all)
         {
-            string p = PathOf(t);
-            if (p == suffix || p.EndsWith("/" + suffix)) { found = t.gameObject; count++; }
+            if (EndsWith(t, segments)) { found = t.gameObject; count++; }
         }
         if (found == null) Console.WriteLine("not found: " + suffix);
         else if (count > 1) Console.WriteLine($"({count} objects match {suffix}; using {PathOf(found.transform)})");
@@ -156,7 +207,7 @@ public static class Program
     static void Print(Transform t, int depth)
     {
         var sb = new StringBuilder();
-        sb.Append(' ', depth * 2).Append(t.name);
+        sb.Append(' ', depth * 2).Append(IndexedName(t));
         var kinds = new List<string>();
         foreach (var c in t.GetComponents<Component>())
         {
@@ -172,6 +223,10 @@ public static class Program
             }
         }
         if (kinds.Count > 0) sb.Append(" [").Append(string.Join(",", kinds)).Append(']');
+        var slider = t.GetComponent<UnityEngine.UI.Slider>();
+        if (slider != null) sb.Append(" (").Append(slider.value).Append('/').Append(slider.maxValue).Append(')');
+        var bar = t.GetComponent<UnityEngine.UI.Scrollbar>();
+        if (bar != null) sb.Append(" (").Append(bar.value.ToString("0.##")).Append(')');
         Console.WriteLine(sb.ToString());
         for (int i = 0; i < t.childCount; i++)
             if (t.GetChild(i).gameObject.activeInHierarchy) Print(t.GetChild(i), depth + 1);

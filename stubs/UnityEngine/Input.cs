@@ -1,6 +1,7 @@
 // Stands in for UnityEngine.Input and KeyCode: there is no input device, so no touch is down, axes are 0; the mouse
 // is where the host puts it (the origin until then). Keys are pressed only by the host (the Player's `key` command):
-// held and down for one frame; the mouse buttons are the keys Mouse0…, let go (up) in a frame the host releases them.
+// held and down for one frame; the mouse buttons are the keys Mouse0…, let go (up) in a frame the host releases them;
+// a key the host holds on after its first frame (a drag) is held but not down.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -11,15 +12,17 @@ namespace UnityEngine
         public static readonly HashSet<KeyCode> PressedKeys = new HashSet<KeyCode>();
         /// <summary>The keys the host lets go of in the current frame (it clears them after the frame).</summary>
         public static readonly HashSet<KeyCode> ReleasedKeys = new HashSet<KeyCode>();
+        /// <summary>The keys the host holds down after the frame they were pressed in (held, not down).</summary>
+        public static readonly HashSet<KeyCode> HeldKeys = new HashSet<KeyCode>();
         public static Vector3 mousePosition { get; set; }
         public static Vector2 mouseScrollDelta => Vector2.zero;
         public static bool anyKeyDown => PressedKeys.Count > 0;
         public static int touchCount => 0;
         public static Vector3 acceleration => Vector3.zero;
-        public static bool GetMouseButton(int button) => PressedKeys.Contains(KeyCode.Mouse0 + button);
+        public static bool GetMouseButton(int button) => PressedKeys.Contains(KeyCode.Mouse0 + button) || HeldKeys.Contains(KeyCode.Mouse0 + button);
         public static bool GetMouseButtonDown(int button) => PressedKeys.Contains(KeyCode.Mouse0 + button);
         public static bool GetMouseButtonUp(int button) => ReleasedKeys.Contains(KeyCode.Mouse0 + button);
-        public static bool GetKey(KeyCode key) => PressedKeys.Contains(key);
+        public static bool GetKey(KeyCode key) => PressedKeys.Contains(key) || HeldKeys.Contains(key);
         public static bool GetKeyDown(KeyCode key) => PressedKeys.Contains(key);
         public static bool GetButtonDown(string buttonName) => false;
     }

@@ -424,12 +424,17 @@ public class MapManager : MonoSingleton<MapManager>
             return;
         }
         var target = WorldPosToLocation(movePos);
-        if (target == playerEntity.location || !IsWalkable(target))
+        if (target == playerEntity.location || target == m_JoystickTarget || !IsWalkable(target))
         {
             return;
         }
-        playerEntity.MoveTo(target);
+        // 同一目标在其寻路/行走结束前不重发(每帧重发会中断尚在寻路的请求)
+        if (playerEntity.MoveTo(target, (succ, error) => { if (m_JoystickTarget == target) m_JoystickTarget = null; }) != 0)
+        {
+            m_JoystickTarget = target;
+        }
     }
+    Vector2Int? m_JoystickTarget;
 
     public void SetClickFlagLocation(Vector2Int location)
     {

@@ -68,6 +68,8 @@ public class MiddleBtnsPanel : UIPanel, IUIGeneral
         m_Btn_RedPacket.onClick.AddListener(OnClickRedPacketBtn);
         m_Btn_Mail.onClick.AddListener(OnClickMail);
         m_Btn_HpMp.onClick.AddListener(OnClickHpMp);
+        Manager<InputManager>.Instance.OnDrage += OnDrage;
+        Manager<InputManager>.Instance.OnClickUp += OnClickUp;
 
         if (AppManager.NeedsMainUIScale())
         {
@@ -78,6 +80,8 @@ public class MiddleBtnsPanel : UIPanel, IUIGeneral
 
     protected override void OnDestroy()
     {
+        Manager<InputManager>.Instance.OnDrage -= OnDrage;
+        Manager<InputManager>.Instance.OnClickUp -= OnClickUp;
         showMail = false;
         timeRecord = 0;
         mailSwingSequence?.Kill();
@@ -180,6 +184,7 @@ public class MiddleBtnsPanel : UIPanel, IUIGeneral
 
     private void OnDrage(Vector2 startPos, Vector2 endPos)
     {
+        if (!MonoSingleton<MapManager>.instance.isJoystickMoving) m_Com_Joystick.SetAlive(startPos, endPos); else m_Com_Joystick.OnDrag(endPos);
     }
 
     private void OnClickUp(Vector2 upPos)
