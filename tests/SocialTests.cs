@@ -877,6 +877,27 @@ public class SocialTests
         }
     }
 
+    // job: barrage message — a normal-channel message with a barrage frame flies over the screen as the style's barrage
+    [Fact]
+    public void ANormalMessageWithABarrageFrameFliesOverTheScreen()
+    {
+        LoggedIn();
+        Manager<SkinManager>.Instance.Init();
+        var panel = UIManager.GetUIPanel<BarrageMessagePanel>();
+        var talk = Talk(PROTO_CHANNEL_TYPE.PROTO_CHANNEL_TYPE_NORMAL, "弹幕来了");
+        talk.BattleFame = 2;
+        try
+        {
+            Receive(LSSPROTO.LSSPROTO_TALKEX_FUNC, talk);
+            RunUntil(() => panel.eUIState == EUIState.Open);
+            Assert.Equal("弹幕来了", Assert.Single(panel.collector.GetComponentsInChildren<BarrageAnim>()).contentText.text);
+        }
+        finally
+        {
+            panel.Close();
+        }
+    }
+
     // job: rich menu item share — a bag item chosen in the rich menu is typed into the message as [name] and goes out attached
     [Fact]
     public void ABagItemSharedFromTheRichMenuGoesOutAttached()

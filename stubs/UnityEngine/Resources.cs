@@ -38,6 +38,9 @@ namespace UnityEngine
             return so;
         }
 
+        /// <summary>How an asset's reference field gets the asset it names (the game's loader sets it; it also makes what is missing).</summary>
+        public static Func<string, Type, Object> LoadReference = Resources.Load;
+
         // As Unity's serializer leaves them: a serialized field of a [Serializable] class, an array or a List is never null.
         static void FillSerialized(object o, int depth)
         {
@@ -56,7 +59,8 @@ namespace UnityEngine
 
         /// <summary>The asset file's text (Unity's YAML); a type that keeps data from it reads it here. Here: the arrays of its
         /// serialized fields (its own or its serialized classes'), a "name:" line and then a "- {k: v, …}" line for each element:
-        /// a struct of float fields (Color {r, g, b, a}, Vector4 {x, y, z, w}) or an object reference ({fileID: 0}: none).</summary>
+        /// a struct of float fields (Color {r, g, b, a}, Vector4 {x, y, z, w}) or an object reference ({fileID: 0}: none);
+        /// and an object field that names the asset it references ("name: {fileID: N, path: P}"), loaded by LoadReference.</summary>
         internal virtual void ReadAsset(string text)
         {
             var fields = new Dictionary<string, (object, System.Reflection.FieldInfo)>();
@@ -76,6 +80,9 @@ namespace UnityEngine
                     items.Clear();
                 }
                 if (t.EndsWith(":") && fields.TryGetValue(t.TrimEnd(':'), out var found) && found.Item2.FieldType.IsArray) at = found;
+                int path = t.IndexOf(", path: ");
+                if (path > 0 && fields.TryGetValue(t.Substring(0, t.IndexOf(':')), out var referer) && typeof(Object).IsAssignableFrom(referer.Item2.FieldType))
+                    referer.Item2.SetValue(referer.Item1, LoadReference(t.Substring(path + 8).TrimEnd('}').Trim(), referer.Item2.FieldType));
             }
         }
 

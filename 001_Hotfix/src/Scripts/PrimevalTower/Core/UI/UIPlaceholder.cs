@@ -26,6 +26,7 @@ public static class UIPlaceholder
     internal static void RegisterMissingAssets()
     {
         ResourceManager.MissingAssetHandler = createMissingAsset;
+        ScriptableObject.LoadReference = ResourceManager.Instance.LoadAsset;   // 配置资源引用的资源（含缺失时的占位）
         // 列表项预制体（NewListViewItem("Com_xxx")）不在列表里时：本程序集UI根下的列表，按同名界面类生成空白布局
         SuperScrollView.LoopViewPlaceholder.Creators.Add((view, name) =>
         {
@@ -73,6 +74,17 @@ public static class UIPlaceholder
         }
         // 配置资源（.asset）：文件名是其CreateAssetMenu默认文件名的ScriptableObject类，空白实例
         string file = System.IO.Path.GetFileNameWithoutExtension(path);
+        // 以组件类命名的预制体（如配置资源引用的"barrageanim.prefab"）：挂着该组件的空白模板
+        Type named = type == typeof(GameObject) && path.EndsWith(".prefab", StringComparison.OrdinalIgnoreCase) ? typeof(UIPlaceholder).Assembly.GetType(file, false, true) : null;
+        if (named != null && typeof(MonoBehaviour).IsAssignableFrom(named) && !named.IsAbstract)
+        {
+            var template = new GameObject(named.Name, typeof(RectTransform));
+            template.SetActive(false);
+            carry(template, named);
+            template.SetActive(true);
+            Object.DontDestroyOnLoad(template);   // 资源不属于场景：切换场景时不销毁
+            return template;
+        }
         foreach (Type t in path.EndsWith(".asset", StringComparison.OrdinalIgnoreCase) ? typeof(UIPlaceholder).Assembly.GetTypes() : Type.EmptyTypes)
         {
             if (type.IsAssignableFrom(t) && typeof(ScriptableObject).IsAssignableFrom(t) && t.GetCustomAttribute<CreateAssetMenuAttribute>()?.fileName == file)
@@ -327,12 +339,7 @@ public static class UIPlaceholder
                     Type asked = called.GetGenericArguments()[0];
                     if (template != null && template.GetComponent(asked) == null && typeof(MonoBehaviour).IsAssignableFrom(asked))
                     {
-                        addMissing(template, asked);
-                        EntityPlaceholder.fill(template.GetComponent(asked), 1);
-                        foreach (var m2 in asked.GetMethods(flags))
-                        {
-                            read(m2).ForEach(x => { var get = x.operand as MethodInfo; if (get != null && get.Name == "GetComponent" && get.IsGenericMethod) addMissing(template, get.GetGenericArguments()[0]); });
-                        }
+                        carry(template, asked);
                     }
                     continue;
                 }
@@ -504,6 +511,19 @@ public static class UIPlaceholder
     /// <summary>
     /// 节点上还没有的、可挂的组件类型，挂上
     /// </summary>
+    /// <summary>
+    /// 模板节点挂上组件asked：它序列化的控件各一个空白子节点，它自身GetComponent取的组件也挂上
+    /// </summary>
+    private static void carry(GameObject template, Type asked)
+    {
+        addMissing(template, asked);
+        EntityPlaceholder.fill(template.GetComponent(asked), 1);
+        foreach (var m2 in asked.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+        {
+            read(m2).ForEach(x => { var get = x.operand as MethodInfo; if (get != null && get.Name == "GetComponent" && get.IsGenericMethod) addMissing(template, get.GetGenericArguments()[0]); });
+        }
+    }
+
     private static void addMissing(GameObject node, Type type)
     {
         if (node != null && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && node.GetComponent(type) == null)
