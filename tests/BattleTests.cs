@@ -568,6 +568,30 @@ public class BattleTests : IDisposable
         Assert.Equal("H|A", sent[before].Str);
     }
 
+    // job: choose a skill on the operation screen — the role's skill (the server's slots and techniques) chosen in the skill
+    // panel (bare-handed: the common skill table's row lets it), then a tap on the foe, is sent as the skill command on it
+    [Fact]
+    public void OperationScreen_SkillChosenOnTheFoe_IsSentAsTheSkillCommandWithItsTarget()
+    {
+        var operation = PlayerOperation();
+        var magics = new Proto_SC_PlayerMagic { KUid = "battle-role" };
+        for (int i = 0; i < 15; i++) magics.Magics.Add(new Proto_MagicData { Index = i, Use = i == 0, Id = 7, Name = "火焰", Level = 1 });
+        Receive(LSSPROTO.LSSPROTO_PLAYER_MAGIC_FUNC, magics);
+        var techs = new Proto_SC_UpdateTech { KUid = "battle-role", Skillindex = 0 };
+        techs.Techs.Add(new Proto_TechData { Use = true, Name = "火球", SkillId = 7, Target = 97, Level = 1, Flg = true });   // one enemy
+        Receive(LSSPROTO.LSSPROTO_UPDATE_TECH_FUNC, techs);
+        operation.m_Btn_Fairy.onClick.Invoke();
+        var panel = UIManager.GetUIPanel<BattleSkillPanel>();
+        for (int i = 0; i < 10 && panel.eUIState != EUIState.Open; i++) EngineLoop.RunFrame();
+        panel.m_Com_BattleSkill.m_Com_Skill1.Button.onClick.Invoke();
+        panel.m_Com_BattlePlayerTech.m_Com_Tech1.OnClickBtn();
+        int before = SentCommands().Count;
+        var foe = BattleRoleContainer.BattleRoleDic[10];
+        foe.OnPointerDown.Invoke(foe);
+        foe.OnPointerUp.Invoke(foe);
+        Assert.Equal("S|0|0|A", SentCommands()[before].Str);
+    }
+
     // job: a round's attack plays through the runner and its actions (SkillCommand, skill 73: NormalAttack; skill 7: MagicAttack;
     // the combo F: ComboAttack) — the foe is hit for 5, 4 and 6 (the attacks on the blank role animation's hit frame), and the round plays to its end
     [Fact]
