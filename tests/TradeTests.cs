@@ -839,6 +839,24 @@ public class TradeTests : IDisposable
         panel.Close();
     }
 
+    // job: the accumulated recharge — the activity list, then its page shows the server's amount against the table's tier 1 (6);
+    // a reached tier's button claims it
+    [Fact]
+    public void TheAccumulatedRechargePageClaimsAReachedTier()
+    {
+        Manager<ActivityManager>.Instance.Init();
+        Receive(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, new Proto_SC_Activity { Type = "活动列表", KUid = Uid, Titles = { new Proto_ActivityTitleData { Id = 3 } } });
+        Receive(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, new Proto_SC_Activity { Type = "累充活动", KUid = Uid, ActivityId = 3, SevenDaysIntegral = 6, SevenDaysBox = { 1 } });
+        var panel = Opened<ActivityPanel>();
+        var tier = panel.m_Com_AccumulatedRecharge.m_URollv_Infos.content.GetChild(0);
+        Assert.Equal("6/6", tier.Find("m_Txt_Money").GetComponent<TMPro.TMP_Text>().text);
+        Sent();
+        tier.Find("m_Btn_Submit").GetComponent<CustomButton>().onClick.Invoke();
+        var claim = Last<Proto_CS_Activity>(LSSPROTO.LSSPROTO_ACTIVITY_FUNC);
+        Assert.Equal(("累充奖励领取", 1, 3), (claim.Type, claim.Id, claim.ActivityId));
+        panel.Close();
+    }
+
     // job: buy from the GM store — a search lists the config's items; buying needs a chosen item, then sends the GM command
     [Fact]
     public void TheGmStoreAddsOnlyAChosenItem()
