@@ -571,18 +571,22 @@ public class WorldTests
                     Input.mousePosition = new Vector3(1160, 540, 0);
                     System.Threading.Thread.Sleep(2);
                 }
+                Assert.Equal(new Vector2Int(3, 4), hero.location);  // the first cell that way
             }
             finally
             {
                 Input.PressedKeys.Clear();
                 Input.HeldKeys.Clear();
+                Input.ReleasedKeys.Add(KeyCode.Mouse0);  // let go: the joystick hides, the map's clicks count again
+                SingletonExt<EventCenter>.Instance.UpdateBeat.Dispatch();
+                Input.ReleasedKeys.Clear();
                 Input.mousePosition = Vector3.zero;
+                RunUntil(() => !MonoSingleton<MapManager>.instance.isJoystickMoving);
+                middle.Close();
             }
-            Assert.Equal(new Vector2Int(3, 4), hero.location);
             var walk = Sent(LSSPROTO.LSSPROTO_WALK_FUNC, Proto_CS_Walk.Parser)[sent];
             Assert.Equal("2,3", $"{walk.X},{walk.Y}");
-            Assert.True(MonoSingleton<MapManager>.instance.isJoystickMoving);
-            middle.Close();
+            Assert.False(MonoSingleton<MapManager>.instance.isJoystickMoving);
         });
     }
 
