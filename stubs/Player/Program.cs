@@ -102,9 +102,7 @@ public static class Program
         var by = new Vector3(float.Parse(a[2], inv), float.Parse(a[3], inv), 0f);
         int n = a.Length > 4 ? Math.Max(1, int.Parse(a[4])) : 10;
         UnityEngine.Input.mousePosition = from;
-        UnityEngine.Input.PressedKeys.Add(KeyCode.Mouse0);
-        Run(1);
-        UnityEngine.Input.PressedKeys.Clear();
+        MouseButton(UnityEngine.Input.PressedKeys);
         UnityEngine.Input.HeldKeys.Add(KeyCode.Mouse0);
         for (int i = 1; i <= 2 * n && !EngineLoop.HasQuit; i++)
         {
@@ -112,9 +110,7 @@ public static class Program
             Run(1);
         }
         UnityEngine.Input.HeldKeys.Clear();
-        UnityEngine.Input.ReleasedKeys.Add(KeyCode.Mouse0);
-        Run(1);
-        UnityEngine.Input.ReleasedKeys.Clear();
+        MouseButton(UnityEngine.Input.ReleasedKeys);
     }
 
     static readonly Stopwatch s_Clock = Stopwatch.StartNew();
@@ -284,12 +280,16 @@ public static class Program
     static void MouseClick(Vector3 screen)
     {
         UnityEngine.Input.mousePosition = new Vector3(screen.x, screen.y, 0f);
-        UnityEngine.Input.PressedKeys.Add(KeyCode.Mouse0);
+        MouseButton(UnityEngine.Input.PressedKeys);
+        MouseButton(UnityEngine.Input.ReleasedKeys);
+    }
+
+    // The left mouse button in the given key set (pressed, or released) for one frame.
+    static void MouseButton(HashSet<KeyCode> keys)
+    {
+        keys.Add(KeyCode.Mouse0);
         Run(1);
-        UnityEngine.Input.PressedKeys.Clear();
-        UnityEngine.Input.ReleasedKeys.Add(KeyCode.Mouse0);
-        Run(1);
-        UnityEngine.Input.ReleasedKeys.Clear();
+        keys.Clear();
     }
 
     // A long press: pointer down, frames for the given seconds, pointer up, no click.

@@ -44,10 +44,10 @@ namespace UnityEngine
         // As Unity's serializer leaves them: a serialized field of a [Serializable] class, an array or a List is never null.
         static void FillSerialized(object o, int depth)
         {
-            foreach (var f in o.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
+            foreach (var f in SerializedFields(o, depth))
             {
                 Type t = f.FieldType;
-                if (depth > 7 || f.IsNotSerialized || !(f.IsPublic || f.IsDefined(typeof(SerializeField), false)) || f.GetValue(o) != null) continue;
+                if (f.GetValue(o) != null) continue;
                 bool list = t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>);
                 bool plain = t.IsClass && t.IsSerializable && !typeof(Object).IsAssignableFrom(t) && t != typeof(string) && t.GetConstructor(Type.EmptyTypes) != null;
                 object v = t.IsArray ? Array.CreateInstance(t.GetElementType(), 0) : list || plain ? Activator.CreateInstance(t) : null;
@@ -88,13 +88,20 @@ namespace UnityEngine
 
         static void Collect(object o, Dictionary<string, (object, System.Reflection.FieldInfo)> fields, int depth)
         {
-            foreach (var f in o.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
+            foreach (var f in SerializedFields(o, depth))
             {
-                if (depth > 7 || f.IsNotSerialized || !(f.IsPublic || f.IsDefined(typeof(SerializeField), false))) continue;
                 fields[f.Name] = (o, f);
                 object v = f.GetValue(o);
                 if (v != null && f.FieldType.IsClass && f.FieldType.IsSerializable && !f.FieldType.IsArray && !(v is Object) && !(v is string)) Collect(v, fields, depth + 1);
             }
+        }
+
+        // the fields Unity serializes (public or [SerializeField], not [NonSerialized]), to a nesting depth of 7
+        static IEnumerable<System.Reflection.FieldInfo> SerializedFields(object o, int depth)
+        {
+            if (depth > 7) yield break;
+            foreach (var f in o.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
+                if (!f.IsNotSerialized && (f.IsPublic || f.IsDefined(typeof(SerializeField), false))) yield return f;
         }
 
         static object Element(Type type, string pairs)

@@ -55,7 +55,7 @@ public static class UIPlaceholder
                 if (get < 0 || get > at + 30) continue;
                 Type want = ((MethodInfo)list[get].operand).GetGenericArguments()[0];
                 var item = new GameObject(name, typeof(RectTransform));
-                if (typeof(Component).IsAssignableFrom(want) && !want.IsAbstract) item.AddComponent(want);
+                addMissing(item, want);
                 return item;
             }
         }
@@ -465,9 +465,9 @@ public static class UIPlaceholder
                     for (int k = 0; k < entries.Count; k++)
                     {
                         var at = map[entries[k].index] as Component;
-                        if (entries[k].comType == field.DeclaringType && at != null && at.gameObject.GetComponent(want) == null)
+                        if (entries[k].comType == field.DeclaringType && at != null)
                         {
-                            at.gameObject.AddComponent(want);
+                            addMissing(at.gameObject, want);
                         }
                     }
                     continue;
@@ -478,7 +478,7 @@ public static class UIPlaceholder
                     // com.m_X.GetComponent<T>()（子布局的绑定节点）：挂在各子布局里以该字段命名的节点上
                     foreach (var node in root.GetComponentsInChildren<Transform>(true))
                     {
-                        if (node.name == field.Name && node.gameObject.GetComponent(want) == null) node.gameObject.AddComponent(want);
+                        if (node.name == field.Name) addMissing(node.gameObject, want);
                     }
                     continue;
                 }
@@ -509,9 +509,6 @@ public static class UIPlaceholder
     }
 
     /// <summary>
-    /// 节点上还没有的、可挂的组件类型，挂上
-    /// </summary>
-    /// <summary>
     /// 模板节点挂上组件asked：它序列化的控件各一个空白子节点，它自身GetComponent取的组件也挂上
     /// </summary>
     private static void carry(GameObject template, Type asked)
@@ -524,6 +521,9 @@ public static class UIPlaceholder
         }
     }
 
+    /// <summary>
+    /// 节点上还没有的、可挂的组件类型，挂上
+    /// </summary>
     private static void addMissing(GameObject node, Type type)
     {
         if (node != null && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && node.GetComponent(type) == null)
