@@ -382,13 +382,7 @@ public class WorldTests
             int sent = Sent(LSSPROTO.LSSPROTO_WALK_FUNC, Proto_CS_Walk.Parser).Count;
             string reached = null;
             hero.MoveTo(new Vector2Int(5, 3), (ok, err) => reached = ok + " " + err);
-            for (int i = 0; i < 500 && reached == null; i++)
-            {
-                EngineLoop.RunFrame();
-                Timer.Update(Time.deltaTime, Time.unscaledDeltaTime, Time.frameCount);  // the frame action HotfixEntry registers with the Launcher
-                SingletonExt<EventCenter>.Instance.UpdateBeat.Dispatch();
-                System.Threading.Thread.Sleep(2);
-            }
+            WalkUntil(() => reached != null);
             var walks = Sent(LSSPROTO.LSSPROTO_WALK_FUNC, Proto_CS_Walk.Parser).GetRange(sent, 2);
             Assert.Equal("True None", reached);
             Assert.Equal(new Vector2Int(5, 3), hero.location);
@@ -421,13 +415,7 @@ public class WorldTests
                 Assert.Equal("村长", item.GetComponentInChildren<TMPro.TextMeshProUGUI>().text);
                 int sent = Sent(LSSPROTO.LSSPROTO_LOOK_NPC_FUNC, Proto_CS_LookNpc.Parser).Count;
                 item.GetComponent<CustomButton>().onClick.Invoke();
-                for (int i = 0; i < 500 && Sent(LSSPROTO.LSSPROTO_LOOK_NPC_FUNC, Proto_CS_LookNpc.Parser).Count == sent; i++)
-                {
-                    EngineLoop.RunFrame();
-                    Timer.Update(Time.deltaTime, Time.unscaledDeltaTime, Time.frameCount);
-                    SingletonExt<EventCenter>.Instance.UpdateBeat.Dispatch();
-                    System.Threading.Thread.Sleep(2);
-                }
+                WalkUntil(() => Sent(LSSPROTO.LSSPROTO_LOOK_NPC_FUNC, Proto_CS_LookNpc.Parser).Count != sent);
                 Assert.Equal(new Vector2Int(5, 3), hero.location);
                 Assert.Equal(8, Sent(LSSPROTO.LSSPROTO_LOOK_NPC_FUNC, Proto_CS_LookNpc.Parser)[sent].Objindex);
             }
@@ -496,13 +484,7 @@ public class WorldTests
                 var ped = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current)
                     { position = RectTransformUtility.WorldToScreenPoint(UIManager.UICamera, image.TransformPoint(new Vector3(9.5f, 4.5f, 0f))) };
                 UnityEngine.EventSystems.ExecuteEvents.Execute(image.gameObject, ped, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
-                for (int i = 0; i < 500 && hero.location != new Vector2Int(5, 3); i++)
-                {
-                    EngineLoop.RunFrame();
-                    Timer.Update(Time.deltaTime, Time.unscaledDeltaTime, Time.frameCount);
-                    SingletonExt<EventCenter>.Instance.UpdateBeat.Dispatch();
-                    System.Threading.Thread.Sleep(2);
-                }
+                WalkUntil(() => hero.location == new Vector2Int(5, 3));
                 Assert.Equal(new Vector2Int(5, 3), hero.location);
             }
             finally
@@ -530,13 +512,7 @@ public class WorldTests
                     SingletonExt<EventCenter>.Instance.UpdateBeat.Dispatch();
                     keys.Clear();
                 }
-                for (int i = 0; i < 500 && hero.location != new Vector2Int(5, 3); i++)
-                {
-                    EngineLoop.RunFrame();
-                    Timer.Update(Time.deltaTime, Time.unscaledDeltaTime, Time.frameCount);
-                    SingletonExt<EventCenter>.Instance.UpdateBeat.Dispatch();
-                    System.Threading.Thread.Sleep(2);
-                }
+                WalkUntil(() => hero.location == new Vector2Int(5, 3));
                 Assert.Equal(new Vector2Int(5, 3), hero.location);
             }
             finally
@@ -637,6 +613,18 @@ public class WorldTests
             Assert.Equal("你好", window.m_Txt_Content.text);
             window.Close();
         });
+    }
+
+    /// <summary>A walk's frames until done (at most 500): the frame, the Launcher's frame action (timers), the update beat, real time passing.</summary>
+    private static void WalkUntil(Func<bool> done)
+    {
+        for (int i = 0; i < 500 && !done(); i++)
+        {
+            EngineLoop.RunFrame();
+            Timer.Update(Time.deltaTime, Time.unscaledDeltaTime, Time.frameCount);  // the frame action HotfixEntry registers with the Launcher
+            SingletonExt<EventCenter>.Instance.UpdateBeat.Dispatch();
+            System.Threading.Thread.Sleep(2);
+        }
     }
 
     private static void RunUntil(Func<bool> done)
@@ -948,13 +936,7 @@ public class WorldTests
                 Receive(LSSPROTO.LSSPROTO_TEAM_FUNC, team);
                 string reached = null;
                 hero.MoveTo(new Vector2Int(2, 6), (ok, err) => reached = ok + " " + err);
-                for (int i = 0; i < 500 && reached == null; i++)
-                {
-                    EngineLoop.RunFrame();
-                    Timer.Update(Time.deltaTime, Time.unscaledDeltaTime, Time.frameCount);
-                    SingletonExt<EventCenter>.Instance.UpdateBeat.Dispatch();
-                    System.Threading.Thread.Sleep(2);
-                }
+                WalkUntil(() => reached != null);
                 Assert.Equal("True None", reached);
                 Assert.NotEqual(MapManager.LocationToWorldPos(new Vector2Int(5, 5)), ((Hotfix.CharacterEntity)EntityContainer.entities[7]).position2D);   // it walked behind the role
             }
