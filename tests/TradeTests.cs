@@ -207,6 +207,10 @@ public class TradeTests : IDisposable
         panel.m_Btn_PutOnSure.onClick.Invoke();
         var offer = Last<Proto_CS_Trade>(LSSPROTO.LSSPROTO_TRADE_FUNC);
         Assert.Equal(("增加商品", 3, 30), (offer.Type, offer.List.Type, offer.List.Index[0]));
+        // the server's answer puts it on the own shelf, of the global row's size
+        panel.m_Tog_SelfPage.isOn = true;
+        Receive(LSSPROTO.LSSPROTO_TRADE_FUNC, new Proto_SC_Trade { Type = "增加商品", KUid = Uid, Id = Uid, Objdata = { new Proto_TradeInfo { Type = 3, Id = 1, Index = 30 } } });
+        Assert.Equal("1/20", panel.m_Txt_TradeNum.text);
 
         // lock: the confirm button comes once both sides have locked (the role's cdkey tells its own lock)
         panel.m_Btn_Lock.onClick.Invoke();
