@@ -70,14 +70,6 @@ public class TradeTests : IDisposable
         return port;
     }
 
-    /// <summary>A currency's row (CurrencyTypeConfig) while the test runs; removed by the returned action.</summary>
-    private static Action Currency(int id, string name)
-    {
-        var map = Manager<cfg.ConfigManager>.Instance.GetTbCurrencyTypeConfig().DataMap;
-        map[id] = new cfg.Currency.CurrencyTypeConfig(new ConfigTableTests.LubanWriter().Int(id).Str(name).Int(1).Str("").Str("").Int(0).Int(0).Str("").Buf());
-        return () => map.Remove(id);
-    }
-
     /// <summary>Presses the number keys of a keypad (the pad's children, by digit).</summary>
     private static void Keys(GameObject pad, params int[] digits)
     {
@@ -229,7 +221,6 @@ public class TradeTests : IDisposable
     [Fact]
     public void TheStoreOpensOnItsGoodsAndBuysOnlyAChosenOne()
     {
-        var removeCurrency = Currency(7, "银票");
         Manager<ShopManager>.Instance.Open(Uid);
         Assert.Equal("商店列表", Last<Proto_CS_Shop>(LSSPROTO.LSSPROTO_SHOP_FUNC).Type);
 
@@ -256,7 +247,6 @@ public class TradeTests : IDisposable
         var buy = Last<Proto_CS_Shop>(LSSPROTO.LSSPROTO_SHOP_FUNC);
         Assert.Equal(("购买商品", 1, 4, 1), (buy.Type, buy.TabIndex, buy.Infos.Index, buy.Infos.Num));
         panel.Close();
-        removeCurrency();
     }
 
     // the main store's sky tab (彩钻): its goods are the recharge shop's rows by index; a tapped one shows its price and is bought
