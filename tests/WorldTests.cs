@@ -751,7 +751,8 @@ public class WorldTests
         return role;
     }
 
-    // job: see and change the role's titles — the role page's title button asks the server; the answer opens the titles with the own title first
+    // job: see and change the role's titles — the role page's title button asks the server; the answer opens the titles with the own title first,
+    // then the owned ones by the title table's rows
     [Fact]
     public void TheRolePagesTitleButtonAsksAndTheAnswerOpensTheTitles()
     {
@@ -764,11 +765,12 @@ public class WorldTests
             page.m_Btn_OpenTitle.onClick.Invoke();
             Assert.Equal("获取称号数据", Sent(LSSPROTO.LSSPROTO_TITLEEX_FUNC, Proto_CS_TitleEx.Parser)[sent].Type);
 
-            Receive(LSSPROTO.LSSPROTO_TITLEEX_FUNC, new Proto_SC_TitleEx { KUid = "world-title", Type = "获取称号数据", Custom = "行者" });
+            Receive(LSSPROTO.LSSPROTO_TITLEEX_FUNC, new Proto_SC_TitleEx { KUid = "world-title", Type = "获取称号数据", Custom = "行者", Data = { new Proto_TitleExData { Id = 1, TitleId = 101 } } });
             var titles = UIManager.GetChildPanel<RoleTitleChildPanel>();
             RunUntil(() => titles.eUIState == EUIState.Open && titles.m_Txt_TitleDescribe.text != "");
             Assert.Equal("自定义", titles.m_Txt_TitleDescribe.text);
             Assert.Contains("行者", titles.m_Txt_TitlePlayerTitle.text);
+            Assert.Contains(titles.m_GRoll_LeftTypeScrollView.GetComponentsInChildren<TMPro.TMP_Text>(), t => t.text == "新人");
         }
         finally
         {
