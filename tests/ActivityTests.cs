@@ -273,12 +273,13 @@ public class ActivityTests
         UnityEngine.Object.Destroy(go);
     }
 
-    // job: take a bounty — the server's bounty info opens the board; a reward with enough stars is claimed by a click
+    // job: take a bounty — the server's bounty info opens the board on its task; a reward with enough stars is claimed by a click
     [Fact]
     public void TheBountyInfoOpensTheBoardAndAReachedRewardIsClaimed()
     {
         InitManagers();
         var info = new Proto_SC_Trust { Type = "显示信息", Maxcnt = 12 };
+        info.Tasks.Add(new Proto_TrustTask { Type = 0, Npcidx = 1, Star = 2 });
         var reward = new Proto_TrustReward { Starneed = 10 };
         reward.Items.Add(new Proto_AwardData { Tp = 3, Id = 1, Count = 500 });
         info.Rewards.Add(reward);
@@ -290,7 +291,8 @@ public class ActivityTests
         var panel = UIManager.GetUIPanel<BountyOfferedPanel>();
         RunUntil(() => panel.eUIState == EUIState.Open);
         Assert.Equal("12", panel.m_Txt_StarNum.text);
-        Assert.True(panel.m_Obj_Empty.activeSelf);    // no tasks
+        var task = panel.m_URollv_LeftScrollView.content.GetChild(0).Find("m_Txt_Describe").GetComponent<TMPro.TMP_Text>();
+        Assert.Equal("讨伐<link=\"NPC\"><color=#32CD32>村长(10,5)</color></link>", task.text);    // the shipped task and NPC rows
         int before = Sent<Proto_CS_Trust>(LSSPROTO.LSSPROTO_TRUST_FUNC).Count;
         panel.m_Com_Item2.m_Button.onClick.Invoke();  // 20 stars needed: not claimed
         panel.m_Com_Item1.m_Button.onClick.Invoke();
