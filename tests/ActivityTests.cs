@@ -323,48 +323,28 @@ public class ActivityTests
     public void AMissionStartsAndEndsAsTheServersEventBitsMeetItsConditions()
     {
         InitManagers();
-        var config = Manager<cfg.ConfigManager>.Instance;
-        var check = new cfg.Task.MissionCheckConfig(new ConfigTableTests.LubanWriter().Int(35).Buf());
-        var w = new ConfigTableTests.LubanWriter().Int(9101).Str("寻找宠物").Int(0).Int(1).Int(1).Int(1).Str("说明");
-        w.Int(1).Str("now(35)").Str("任务:接到");
-        w.Str("end(35)").Int(0).Bool(true).Int(0).Int(0).Int(0);
-        var mission = new cfg.Task.MissionInfoConfig(w.Buf());
-        config.GetTbMissionCheckConfig().DataList.Add(check);
-        config.GetTbMissionInfoConfig().DataList.Add(mission);
-        config.GetTbMissionInfoConfig().DataMap[9101] = mission;
-        try
+        Manager<TaskManager>.Instance.Init();
+        MissionDataHolder.LoadConfigInfo();
+        Manager<TaskManager>.Instance.InitTaskCondition();
+        var states = new List<MissionStatus>();
+        foreach (var (now, end) in new[] { (0, 0), (1 << 3, 0), (1 << 3, 1 << 3) })
         {
-            Manager<TaskManager>.Instance.Init();
-            MissionDataHolder.LoadConfigInfo();
-            Manager<TaskManager>.Instance.InitTaskCondition();
-            var states = new List<MissionStatus>();
-            foreach (var (now, end) in new[] { (0, 0), (1 << 3, 0), (1 << 3, 1 << 3) })
-            {
-                var msg = new Proto_SC_MissionEx { KUid = PlayerDataHolder.SelectPlayerUid };
-                msg.Progress.Add(new[] { 0, now });     // event 35: second word, bit 3
-                msg.Completeds.Add(new[] { 0, end });
-                msg.Resetarray.Add(new[] { 0, 0 });
-                Receive(LSSPROTO.LSSPROTO_MISSIONEX_FUNC, msg);
-                states.Add(MissionDataHolder.GetMissionDataFromUid(PlayerDataHolder.SelectPlayerUid)[9101].taskstatus);
-            }
-            Assert.Equal(new[] { MissionStatus.NotStart, MissionStatus.Started, MissionStatus.Ended }, states);
+            var msg = new Proto_SC_MissionEx { KUid = PlayerDataHolder.SelectPlayerUid };
+            msg.Progress.Add(new[] { 0, now });     // event 35: second word, bit 3
+            msg.Completeds.Add(new[] { 0, end });
+            msg.Resetarray.Add(new[] { 0, 0 });
+            Receive(LSSPROTO.LSSPROTO_MISSIONEX_FUNC, msg);
+            states.Add(MissionDataHolder.GetMissionDataFromUid(PlayerDataHolder.SelectPlayerUid)[9101].taskstatus);
+        }
+        Assert.Equal(new[] { MissionStatus.NotStart, MissionStatus.Started, MissionStatus.Ended }, states);
 
-            var panel = UIManager.GetUIPanel<taskPanel>();     // the task screen's finished page lists it, its condition met
-            panel.Open();
-            RunUntil(() => panel.eUIState == EUIState.Open);
-            panel.m_Tog_Tab_2.IsOn = true;
-            Assert.Equal("说明", panel.m_Txt_Message.text);
-            Assert.Equal("任务:<color=#8E460F>接到</color>", panel.m_Tran_TaskConditionRoot.GetChild(0).GetComponent<TMPro.TextMeshProUGUI>().text);
-            panel.Close();
-        }
-        finally
-        {
-            config.GetTbMissionCheckConfig().DataList.Remove(check);
-            config.GetTbMissionInfoConfig().DataList.Remove(mission);
-            config.GetTbMissionInfoConfig().DataMap.Remove(9101);
-            MissionDataHolder.LoadConfigInfo();
-            Manager<TaskManager>.Instance.InitTaskCondition();
-        }
+        var panel = UIManager.GetUIPanel<taskPanel>();     // the task screen's finished page lists it, its condition met
+        panel.Open();
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        panel.m_Tog_Tab_2.IsOn = true;
+        Assert.Equal("说明", panel.m_Txt_Message.text);
+        Assert.Equal("任务:<color=#8E460F>接到</color>", panel.m_Tran_TaskConditionRoot.GetChild(0).GetComponent<TMPro.TextMeshProUGUI>().text);
+        panel.Close();
     }
 
     // job: climb the tower and view its awards — a floor's info sets the floor and award kind, the awards won are
