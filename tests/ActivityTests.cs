@@ -371,6 +371,9 @@ public class ActivityTests
         RunUntil(() => view.eUIState == EUIState.Open);
         var row = view.m_URollv_List.content.GetChild(0);
         Assert.Equal("第一层奖励", row.Find("m_Txt_Title").GetComponent<TMPro.TextMeshProUGUI>().text);
+        string award = "m_Rollv_AwardPage/Viewport/Content/Com_AwardList/m_Com_PetAndItem0/m_Com_Money1/m_Txt_Money";
+        RunUntil(() => row.Find(award) != null);
+        Assert.Equal("10", row.Find(award).GetComponent<TMPro.TextMeshProUGUI>().text);    // the crystal tower's floor 1 award
         view.Close();
         manager.TowerNowFloor = manager.TowerMoneyType = 0;
     }
