@@ -497,8 +497,12 @@ public class LoginFlowTests : IClassFixture<LoginFixture>
         Assert.Equal(fixture.Server.Accounts[LoginFixture.Phone].roles[0].kUid, PlayerDataHolder.MainPlayerUid);
         Assert.False(UIManager.IsPanleOpen<CreateRolePanel>());
 
-        // back to the login screen, as the other tests found it
-        Manager<LoginManager>.Instance.OnEvent.Dispatch(LOGIN_TYPE_EVENT.CLEAN, null);
+        // logging out again from the settings (their hotkey page reads HotKeyCallBack, started again on login)
+        Click("ToolbarPanel/m_Btn_Setup");
+        RunUntil(() => Find("SystemSettingPanel/m_Btn_LogOut") != null);
+        Click("SystemSettingPanel/m_Btn_LogOut");
+        RunUntil(() => Find("MessageBoxPanel/m_Btn_Confirm") != null);
+        Click("MessageBoxPanel/m_Btn_Confirm");
         RunUntil(() => Find("LoginPanel/m_Com_Login/m_Btn_Login") != null);
     }
 

@@ -27,7 +27,7 @@ public class HotKeyCallBack : Manager<HotKeyCallBack>
 
     protected override void OnInit()
     {
-        SingletonExt<EventCenter>.Instance.UpdateBeat.Add(update);
+        TrustEventHandle(SingletonExt<EventCenter>.Instance.UpdateBeat.Add(update));
         HotkeyRecord = new Dictionary<string, KeyCode>();
         InitHotkeyRecord();
     }
