@@ -610,4 +610,28 @@ public class BattleTests : IDisposable
         Assert.Equal(5, foe.Hp);
         Assert.False(Manager<BattleManager>.Instance.CmdRunningFlag);
     }
+
+    // job: a round's heals play out (the item heal K and the hp recovery Z, each waiting for its effect, played from the blank
+    // animation): the role hit for 15, healed for 10 and 2, and the next round's operation screen shows
+    [Fact]
+    public void Round_WithAnItemHeal_AndAnHpRecovery_HealsTheRole_AndTheNextRoundShows()
+    {
+        var operation = PlayerOperation();
+        operation.m_Btn_Guard.onClick.Invoke();
+        operation.m_Btn_Guard.onClick.Invoke();
+        Receive(LSSPROTO.LSSPROTO_BATTLE_COMMAND_ACTION_FUNC, new Proto_SC_BattleAction { Str = "M|@N|490001|0|0|A|0|0|F|FF|@K|a0|a0|0|a0|aA|FF|@Z|0|2|@Y|" });
+        var me = BattleRoleContainer.BattleRoleDic[0].RoleData.Char;
+        for (int i = 0; i < 600 && (me.Hp == 50 || Manager<BattleManager>.Instance.CmdRunningFlag); i++)
+        {
+            EngineLoop.RunFrame();
+            SingletonExt<EventCenter>.Instance.UpdateBeat.Dispatch();   // HotfixEntry's update steps the animations
+        }
+        Assert.Equal(47, me.Hp);   // 50 - 15 + 10 + 2
+        var players = new Proto_SC_BattlePlayer();
+        players.Player.Add(new Proto_BattlePlayer { Uid = "battle-role", Index = 0, BpFlg = BP_FLAG.PET_MENU_NON, Round = 1 });
+        Receive(LSSPROTO.LSSPROTO_BATTLE_COMMAND_PLAYER_FUNC, players);
+        Receive(LSSPROTO.LSSPROTO_BATTLE_COMMAND_CHAR_FUNC, new Proto_SC_BattleChar());
+        for (int i = 0; i < 300 && !operation.collector.gameObject.activeInHierarchy; i++) EngineLoop.RunFrame();   // the second round's turn
+        Assert.True(operation.collector.gameObject.activeInHierarchy);
+    }
 }
