@@ -72,6 +72,7 @@ public class StartTests : IClassFixture<LauncherFixture>
 
     private static void Click(GameObject box, string button)
     {
+        Assert.IsType<RectTransform>(box.transform.Find(button));   // a UI button: clicked, not taken for a world object under the game's camera
         box.transform.Find(button).GetComponent<Button>().onClick.Invoke();
         EngineLoop.RunFrame();
     }

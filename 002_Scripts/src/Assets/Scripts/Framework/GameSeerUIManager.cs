@@ -46,7 +46,7 @@ public static class GameSeerUIManager
 
     private static void createButton(string name, string label, Action onClick)
     {
-        GameObject go = new GameObject(name);
+        GameObject go = new GameObject(name, typeof(RectTransform));
         go.transform.SetParent(messageBox.transform, false);
         Button button = go.AddComponent<Button>();
         Text text = new GameObject("Text").AddComponent<Text>();
