@@ -60,15 +60,8 @@ public class WorldTests
         Manager<RoleManager>.Instance.Init();
         Manager<PetManager>.Instance.Init();
         PlayerDataHolder.MainPlayerUid = PlayerDataHolder.SelectPlayerUid = "world-pray";
-        // one prayer row: pet 11 of race 2
-        var prayRows = Manager<cfg.ConfigManager>.Instance.GetTbPrayBaseConfig();
-        var prayRow = new cfg.Pet.PrayBaseConfig(new ConfigTableTests.LubanWriter().Int(1).Int(11).Str("力量").Int(10).Buf());
-        prayRows.DataList.Add(prayRow);
-        var pet = new ConfigTableTests.LubanWriter().Str("");
-        for (int i = 0; i < 47; i++) pet.Int(i == 3 ? 2 : 0);
-        Manager<cfg.ConfigManager>.Instance.GetTbCommEnemyBaseConfig().DataMap[11] = new cfg.Pet.EnemyCommBaseConfig(pet.Buf());
         var data = new Proto_SC_Pray { KUid = "world-pray", Type = "获取数据", Point = 5, PrayNum = 2 };
-        data.PrayInfoMap[11] = new Proto_PrayInfo { PetId = 11, Level = 1 };
+        data.PrayInfoMap[101] = new Proto_PrayInfo { PetId = 101, Level = 1 };   // the shipped prayer: pet 101
         Receive(LSSPROTO.LSSPROTO_PRAY_FUNC, data);
         var panel = UIManager.GetUIPanel<PrayPanel>();
         for (int i = 0; i < 10 && panel.eUIState != EUIState.Open; i++)
@@ -77,18 +70,17 @@ public class WorldTests
         }
         Assert.Equal(EUIState.Open, panel.eUIState);
         Assert.Equal("5", panel.m_Txt_UnUsed.text);
+        Assert.Equal("力量", panel.m_Txt_AttrName.text);
 
-        var update = new Proto_SC_Pray { KUid = "world-pray", Type = "更新数据", Point = 4, PrayNum = 3, UpdateData = new Proto_PrayInfo { PetId = 11, Level = 2 } };
+        var update = new Proto_SC_Pray { KUid = "world-pray", Type = "更新数据", Point = 4, PrayNum = 3, UpdateData = new Proto_PrayInfo { PetId = 101, Level = 2 } };
         Receive(LSSPROTO.LSSPROTO_PRAY_FUNC, update);
         Assert.Equal("4", panel.m_Txt_UnUsed.text);
         Assert.StartsWith("3/", panel.m_Txt_PrayNum.text);
 
         // another role's update leaves this screen as it is
-        Receive(LSSPROTO.LSSPROTO_PRAY_FUNC, new Proto_SC_Pray { KUid = "someone-else", Type = "更新数据", Point = 9, UpdateData = new Proto_PrayInfo { PetId = 11 } });
+        Receive(LSSPROTO.LSSPROTO_PRAY_FUNC, new Proto_SC_Pray { KUid = "someone-else", Type = "更新数据", Point = 9, UpdateData = new Proto_PrayInfo { PetId = 101 } });
         Assert.Equal("4", panel.m_Txt_UnUsed.text);
         panel.Close();
-        prayRows.DataList.Remove(prayRow);
-        Manager<cfg.ConfigManager>.Instance.GetTbCommEnemyBaseConfig().DataMap.Remove(11);
     }
 
     [Fact]
