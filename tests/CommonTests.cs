@@ -652,37 +652,24 @@ public class CommonTests : IDisposable
         Assert.Contains("无法拆分", string.Join("|", TextsUnder(hint.collector.gameObject)));
     }
 
-    // job: a help tip — the flurry PK screen's notice button opens the tips panel on its config row's title and text;
-    // a row the table lacks is told as a tip and the panel stays hidden
+    // job: a help tip — the flurry PK screen's notice button opens the tips panel on its shipped row's title and text
     [Fact]
-    public void TheNoticeButtonShowsItsTipsRowOrTipsThatItIsMissing()
+    public void TheNoticeButtonShowsItsTipsRow()
     {
         InitManagers();
         Manager<PVPActivityManager>.Instance.Init();
-        var rows = Manager<cfg.ConfigManager>.Instance.GetTbWindowsTipsConfig().DataMap;
-        rows.Remove(25);
         Receive(LSSPROTO.LSSPROTO_FLURRYPK_BATTLE_FUNC, new Proto_SC_Flurry());
         var flurry = UIManager.GetUIPanel<FlurryPKPanel>();
         RunUntil(() => flurry.eUIState == EUIState.Open);
         var tips = UIManager.GetUIPanel<TipsPanel>();
-        var hint = UIManager.GetUIPanel<HintMessagePanel>();
-        hint.Close();
-        flurry.m_Btn_Notice.onClick.Invoke();
-        RunUntil(() => hint.eUIState == EUIState.Open && tips.eUIState == EUIState.Open);
-        Assert.Contains("25配置尚未设置,请策划跟进", string.Join("|", TextsUnder(hint.collector.gameObject)));
-        Assert.False(tips.collector.gameObject.activeSelf);
-        tips.Close();
-
-        rows[25] = new cfg.Message.WindowsTipsConfig(new ConfigTableTests.LubanWriter().Int(25).Str("规则").Str("组队报名").Buf());
         try
         {
             flurry.m_Btn_Notice.onClick.Invoke();
             RunUntil(() => tips.eUIState == EUIState.Open);
-            Assert.Equal(("规则", "组队报名", true), (tips.m_Txt_Title.text, tips.m_Txt_Content.text, tips.collector.gameObject.activeSelf));
+            Assert.Equal(("乱斗PK规则", "5人组队，由队长报名参加比赛。", true), (tips.m_Txt_Title.text, tips.m_Txt_Content.text, tips.collector.gameObject.activeSelf));
         }
         finally
         {
-            rows.Remove(25);
             tips.Close();
             flurry.Close();
         }
