@@ -96,7 +96,8 @@ public class SocialTests
         return mini;
     }
 
-    // job: send chat — the text typed in the mini chat goes to the server on the chosen channel; an empty one is refused
+    // job: send chat — the text typed in the mini chat goes to the server on the chosen channel, a word of the shipped
+    // sensitive-word files masked; an empty one is refused
     [Fact]
     public void TheMiniChatSendsTheTypedTextOnItsChannelAndRefusesAnEmptyOne()
     {
@@ -110,12 +111,12 @@ public class SocialTests
         {
 
         mini.m_Tog_Family.isOn = true;
-        mini.m_ITxt_Message.text = "大家好";
+        mini.m_ITxt_Message.text = "大家好坏蛋";
         mini.m_Btn_Send.onClick.Invoke();
         var sent = Sent<Proto_SC_TalkEx>(LSSPROTO.LSSPROTO_TALKEX_FUNC);
         Assert.Single(sent);
         Assert.Equal(PROTO_CHANNEL_TYPE.PROTO_CHANNEL_TYPE_FAMILY, sent[0].Channel);
-        Assert.Contains("大家好", sent[0].Msg);
+        Assert.Contains("大家好**", sent[0].Msg);
         Assert.Equal("", mini.m_ITxt_Message.text);
 
         mini.m_ITxt_Message.text = "   ";

@@ -52,7 +52,7 @@ namespace ToolGood.TextFilter.Application
 {
     public static class TextFilterApplication
     {
-        /// <summary>Masks every listed word in the text with <paramref name="replaceChar"/>; Reject when one is found.</summary>
+        /// <summary>Masks every listed word in the text (and in <paramref name="text"/>, which the caller sends on Reject) with <paramref name="replaceChar"/>; Reject when one is found.</summary>
         public static IllegalWordsReplaceResult Replace(ref string text, ref char replaceChar, ref bool option1, ref bool option2, ref bool option3)
         {
             var result = new IllegalWordsReplaceResult { RiskLevel = IllegalWordsRiskLevel.Pass, Result = text };
@@ -67,7 +67,7 @@ namespace ToolGood.TextFilter.Application
                     result.RiskLevel = IllegalWordsRiskLevel.Reject;
                 }
             }
-            result.Result = masked.ToString();
+            text = result.Result = masked.ToString();
             return result;
         }
     }
