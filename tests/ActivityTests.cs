@@ -602,6 +602,8 @@ public class ActivityTests
         festival.m_Btn_Exchange.onClick.Invoke();
         var sent = Sent<Proto_CS_Activity>(LSSPROTO.LSSPROTO_ACTIVITY_FUNC);
         Assert.Equal(("领取集字纳福奖励", 23), (sent[before].Type, sent[before].ActivityId));
+        festival.m_Btn_ShowAward.onClick.Invoke();      // the award pool: its one award, all the weight
+        Assert.Equal("100.00%", festival.m_Rollv_AwardScrollView.content.GetChild(0).Find("m_Txt_Name").GetComponent<TMPro.TMP_Text>().text);
         panel.Close();
     }
 
