@@ -94,6 +94,7 @@ public class LoopGridScroll : MonoBehaviour, IDestroy
         {
             Type boundType = OnCellValid != null ? UIPlaceholder.FindBoundType(OnCellValid.Method) : null;
             template = boundType != null ? UIPlaceholder.Create(boundType, root) : new GameObject("Cell", typeof(RectTransform));
+            if (boundType != null) UIPlaceholder.AddRootComponents(boundType, template, OnCellValid.Method);
             // 格子本身是一个控件（回调里rObj.GetComponent<T>()）：空白格子挂上它
             Type cellType = boundType == null && OnCellValid != null ? UIPlaceholder.FindCellComponent(OnCellValid.Method) : null;
             if (cellType != null && template.GetComponent(cellType) == null) template.AddComponent(cellType);

@@ -134,21 +134,21 @@ public static class UIPlaceholder
         }
         var collector = go.AddComponent<ReferenceCollector>();
         collector.ReferenceMap = buildMap(uiType, go.transform, 0);
-        addRootComponents(uiType, go);
+        AddRootComponents(uiType, go);
         return go;
     }
 
     /// <summary>
-    /// 导出UI类从collector节点上直接取的组件（collector.GetComponent&lt;T&gt;()等），也挂到占位节点上
+    /// 导出UI类从collector节点上直接取的组件（collector.GetComponent&lt;T&gt;()等），也挂到占位节点上；给了methods时只看它们（列表回调里temp.collector.GetComponent&lt;T&gt;()）
     /// </summary>
-    private static void addRootComponents(Type uiType, GameObject go)
+    internal static void AddRootComponents(Type uiType, GameObject go, params MethodBase[] methods)
     {
         if (uiType == null)
         {
             return;
         }
         const BindingFlags flags = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-        foreach (var method in uiType.GetMethods(flags))
+        foreach (var method in methods.Length > 0 ? methods : uiType.GetMethods(flags))
         {
             var list = read(method);
             for (int i = 0; i < list.Count; i++)
@@ -564,7 +564,7 @@ public static class UIPlaceholder
             if (e.comType != null && depth < 8)
             {
                 export.ReferenceMap = buildMap(e.comType, child.transform, depth + 1);
-                addRootComponents(e.comType, child);
+                AddRootComponents(e.comType, child);
             }
             return export;
         }
