@@ -89,7 +89,7 @@ public class TradeTests : IDisposable
         return panel;
     }
 
-    // job: buy on the exchange — the sidebar's request, the answer opens the exchange; the record button asks for the records, which list the logged item
+    // job: buy on the exchange — the sidebar's request, the answer opens the exchange on its sub types' counts; the record button asks for the records, which list the logged item
     [Fact]
     public void TheExchangeOpensOnTheServersAnswerAndAsksForItsRecords()
     {
@@ -97,10 +97,11 @@ public class TradeTests : IDisposable
         var ask = Last<Proto_CS_TradeBank>(LSSPROTO.LSSPROTO_TRADE_BANK);
         Assert.Equal("道具统计", ask.Type);
 
-        Receive(LSSPROTO.LSSPROTO_TRADE_BANK, new Proto_SC_TradeBank { Type = "道具统计", ItemMainType = 1, KUid = Uid });
+        Receive(LSSPROTO.LSSPROTO_TRADE_BANK, new Proto_SC_TradeBank { Type = "道具统计", ItemMainType = 1, KUid = Uid, Nums = { { 0, 1 }, { 1, 1 } } });
         var panel = Opened<ExchangePanel>();
         var buy = UIManager.GetChildPanel<ExchangeBuyPanel>();
         RunUntil(() => buy.eUIState == EUIState.Open);
+        Assert.Contains(buy.m_GRoll_TypeList.GetComponentsInChildren<TMPro.TMP_Text>(), t => t.text == "食物");   // the sub type of the count
 
         buy.m_Btn_Record.onClick.Invoke();
         Assert.Equal("交易记录", Last<Proto_CS_TradeBank>(LSSPROTO.LSSPROTO_TRADE_BANK).Type);
