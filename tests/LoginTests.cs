@@ -388,6 +388,18 @@ public class LoginFlowTests : IClassFixture<LoginFixture>
     }
 
     [Fact]
+    public void Step4b_TheRoleKeyOpensTheRoleScreenOnTheRolesNameLevelAndBarsTheServerSentOnEntering()
+    {
+        UnityEngine.Input.PressedKeys.UnionWith(new[] { KeyCode.LeftControl, KeyCode.C });
+        LoginFixture.Frame();
+        UnityEngine.Input.PressedKeys.Clear();
+        RunUntil(() => Text("RoleChildPanel/m_Txt_Name") == "Hero");
+        Assert.Equal(("LV.1", "0/100", "100/100", "100/100"), (Text("m_Com_RoleLevelBar/m_Txt_Title"), Text("m_Com_RoleLevelBar/m_Txt_Value"),
+            Text("m_Com_RoleHpBar/m_Txt_Value"), Text("m_Com_RoleMpBar/m_Txt_Value")));
+        Click("RoleInfoPanel/m_Btn_Close");
+    }
+
+    [Fact]
     public void Step5_AMessageTheServerPushesReachesItsManagerAndAnIdNobodyListensForIsDropped()
     {
         Assert.Equal("sent", fixture.Server.SendTyped("9999 Proto_SC_Echo {\"Time\": 1}"));

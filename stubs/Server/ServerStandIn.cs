@@ -56,7 +56,6 @@ public class ServerStandIn
     private readonly Random m_Random = new Random();
     private HttpListener m_Http;
     private TcpListener m_Tcp;
-    private int m_NextUid = 10001;
 
     public ServerStandIn(int webPort, int gamePort)
     {
@@ -397,7 +396,7 @@ public class ServerStandIn
                     session.Role.name = create.Name;
                     session.Role.face = (int)create.Face;
                     session.Role.lv = 1;
-                    session.Role.kUid = (m_NextUid++).ToString();
+                    session.Role.kUid = session.Role.cdkey;   // one id: the slot's key is the role's uid (the client's CDKEY update, its SelectPlayerNo)
                     Send(session, new Proto_SC_CreateChar { Result = 0 });
                     break;
                 }
@@ -411,10 +410,17 @@ public class ServerStandIn
                     Send(session, new Proto_SC_CharLogin { Result = 0, KUid = session.Role.kUid, Name = session.Role.name });
                     SendLines(session);
                     Send(session, new Proto_SC_SelectPlayerNo { Uid = session.Role.kUid });   // the role entered: the client sets up its player (RoleManager)
-                    // on entering, the role's own data (its name and account id, its missions) and the account's multi-control roles
+                    // on entering, the role's own data (its name and account id, level and bars, its missions) and the account's multi-control roles
                     var name = new Proto_SC_UpdatePlayer { KUid = session.Role.kUid };
                     name.Players.Add(new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_NAME, Name = session.Role.name });
                     name.Players.Add(new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_CDKEY, Cdkey = session.Role.cdkey });
+                    name.Players.Add(new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_LEVEL, Level = session.Role.lv });
+                    // its plain figures: exp 0 of 100 to the next level, hp and mp full at 100
+                    name.Players.Add(new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_MAPEXP, MaxExp = 100 });
+                    name.Players.Add(new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_HP, Hp = 100 });
+                    name.Players.Add(new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_MAXHP, Maxhp = 100 });
+                    name.Players.Add(new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_MP, Mp = 100 });
+                    name.Players.Add(new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_MAXMP, MaxMp = 100 });
                     Send(session, name);
                     Send(session, new Proto_SC_MissionEx { KUid = session.Role.kUid });   // the role's missions: none done
                     SendMulti(session, "获取多控");
