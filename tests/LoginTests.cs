@@ -395,6 +395,22 @@ public class LoginFlowTests : IClassFixture<LoginFixture>
         RunUntil(() => TimeManager.GetServerTime() >= 1234567 && TimeManager.GetServerTime() < 1234600);
     }
 
+    // job: lock the screen — the settings' lock button shows the lock screen; its handle dragged 200 to the right unlocks it
+    [Fact]
+    public void Step5a_TheSettingsLockScreenIsUnlockedByDraggingItsHandle()
+    {
+        Click("ToolbarPanel/m_Btn_Setup");
+        RunUntil(() => Find("SystemSettingPanel/m_Btn_LockScreeen") != null);
+        Click("SystemSettingPanel/m_Btn_LockScreeen");
+        RunUntil(() => Find("ScreenLocker/m_Obj_LockHandle/lockSelectable") != null);
+        var handle = Find("ScreenLocker/m_Obj_LockHandle/lockSelectable");
+        var drag = new PointerEventData(EventSystem.current) { delta = new Vector2(250f, 0f) };
+        ExecuteEvents.Execute(handle, drag, ExecuteEvents.beginDragHandler);
+        ExecuteEvents.Execute(handle, drag, ExecuteEvents.dragHandler);
+        ExecuteEvents.Execute(handle, drag, ExecuteEvents.endDragHandler);
+        Assert.False(UIManager.IsPanleOpen<ScreenLocker>());
+    }
+
     [Fact]
     public void Step5b_TheSettingsSecurityPageSetsTheRolesSecurityCodeOnTheServer()
     {

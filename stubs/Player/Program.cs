@@ -13,6 +13,7 @@
 //   tap X Y            the left mouse button down for a frame, then up, at that screen point (a click on the scene, not a UI object)
 //   drag X Y DX DY [N] the left mouse button down at screen point X Y, held while the mouse moves by DX DY over N frames
 //                      (default 10) and stays there N more frames, then up (the scene's drag: the joystick)
+//   drag PATH DX DY [N] the pointer pressed on that UI object, dragged by DX DY over N frames (default 10), let go (its drag handlers)
 //   A PATH's name may carry #K: the K-th active sibling of that name (as tree prints it); without it the last one opened wins
 //   quit               Application.Quit(): asks the wantsToQuit handlers, ends when they agree
 using System;
@@ -96,8 +97,13 @@ public static class Program
     // A drag on the screen: the mouse down at X Y, held while it moves by DX DY over N frames and for N frames more, then up.
     static void Drag(string[] a)
     {
-        if (a.Length < 4) { Console.WriteLine("usage: drag X Y DX DY [FRAMES]"); return; }
         var inv = System.Globalization.CultureInfo.InvariantCulture;
+        if (a.Length >= 3 && !float.TryParse(a[0], System.Globalization.NumberStyles.Float, inv, out _))
+        {
+            DragObject(a[0], new Vector2(float.Parse(a[1], inv), float.Parse(a[2], inv)), a.Length > 3 ? Math.Max(1, int.Parse(a[3])) : 10);
+            return;
+        }
+        if (a.Length < 4) { Console.WriteLine("usage: drag X Y DX DY [FRAMES] or drag PATH DX DY [FRAMES]"); return; }
         var from = new Vector3(float.Parse(a[0], inv), float.Parse(a[1], inv), 0f);
         var by = new Vector3(float.Parse(a[2], inv), float.Parse(a[3], inv), 0f);
         int n = a.Length > 4 ? Math.Max(1, int.Parse(a[4])) : 10;
@@ -111,6 +117,28 @@ public static class Program
         }
         UnityEngine.Input.HeldKeys.Clear();
         MouseButton(UnityEngine.Input.ReleasedKeys);
+    }
+
+    // A drag of a UI object: pointer down, begin drag, a drag by DX/N DY/N each frame, end drag, pointer up.
+    static void DragObject(string path, Vector2 by, int n)
+    {
+        var target = Find(path);
+        if (target == null) return;
+        var ped = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left, dragging = true };
+        ped.pointerPressRaycast = ped.pointerCurrentRaycast = new RaycastResult { gameObject = target };
+        GameObject dragged = ExecuteEvents.GetEventHandler<IDragHandler>(target);
+        if (dragged == null) { Console.WriteLine("nothing at " + path + " handles a drag"); return; }
+        GameObject pressed = ExecuteEvents.ExecuteHierarchy(target, ped, ExecuteEvents.pointerDownHandler);
+        ExecuteEvents.Execute(dragged, ped, ExecuteEvents.beginDragHandler);
+        for (int i = 0; i < n && !EngineLoop.HasQuit; i++)
+        {
+            ped.delta = by / n;
+            ped.position += ped.delta;
+            ExecuteEvents.Execute(dragged, ped, ExecuteEvents.dragHandler);
+            Run(1);
+        }
+        if (pressed != null) ExecuteEvents.Execute(pressed, ped, ExecuteEvents.pointerUpHandler);
+        ExecuteEvents.Execute(dragged, ped, ExecuteEvents.endDragHandler);
     }
 
     static readonly Stopwatch s_Clock = Stopwatch.StartNew();

@@ -494,7 +494,11 @@ public static class UIPlaceholder
                 }
                 else if (go != null && called.Name == "GetComponent" && go.GetComponent(want) == null)
                 {
-                    go.AddComponent(want);
+                    // 同克隆的模板：序列化的控件各一个空白子节点，在它Awake之前（ScreenLocker的ScreenLockerHandle）
+                    bool on = go.activeSelf;
+                    go.SetActive(false);
+                    carry(go, want);
+                    go.SetActive(on);
                 }
             }
         }
