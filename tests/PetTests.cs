@@ -576,7 +576,6 @@ public class PetTests
         screen.m_Com_PetRefRandom.m_Btn_Setting.onClick.Invoke();
         var tips = screen.m_Com_PetRefRandom.m_Com_PetReRandomTips;
         var (vital, atk) = (tips.m_Com_SettingPetBar_Vital, tips.m_Com_SettingPetBar_Atk);
-        vital.m_USld_SettingBar.maxValue = atk.m_USld_SettingBar.maxValue = 10;    // the prefab's range
         vital.m_USld_SettingBar.value = 6;
         atk.m_USld_SettingBar.value = 7;
         Assert.Equal("3", vital.m_Txt_Value.text);

@@ -590,6 +590,10 @@ public static class UIPlaceholder
         {
             scrollView(scrollRect);
         }
+        if (component is UnityEngine.UI.Slider && e.name == "m_USld_SettingBar")
+        {
+            ((UnityEngine.UI.Slider)component).maxValue = 10;   // 连续洗档的目标条（Com_SettingPetBar）：预制体上的范围0–10
+        }
         var button = component as UnityEngine.UI.Button;
         if (button != null && button.targetGraphic == null)
         {
