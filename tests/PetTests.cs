@@ -461,6 +461,13 @@ public class PetTests
         // the first race's first pet (the shipped tables' 101) with its bond of three
         RunUntil(() => bonds.m_Txt_PetName.text == "赤焰龙");
         Assert.Equal("×3", bonds.m_Txt_Heart.text);
+        // the second bond pet's card: its book button turns the open book to that pet
+        bonds.m_Com_PetHeadTh2.Button.onClick.Invoke();
+        var card = UIManager.GetUIPanel<PetInfoTemplatePanel>();
+        RunUntil(() => card.eUIState == EUIState.Open);
+        card.m_Btn_PetBook.onClick.Invoke();
+        RunUntil(() => book.m_Com_PetBook?.m_Txt_PetName.text == "碧水龙");
+        Assert.Equal("图 鉴", book.m_Txt_Title.text);
         book.Close();
         screen.Close();
     }

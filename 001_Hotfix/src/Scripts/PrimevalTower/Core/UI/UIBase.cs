@@ -31,6 +31,7 @@ public abstract class UIBase
     private List<UIChild> children;
     internal int repelHideCount;
     internal int pauseCount;
+    internal bool reopening;
 
     protected abstract Transform GetParentTransform();
 
@@ -133,7 +134,10 @@ public abstract class UIBase
         OnAfterClose();
         updateHandle?.Destroy();
         updateHandle = null;
-        OnDestroy();
+        if (!reopening)
+        {
+            OnDestroy();
+        }
         if (trustedHandles != null)
         {
             for (int i = 0; i < trustedHandles.Count; i++)

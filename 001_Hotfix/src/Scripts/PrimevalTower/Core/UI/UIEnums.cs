@@ -27,6 +27,8 @@ public enum EUIRepelType
     /// <summary>隐藏</summary>
     HideOther = 16,
     Fixed = 32,
+    /// <summary>已打开时再打开：关闭后重新打开</summary>
+    RepetOpenClose = 64,
 }
 
 public enum EUIState

@@ -56,6 +56,13 @@ public abstract class UIPanel : UIBase
 
     public void Open()
     {
+        if ((repelType & EUIRepelType.RepetOpenClose) != 0 && eUIState == EUIState.Open)
+        {
+            // 已打开时再打开：关闭后重新打开，打开者刚设的数据（OnDestroy会清掉的）留给OnShow
+            reopening = true;
+            Close();
+            reopening = false;
+        }
         if (eUIQueueGroup != EUIQueueGroup.None && eUIState == EUIState.Destroy)
         {
             if (queuedPanels.Contains(this))

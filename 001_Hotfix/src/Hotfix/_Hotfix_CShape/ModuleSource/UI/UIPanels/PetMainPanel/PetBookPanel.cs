@@ -82,7 +82,7 @@ public class PetBookPanel : UIPanel, IUIGeneral
     #endregion
 
 
-    public PetBookPanel() : base(EUILayer.PopUp, EUIRepelType.None, EUIRepelType.None)
+    public PetBookPanel() : base(EUILayer.PopUp, EUIRepelType.RepetOpenClose, EUIRepelType.None)
     {
         this.customRepelGroupId = 511;
     }
