@@ -70,14 +70,6 @@ public class TradeTests : IDisposable
         return port;
     }
 
-    /// <summary>A currency's row (CurrencyTypeConfig) while the test runs; removed by the returned action.</summary>
-    private static Action Currency(int id, string name)
-    {
-        var map = Manager<cfg.ConfigManager>.Instance.GetTbCurrencyTypeConfig().DataMap;
-        map[id] = new cfg.Currency.CurrencyTypeConfig(new ConfigTableTests.LubanWriter().Int(id).Str(name).Int(1).Str("").Str("").Int(0).Int(0).Str("").Buf());
-        return () => map.Remove(id);
-    }
-
     /// <summary>Presses the number keys of a keypad (the pad's children, by digit).</summary>
     private static void Keys(GameObject pad, params int[] digits)
     {
@@ -207,6 +199,10 @@ public class TradeTests : IDisposable
         panel.m_Btn_PutOnSure.onClick.Invoke();
         var offer = Last<Proto_CS_Trade>(LSSPROTO.LSSPROTO_TRADE_FUNC);
         Assert.Equal(("增加商品", 3, 30), (offer.Type, offer.List.Type, offer.List.Index[0]));
+        // the server's answer puts it on the own shelf, of the global row's size
+        panel.m_Tog_SelfPage.isOn = true;
+        Receive(LSSPROTO.LSSPROTO_TRADE_FUNC, new Proto_SC_Trade { Type = "增加商品", KUid = Uid, Id = Uid, Objdata = { new Proto_TradeInfo { Type = 3, Id = 1, Index = 30 } } });
+        Assert.Equal("1/20", panel.m_Txt_TradeNum.text);
 
         // lock: the confirm button comes once both sides have locked (the role's cdkey tells its own lock)
         panel.m_Btn_Lock.onClick.Invoke();
@@ -225,7 +221,6 @@ public class TradeTests : IDisposable
     [Fact]
     public void TheStoreOpensOnItsGoodsAndBuysOnlyAChosenOne()
     {
-        var removeCurrency = Currency(7, "银票");
         Manager<ShopManager>.Instance.Open(Uid);
         Assert.Equal("商店列表", Last<Proto_CS_Shop>(LSSPROTO.LSSPROTO_SHOP_FUNC).Type);
 
@@ -252,7 +247,6 @@ public class TradeTests : IDisposable
         var buy = Last<Proto_CS_Shop>(LSSPROTO.LSSPROTO_SHOP_FUNC);
         Assert.Equal(("购买商品", 1, 4, 1), (buy.Type, buy.TabIndex, buy.Infos.Index, buy.Infos.Num));
         panel.Close();
-        removeCurrency();
     }
 
     // the main store's sky tab (彩钻): its goods are the recharge shop's rows by index; a tapped one shows its price and is bought
