@@ -615,6 +615,37 @@ public class WorldTests
         });
     }
 
+    // job: the map's interaction menu — a click on another player opens it, its button asks for the player's info; an item on the ground is picked up through it
+    [Fact]
+    public void APlayerOrAnItemClickedOnTheMapOpensTheInteractionMenu()
+    {
+        InScene(hero =>
+        {
+            var objs = new Proto_SC_UpdateObj { KUid = "world-hero" };
+            objs.Objs.Add(Char(7, CharacterEntityType.Player, 5, 5));
+            objs.Objs[0].Char.Id = "20002";
+            objs.Objs.Add(new Proto_ObjData { Index = 9, Type = PROTO_CHAR_OBJTYPE.PROTO_CHAR_OBJTYPE_ITEM, Item = new Proto_Obj_Item { Index = 9, Grano = 2002, X = 4, Y = 4, Name = "面包", Pile = 1 } });
+            Receive(LSSPROTO.LSSPROTO_UPDATE_OBJ_FUNC, objs);
+            var menu = UIManager.GetUIPanel<EntityInteractionPanel>();
+            EntityContainer.entities[7].OnDown();  // its MEvent3DTrigger's mouse down
+            RunUntil(() => menu.eUIState == EUIState.Open);
+            Assert.Equal("c7", menu.m_Txt_Name.text);
+            int sent = Sent(LSSPROTO.LSSPROTO_QUERCHARACTER_FUNC, Proto_PlayerInfo.Parser).Count;
+            menu.m_Btn_Icon.onClick.Invoke();
+            Assert.Equal("20002", Sent(LSSPROTO.LSSPROTO_QUERCHARACTER_FUNC, Proto_PlayerInfo.Parser)[sent].Uid);
+            Receive(LSSPROTO.LSSPROTO_QUERCHARACTER_FUNC, new Proto_PlayerInfo { Uid = "20002", Online = 1, Family = new Proto_FamilyInfo() });
+            var info = UIManager.GetUIPanel<PlayerInfoPanel>();
+            RunUntil(() => info.eUIState == EUIState.Open);
+            info.Close();
+
+            EntityContainer.entities[9].OnDown();
+            RunUntil(() => menu.eUIState == EUIState.Open && menu.m_Txt_Name.text == "面包");
+            sent = Sent(LSSPROTO.LSSPROTO_PICKUP_ITEM_FUNC, Proto_CS_PickupItem.Parser).Count;
+            menu.m_Btn_Icon.onClick.Invoke();
+            Assert.Equal(9, Sent(LSSPROTO.LSSPROTO_PICKUP_ITEM_FUNC, Proto_CS_PickupItem.Parser)[sent].Objindex);
+        });
+    }
+
     /// <summary>A walk's frames until done (at most 500): the frame, the Launcher's frame action (timers), the update beat, real time passing.</summary>
     private static void WalkUntil(Func<bool> done)
     {

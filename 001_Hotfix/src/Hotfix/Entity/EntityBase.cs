@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Hotfix.Core;
 using UnityEngine;
 
@@ -58,6 +59,10 @@ public abstract class EntityBase : ECSEntityMono, IPool, IDescriptor
     public virtual void Init()
     {
         m_SelfTrans = transform;
+        if (!HasSystem(typeof(GameObjectSystem)))
+        {
+            AddSystem(GameObjectSystem.Create(gameObject));   // 渲染等系统取用(物品的RenderSystem)
+        }
         if (m_WorldUI == null)
         {
             m_WorldUI = GetComponentInChildren<EntityUIBase>(true);
@@ -83,10 +88,18 @@ public abstract class EntityBase : ECSEntityMono, IPool, IDescriptor
     }
 
     /// <summary>
-    /// 实体被点击
+    /// 实体被点击：站在这一格的其他玩家、宠物、摊位与物品打开交互菜单
     /// </summary>
     public virtual void OnDown()
     {
+        var there = new List<object>();
+        foreach (var entity in EntityContainer.entities.Values)
+        {
+            if (entity.location != location) continue;
+            if (entity is ItemEntity item) there.Add(item.data);
+            else if (entity is Hotfix.CharacterEntity character && (!character.data.IsNPC() || character.data.IsBus())) there.Add(character.data);
+        }
+        if (there.Count > 0) UIManager.GetUIPanel<EntityInteractionPanel>().Open(there);
     }
 
     /// <summary>

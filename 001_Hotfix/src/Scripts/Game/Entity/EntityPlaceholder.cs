@@ -7,8 +7,8 @@ using UnityEngine;
 
 /// <summary>
 /// 实体预制体缺失时的空白占位（对象池按预制体名生成）：根节点挂实体组件，头顶UI与特效管理器各一个子节点
-/// （EntityFactory按这些类型取用）；各组件序列化的组件/GameObject字段各得一个以字段命名的空白子节点（UI控件的节点是RectTransform），数组字段为空数组；
-/// 点击触发器(MEvent3DTrigger)的节点带一个0.3x0.3的2D碰撞盒（触发器靠射线碰到它），NPC根节点带身体的碰撞盒
+/// （EntityFactory按这些类型取用）；各组件序列化的组件/GameObject字段各得一个以字段命名的空白子节点（UI控件的节点是RectTransform），GameObject数组得一个，其他数组字段为空数组；
+/// 点击触发器(MEvent3DTrigger)的节点带一个0.3x0.3的2D碰撞盒（触发器靠射线碰到它），NPC、角色与物品的根节点带身体的碰撞盒
 /// </summary>
 public static class EntityPlaceholder
 {
@@ -57,8 +57,8 @@ public static class EntityPlaceholder
         }
         var root = new GameObject(prefabName);
         root.SetActive(false);
-        if (typeof(EffectEntityBase).IsAssignableFrom(types[0])) root.AddComponent<SpriteRenderer>();   // an effect is a sprite, drawn by its RenderSystem
-        if (types[0] == typeof(NPCEntity)) root.AddComponent<BoxCollider2D>().size = new Vector2(0.3f, 0.48f);   // the body its click trigger is hit on, which NPCEntity sizes (30x48 pixels at least)
+        if (typeof(EffectEntityBase).IsAssignableFrom(types[0]) || types[0] == typeof(ItemEntity)) root.AddComponent<SpriteRenderer>();   // an effect (an item on the ground) is a sprite, drawn by its RenderSystem
+        if (types[0] == typeof(NPCEntity) || types[0] == typeof(ItemEntity) || prefabName == EntityFactory.CHARACTER_ENTITY) root.AddComponent<BoxCollider2D>().size = new Vector2(0.3f, 0.48f);   // the body its click trigger is hit on, which NPCEntity sizes (30x48 pixels at least)
         fill(root.AddComponent(types[0]), 2);
         for (int i = 1; i < types.Length; i++)
         {
@@ -78,6 +78,13 @@ public static class EntityPlaceholder
                 Type ft = f.FieldType;
                 if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null || typeof(EntityBase).IsAssignableFrom(ft))
                 {
+                    continue;
+                }
+                if (ft == typeof(GameObject[]))
+                {
+                    var only = new GameObject(f.Name);   // one blank child: an item's pray effects, of which the code switches the first
+                    only.transform.SetParent(component.transform, false);
+                    f.SetValue(component, new[] { only });
                     continue;
                 }
                 if (ft.IsArray)
