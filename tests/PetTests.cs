@@ -256,6 +256,24 @@ public class PetTests
         Assert.NotEqual(EUIState.Open, select.eUIState);
     }
 
+    // job: submit a pet to the family — the family's 提交宠物 opens the pet choice; the chosen pet's index is sent
+    [Fact]
+    public void TheFamilysPetSubmitSendsTheChosenPetsIndex()
+    {
+        EnterGame("pet-family");
+        Manager<FamilyManager>.Instance.Init();
+        UpdatePet("pet-family", 0, (PROTO_PET_TYPE.PROTO_PET_TYPE_NAME, new Proto_PetInfo { Name = "One" }));
+        UpdatePet("pet-family", 1, (PROTO_PET_TYPE.PROTO_PET_TYPE_NAME, new Proto_PetInfo { Name = "Two" }));
+        Receive(LSSPROTO.LSSPROTO_FAMILY_FUNC, new Proto.Proto_SC_Family { Type = "提交宠物" });
+        var select = UIManager.GetUIPanel<PetSelectPanel>();
+        RunUntil(() => select.eUIState == EUIState.Open);
+        select.m_Com_PetListTog2.Toggle.IsOn = true;
+        select.m_Btn_Submit.onClick.Invoke();
+        var (id, body) = Assert.Single(Sent());
+        Assert.Equal(LSSPROTO.LSSPROTO_FAMILY_FUNC, id);
+        Assert.Equal(new[] { 1 }, Proto_CS_Family.Parser.ParseFrom(body).SubmitIndexs);
+    }
+
     // job: refine a pet — the confirmation asks first; without the crystals nothing goes out; the result is kept only by replacing
     [Fact]
     public void RefiningAsksFirstNeedsItsCrystalsAndKeepsTheResultOnlyByReplacing()

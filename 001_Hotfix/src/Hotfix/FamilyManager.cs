@@ -261,7 +261,7 @@ public class FamilyManager : Manager<FamilyManager>
     {
         Proto_CS_Family pro = new Proto_CS_Family();
         pro.Type = "提交宠物";
-        pro.SubmitIndexs[0] = index;
+        pro.SubmitIndexs.Add(index);
         pro.KUid = PlayerDataHolder.MainPlayerUid;
         NetManager.Instance.SendMessage(LSSPROTO.LSSPROTO_FAMILY_FUNC, pro);
     }
