@@ -519,6 +519,19 @@ public class ActivityTests
         panel.Close();
     }
 
+    // job: the activity shop — the server's 兑换商品 answer keeps each good's bought count for the role
+    [Fact]
+    public void TheActivityShopKeepsTheBoughtCountsTheServerSends()
+    {
+        InitManagers();
+        Manager<ActivityManager>.Instance.activeListInfo = null;
+        var shop = new Proto_SC_Activity { Type = "兑换商品", KUid = "act-role", ActivityId = 7 };
+        shop.Shop[3] = 2;
+        Receive(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, shop);
+        Assert.Equal(2, Manager<ActivityManager>.Instance.GetPVPSkyShopBuyByUid("act-role")[3]);
+        Assert.Equal(2, Manager<ActivityManager>.Instance.GetCiviShopBuyByUid("act-role")[3]);
+    }
+
     // job: the share ranking — the server's list opens it with each row's score, one's own place and the time left;
     // a ranking already ended says so
     [Fact]
