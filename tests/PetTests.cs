@@ -256,6 +256,24 @@ public class PetTests
         Assert.NotEqual(EUIState.Open, select.eUIState);
     }
 
+    // job: submit a pet to the family — the family's 提交宠物 opens the pet choice; the chosen pet's index is sent
+    [Fact]
+    public void TheFamilysPetSubmitSendsTheChosenPetsIndex()
+    {
+        EnterGame("pet-family");
+        Manager<FamilyManager>.Instance.Init();
+        UpdatePet("pet-family", 0, (PROTO_PET_TYPE.PROTO_PET_TYPE_NAME, new Proto_PetInfo { Name = "One" }));
+        UpdatePet("pet-family", 1, (PROTO_PET_TYPE.PROTO_PET_TYPE_NAME, new Proto_PetInfo { Name = "Two" }));
+        Receive(LSSPROTO.LSSPROTO_FAMILY_FUNC, new Proto.Proto_SC_Family { Type = "提交宠物" });
+        var select = UIManager.GetUIPanel<PetSelectPanel>();
+        RunUntil(() => select.eUIState == EUIState.Open);
+        select.m_Com_PetListTog2.Toggle.IsOn = true;
+        select.m_Btn_Submit.onClick.Invoke();
+        var (id, body) = Assert.Single(Sent());
+        Assert.Equal(LSSPROTO.LSSPROTO_FAMILY_FUNC, id);
+        Assert.Equal(new[] { 1 }, Proto_CS_Family.Parser.ParseFrom(body).SubmitIndexs);
+    }
+
     // job: refine a pet — the confirmation asks first; without the crystals nothing goes out; the result is kept only by replacing
     [Fact]
     public void RefiningAsksFirstNeedsItsCrystalsAndKeepsTheResultOnlyByReplacing()
@@ -461,6 +479,13 @@ public class PetTests
         // the first race's first pet (the shipped tables' 101) with its bond of three
         RunUntil(() => bonds.m_Txt_PetName.text == "赤焰龙");
         Assert.Equal("×3", bonds.m_Txt_Heart.text);
+        // the second bond pet's card: its book button turns the open book to that pet
+        bonds.m_Com_PetHeadTh2.Button.onClick.Invoke();
+        var card = UIManager.GetUIPanel<PetInfoTemplatePanel>();
+        RunUntil(() => card.eUIState == EUIState.Open);
+        card.m_Btn_PetBook.onClick.Invoke();
+        RunUntil(() => book.m_Com_PetBook?.m_Txt_PetName.text == "碧水龙");
+        Assert.Equal("图 鉴", book.m_Txt_Title.text);
         book.Close();
         screen.Close();
     }
@@ -576,7 +601,6 @@ public class PetTests
         screen.m_Com_PetRefRandom.m_Btn_Setting.onClick.Invoke();
         var tips = screen.m_Com_PetRefRandom.m_Com_PetReRandomTips;
         var (vital, atk) = (tips.m_Com_SettingPetBar_Vital, tips.m_Com_SettingPetBar_Atk);
-        vital.m_USld_SettingBar.maxValue = atk.m_USld_SettingBar.maxValue = 10;    // the prefab's range
         vital.m_USld_SettingBar.value = 6;
         atk.m_USld_SettingBar.value = 7;
         Assert.Equal("3", vital.m_Txt_Value.text);

@@ -494,7 +494,11 @@ public static class UIPlaceholder
                 }
                 else if (go != null && called.Name == "GetComponent" && go.GetComponent(want) == null)
                 {
-                    go.AddComponent(want);
+                    // 同克隆的模板：序列化的控件各一个空白子节点，在它Awake之前（ScreenLocker的ScreenLockerHandle）
+                    bool on = go.activeSelf;
+                    go.SetActive(false);
+                    carry(go, want);
+                    go.SetActive(on);
                 }
             }
         }
@@ -585,6 +589,10 @@ public static class UIPlaceholder
         if (scrollRect != null)
         {
             scrollView(scrollRect);
+        }
+        if (component is UnityEngine.UI.Slider && e.name == "m_USld_SettingBar")
+        {
+            ((UnityEngine.UI.Slider)component).maxValue = 10;   // 连续洗档的目标条（Com_SettingPetBar）：预制体上的范围0–10
         }
         var button = component as UnityEngine.UI.Button;
         if (button != null && button.targetGraphic == null)
