@@ -400,6 +400,26 @@ public class LoginFlowTests : IClassFixture<LoginFixture>
     }
 
     [Fact]
+    public void Step4c_AutoFightWithAPetInBattlePlaysThePetsAutoSettingsTheServerSentOnEntering()
+    {
+        string uid = PlayerDataHolder.MainPlayerUid, unit = "\"animationId\":100002,\"hp\":9,\"maxHp\":9,\"bcflag\":1";
+        foreach (var line in new[] {
+            "LSSPROTO_UPDATE_PET_FUNC Proto_SC_UpdatePet {\"kUid\":\"" + uid + "\",\"useflg\":true,\"pets\":[{\"type\":1,\"pet\":{\"id\":101}},{\"type\":25,\"pet\":{\"departureBattleStatus\":2}}]}",
+            "LSSPROTO_PET_TECH_FUNC Proto_SC_PetTech {\"KUid\":\"" + uid + "\",\"Skills\":[{\"use\":true,\"skillId\":73,\"target\":97}]}",
+            "LSSPROTO_CREATE_BATTLE_FUNC Proto_SC_CreateBattle {\"result\":1,\"field\":1}",
+            "LSSPROTO_BATTLE_COMMAND_PLAYER_FUNC Proto_SC_BattlePlayer {\"player\":[{\"uid\":\"" + uid + "\"}]}",
+            "LSSPROTO_BATTLE_COMMAND_CHAR_FUNC Proto_SC_BattleChar {\"chars\":[{" + unit + "},{\"index\":5," + unit + "},{\"index\":10," + unit + "}]}" })
+            Assert.Equal("sent", fixture.Server.SendTyped(line));
+        RunUntil(() => Find("m_Com_PlayerOperation/m_Btn_Guard") != null, 20);
+        Click("m_Com_PlayerOperation/m_Btn_Guard");
+        RunUntil(() => Find("m_Com_PetOperation/m_Btn_AutoFight") != null);
+        Click("m_Com_PetOperation/m_Btn_AutoFight");
+        RunUntil(() => fixture.ServerLog.ToString().Contains("4: \"W|0|A\""));   // the pet's first technique on the foe
+        fixture.Server.SendTyped("LSSPROTO_BATTLE_COMMAND_EXIT_FUNC Proto_SC_BattleExit {}");
+        RunUntil(() => !BattleDataHolder.IsInBattle && Find("ToolbarPanel/m_Btn_Setup") != null);
+    }
+
+    [Fact]
     public void Step5_AMessageTheServerPushesReachesItsManagerAndAnIdNobodyListensForIsDropped()
     {
         Assert.Equal("sent", fixture.Server.SendTyped("9999 Proto_SC_Echo {\"Time\": 1}"));

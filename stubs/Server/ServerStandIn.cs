@@ -326,6 +326,7 @@ public class ServerStandIn
         { typeof(Proto_SC_Multi), LSSPROTO.LSSPROTO_MULTI_FUNC },
         { typeof(Proto_SC_SelectPlayerNo), LSSPROTO.LSSPROTO_SELECTPLAYERNO_FUNC },
         { typeof(Proto_SC_MissionEx), LSSPROTO.LSSPROTO_MISSIONEX_FUNC },
+        { typeof(Proto_SC_AutoBattleConfig), LSSPROTO.LSSPROTO_BATTLE_CONFIG_FUNC },
     };
 
     /// <summary>The lines of the game behind the gate port: a role enters on line 1 and may switch.</summary>
@@ -423,6 +424,11 @@ public class ServerStandIn
                     name.Players.Add(new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_MAXMP, MaxMp = 100 });
                     Send(session, name);
                     Send(session, new Proto_SC_MissionEx { KUid = session.Role.kUid });   // the role's missions: none done
+                    // its auto fight settings, plain: the role's two actions attack, a pet in each of its 5 slots uses its first technique
+                    var autos = new Proto_SC_AutoBattleConfig { KUid = session.Role.kUid };
+                    autos.Autos.Add(new Proto_AutoBattle { Type = 0, Config = { new Proto_BattleConfig(), new Proto_BattleConfig() } });
+                    for (int i = 0; i < 5; i++) autos.Autos.Add(new Proto_AutoBattle { Type = 1, Index = i, Config = { new Proto_BattleConfig() } });
+                    Send(session, autos);
                     SendMulti(session, "获取多控");
                     break;
                 }
