@@ -25,11 +25,13 @@ public class HotfixEntry
         lateUpdateBeat = SingletonExt<EventCenter>.Instance.LateUpdateBeat;
 
         ElravexEntry.RegistHotfixAction(Update, FixedUpdate, LateUpdate, OnApplicationPause, OnApplicationQuit, OnLauncherDestroy);
+        Manager<HotKeyCallBack>.Instance.Init();
         ExternalAbManager.Init();
         SceneLoaderManager.LoadScene("assets/res/art/scenes/login.unity", true, true);
         Manager<HotfixUpdateManager>.Instance.Init();
         Manager<HotfixUpdateManager>.Instance.PauseLoad();
         UIManager.Init();
+        Manager<ResourceManagerHotfix>.Instance.Init();
         Manager<LoginManager>.Instance.Init();
         InitChangeColorAnimData();
         InitLoadAnimSeConfig();

@@ -50,7 +50,7 @@ public class LoginManager : Manager<LoginManager>
 
         Manager<NetManager>.Instance.Init();
         Manager<NotifyManager>.Instance.Init();
-        // HotfixEntry启动时与登出清理(CleanAction)销毁全部管理器后再登录时都由此启动：快捷键、热更新(进入游戏时由它续下载)、资源管理器
+        // 登出清理(CleanAction)销毁全部管理器后再登录：快捷键、热更新(进入游戏时由它续下载)、资源管理器同HotfixEntry启动时一样初始化
         Manager<HotKeyCallBack>.Instance.Init();
         Manager<HotfixUpdateManager>.Instance.Init();
         Manager<ResourceManagerHotfix>.Instance.Init();
