@@ -623,6 +623,33 @@ public class SocialTests
         }
     }
 
+    // job: GM tools' animation settings — the list opens on the shipped animation (headdress 默认), its first action,
+    // direction and frame chosen; the frame view shows the frame and the dressed character's, blank art where it is missing
+    [Fact]
+    public void TheGmAnimationSettingsShowTheShippedAnimationsFirstFrame()
+    {
+        LoggedIn();
+        Manager<AnimationManager>.Instance.Init();   // as GameManagerHotfix on entering the game
+        Manager<GmManager>.Instance.Init();
+        var gm = UIManager.GetUIPanel<GMToolsPanel>();
+        var panel = UIManager.GetUIPanel<GMAnimationSettingPanel>();
+        gm.Open();
+        RunUntil(() => gm.eUIState == EUIState.Open);
+        try
+        {
+            gm.m_Btn_AnimationSet.onClick.Invoke();
+            RunUntil(() => panel.eUIState == EUIState.Open);
+            Assert.Contains(panel.collector.GetComponentsInChildren<TMPro.TMP_Text>(), t => t.text == "默认_头饰");
+            Assert.Contains(panel.collector.GetComponentsInChildren<TMPro.TMP_Text>(), t => t.text == "第0帧");
+            Assert.Equal(("0", "0"), (panel.m_Img_FrameBase.sprite?.name, panel.m_Img_FrameFinal.sprite?.name));
+        }
+        finally
+        {
+            if (panel.eUIState == EUIState.Open) panel.Close();
+            gm.Close();
+        }
+    }
+
     // jobs: broadcasts and server message boxes — a broadcast from the server scrolls on the broadcast panel; a message
     // box from the server shows its text, and its confirm answers it
     [Fact]

@@ -5,7 +5,7 @@ using UnityEngine;
 using Object = UnityEngine.Object;
 
 /// <summary>
-/// 资源加载（AOT）：按资源路径（assets/res/...）从Resources目录读取；异步加载在下一帧回调，句柄可在回调前移除。
+/// 资源加载（AOT）：按资源路径（assets/res/...）从Resources目录读取；异步加载在下一帧回调（缺失的图集当即回调），句柄可在回调前移除。
 /// 目录中没有的资源交给MissingAssetHandler生成占位；缺失的预制体默认是一个空白GameObject（材质是一个空白Material），DisposeAsset时销毁
 /// </summary>
 public class ResourceManager
@@ -84,6 +84,12 @@ public class ResourceManager
 
     public int LoadAssetAsync(string path, Type type, Action<Object> callback)
     {
+        // 缺失的图集：空白占位无需读取，当即回调（动画图集加载后当即取帧精灵，如GM动画设置的帧预览）
+        if (type == typeof(UnityEngine.U2D.SpriteAtlas) && Resources.Load(path.ToLowerInvariant(), type) == null)
+        {
+            callback?.Invoke(LoadAsset(path, type));
+            return 0;
+        }
         var request = new LoadRequest { handle = ++nextHandle, path = path, type = type, callback = callback };
         pending.Add(request);
         ensureRunner();

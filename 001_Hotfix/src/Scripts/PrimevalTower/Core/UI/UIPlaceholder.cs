@@ -62,6 +62,17 @@ public static class UIPlaceholder
         return null;
     }
 
+    /// <summary>
+    /// 缺失图集的空白占位：按任何名字取到一张空白精灵（如占位动画100000的帧精灵）
+    /// </summary>
+    private class BlankSpriteAtlas : UnityEngine.U2D.SpriteAtlas
+    {
+        public override Sprite GetSprite(string name)
+        {
+            return Sprite.Create(new Texture2D(2, 2) { name = name }, new Rect(0f, 0f, 2f, 2f), new Vector2(0.5f, 0.5f));
+        }
+    }
+
     private static Object createMissingAsset(string path, Type type)
     {
         if (type == typeof(GameObject) && path.EndsWith("/uiroot.prefab", StringComparison.OrdinalIgnoreCase))
@@ -70,7 +81,7 @@ public static class UIPlaceholder
         }
         if (type == typeof(UnityEngine.U2D.SpriteAtlas))
         {
-            return new UnityEngine.U2D.SpriteAtlas { name = System.IO.Path.GetFileNameWithoutExtension(path) };
+            return new BlankSpriteAtlas { name = System.IO.Path.GetFileNameWithoutExtension(path) };
         }
         // 配置资源（.asset）：文件名是其CreateAssetMenu默认文件名的ScriptableObject类，空白实例
         string file = System.IO.Path.GetFileNameWithoutExtension(path);
