@@ -98,23 +98,13 @@ public class CommonTests : IDisposable
         return uid;
     }
 
-    /// <summary>An item's config row: its name, id and the source it comes from (0: none), every other value left at its default.</summary>
-    private static void ItemRow(int id, string name, int source = 0)
-    {
-        var w = new ConfigTableTests.LubanWriter().Str(name).Str("").Str("").Int(id);
-        for (int i = 0; i < 88; i++) w.Int(0);
-        w.Int(source == 0 ? 0 : 1).Int(source);
-        Manager<cfg.ConfigManager>.Instance.GetTbItemConfig().DataMap[id] = new cfg.Item.ItemConfig(w.Buf());
-    }
-
     // job: open the backpack and see the server's items; discard one through its info and the item operate dialog
     [Fact]
     public void BackpackShowsTheServersItemsAndDiscardSendsTheChosenCount()
     {
         InitManagers();
-        ItemRow(2001, "面包");
         string main = PlayerDataHolder.MainPlayerUid;
-        PlayerDataHolder.MainPlayerUid = BagRole("bag-role", new Proto_ItemData { Index = 9, Id = 2001, Name = "面包", Pile = 5, Type = 30 });
+        PlayerDataHolder.MainPlayerUid = BagRole("bag-role", new Proto_ItemData { Index = 9, Id = 2002, Name = "面包", Pile = 5, Type = 30 });
         try
         {
             var bag = OpenPanel<BackPackPanel>(p => p.Open());
@@ -154,12 +144,10 @@ public class CommonTests : IDisposable
     public void ServersItemListOpensTheChoosePanelAndUsesTheChosenItem()
     {
         InitManagers();
-        ItemRow(4001, "忠诚果");
-        ItemRow(4002, "蜂蜜");
         Manager<ItemManager>.Instance.OpenChoseItem("获取道具", 1, "chose-role", 2);
         Assert.Equal(2, LastSent<Proto_CS_ItemList>(LSSPROTO.LSSPROTO_ITEM_LIST_FUNC).PetIndex);
         var list = new Proto_SC_ItemList { ListType = 1, PetIndex = 2, KUid = "chose-role" };
-        list.List.Add(new Proto_ItemData { Id = 4002, Name = "蜂蜜", Index = 11, Pile = 4 });
+        list.List.Add(new Proto_ItemData { Id = 2002, Name = "面包", Index = 11, Pile = 4 });
         list.List.Add(new Proto_ItemData { Id = 4001, Name = "忠诚果", Index = 9, Pile = 2 });
         list.List.Add(new Proto_ItemData { Id = 4001, Name = "忠诚果", Index = 10, Pile = 3 });
         Receive(LSSPROTO.LSSPROTO_ITEM_LIST_FUNC, list);
@@ -189,12 +177,6 @@ public class CommonTests : IDisposable
     public void MakeButtonAsksForTheRecipeAndTheScreenSendsTheMaking()
     {
         InitManagers();
-        var make = Manager<MakeManager>.Instance;
-        ItemRow(2001, "铜剑");
-        var w = new ConfigTableTests.LubanWriter().Int(501).Str("铜剑").Int(2001).Int(200);   // Id, Name, MakeId, Skillid
-        for (int i = 0; i < 64; i++) w.Int(0);
-        var saved = new Dictionary<int, List<cfg.Other.RecipeInfoDescConfig>>(make.EquipConfig);
-        make.EquipConfig[1] = new List<cfg.Other.RecipeInfoDescConfig> { new cfg.Other.RecipeInfoDescConfig(w.Buf()) };
         string main = PlayerDataHolder.MainPlayerUid;
         PlayerDataHolder.MainPlayerUid = BagRole("make-role", new Proto_ItemData { Index = 10, Id = 3001, Name = "红宝石", Pile = 2, Type = 38 });
         try
@@ -203,9 +185,9 @@ public class CommonTests : IDisposable
             bar.m_Btn_Manufacture.onClick.Invoke();
             var ask = LastSent<Proto_CS_Recipe>(LSSPROTO.LSSPROTO_RECIPE_FUNC);
             Assert.Equal("获取数据", ask.Type);
-            Assert.Equal(501, ask.Id);
+            Assert.Equal(1, ask.Id);   // the shipped recipe of 铜剑
 
-            var data = new Proto_SC_Recipe { Type = "发送制造数据", Data2 = new Proto_RecipeOne { Id = 501, Canmake = true, Maxnum = 3, Gold = 10, Item = new Proto_ItemData { Id = 2001, Name = "铜剑" } } };
+            var data = new Proto_SC_Recipe { Type = "发送制造数据", Data2 = new Proto_RecipeOne { Id = 1, Canmake = true, Maxnum = 3, Gold = 10, Item = new Proto_ItemData { Id = 2001, Name = "铜剑" } } };
             Receive(LSSPROTO.LSSPROTO_RECIPE_FUNC, data);
             var panel = UIManager.GetUIPanel<makePanel>();
             RunUntil(() => panel.eUIState == EUIState.Open);
@@ -220,7 +202,7 @@ public class CommonTests : IDisposable
             panel.m_Btn_MakeSubmit.onClick.Invoke();
             var sent = LastSent<Proto_CS_Recipe>(LSSPROTO.LSSPROTO_RECIPE_FUNC);
             Assert.Equal("制造道具", sent.Type);
-            Assert.Equal(501, sent.Id);
+            Assert.Equal(1, sent.Id);
             Assert.Equal(1, sent.Num);
             Assert.Equal(10, sent.Haveitemindex);
             panel.Close();
@@ -228,7 +210,6 @@ public class CommonTests : IDisposable
         }
         finally
         {
-            make.EquipConfig = saved;
             PlayerDataHolder.MainPlayerUid = main;
         }
     }
@@ -239,7 +220,6 @@ public class CommonTests : IDisposable
     public void QuickEquipOpensFromTheToolbarAndUsesTheRecordedEquipment()
     {
         InitManagers();
-        ItemRow(2101, "铁剑");
         // the role's name, as the server sends it on entering (before it is the main role: no window title here)
         var name = new Proto_SC_UpdatePlayer { KUid = "equip-role" };
         name.Players.Add(new Proto_PlayerUpdate { Type = PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_NAME, Name = "Hero" });
@@ -253,7 +233,7 @@ public class CommonTests : IDisposable
         {
             var bar = OpenPanel<ToolbarPanel>(p => p.Open());
             // a new time on each run: the first getting of an equipment is remembered
-            BagRole("equip-role", new Proto_ItemData { Index = 12, Id = 2101, Name = "铁剑", Pile = 1, Type = 0, Time = Environment.TickCount, Equip = new Proto_EquipData { AttackPower = 20 } });
+            BagRole("equip-role", new Proto_ItemData { Index = 12, Id = 2001, Name = "铜剑", Pile = 1, Type = 0, Time = Environment.TickCount, Equip = new Proto_EquipData { AttackPower = 20 } });
             var panel = UIManager.GetUIPanel<FastEquipPanel>();
             RunUntil(() => panel.eUIState == EUIState.Open);
             Assert.Equal("Hero", panel.m_Txt_Name.text);
@@ -280,8 +260,6 @@ public class CommonTests : IDisposable
     public void WarehouseTabOpensTheBankAndMovesItemsInAndOut()
     {
         InitManagers();
-        ItemRow(2002, "面包");
-        ItemRow(2001, "铜剑");
         string main = PlayerDataHolder.MainPlayerUid;
         PlayerDataHolder.MainPlayerUid = BagRole("bank-role", new Proto_ItemData { Index = 9, Id = 2002, Name = "面包", Pile = 5, Type = 30 });
         PlayerDataHolder.GetPlayerFromUid("bank-role").MonthCardTime = TimeManager.GetServerTime() + 3600;
@@ -362,7 +340,6 @@ public class CommonTests : IDisposable
     public void AnEquipmentOfAWornKindOpensTheCompareAndItsUseSendsIt()
     {
         InitManagers();
-        ItemRow(2001, "铜剑");
         string main = PlayerDataHolder.MainPlayerUid;
         PlayerDataHolder.MainPlayerUid = BagRole("compare-role",
             new Proto_ItemData { Index = 2, Id = 2001, Name = "铜剑", Pile = 1, Type = 0, Equip = new Proto_EquipData { AttackPower = 10 } },
@@ -396,9 +373,8 @@ public class CommonTests : IDisposable
     public void AnItemsSourceOpensTheMakeScreen()
     {
         InitManagers();
-        ItemRow(2003, "银剑", 1);   // source 1 of the item source table: the make screen's equipment page
         string main = PlayerDataHolder.MainPlayerUid;
-        PlayerDataHolder.MainPlayerUid = BagRole("source-role", new Proto_ItemData { Index = 8, Id = 2003, Name = "银剑", Pile = 1, Type = 30 });
+        PlayerDataHolder.MainPlayerUid = BagRole("source-role", new Proto_ItemData { Index = 8, Id = 2001, Name = "铜剑", Pile = 1, Type = 0, Equip = new Proto_EquipData() });   // its source 1: the make screen's equipment page
         try
         {
             var bag = OpenPanel<BackPackPanel>(p => p.Open());
@@ -421,6 +397,7 @@ public class CommonTests : IDisposable
         }
         finally
         {
+            Manager<ItemManager>.Instance.FastEquipDict.Remove("source-role");   // the sword is also recorded for quick-equip
             PlayerDataHolder.MainPlayerUid = main;
         }
     }
@@ -464,7 +441,6 @@ public class CommonTests : IDisposable
     public void TakingAPileOutOfTheAccountWarehouseAsksForTheCount()
     {
         InitManagers();
-        ItemRow(2002, "面包");
         string main = PlayerDataHolder.MainPlayerUid;
         PlayerDataHolder.MainPlayerUid = BagRole("account-role");
         PlayerDataHolder.GetPlayerFromUid("account-role").MonthCardTime = TimeManager.GetServerTime() + 3600;
@@ -541,10 +517,9 @@ public class CommonTests : IDisposable
     public void SplittingAPileSendsTheCountAndASingleItemOrAFullBagIsRefused()
     {
         InitManagers();
-        ItemRow(2002, "药水");
         string main = PlayerDataHolder.MainPlayerUid;
-        PlayerDataHolder.MainPlayerUid = BagRole("split-role", new Proto_ItemData { Index = 8, Id = 2002, Name = "药水", Pile = 1, Type = 30 },
-            new Proto_ItemData { Index = 9, Id = 2002, Name = "药水", Pile = 5, Type = 30 });
+        PlayerDataHolder.MainPlayerUid = BagRole("split-role", new Proto_ItemData { Index = 8, Id = 2002, Name = "面包", Pile = 1, Type = 30 },
+            new Proto_ItemData { Index = 9, Id = 2002, Name = "面包", Pile = 5, Type = 30 });
         try
         {
             var bag = OpenPanel<BackPackPanel>(p => p.Open());

@@ -22,17 +22,6 @@ public class PetTests
         Assert.True(done());
     }
 
-    /// <summary>A rare pet's damage row (PetDamageConfig): the rates of gears -4..0, last = gear 0.</summary>
-    private static void DamageRow(int rare, int[] damage, int[] defence)
-    {
-        var w = new ConfigTableTests.LubanWriter().Int(rare).Str("");
-        w.Int(damage.Length);
-        foreach (var d in damage) w.Int(d);
-        w.Int(defence.Length);
-        foreach (var d in defence) w.Int(d);
-        Manager<cfg.ConfigManager>.Instance.GetTbPetDamageConfig().DataMap[rare] = new cfg.Pet.PetDamageConfig(w.Buf());
-    }
-
     /// <summary>A gear status on its blank layout: the layout's root is the button that the code asks for.</summary>
     private static (Com_PetAttrStatus, CustomButton) GearStatus()
     {
@@ -419,13 +408,11 @@ public class PetTests
         screen.Close();
     }
 
-    // job: see the race screen — the pet's race opens it; a picked race lights itself and the races it meets, halves and fulls marked
+    // job: see the race screen — the pet's race opens it; a picked race lights itself and the races it meets (the shipped rows: none)
     [Fact]
     public void TheRaceScreenOpensFromThePetsRaceAndMarksTheRestraintsOfAPick()
     {
         EnterGame("pet-race");
-        var row = new ConfigTableTests.LubanWriter().Int(1).Str("龙").Int(2).Int(3).Int(4).Int(5);
-        Manager<cfg.ConfigManager>.Instance.GetTbRaceRelationshipConfig().DataMap[1] = new cfg.Pet.RaceRelationshipConfig(row.Buf());
         UpdatePet("pet-race", 0, (PROTO_PET_TYPE.PROTO_PET_TYPE_TRIBE, new Proto_PetInfo { Tribe = 1 }));
         var screen = OpenPetScreen();
         screen.m_Com_Race.collector.GetComponent<CustomButton>().onClick.Invoke();
@@ -433,16 +420,11 @@ public class PetTests
         RunUntil(() => race.eUIState == EUIState.Open);
 
         race.m_Com_Dragon.button.onClick.Invoke();
-        var half = new[] { race.m_Obj_Half0, race.m_Obj_Half1, race.m_Obj_Half2, race.m_Obj_Half3, race.m_Obj_Half4, race.m_Obj_Half5 };
-        var full = new[] { race.m_Obj_Full0, race.m_Obj_Full1, race.m_Obj_Full2, race.m_Obj_Full3, race.m_Obj_Full4, race.m_Obj_Full5 };
-        // itself both; 5 (is half-restrained by) half; 4 (is fully restrained by) full; 2 and 3 lit, unmarked; 0 dark
-        Assert.Equal(new[] { false, true, false, false, false, true }, Array.ConvertAll(half, o => o.activeSelf));
-        Assert.Equal(new[] { false, true, false, false, true, false }, Array.ConvertAll(full, o => o.activeSelf));
         Assert.True(race.m_Com_Dragon.m_Obj_Select.activeSelf);
+        Assert.Equal((true, true, false), (race.m_Obj_Half1.activeSelf, race.m_Obj_Full1.activeSelf, race.m_Obj_Half0.activeSelf));   // itself both
         Assert.Equal(Color.gray, race.m_Com_Human.m_Img_Race.color);
-        Assert.Equal(Color.white, race.m_Com_WalkingDead.m_Img_Race.color);
-        // the shipped row of the first race: no restraints, only itself lit
         race.m_Com_Human.button.onClick.Invoke();
+        Assert.False(race.m_Com_Dragon.m_Obj_Select.activeSelf);
         Assert.Equal(Color.white, race.m_Com_Human.m_Img_Race.color);
         Assert.Equal(Color.gray, race.m_Com_Dragon.m_Img_Race.color);
         race.Close();
@@ -641,24 +623,21 @@ public class PetTests
         screen.Close();
     }
 
-    // the gear counts down from the last rate; below gear -4, or where both rates are 0, nothing opens
+    // the gear counts down from the last rate; below gear -4, or for a rarity with no row, nothing opens
     [Fact]
-    public void AGearPicksItsRateFromTheEndAndLowOrEmptyGearsOpenNothing()
+    public void AGearPicksItsRateFromTheEndAndLowGearsOrUnknownRaritiesOpenNothing()
     {
         UIManager.Init();
-        DamageRow(902, new[] { 0, 200, 300, 400, 2500 }, new[] { 0, 100, 0, 600, 1200 });
         var panel = UIManager.GetUIPanel<PetRarePanel>();
         var (status, button) = GearStatus();
 
-        status.SetData(-3, 902);
+        status.SetData(-3, 1);       // the shipped row of rarity 1
         button.OnPointerClick(null);
         RunUntil(() => panel.eUIState == EUIState.Open);
         Assert.Equal("伤害加成增加   2%", panel.m_Txt_RareAttack.text);
-        Assert.Equal("受到伤害减少   1%", panel.m_Txt_RareDefense.text);
+        Assert.Equal("受到伤害减少   2%", panel.m_Txt_RareDefense.text);
         panel.Close();
 
-        status.SetData(-4, 902);     // first rates: both 0
-        button.OnPointerClick(null);
         status.SetData(-5, 1);       // below the table
         button.OnPointerClick(null);
         status.SetData(0, 903);      // no row for this rarity

@@ -392,14 +392,13 @@ public class WorldTests
             if (chat.eUIState != EUIState.Open) chat.Open();
             var mini = UIManager.GetChildPanel<Com_ChatMini>();
             RunUntil(() => mini.m_Com_Maps != null);
-            var place = new cfg.Map.WorldMapInfoConfig(new ConfigTableTests.LubanWriter().Int(90).Int(951).Int(1).Str("村长").Int(5).Int(3).Int(0).Str("村长-3").Buf());
-            Manager<MiniMapManager>.Instance.MapInfoDic[951] = new List<cfg.Map.WorldMapInfoConfig> { place };
+            // the shipped place of floor 100: 村长 at (10,5), its NPC 村长-3
+            Receive(LSSPROTO.LSSPROTO_MAP_CHECK_FUNC, new Proto_SC_MapCheck { Floor = 100, Maxx = 30, Maxy = 30, X = 8, Y = 5 });
             var objs = new Proto_SC_UpdateObj { KUid = "world-hero" };
-            objs.Objs.Add(Char(8, CharacterEntityType.TownPeople, 6, 3));
+            objs.Objs.Add(Char(8, CharacterEntityType.TownPeople, 11, 5));
             objs.Objs[0].Char.Name = "村长";
             objs.Objs[0].Char.Npcindex = 3;  // an NPC is named with its index
             Receive(LSSPROTO.LSSPROTO_UPDATE_OBJ_FUNC, objs);
-            Receive(LSSPROTO.LSSPROTO_MAP_CHECK_FUNC, new Proto_SC_MapCheck { Floor = 951, Maxx = 8, Maxy = 8, X = 2, Y = 3 });
             try
             {
                 mini.m_Btn_Navigation.onClick.Invoke();
@@ -408,7 +407,7 @@ public class WorldTests
                 int sent = Sent(LSSPROTO.LSSPROTO_LOOK_NPC_FUNC, Proto_CS_LookNpc.Parser).Count;
                 item.GetComponent<CustomButton>().onClick.Invoke();
                 WalkUntil(() => Sent(LSSPROTO.LSSPROTO_LOOK_NPC_FUNC, Proto_CS_LookNpc.Parser).Count != sent);
-                Assert.Equal(new Vector2Int(5, 3), hero.location);
+                Assert.Equal(new Vector2Int(10, 5), hero.location);
                 Assert.Equal(8, Sent(LSSPROTO.LSSPROTO_LOOK_NPC_FUNC, Proto_CS_LookNpc.Parser)[sent].Objindex);
             }
             finally
