@@ -369,6 +369,9 @@ public class PetTests
         player.MonthCardTime = 0;
         screen.m_Btn_WareHouse.onClick.Invoke();
         Assert.Empty(Sent());
+        var box = UIManager.GetUIPanel<TowChoiceBoxPanel>();     // the month card's two choices instead
+        RunUntil(() => box.eUIState == EUIState.Open);
+        box.Close();
 
         player.MonthCardTime = int.MaxValue;
         screen.m_Btn_WareHouse.onClick.Invoke();
