@@ -624,7 +624,8 @@ public class SocialTests
     }
 
     // job: GM tools' animation settings — the list opens on the shipped animation (headdress 默认), its first action,
-    // direction and frame chosen; the frame view shows the frame and the dressed character's, blank art where it is missing
+    // direction and frame chosen; the frame view shows the frame and the dressed character's, blank art where it is missing;
+    // the same on the mount option (骑宠)
     [Fact]
     public void TheGmAnimationSettingsShowTheShippedAnimationsFirstFrame()
     {
@@ -641,6 +642,9 @@ public class SocialTests
             RunUntil(() => panel.eUIState == EUIState.Open);
             Assert.Contains(panel.collector.GetComponentsInChildren<TMPro.TMP_Text>(), t => t.text == "默认_头饰");
             Assert.Contains(panel.collector.GetComponentsInChildren<TMPro.TMP_Text>(), t => t.text == "第0帧");
+            Assert.Equal(("0", "0"), (panel.m_Img_FrameBase.sprite?.name, panel.m_Img_FrameFinal.sprite?.name));
+            panel.m_Drd_HeadOrMount.value = 1;   // 骑宠: the mount, its rider 100002 in its Mount1 frame
+            Assert.Contains(panel.collector.GetComponentsInChildren<TMPro.TMP_Text>(), t => t.text == "默认_骑宠");
             Assert.Equal(("0", "0"), (panel.m_Img_FrameBase.sprite?.name, panel.m_Img_FrameFinal.sprite?.name));
         }
         finally
