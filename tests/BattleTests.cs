@@ -602,11 +602,7 @@ public class BattleTests : IDisposable
         operation.m_Btn_Guard.onClick.Invoke();
         Receive(LSSPROTO.LSSPROTO_BATTLE_COMMAND_ACTION_FUNC, new Proto_SC_BattleAction { Str = "M|@N|490001|0|0|0|A|0|5|FF|@N|70001|A|0|0|A|0|4|FF|@F|dA|a0|f0|n6|FF|@Y|" });
         var foe = BattleRoleContainer.BattleRoleDic[10].RoleData.Char;
-        for (int i = 0; i < 600 && (foe.Hp == 20 || Manager<BattleManager>.Instance.CmdRunningFlag); i++)
-        {
-            EngineLoop.RunFrame();
-            SingletonExt<EventCenter>.Instance.UpdateBeat.Dispatch();   // HotfixEntry's update steps the animations
-        }
+        PlayRound(() => foe.Hp == 20);
         Assert.Equal(5, foe.Hp);
         Assert.False(Manager<BattleManager>.Instance.CmdRunningFlag);
     }
@@ -621,11 +617,7 @@ public class BattleTests : IDisposable
         operation.m_Btn_Guard.onClick.Invoke();
         Receive(LSSPROTO.LSSPROTO_BATTLE_COMMAND_ACTION_FUNC, new Proto_SC_BattleAction { Str = "M|@N|490001|0|0|A|0|0|F|FF|@K|a0|a0|0|a0|aA|FF|@Z|0|2|@Y|" });
         var me = BattleRoleContainer.BattleRoleDic[0].RoleData.Char;
-        for (int i = 0; i < 600 && (me.Hp == 50 || Manager<BattleManager>.Instance.CmdRunningFlag); i++)
-        {
-            EngineLoop.RunFrame();
-            SingletonExt<EventCenter>.Instance.UpdateBeat.Dispatch();   // HotfixEntry's update steps the animations
-        }
+        PlayRound(() => me.Hp == 50);
         Assert.Equal(47, me.Hp);   // 50 - 15 + 10 + 2
         var players = new Proto_SC_BattlePlayer();
         players.Player.Add(new Proto_BattlePlayer { Uid = "battle-role", Index = 0, BpFlg = BP_FLAG.PET_MENU_NON, Round = 1 });
@@ -633,5 +625,15 @@ public class BattleTests : IDisposable
         Receive(LSSPROTO.LSSPROTO_BATTLE_COMMAND_CHAR_FUNC, new Proto_SC_BattleChar());
         for (int i = 0; i < 300 && !operation.collector.gameObject.activeInHierarchy; i++) EngineLoop.RunFrame();   // the second round's turn
         Assert.True(operation.collector.gameObject.activeInHierarchy);
+    }
+
+    // the round's commands play (HotfixEntry's update steps the animations) until it has begun and none runs any more
+    private static void PlayRound(Func<bool> notBegun)
+    {
+        for (int i = 0; i < 600 && (notBegun() || Manager<BattleManager>.Instance.CmdRunningFlag); i++)
+        {
+            EngineLoop.RunFrame();
+            SingletonExt<EventCenter>.Instance.UpdateBeat.Dispatch();
+        }
     }
 }
