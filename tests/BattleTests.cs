@@ -597,12 +597,8 @@ public class BattleTests : IDisposable
     [Fact]
     public void Round_WithAnAttack_HitsTheFoe_AndPlaysToItsEnd()
     {
-        var operation = PlayerOperation();
-        operation.m_Btn_Guard.onClick.Invoke();
-        operation.m_Btn_Guard.onClick.Invoke();
-        Receive(LSSPROTO.LSSPROTO_BATTLE_COMMAND_ACTION_FUNC, new Proto_SC_BattleAction { Str = "M|@N|490001|0|0|0|A|0|5|FF|@N|70001|A|0|0|A|0|4|FF|@F|dA|a0|f0|n6|FF|@Y|" });
+        PlayRound("M|@N|490001|0|0|0|A|0|5|FF|@N|70001|A|0|0|A|0|4|FF|@F|dA|a0|f0|n6|FF|@Y|", () => BattleRoleContainer.BattleRoleDic[10].RoleData.Char.Hp == 20);
         var foe = BattleRoleContainer.BattleRoleDic[10].RoleData.Char;
-        PlayRound(() => foe.Hp == 20);
         Assert.Equal(5, foe.Hp);
         Assert.False(Manager<BattleManager>.Instance.CmdRunningFlag);
     }
@@ -612,12 +608,8 @@ public class BattleTests : IDisposable
     [Fact]
     public void Round_WithAnItemHeal_AndAnHpRecovery_HealsTheRole_AndTheNextRoundShows()
     {
-        var operation = PlayerOperation();
-        operation.m_Btn_Guard.onClick.Invoke();
-        operation.m_Btn_Guard.onClick.Invoke();
-        Receive(LSSPROTO.LSSPROTO_BATTLE_COMMAND_ACTION_FUNC, new Proto_SC_BattleAction { Str = "M|@N|490001|0|0|A|0|0|F|FF|@K|a0|a0|0|a0|aA|FF|@Z|0|2|@Y|" });
+        var operation = PlayRound("M|@N|490001|0|0|A|0|0|F|FF|@K|a0|a0|0|a0|aA|FF|@Z|0|2|@Y|", () => BattleRoleContainer.BattleRoleDic[0].RoleData.Char.Hp == 50);
         var me = BattleRoleContainer.BattleRoleDic[0].RoleData.Char;
-        PlayRound(() => me.Hp == 50);
         Assert.Equal(47, me.Hp);   // 50 - 15 + 10 + 2
         var players = new Proto_SC_BattlePlayer();
         players.Player.Add(new Proto_BattlePlayer { Uid = "battle-role", Index = 0, BpFlg = BP_FLAG.PET_MENU_NON, Round = 1 });
@@ -627,13 +619,19 @@ public class BattleTests : IDisposable
         Assert.True(operation.collector.gameObject.activeInHierarchy);
     }
 
-    // the round's commands play (HotfixEntry's update steps the animations) until it has begun and none runs any more
-    private static void PlayRound(Func<bool> notBegun)
+    // the role guards twice on the operation screen, then the server's round plays (HotfixEntry's update steps the animations)
+    // until it has begun and no command runs any more
+    private static Com_PlayerOperation PlayRound(string action, Func<bool> notBegun)
     {
+        var operation = PlayerOperation();
+        operation.m_Btn_Guard.onClick.Invoke();
+        operation.m_Btn_Guard.onClick.Invoke();
+        Receive(LSSPROTO.LSSPROTO_BATTLE_COMMAND_ACTION_FUNC, new Proto_SC_BattleAction { Str = action });
         for (int i = 0; i < 600 && (notBegun() || Manager<BattleManager>.Instance.CmdRunningFlag); i++)
         {
             EngineLoop.RunFrame();
             SingletonExt<EventCenter>.Instance.UpdateBeat.Dispatch();
         }
+        return operation;
     }
 }

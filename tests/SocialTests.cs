@@ -853,13 +853,8 @@ public class SocialTests
         LoggedIn();
         Manager<SkinManager>.Instance.Init();
         PlayerDataHolder.SelectPlayerUid = PlayerDataHolder.MainPlayerUid;
-        var role = UIManager.GetUIPanel<RoleInfoPanel>();
-        role.Open(false);
-        try
+        OnEffectsTab(() =>
         {
-            RunUntil(() => role.eUIState == EUIState.Open);
-            role.m_Tog_Tab_4.isOn = true;
-            RunUntil(() => UIManager.GetChildPanel<RoleEffectsChildPanel>().eUIState == EUIState.Open);
             var frames = new Proto_SC_Frame { Type = "发送聊天框数据", KUid = PlayerDataHolder.MainPlayerUid };
             frames.Data.Add(new Proto_FrameData { Id = 3, Image = 1, Name = "星空气泡", Desc = "活动" });
             Receive(LSSPROTO.LSSPROTO_FRAME_FUNC, frames);
@@ -871,11 +866,7 @@ public class SocialTests
             boxes.m_Btn_ChatBoxSubmit.onClick.Invoke();
             var use = Assert.Single(Sent<Proto_CS_Frame>(LSSPROTO.LSSPROTO_FRAME_FUNC));
             Assert.Equal(("使用聊天框", 3), (use.Type, use.Id));
-        }
-        finally
-        {
-            role.Close();
-        }
+        });
     }
 
     // job: barrage frames — the effects tab's barrage page lists the server's frames, previews the chosen one and asks to use it
@@ -884,13 +875,8 @@ public class SocialTests
     {
         LoggedIn();
         Manager<SkinManager>.Instance.Init();
-        var role = UIManager.GetUIPanel<RoleInfoPanel>();
-        role.Open(false);
-        try
+        OnEffectsTab(() =>
         {
-            RunUntil(() => role.eUIState == EUIState.Open);
-            role.m_Tog_Tab_4.isOn = true;
-            RunUntil(() => UIManager.GetChildPanel<RoleEffectsChildPanel>().eUIState == EUIState.Open);
             var frames = new Proto_SC_Frame { Type = "发送观战弹幕列表", KUid = PlayerDataHolder.MainPlayerUid, BarrasUseIndex = -1 };
             frames.Btchaboxs.Add(new Proto_BattleChatBoxFrame { Id = 2, Name = "金色弹幕", Memo = "活动获得", Status = 1 });
             Receive(LSSPROTO.LSSPROTO_FRAME_FUNC, frames);
@@ -902,6 +888,20 @@ public class SocialTests
             page.m_Btn_BarrageSubmit.onClick.Invoke();
             var use = Assert.Single(Sent<Proto_CS_Frame>(LSSPROTO.LSSPROTO_FRAME_FUNC));
             Assert.Equal(("使用观战弹幕框", 2), (use.Type, use.Id));
+        });
+    }
+
+    // the role screen opened on its effects tab, the body run there, the screen closed after
+    private static void OnEffectsTab(Action body)
+    {
+        var role = UIManager.GetUIPanel<RoleInfoPanel>();
+        role.Open(false);
+        try
+        {
+            RunUntil(() => role.eUIState == EUIState.Open);
+            role.m_Tog_Tab_4.isOn = true;
+            RunUntil(() => UIManager.GetChildPanel<RoleEffectsChildPanel>().eUIState == EUIState.Open);
+            body();
         }
         finally
         {
