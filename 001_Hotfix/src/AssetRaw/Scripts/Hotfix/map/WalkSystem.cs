@@ -647,8 +647,11 @@ public class WalkSystem : ECSSystem
                 curRequest.state = EWalkState.WaitTransport;
                 if (curRequest.generalPointIndex == 1)
                 {
+                    var transportRequest = curRequest;
+                    var transportRequestId = curRequest.requestId;
                     UIManager.GetUIPanel<PlayerTransportPanel>().Open((isOk) => 
                     {
+                        if (transportRequest != curRequest || transportRequest.requestId != transportRequestId || transportRequest.state != EWalkState.WaitTransport) return;
                         if (isOk)
                         {
                             backToRecordPoint(recordPointIndex + 1);
@@ -735,7 +738,7 @@ public class WalkSystem : ECSSystem
                 //移除传送点裁剪
                 if (walkRequest.ignoreHalfwayWarp) break;
             }
-            if(!walkRequest.ignoreHalfwayWarp && MapManager.instance.IsWarpPoint(curLoc))
+            if(beginStepIndex != -1 && !walkRequest.ignoreHalfwayWarp && MapManager.instance.IsWarpPoint(curLoc))
             {
                 warpIndex = i;
                 break;
