@@ -127,6 +127,10 @@ public class HoleChildPanel : UIChild, IUIGeneral
     private int m_firstId = 0;
     private void OnFrameCallback()
     {
+        if (m_InfoList.Count == 0 || !m_ItemDic.ContainsKey(m_firstId))
+        {
+            return;
+        }
         m_ItemDic[m_firstId].m_Button.onClick?.Invoke();
     }
 

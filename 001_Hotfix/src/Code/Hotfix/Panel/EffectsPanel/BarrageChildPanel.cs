@@ -216,6 +216,7 @@ public class BarrageChildPanel : UIChild, IUIGeneral
 
     private void OnFrameCallback()
     {
+        if (m_InfoList.Count == 0 || !m_ItemDic.ContainsKey(m_firstId)) return;
         m_ItemDic[m_firstId].m_Button.onClick?.Invoke();
     }
 

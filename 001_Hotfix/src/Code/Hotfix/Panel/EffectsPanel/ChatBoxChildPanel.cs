@@ -115,6 +115,7 @@ public class ChatBoxChildPanel : UIChild, IUIGeneral
 
     private void OnFrameCallback()
     {
+        if (m_InfoList.Count == 0 || !m_ItemDic.ContainsKey(m_firstId)) return;
         m_ItemDic[m_firstId].m_Button.onClick?.Invoke();
     }
 
