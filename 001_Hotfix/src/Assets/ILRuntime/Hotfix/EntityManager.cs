@@ -108,7 +108,7 @@ public class EntityManager : Manager<EntityManager>
             {
                 if(item.Orderid <= charEntity.curOrderid)
                 {
-                    return;
+                    continue;
                 }
                 charEntity.curOrderid = item.Orderid;
                 if (isPlayer)
