@@ -56,13 +56,16 @@ public class EQUCommand : BattleCommandBase
             yield break;
         }
         
-        role.ActionSequence++;
+        if (role != null)
+        {
+            role.ActionSequence++;
+        }
 
         IsFinished = true;
         
         Manager<BattleManager>.Instance.BattleLog("EQUCommand 换装备 完毕");
 
-        if (role.ChangeScale)
+        if (role != null && role.ChangeScale)
         {
             yield return role.DoScale(1);
         }
