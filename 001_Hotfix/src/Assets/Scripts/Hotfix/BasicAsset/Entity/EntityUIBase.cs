@@ -232,8 +232,6 @@ public abstract class EntityUIBase : MonoBehaviour
         {
             MapPoint point = new MapPoint
                 ((ushort)MonoSingleton<MapManager>.instance.currentFloor, (ushort)npcPos.x, (ushort)npcPos.y);
-            Manager<PlayerManager>.Instance.walkSystem.MoveTo
-                (point, onMoveResult,false);
             if (data.clickdisposable != null)
             {
                 data.clickdisposable.Dispose();
@@ -258,6 +256,8 @@ public abstract class EntityUIBase : MonoBehaviour
                         });
                     }
                 });
+            Manager<PlayerManager>.Instance.walkSystem.MoveTo
+                (point, onMoveResult,false);
             if (!EntityDataHolder.characterDownDatas.ContainsKey(data.data.objindex))
             {
                 EntityDataHolder.characterDownDatas.Add(data.data.objindex, data);
@@ -278,7 +278,15 @@ public abstract class EntityUIBase : MonoBehaviour
 
     private void onMoveResult(bool isReach, EWalkError errorCode)
     {
-       
+        if (!isReach && errorCode != EWalkError.SaveAndStop && data != null && data.clickdisposable != null)
+        {
+            Vector2Int npcPosDiff = data.location - PlayerDataHolder.location;
+            if (Math.Abs(npcPosDiff.x) > 2 || Math.Abs(npcPosDiff.y) > 2)
+            {
+                data.clickdisposable.Dispose();
+                data.clickdisposable = null;
+            }
+        }
     }
 
     protected virtual void OnDestroy()
