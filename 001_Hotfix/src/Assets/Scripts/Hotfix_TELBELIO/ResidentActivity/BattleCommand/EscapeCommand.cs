@@ -55,8 +55,6 @@ public class EscapeCommand : BattleCommandBase
                 var d = interval.Subscribe(
                     x =>
                     {
-                        if (m_IDisposables.ContainsKey(_id))
-                            m_IDisposables.Remove(_id);
                         var effectEntity = EffectFactory.Spawn<EffectEntity>(role.CurrentPosition, "Top")
                             .SetAnimationDataID(110006)
                             .SetSpeed(1)
