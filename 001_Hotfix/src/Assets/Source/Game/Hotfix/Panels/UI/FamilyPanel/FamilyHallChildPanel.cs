@@ -394,14 +394,14 @@ public class FamilyHallChildPanel : UIChild, IUIGeneral
 
     private void OnEndEditManifestoCallback(string rStr)
     {
-        if (string.IsNullOrEmpty(m_Txt_Manifesto.text))
+        if (string.IsNullOrEmpty(rStr))
         {
             Manager<NotifyManager>.Instance.Tip("公会介绍不能为空",false);
-            m_Txt_Manifesto.text = m_Info.SelfInfo.Memo;
+            m_ITxt_Manifesto.text = m_Info.SelfInfo.Memo;
             return;
         }
 
-        if (m_Txt_Manifesto.text != rStr)
+        if (m_Info.SelfInfo.Memo != rStr)
         {
             Manager<FamilyManager>.Instance.SendFamily("修改工会介绍", 0, "", "", rStr, 0);
         }
