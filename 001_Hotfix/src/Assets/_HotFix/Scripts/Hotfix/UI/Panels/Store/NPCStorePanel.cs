@@ -330,6 +330,7 @@ public partial class NPCStorePanel
         m_Info = null;
         m_Info = NetManager.ReadMsg<Proto_Shop>(buffer, m_Info);
         ShowEmpty();
+        selectedIndex = -1;
         var msg = m_Info.WelcomeMsg.Replace("\\n", "\n");
         m_Txt_Msg.text = msg;
         priceType = (PROTO_CURRENCY)m_Info.Currency;
@@ -391,7 +392,8 @@ public partial class NPCStorePanel
             item.toggle.group = mGroup;
             storeItemDict.Add(_id, item);
         }
-        storeItemDict[_id].toggle.isOn = false;
+        storeItemDict[_id].toggle.SetIsOnWithoutNotify(false);
+        storeItemDict[_id].SetNameColor(false);
         // 显示列表
         ShowCommodityList(_id, index);
         // 选中
@@ -776,6 +778,7 @@ public partial class NPCStorePanel
         isNeedShowRight = true;
         if (maxIndex != -1)
         {
+            selectedIndex = maxIndex;
             ShowRight(maxIndex);
         }
         int total = GetSellTotalMoney();
