@@ -46,12 +46,13 @@ public abstract class WordFilter
                 continue;
             }
             bool bFind = true;
+            int start_pos = -1;
             while (bFind)
             {
                 //全匹配开始的下标
                 int last_pos = -1;
                 //单个字符匹配结束的下标
-                int cur_pos = -1;
+                int cur_pos = start_pos;
                 for (int i = 0; i < real_filter.Length; i++)
                 {
                     string char_filter = real_filter.Substring(i, 1);
@@ -73,10 +74,11 @@ public abstract class WordFilter
                         break;
                     }
 
-                    //如果之前匹配的字符，与现在匹配的字符隔太远，即超出过滤深度，退出本次过滤
+                    //如果之前匹配的字符，与现在匹配的字符隔太远，即超出过滤深度，从本次起点之后重新匹配
                     if (i > 0 && index - cur_pos > filter_deep + 1)
                     {
-                        bFind = false;
+                        start_pos = last_pos;
+                        last_pos = -1;
                         break;
                     }
 
@@ -87,7 +89,7 @@ public abstract class WordFilter
                     }
                 }
 
-                if (bFind)
+                if (bFind && last_pos != -1)
                 {
                     if (check_only) return true;
                     ret = true;
