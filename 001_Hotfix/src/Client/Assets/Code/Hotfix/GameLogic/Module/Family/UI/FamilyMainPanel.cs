@@ -144,7 +144,7 @@ public partial class FamilyMainPanel : UIPanel, IUIGeneral
         {
             m_Tog_Tab_4.IsOn = true;
         }
-        else
+        else if (m_Info != null)
         {
             NormalInfoRefresh(m_Info);
         }
