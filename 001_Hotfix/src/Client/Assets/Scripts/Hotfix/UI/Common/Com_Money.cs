@@ -17,6 +17,7 @@ public class Com_Money : IUIGeneral
     private string greenColor;
     private string redColor;
     private Color32 m_NormalColor;
+    private bool m_isNormal;
     public UnityEngine.UI.Image m_Bg;
     public const string RESPATH = "assets/res/prefabs/ui/common/com_money.prefab";
     public ReferenceCollector collector;
@@ -61,7 +62,14 @@ public class Com_Money : IUIGeneral
     {
         if (uid == m_Uid && m_isCompare)
         {
-            Refresh();
+            if (m_isNormal)
+            {
+                SetNormalData(m_Uid, m_Type, m_Num, m_NormalColor, m_isCompare);
+            }
+            else
+            {
+                Refresh();
+            }
         }
     }
     public void SetData(string uid, PROTO_CURRENCY type, NumType num, bool isCompare = true, string green = "#77C200", string red = "#FF7E56")
@@ -70,6 +78,7 @@ public class Com_Money : IUIGeneral
         m_Type = type;
         m_Num = num;
         m_isCompare = isCompare;
+        m_isNormal = false;
         greenColor = green;
         redColor = red;
         m_Img_MoneyIcon.LoadSpriteFromProject(Manager<RoleManager>.Instance.GetCurrenyRes(type));
@@ -186,6 +195,7 @@ public class Com_Money : IUIGeneral
         m_Num = num;
         m_isCompare = isCompare;
         m_NormalColor = color;
+        m_isNormal = true;
         m_Img_MoneyIcon.LoadSpriteFromProject(Manager<RoleManager>.Instance.GetCurrenyRes(type));
         IsFlag = false;
         if (m_isCompare)
