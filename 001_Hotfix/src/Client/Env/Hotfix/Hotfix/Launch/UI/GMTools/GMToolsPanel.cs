@@ -886,6 +886,7 @@ public class GMToolsPanel : UIPanel,IUIGeneral
             if (ison)
             {
                 nowSelectDate = id;
+                nowSelectFile = -1;
                 Manager<BattleRelpayManager>.Instance.GetAllPlay(date);
 
                 List<string> playerNames = Manager<BattleRelpayManager>.Instance.m_AllPlayerName;
@@ -931,6 +932,7 @@ public class GMToolsPanel : UIPanel,IUIGeneral
             if (ison)
             {
                 nowSelectPlayer = id;
+                nowSelectFile = -1;
                 Manager<BattleRelpayManager>.Instance.GetAllFileByPlayer(nowSelectDate, name);
 
                 List<string> files = Manager<BattleRelpayManager>.Instance.m_AllFile;
