@@ -33,6 +33,8 @@ public class PathFinder
 
     private IDisposable m_LastGenerateAction;
 
+    private readonly object m_GraphLock = new object();
+
     private string m_GraphDataPath;
     public string graphDataPath
     {
@@ -163,6 +165,8 @@ public class PathFinder
 
     public List<MapPoint> GeneratePath(MapPoint sp, MapPoint ep)
     {
+        lock (m_GraphLock)
+        {
         List<MapPoint> retPath = new List<MapPoint>();
 
         if (!sp.IsValid() || !ep.IsValid())
@@ -222,10 +226,13 @@ public class PathFinder
         }
 
         return retPath;
+        }
     }
 
     public bool CanReach(MapPoint sp, MapPoint ep)
     {
+        lock (m_GraphLock)
+        {
         if(!sp.IsValid() || !ep.IsValid() || m_Graph == null)
         {
             return false;
@@ -249,6 +256,7 @@ public class PathFinder
         var result = m_Graph.Dijkstra(startIndex, endIndex);
 
         return result.IsFounded;
+        }
     }
 
     public bool buildConnect(MapPoint startP, MapPoint endP, UInt32 xKey, UInt32 yKey)
