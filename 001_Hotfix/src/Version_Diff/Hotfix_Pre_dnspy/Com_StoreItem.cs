@@ -149,6 +149,10 @@ public class Com_StoreItem : IUIGeneral
 			}
 		}
 		this.m_Com_Money.collector.gameObject.SetActive(false);
+		if (!Manager<ItemManager>.Instance.ItemDic.ContainsKey(tarID))
+		{
+			return;
+		}
 		this.m_Com_Money.SetItem(tarID, tarNum, "#5BA028", "#FF7E56", false, "");
 		this.m_Com_Money.collector.gameObject.SetActive(true);
 	}

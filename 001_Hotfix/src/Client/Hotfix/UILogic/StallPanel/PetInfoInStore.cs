@@ -208,7 +208,13 @@ public class Com_PetInfoInStore : IUIGeneral
             }
         }
 
-        m_ItemData = Manager<ItemManager>.Instance.ItemDic[itemId];
+        if (!Manager<ItemManager>.Instance.ItemDic.TryGetValue(itemId, out var itemData))
+        {
+            m_ItemData = null;
+            m_ItemNum = 0;
+            return;
+        }
+        m_ItemData = itemData;
         m_ItemNum = num;
         Manager<ItemManager>.Instance.LoadSprite(m_Com_Money.m_Img_MoneyIcon, (uint)Manager<ItemManager>.Instance.ItemDic[itemId].Imagenumber, false);
         m_Com_Money.m_Txt_Money.text = num.ToString();
