@@ -207,7 +207,7 @@ public class MapBuild : MapObject
                 transform.localScale = m_InitObjScale;
             }
 
-            if (spriteId < 500000 && spriteId != 0)
+            if (!dicAsyncLoad.ContainsKey(spriteId) && spriteId < 500000 && spriteId != 0)
             {
                 loadHandle = ExternalAbManager.LoadSpriteAsSoon(spriteId, onSpriteLoaded);
             }
