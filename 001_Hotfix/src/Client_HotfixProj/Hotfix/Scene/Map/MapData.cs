@@ -214,6 +214,8 @@ public class MapData
              },
              (ex) =>
              {
+                 Debug.LogException(ex);
+                 onComplete?.Invoke(false);
 
              });
     }
