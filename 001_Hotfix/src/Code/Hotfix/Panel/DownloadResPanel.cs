@@ -134,8 +134,7 @@ public class DownloadResPanel : UIPanel, IUIGeneral
         }
 
         CommonRewardConfig config = Manager<ConfigManager>.Instance.GetTbCommonRewardConfig().GetOrDefault(1);
-        if (config == null) { return; }
-        for (int i = 0; i < config.Award.Count; i++)
+        for (int i = 0; config != null && i < config.Award.Count; i++)
         {
             var info = config.Award[i];
             var item = m_Com_Items[i];
