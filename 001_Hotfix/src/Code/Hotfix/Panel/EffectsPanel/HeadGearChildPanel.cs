@@ -113,7 +113,7 @@ public class HeadGearChildPanel : UIChild, IUIGeneral
 
     private void OnFrameCallback()
     {
-        m_ItemDic[m_firstId].m_Button.onClick?.Invoke();
+        if (m_InfoList.Count > 0 && m_ItemDic.TryGetValue(m_firstId, out var item)) item.m_Button.onClick?.Invoke();
     }
 
     private void OnCellValidCallback(int rIndex, GameObject rObj)
