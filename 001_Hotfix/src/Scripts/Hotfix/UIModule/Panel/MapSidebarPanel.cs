@@ -542,8 +542,8 @@ public class MapSidebarPanel : UIPanel, IUIGeneral
             {
                 if (onLineInfo.LineInfos[i].LineId == onLineInfo.LineId)
                 {
-                    m_Txt_Server.text = m_LineName[i];
-                    m_nowLineName = m_LineName[i];
+                    m_nowLineName = i < m_LineName.Length ? m_LineName[i] : (i + 1) + "线";
+                    m_Txt_Server.text = m_nowLineName;
                     break;
                 }
             }

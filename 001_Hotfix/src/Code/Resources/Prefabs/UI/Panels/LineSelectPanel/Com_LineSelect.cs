@@ -107,7 +107,7 @@ public class Com_LineSelect : IUIGeneral
         m_Toggle.group = group;
 
         m_Obj_Select.SetActive(info.LineId == Manager<RoleManager>.Instance.OnLineInfo.LineId);
-        m_Txt_LineNum.text = m_LineName[index];
+        m_Txt_LineNum.text = index < m_LineName.Length ? m_LineName[index] : (index + 1) + "线";
 
         for (int i = 0; i < m_Hots.Length; i++)
         {
