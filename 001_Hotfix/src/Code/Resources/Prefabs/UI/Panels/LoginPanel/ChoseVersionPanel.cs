@@ -61,7 +61,7 @@ public class ChoseVersionPanel : UIPanel, IUIGeneral
         Manager<cfg.ConfigManager>.Instance.DestroySingleton();
         Singleton<AudioUtil>.Instance.Destroy();
         PlayerPrefs.SetString("ZoneId", type);
-        AppManager.IsAdvancedVerSion = type != "0";
+        AppManager.IsAdvancedVerSion = type == "2";
         UIManager.GetUIPanel<LoginPanel>().Open();
         Close();
     }
