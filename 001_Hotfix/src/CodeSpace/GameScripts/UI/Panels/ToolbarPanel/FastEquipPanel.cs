@@ -103,7 +103,11 @@ public class FastEquipPanel : UIPanel,IUIGeneral
                         m_FastEquipIndex = kv.Key;
                         var item = items[m_FastEquipIndex];
                         if (item == null || item.useFlag != 1)
-                            break; 
+                        {
+                            RemoveRecord();
+                            OnItemEventCallback(type, obj);
+                            return;
+                        }
                         m_Com_Item.SetData(item);
 
                         m_Com_Item.m_Button.onClick.RemoveAllListeners();
