@@ -328,6 +328,7 @@ public class Com_Login : IUIGeneral
         remain--;
         if (remain < 0)
         {
+            m_ITxt_MessageAccount.interactable = true;
             m_ITxt_MessagePasswd.interactable = true;
             m_Btn_MessageCode.interactable = true;
             m_Txt_GetCode.gameObject.SetActive(true);
