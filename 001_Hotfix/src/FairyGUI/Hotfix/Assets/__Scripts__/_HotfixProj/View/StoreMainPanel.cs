@@ -431,6 +431,7 @@ public partial class StoreMainPanel : UIPanel
         }
 
         var item = commodityList[index];
+        int savedPriceType = priceType;
         if (!item.Isband && selectedPage == 0)
         {
             priceType = -1;
@@ -445,6 +446,7 @@ public partial class StoreMainPanel : UIPanel
         {
             type = GetCurrType(priceType);
         }
+        priceType = savedPriceType;
         
         if (item.FragmentType == "pet")
         {
@@ -787,9 +789,11 @@ public partial class StoreMainPanel : UIPanel
             return;
         }
         var commodity = commodityList[selectedIndex];
+        var currType = (commodity.FragmentType == "pet" || commodity.FragmentType == "rideCard")
+            ? (PROTO_CURRENCY)priceType : GetCurrType(priceType);
         //发协议购买商品
         Manager<ShopManager>.Instance.SendBuy("购买商品",
-            m_Info.TabIndex, commodity.Index, itemNum, m_Uid, GetCurrType(priceType));
+            m_Info.TabIndex, commodity.Index, itemNum, m_Uid, currType);
     }
 
     /// <summary>
