@@ -427,6 +427,7 @@ public class FamilyPointChildPanel : UIChild,IUIGeneral
                 attr.Value.RefreshPointValue(new Dictionary<int, int>(m_Info.Pages[m_Select].Effect));
             }
             m_AddPointDic.Clear();
+            m_AddAllPointDic.Clear();
         }
 
         void OnClickAddPointCallback()
