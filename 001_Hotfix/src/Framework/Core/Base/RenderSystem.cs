@@ -262,6 +262,8 @@ public class RenderSystem : ECSSystem
     {
         if (curMat == null)
         {
+            hasCenterProperty = false;
+            hasUVRectProperty = false;
             return;
         }
         if (isReceiveWeather)
