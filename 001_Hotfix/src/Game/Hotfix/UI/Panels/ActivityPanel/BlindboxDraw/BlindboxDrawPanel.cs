@@ -267,12 +267,12 @@ public partial class BlindboxDrawPanel : UIPanel,IUIGeneral
         if (m_Info.DiscountCount > 0)
         {
             m_isEnoughCoin = m_Config.DiscountCost <= money;
-            m_isEnoughFiveCoin = (m_Config.DiscountCost * 5) <= money;
+            m_isEnoughFiveCoin = m_FiveCost <= money;
         }
         else
         {
             m_isEnoughCoin = m_Config.SingleCost <= money;
-            m_isEnoughFiveCoin = (m_Config.SingleCost * 5) <= money;
+            m_isEnoughFiveCoin = m_FiveCost <= money;
         }
     }
     protected override void OnDestroy()
@@ -296,18 +296,19 @@ public partial class BlindboxDrawPanel : UIPanel,IUIGeneral
         {
             m_Info = (Proto_SC_BlindBox)_obj;
             m_Uid = m_Info.KUid;
+            ResetBlindBoxIndex();
             RefreshUI();
             m_isCanClick = true;
             int money = Manager<RoleManager>.Instance.GetCurrenyNum(m_Uid, PROTO_CURRENCY.PROTO_CURRENCY_COINS);
             if (m_Info.DiscountCount > 0)
             {
                 m_isEnoughCoin = m_Config.DiscountCost <= money;
-                m_isEnoughFiveCoin = (m_Config.DiscountCost * 5) <= money;
+                m_isEnoughFiveCoin = m_FiveCost <= money;
             }
             else
             {
                 m_isEnoughCoin = m_Config.SingleCost <= money;
-                m_isEnoughFiveCoin = (m_Config.SingleCost * 5) <= money;
+                m_isEnoughFiveCoin = m_FiveCost <= money;
             }
         }
     }
@@ -402,7 +403,7 @@ public partial class BlindboxDrawPanel : UIPanel,IUIGeneral
         {
             m_Img_OneDiscount.gameObject.SetActive(true);
             m_Com_OneMoney.SetData(m_Uid, PROTO_CURRENCY.PROTO_CURRENCY_COINS, m_Config.DiscountCost,true,"#622F0A","#FF7E56");
-            m_Txt_OneDiscount.text = $"{(m_Config.SingleCost - m_Config.DiscountCost) / (m_Config.SingleCost / 10)}折";
+            m_Txt_OneDiscount.text = $"{m_Config.DiscountCost * 10 / m_Config.SingleCost}折";
             m_OneCost = m_Config.DiscountCost;
         }
         else
@@ -417,7 +418,7 @@ public partial class BlindboxDrawPanel : UIPanel,IUIGeneral
         {
             m_Img_FiveDiscount.gameObject.SetActive(true);
             m_Com_FiveMoney.SetData(m_Uid, PROTO_CURRENCY.PROTO_CURRENCY_COINS, m_Config.DiscountCost * m_Info.DiscountCount + (m_Info.DrawCount - m_Info.DiscountCount) * m_Config.SingleCost, true, "#622F0A", "#FF7E56");
-            m_Txt_FiveDiscount.text = $"{(m_Config.SingleCost - m_Config.DiscountCost) / (m_Config.SingleCost / 10)}折";
+            m_Txt_FiveDiscount.text = $"{m_Config.DiscountCost * 10 / m_Config.SingleCost}折";
             m_FiveCost = m_Config.DiscountCost * m_Info.DiscountCount + (m_Info.DrawCount - m_Info.DiscountCount) * m_Config.SingleCost;
         }
         else
