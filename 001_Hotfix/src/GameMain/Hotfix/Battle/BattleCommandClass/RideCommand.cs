@@ -169,6 +169,8 @@ public class RideCommand : BattleCommandBase
     private IEnumerator PetReturn()
     {
         BattleRole pet;
+        if (PetRoleData == null)
+            yield break;
         var _index = PetRoleData.Char.Index;
         if (BattleRoleContainer.BattleRoleDic.TryGetValue(_index, out pet))
         {
