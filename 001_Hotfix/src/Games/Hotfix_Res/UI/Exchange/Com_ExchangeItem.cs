@@ -227,7 +227,8 @@ public class Com_ExchangeItem : IUIGeneral
 
         if (outTime > 0 && outTime < m_ShowOutTime)
         {
-            m_Timer ??= Timer.Create(OnTimeCountDown, 1, outTime);
+            m_Timer?.Stop();
+            m_Timer = Timer.Create(OnTimeCountDown, 1, outTime);
             m_Obj_TimeEnd.SetActive(false);
             m_Obj_OutTime.SetActive(true);
             m_Timer.ReStart();
