@@ -343,7 +343,10 @@ public class ActivityPanel : UIPanel, IUIGeneral
         int id = Manager<ActivityManager>.Instance.OpenActivityId;
         if(id == -1)
         {
-            m_leftPage[0].Toggle.IsOn = true;
+            if (info.Titles.Count > 0)
+            {
+                m_leftPage[0].Toggle.IsOn = true;
+            }
         }else
         {
             for(int i = 0; i < m_leftPage.Count; i++)

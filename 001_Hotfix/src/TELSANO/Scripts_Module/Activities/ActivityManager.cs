@@ -485,7 +485,14 @@ public class ActivityManager : Manager<ActivityManager>
 				activeListInfo = proto_SC_Activity;
 				if (OpenActivityId == -1)
 				{
-					SendActivity("活动信息", proto_SC_Activity.KUid, proto_SC_Activity.Titles[0].Id);
+					if (proto_SC_Activity.Titles.Count > 0)
+					{
+						SendActivity("活动信息", proto_SC_Activity.KUid, proto_SC_Activity.Titles[0].Id);
+					}
+					else
+					{
+						activeListInfo = null;
+					}
 					return;
 				}
 				bool flag = false;
