@@ -325,6 +325,7 @@ public class Com_AccumulatedRechargeList : IUIGeneral
             if (award.Type == 1)
             {
                 item.SetDataById(award.Id, award.Count, false, false);
+                item.m_Button.onClick.RemoveAllListeners();
                 item.m_Button.onClick.AddListener(()=> Manager<ItemManager>.Instance.ShowItemTemplate(award.Id, Vector2.zero, new Vector2(0.5f, 0.5f), new Vector2(0.5f, 0.5f), new Vector2(0.5f, 0.5f)));
             }
             else if (award.Type == 3)//金币
