@@ -42,6 +42,8 @@ public class AvatarMaskConfig : ScriptableObject
         //头像发生变化
         if (oldSprite == null || avatarImage.sprite != oldSprite)
         {
+            mask.sprite = null;
+            outline.sprite = null;
             for (int i = 0; i < this.avatarMaskList.Length; i++)
             {
                 //找到遮罩
@@ -49,6 +51,8 @@ public class AvatarMaskConfig : ScriptableObject
                 {
                     mask.sprite = this.avatarMaskList[i].mask;
                     outline.sprite = this.avatarMaskList[i].outline;
+                    mask.enabled = true;
+                    outline.enabled = true;
                     break;
                 }
             }
