@@ -22,6 +22,15 @@ public class UI_WMDataBundle
         npcAniID = uiwmb.npcAniID;
         Extensions = uiwmb.Extensions;
         m_Uid = uiwmb.m_Uid;
+        windowNum = uiwmb.windowNum;
+        buttonNum = uiwmb.buttonNum;
+        buttonData = new buttonString[10];
+        for (int i = 0; i < 10; i++)
+        {
+            buttonData[i] = new buttonString();
+            buttonData[i].value = uiwmb.buttonData[i].value;
+            buttonData[i].name = uiwmb.buttonData[i].name;
+        }
     }
 
     public void Set(LSSPROTO msgType, WindowsMessageType windowType, string data, string buttonType, int seqno, int objindex, string uid, string name = "", int aniID = 0, Google.Protobuf.ByteString _Extensions = null)
