@@ -49,6 +49,8 @@ public class AnimationGroupData
         newData.isDestoryed = false;
         newData.atlasIsReady = false;
         newData.IsValid = false;
+        newData.StartRun = false;
+        newData.EndRun = false;
         newData.OnAtlasLoadedEvent.Clean();
 
         return newData;
