@@ -144,6 +144,8 @@ namespace DG.Tweening
     public abstract class Tweener : Tween
     {
         public abstract Tweener ChangeEndValue(object newEndValue, float newDuration = -1, bool snapStartValue = false);
+
+        public Tweener ChangeEndValue(object newEndValue, bool snapStartValue) => ChangeEndValue(newEndValue, -1, snapStartValue);
     }
 
     /// <summary>A tweener of one value of type T, read with a getter and written with a setter.</summary>

@@ -81,6 +81,7 @@ public class SampleBarrageAnim : MonoBehaviour
         if (m_Tweener != null)
         {
             m_Tweener
+                .ChangeEndValue(new Vector2(m_ContainerSize.x * -0.5f - m_Rect.rect.width, Y), true)
                 .SetDelay(delay)
                 .OnUpdate(CheckRoad)
                 .Restart();
