@@ -90,17 +90,17 @@ public class Com_Mulit : IUIGeneral
             PlayerDataHolder.SelectPlayerUid = uid;
         }
 
-        if (m_TweenAdd != null)
+        if (isNeedSetPos && m_TweenAdd != null)
         {
             m_TweenAdd.Kill();
         }
 
-        if (m_TweenPlayerAlpha != null)
+        if (isNeedSetPos && m_TweenPlayerAlpha != null)
         {
             m_TweenPlayerAlpha.Kill();
         }
 
-        if (m_TweenPlayerSize != null)
+        if (isNeedSetPos && m_TweenPlayerSize != null)
         {
             m_TweenPlayerSize.Kill();
         }
@@ -110,6 +110,10 @@ public class Com_Mulit : IUIGeneral
             var pos = m_Tran_MulitPlayers.sizeDelta;
             pos.y = 520;
             m_Tran_MulitPlayers.sizeDelta = pos;
+        }
+
+        if (isNeedSetPos || m_TweenAdd == null)
+        {
             m_TweenAdd = m_Img_Add.GetComponent<RectTransform>()
                                   .DORotate(new Vector3(0, 0, -540), 0.292f)
                                   .SetEase(Ease.Linear)
@@ -320,6 +324,7 @@ public class Com_Mulit : IUIGeneral
             m_Coms[i].SetData(m_Players[i]);
         }
 
+        m_NowSelectIndex = 0;
         m_Coms[0].Button.onClick.Invoke();
         return true;
     }
