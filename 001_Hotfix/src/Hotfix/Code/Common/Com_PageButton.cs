@@ -53,6 +53,7 @@ public class Com_PageButton : IUIGeneral
     private void OnInit()
     {
         button = collector.GetComponent<CustomButton>();
+        button.onClick.RemoveListener(OnButtonClicked);
         button.onClick.AddListener(OnButtonClicked);
     }
 
