@@ -79,6 +79,7 @@ public class ComboEffect : EffectEntityBase
         if (comboCount == 10)
         {
             count++;
+            greatRect.gameObject.SetActive(true);
             tweener = greatRect.DOAnchorPosX(280, 1.4f).SetEase(Ease.Linear).OnComplete(() =>
             {
                 if (BattleCommandRunner.runningStatus == RunningStatus.Stop)
