@@ -162,6 +162,9 @@ public class EffectEntity:EffectEntityBase
     public override void OnDespawned()
     {
         isLoop = false;
+        if (m_Tweener != null && m_Tweener.IsActive())
+            m_Tweener.Kill();
+        m_Tweener = null;
         if (mRenderSys != null)
             mRenderSys.SetAlpha(1f);
         transform.localScale = Vector3.one;
