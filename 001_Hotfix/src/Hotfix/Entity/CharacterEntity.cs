@@ -533,7 +533,7 @@ public class CharacterEntity : EntityBase
                 break;
             case Proto.Action.ACT_RUN:
                 Running = true;
-                DisplaySys.Play(ActionType.Spell);
+                DisplaySys.Play(ActionType.Walk);
                 break;
             case Proto.Action.ACT_THROW://投
                 DisplaySys.Play(ActionType.Throw, true);
