@@ -112,7 +112,11 @@ public class FollowSystem : ECSSystem
     public void Update()
     {
         if (!haveNewTarget)
+        {
+            if (haveMember)
+                memberFollower.Update();
             return;
+        }
 
         var newPos = owner.position2D + curStepVec * Time.fixedDeltaTime;
 
