@@ -13,7 +13,7 @@ public class SummonAction : BaseAction
     private Dictionary<int, EffectEntityBase> m_AnimationEffects = new Dictionary<int, EffectEntityBase>();
     private Dictionary<int, IDisposable> m_IDisposables = new Dictionary<int, IDisposable>();
     private Action stopAction;
-    private BattleRole lastRole;
+    private List<BattleRole> m_LastRoles = new List<BattleRole>();
 
     public override cfg.SKILLACTION_CONFIG AttackMode => cfg.SKILLACTION_CONFIG.SUMMON;
 
@@ -124,7 +124,10 @@ public class SummonAction : BaseAction
         roleData.Char.MaxMp = entry.maxmp;
         roleData.status = (BC_FLAG)entry.flg;
 
-        BattleRoleContainer.BattleRoleDic.TryGetValue(entry.index, out lastRole);
+        BattleRole prevRole;
+        BattleRoleContainer.BattleRoleDic.TryGetValue(entry.index, out prevRole);
+        if (prevRole != null)
+            m_LastRoles.Add(prevRole);
 
         var entity = EntityFactory.CreateBattleCharacterEntity(roleData);
         var role = new BattleRole(entity);
@@ -179,10 +182,11 @@ public class SummonAction : BaseAction
         role.SetAlpha(1f);
         role.returnCompleted = true;
 
-        if (lastRole != null)
+        if (prevRole != null)
         {
-            lastRole.Dispose();
-            lastRole = null;
+            m_LastRoles.Remove(prevRole);
+            prevRole.Dispose();
+            prevRole = null;
         }
 
         Manager<BattleManager>.Instance.BattleLog("Summon 完毕");
@@ -214,11 +218,9 @@ public class SummonAction : BaseAction
 
         m_AnimationEffects.Clear();
 
-        if (lastRole != null)
-        {
-            lastRole.Dispose();
-            lastRole = null;
-        }
+        foreach (var item in m_LastRoles.ToList())
+            item.Dispose();
+        m_LastRoles.Clear();
     }
 
     public override void SetGlobalTimeScale(float value)
