@@ -425,7 +425,7 @@ public class WorldMapPanel : UIPanel, IUIGeneral
     private void TransmitTarget()
     {
         Vector2Int vector2Int = new Vector2Int(nowMapX, nowMapY);
-        if (MonoSingleton<MapManager>.instance.IsWalkable(vector2Int))
+        if (nowMapId == MonoSingleton<MapManager>.instance.currentFloor && MonoSingleton<MapManager>.instance.IsWalkable(vector2Int))
         {
             Manager<ActivityManager>.Instance.SendActivityXY("瞬间移动", PlayerDataHolder.MainPlayerUid, nowMapX, nowMapY);
             MonoSingleton<MapManager>.instance.SetPathNavigate(null);
