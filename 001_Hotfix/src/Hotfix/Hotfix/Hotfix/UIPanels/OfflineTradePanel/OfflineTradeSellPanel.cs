@@ -195,11 +195,11 @@ public partial class OfflineTradeSellPanel : UIPanel
             str += keyName;
         }
         int totalCrystal = Manager<RoleManager>.Instance.GetCurrenyNum(m_Uid, PROTO_CURRENCY.PROTO_CURRENCY_CRYSTAL);
-        m_TradeMoneyNum = str.ToInt();
-        if(m_TradeMoneyNum > totalCrystal)
+        int num = str.ToInt();
+        if(num > totalCrystal)
         {
-            m_TradeMoneyNum = totalCrystal;
-            m_Txt_Money.text = m_TradeMoneyNum.ToString();
+            num = totalCrystal;
+            m_Txt_Money.text = num.ToString();
         }
         else
         {
@@ -218,7 +218,6 @@ public partial class OfflineTradeSellPanel : UIPanel
         {
             str = str.Substring(0, str.Length - 1);
         }
-        m_TradeMoneyNum = str.ToInt();
         m_Txt_Money.text = str;
     }
     #endregion
@@ -298,6 +297,7 @@ public partial class OfflineTradeSellPanel : UIPanel
         }
         else if (m_SelectPage == 2)
         {
+            m_TradeMoneyNum = m_Txt_Money.text.ToInt();
             if (m_TradeMoneyNum < 0)
             {
                 Manager<NotifyManager>.Instance.Tip("请输入要交易的钻石数量！");
