@@ -427,7 +427,7 @@ public class MessageBoxPanel : UIPanel, IUIGeneral
                 {
                     SelectOne(m_currSelectInfo, 0);
                 }
-                else
+                else if (m_SeverInfo.Info.Count > 0)
                 {
                     SelectOne(m_SeverInfo.Info[0], 0);
                 }
