@@ -1105,7 +1105,7 @@ public class StallPanel : UIPanel, IUIGeneral
 
                 backItemStatusDic.Remove(shelfId);
             }
-            shelfObjDict[shelfListIndex].SetEmpty();
+            shelfObjDict[GetShelfSlot(shelfListIndex)].SetEmpty();
             checkInfo.List.RemoveAt(shelfListIndex);
             refreshShelfConnect(0);
         }
@@ -1120,7 +1120,7 @@ public class StallPanel : UIPanel, IUIGeneral
                 request.KUid = m_Uid;
                 Manager<NetManager>.Instance.SendMessage(LSSPROTO.LSSPROTO_STREET_FUNC, request);
 
-                shelfObjDict[shelfListIndex].SetEmpty();
+                shelfObjDict[GetShelfSlot(shelfListIndex)].SetEmpty();
             }
                 
         }
@@ -1196,7 +1196,7 @@ public class StallPanel : UIPanel, IUIGeneral
             {
                 if(checkInfo.List[i].Status != 4)
                 {
-                    var prefab = shelfObjDict[i];
+                    var prefab = shelfObjDict[GetShelfSlot(i)];
 
                     initBuyListPrefab(prefab, i, 0);
                 }
@@ -1208,6 +1208,19 @@ public class StallPanel : UIPanel, IUIGeneral
             initBuyListPrefab(prefab, index, 0);
         }
         
+    }
+
+    private int GetShelfSlot(int listIndex)
+    {
+        int slot = 0;
+        for (int i = 0; i < listIndex; i++)
+        {
+            if (checkInfo.List[i].Status != 4)
+            {
+                slot++;
+            }
+        }
+        return slot;
     }
 
     private void initSkinListPrefab(Com_skinlist prefab, int index)
