@@ -916,11 +916,11 @@ public class GMAnimationSettingPanel : UIPanel, IUIGeneral
                     AnimationInfo value;
                     if (rDic.TryGetValue(Direction.Down, out value))
                     {
-                        tempDic.Add(Direction.Down, value);
+                        tempDic[Direction.Down] = value;
                     }
                     else
                     {
-                        rDic.Add(item.Key, item.Value);
+                        tempDic[item.Key] = item.Value;
                         Debug.LogError("未找到Direction.Down");
                     }
                     break;
@@ -928,11 +928,11 @@ public class GMAnimationSettingPanel : UIPanel, IUIGeneral
                     AnimationInfo value1;
                     if (rDic.TryGetValue(Direction.LeftDown, out value1))
                     {
-                        tempDic.Add(Direction.LeftDown, value1);
+                        tempDic[Direction.LeftDown] = value1;
                     }
                     else
                     {
-                        rDic.Add(item.Key, item.Value);
+                        tempDic[item.Key] = item.Value;
                         Debug.LogError("未找到Direction.LeftDown");
                     }
                     break;
@@ -940,11 +940,11 @@ public class GMAnimationSettingPanel : UIPanel, IUIGeneral
                     AnimationInfo value2;
                     if (rDic.TryGetValue(Direction.Left, out value2))
                     {
-                        tempDic.Add(Direction.Left, value2);
+                        tempDic[Direction.Left] = value2;
                     }
                     else
                     {
-                        rDic.Add(item.Key, item.Value);
+                        tempDic[item.Key] = item.Value;
                         Debug.LogError("未找到Direction.Left");
                     }
                     break;
@@ -952,11 +952,11 @@ public class GMAnimationSettingPanel : UIPanel, IUIGeneral
                     AnimationInfo value3;
                     if (rDic.TryGetValue(Direction.LeftUp, out value3))
                     {
-                        tempDic.Add(Direction.LeftUp, value3);
+                        tempDic[Direction.LeftUp] = value3;
                     }
                     else
                     {
-                        rDic.Add(item.Key, item.Value);
+                        tempDic[item.Key] = item.Value;
                         Debug.LogError("未找到Direction.LeftUp");
                     }
                     break;
@@ -964,19 +964,24 @@ public class GMAnimationSettingPanel : UIPanel, IUIGeneral
                     AnimationInfo value4;
                     if (rDic.TryGetValue(Direction.Up, out value4))
                     {
-                        tempDic.Add(Direction.Up, value4);
+                        tempDic[Direction.Up] = value4;
                     }
                     else
                     {
-                        rDic.Add(item.Key, item.Value);
+                        tempDic[item.Key] = item.Value;
                         Debug.LogError("未找到Direction.Up");
                     }
                     break;
                 default:
-                    rDic.Add(item.Key, item.Value);
+                    tempDic[item.Key] = item.Value;
                     break;
             }
             tempIndex++;
+        }
+        foreach (var item in rDic)
+        {
+            if (!tempDic.ContainsKey(item.Key))
+                tempDic.Add(item.Key, item.Value);
         }
         return tempDic;
     }
@@ -1105,6 +1110,7 @@ public class GMAnimationSettingPanel : UIPanel, IUIGeneral
     /// </summary>
     private void OnClickBtnChangeCallback()
     {
+        m_LastSelectFrame = -1;
         ShowFrame();
     }
 
