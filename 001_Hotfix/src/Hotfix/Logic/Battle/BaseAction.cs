@@ -474,7 +474,10 @@ public abstract class BaseAction
                     }
                 }
 
-                defender.ShowAttackEffect((uint)effects[UnityEngine.Random.Range(0, effects.Count)]);
+                if (effects.Count > 0)
+                {
+                    defender.ShowAttackEffect((uint)effects[UnityEngine.Random.Range(0, effects.Count)]);
+                }
             }
         }
         else
