@@ -116,11 +116,13 @@ public class UICharacterDisplay : CharacterDisplaySystem
         if (characterEventTrigger != null)
         {
             characterEventTrigger.RemoveClickListener(onAnimatorClick);
+            characterEventTrigger = null;
         }
 
         if (rideEventTrigger != null)
         {
             rideEventTrigger.RemoveClickListener(onAnimatorClick);
+            rideEventTrigger = null;
         }
     }
 }
