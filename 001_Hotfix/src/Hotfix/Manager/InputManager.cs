@@ -55,17 +55,17 @@ public class InputManager : Manager<InputManager>
             m_DownTime += Time.deltaTime;
         }
 
-        if (Input.GetMouseButtonUp(0))
+        if (Input.GetMouseButtonUp(0) && m_ClickDown)
         {
             OnClickUp?.Invoke(Input.mousePosition);
             m_ClickDown = false;
-            m_Draging = false;
 
-            if (m_DownTime < (1.0f / 5.0f))
+            if (!m_Draging && m_DownTime < (1.0f / 5.0f))
             {
                 OnClick?.Invoke();
             }
 
+            m_Draging = false;
             m_DownTime = 0;
         }
 
