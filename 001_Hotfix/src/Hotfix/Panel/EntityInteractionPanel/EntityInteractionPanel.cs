@@ -376,6 +376,7 @@ public class EntityInteractionPanel : UIPanel, IUIGeneral
         m_Com_PlayerHead.collector.gameObject.SetActive(false);
         m_Com_Item.collector.gameObject.SetActive(false);
         m_Com_PetHead.collector.gameObject.SetActive(false);
+        m_Btn_Icon.gameObject.SetActive(true);
         m_Obj_Stall.SetActive(true);
     }
 
