@@ -234,6 +234,11 @@ public class FamilyMemberChildPanel : UIChild,  IUIGeneral
     private void OnClickItemCallabck()
     {
         int identity = PlayerDataHolder.playerData.familyJob;
+        this.m_Btn_President.gameObject.SetActive(false);
+        this.m_Btn_VicePresident.gameObject.SetActive(false);
+        this.m_Btn_Backbone.gameObject.SetActive(false);
+        this.m_Btn_SetMember.gameObject.SetActive(false);
+        this.m_Btn_SetQuit.gameObject.SetActive(false);
         switch (identity)
         {
             case 4:
@@ -358,7 +363,7 @@ public class FamilyMemberChildPanel : UIChild,  IUIGeneral
         }
         else
         {
-            Manager<ChatManager>.Instance.OnEvent.Dispatch(CHAT_TYPE_EVENT.JUMP_TO_FRIEND_MSG, this.m_Info);
+            Manager<ChatManager>.Instance.OnEvent.Dispatch(CHAT_TYPE_EVENT.JUMP_TO_FRIEND_MSG, this.m_SelectPlayerInfo.info);
         }
         this.m_Obj_Operation.SetActive(false);
     }
