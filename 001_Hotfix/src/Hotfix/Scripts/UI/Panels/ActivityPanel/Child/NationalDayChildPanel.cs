@@ -290,6 +290,7 @@ public class NationalDayChildPanel : UIChild, IUIGeneral
             com_Item.m_Txt_Name.gameObject.SetActive(true);
             com_Item.m_Txt_Name.text = string.Format("{0:0.00}%", weightList[i] / (float)totalWeight * 100);
 
+            m_Awards[i].m_Button.onClick.RemoveAllListeners();
             m_Awards[i].m_Button.onClick.AddListener(() => { Manager<ItemManager>.Instance.ShowItemTemplate(dataList[index], Vector2.zero, new Vector2(0.5f, 0.5f), new Vector2(0.5f, 0.5f), new Vector2(0.5f, 0.5f)); });
         }
     }
