@@ -146,6 +146,8 @@ public class Com_PetListTog : IUIGeneral
     private void OnClear()
     {
         Toggle.IsOn= false;
+        Toggle.onValueChanged.RemoveListener(OnChangeTog);
+        Toggle.OnDoubleClick -= OnDoubleClick;
         m_Callback = null;
         Info = null;
         Toggle = null;
