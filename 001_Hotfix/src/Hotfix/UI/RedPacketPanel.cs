@@ -258,8 +258,6 @@ public class RedPacketPanel : UIPanel, IUIGeneral
 
             m_Obj_NotOpen.SetActive(false);
             m_Obj_Open.SetActive(true);
-            m_Obj_Get.SetActive(true);
-            m_Obj_NotGet.SetActive(false);
         }
         else if (type == FamilyEventType.RedPacket_Over)
         {
