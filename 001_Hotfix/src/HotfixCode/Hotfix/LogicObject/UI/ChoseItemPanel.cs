@@ -114,6 +114,7 @@ public class ChoseItemPanel : UIPanel, IUIGeneral {
     }
 
     private void RefreshUI() {
+        int selectId = nowSelectIndex != -1 ? m_ItemList[nowSelectIndex].Id : 0;
         if (m_Info.ListType == 4) {
             FormatItemData(m_PanelData.itemListData);
         }else if (m_Info.ListType == 5) {
@@ -157,9 +158,13 @@ public class ChoseItemPanel : UIPanel, IUIGeneral {
         }
 
 
-        if(nowSelectIndex != -1 && m_ItemList[nowSelectIndex].Pile < 1) {
+        if(nowSelectIndex != -1) {
             nowSelectCom.m_Img_Selected.gameObject.SetActive(false);
-            nowSelectIndex = -1;
+            nowSelectIndex = m_ItemList.FindIndex(x => x.Id == selectId && x.Pile > 0);
+            if(nowSelectIndex != -1) {
+                nowSelectCom = m_ComDict[nowSelectIndex];
+                nowSelectCom.m_Img_Selected.gameObject.SetActive(true);
+            }
         }
         
         if(m_Info.ListType == 3) {
