@@ -286,7 +286,7 @@ public class Com_RankSmall : IUIGeneral
             return;
         }
         TimeSpan t = TimeSpan.FromSeconds(diff);
-        m_Txt_TimeCountDown.text = $"倒计时:{t.Minutes:D2}:{t.Seconds:D2}";
+        m_Txt_TimeCountDown.text = $"倒计时:{(int)t.TotalHours:D2}:{t.Minutes:D2}:{t.Seconds:D2}";
     }
 
     private void OnEvent(FamilyEventType type, object obj)
