@@ -318,9 +318,9 @@ public class AutoBattleNavigationPanel : UIPanel, IUIGeneral
 		{
 			return;
 		}
-		foreach (var pair in m_BtnDict)
+		for (int i = 0; i < m_TreeView.TreeViewItemCount; i++)
 		{
-			m_TreeView.SetItemExpand(pair.Value.m_TreeIndex, pair.Value.m_TreeIndex == treeIndex);
+			m_TreeView.SetItemExpand(i, i == treeIndex);
 		}
 		OnClickChildCallback(0);
 	}

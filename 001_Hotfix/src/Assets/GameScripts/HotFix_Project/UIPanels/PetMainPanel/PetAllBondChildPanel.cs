@@ -444,9 +444,9 @@ public class PetAllBondChildPanel : UIChild, IUIGeneral
         {
             return;
         }
-        foreach (var btn in petRaceBtnDict.Values)
+        for (int i = 0; i < m_BookTreeView.TreeViewItemCount; i++)
         {
-            m_BookTreeView.SetItemExpand(btn.m_Index, treeIndex == btn.m_Index);
+            m_BookTreeView.SetItemExpand(i, treeIndex == i);
         }
 		
 		var item = m_BookTreeView.GetTreeItem(treeIndex);
