@@ -27,6 +27,7 @@ public class FrameDrawer : MonoSingleton<FrameDrawer>
     public static FrameItem Draw(Vector3 pos, Color color)
     {
         FrameItem frameItem = MonoSingleton<FrameDrawer>.instance.pool.Spawn("FrameItem").GetComponent<FrameItem>();
+        frameItems.Add(frameItem);
         frameItem.SetPosition(pos).SetDOScale();
         return frameItem;
     }
