@@ -353,6 +353,8 @@ public class PetInfoPanel : UIPanel, IUIGeneral
         m_Btn_Withdraw.onClick.AddListener(OnClickWithdraw);
         m_Btn_PetBook.onClick.AddListener(OnClickPetBook);
         m_Btn_Bg.onClick.AddListener(Close);
+        m_Btn_Presonality.onClick.AddListener(OnClickPresonalityCallback);
+        m_Btn_PresonalityClose.onClick.AddListener(OnClickPresonalityCloseCallback);
 
         this.m_Com_Race.SetCallback(this.Close);
 
