@@ -228,7 +228,7 @@ public static class PlayerDataHolder
 
     public static void InitMagicData(int skillCnt)
     {
-        m_MagicDataList[MainPlayerUid].Clear();
+        GetMagicDatasFromUid(MainPlayerUid)?.Clear();
     }
 
     #endregion
