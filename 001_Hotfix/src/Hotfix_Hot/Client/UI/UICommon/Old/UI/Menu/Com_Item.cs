@@ -373,6 +373,7 @@ public class Com_Item : IUIGeneral
         else
         {
             m_Obj_PrayIcon.SetActive(false);
+            m_Img_Icon.enabled = true;
             Manager<ItemManager>.Instance.LoadSprite(m_Img_Icon, info.avatarID);
         }
 
