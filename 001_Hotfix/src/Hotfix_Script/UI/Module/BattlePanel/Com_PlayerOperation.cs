@@ -279,6 +279,7 @@ public class Com_PlayerOperation : IUIGeneral
                 if (fastSkill.SkillId != 73)
                 {
                     m_Btn_Fast.gameObject.SetActive(false);
+                    m_Btn_Escape.gameObject.SetActive(MapManager.instance.currentMapID != Manager<FamilyManager>.Instance.m_BrawlMapId);
                     return;
                 }
                 else
@@ -326,6 +327,7 @@ public class Com_PlayerOperation : IUIGeneral
                     if ((config.SKILLNEEDEQUIP & (1 << weapon)) != (1 << weapon))
                     {
                         m_Btn_Fast.gameObject.SetActive(false);
+                        m_Btn_Escape.gameObject.SetActive(MapManager.instance.currentMapID != Manager<FamilyManager>.Instance.m_BrawlMapId);
                         return;
                     }
                 }
