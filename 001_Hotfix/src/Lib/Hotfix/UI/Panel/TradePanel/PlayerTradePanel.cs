@@ -675,7 +675,10 @@ public class PlayerTradePanel : UIPanel, IUIGeneral
                                 }
                             }
                             tt.RemoveAt(j);
-                            refreshConnect(0, tf);
+                            if ((tf && m_Tog_SelfPage.isOn) || (!tf && m_Tog_OtherPage.isOn))
+                            {
+                                refreshConnect(0, tf);
+                            }
                             break;
                         }
                     }
