@@ -385,6 +385,6 @@ public class StallCheckPanel : UIPanel, IUIGeneral
     }
     private void OnClickGMCloseStallCallback()
     {
-        Manager<ChatManager>.Instance.SendChatMessage($"delstreet {m_Info.Info.Id}", PROTO_CHANNEL_TYPE.PROTO_CHANNEL_TYPE_GM, m_Uid);
+        Manager<ChatManager>.Instance.SendChatMessage($"delstreet {masterId}", PROTO_CHANNEL_TYPE.PROTO_CHANNEL_TYPE_GM, m_Uid);
     }
 }
