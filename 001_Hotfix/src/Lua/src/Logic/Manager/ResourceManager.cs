@@ -113,7 +113,8 @@ public class ResourceManagerHotfix : Manager<ResourceManagerHotfix>
         }
         else
         {
-            image.material=null;
+            ChangeColorAnimData animData;
+            image.material = iconSprite != null && ClientResourceLoader.ChangeColorAnimCache.TryGetValue(animID, out animData) ? SpriteMaterialProvider.GetTargetMaterial(animData.changeColorMat) : null;
         }
 
         image.sprite = iconSprite;
@@ -211,7 +212,8 @@ public class ResourceManagerHotfix : Manager<ResourceManagerHotfix>
         }
         else
         {
-            image.material=null;
+            ChangeColorAnimData animData;
+            image.material = iconSprite != null && ClientResourceLoader.ChangeColorAnimCache.TryGetValue(animID, out animData) ? SpriteMaterialProvider.GetTargetMaterial(animData.changeColorMat) : null;
         }
         image.sprite = iconSprite;
     }
