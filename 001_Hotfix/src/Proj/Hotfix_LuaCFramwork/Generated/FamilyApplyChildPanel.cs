@@ -204,6 +204,7 @@ public class FamilyApplyChildPanel : UIChild, IUIGeneral
             if (m_LimitLevel < Manager<FamilyManager>.Instance.BaseConfig.MaxJoinLevel)
             {
                 m_LimitLevel++;
+                m_Txt_LimitLevel.text = m_LimitLevel.ToString();
             }
             m_isCanClick = false;
         }
@@ -226,6 +227,8 @@ public class FamilyApplyChildPanel : UIChild, IUIGeneral
             if(!m_isCanClick)
                 Manager<FamilyManager>.Instance.SendFamily("免审等级", 0, "", "", "", m_LimitLevel);
         }
+        else
+            m_isCanClick = true;
     }
 
     private void OnClickLimitLevelSubCallback(GameObject go)
@@ -235,6 +238,7 @@ public class FamilyApplyChildPanel : UIChild, IUIGeneral
             if (m_LimitLevel > Manager<FamilyManager>.Instance.BaseConfig.MinJoinLevel)
             {
                 m_LimitLevel--;
+                m_Txt_LimitLevel.text = m_LimitLevel.ToString();
             }
             m_isCanClick = false;
         }
