@@ -131,7 +131,7 @@ public class AnimatorBaseSystem : ECSSystem
 
     public void Play(ActionType realActionType, Direction realDirection, bool isLoop, bool restart)
     {
-        if (!restart && realActionType == curAnimType && realDirection == curAnimDirection)
+        if (!restart && IsPlaying && realActionType == curAnimType && realDirection == curAnimDirection)
             return;
 
         var animInfo = GetCurAnimData().GetAnimInfo(realActionType, realDirection);
