@@ -134,6 +134,9 @@ public class AnimatorItemSystem : ECSSystem
         if (animInfo == null || !animInfo.IsValid())
             return false;
         curAnimInfo = animInfo;
+        frameMaxIndex = curAnimInfo.frameCount - 1;
+        frameInterval = curAnimInfo.duration * 0.001f / curAnimInfo.frameCount;
+        SetPlaySpeed(playSpeed);
         curFrameIndex = Mathf.Clamp(frameIndex, 0, curAnimInfo.frameCount - 1);
         updateSprite();
         renderSys.SetFlipX(direction.IsFlipX());
