@@ -256,6 +256,8 @@ public class RoleTitleChildPanel : UIChild,IUIGeneral
 
 
             m_Txt_TitlePlayerTitle.gameObject.SetActive(true);
+            m_Obj_StringTitle.SetActive(true);
+            m_Obj_ImgTitle.SetActive(false);
             m_Txt_TitleDescribe.text = "自定义";
             m_Txt_TitleObtain.text = "自定义";
             m_Obj_Obtatin.SetActive(true);
