@@ -154,6 +154,8 @@ public class Com_PlayerLoginHead : IUIGeneral
               m_Com_PlayerHead.collector.gameObject.SetActive(false);
               m_Img_Status.gameObject.SetActive(false);
               m_Btn_Add.gameObject.SetActive(true);
+              m_addAction = addAction;
+              Index = index;
         }
     }
 

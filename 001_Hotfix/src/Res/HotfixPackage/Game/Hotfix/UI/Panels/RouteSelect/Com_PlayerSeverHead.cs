@@ -123,6 +123,7 @@ public class Com_PlayerSeverHead : IUIGeneral
         {
             m_Com_PlayerLoginHead.m_Com_PlayerHead.collector.gameObject.SetActive(false);
             m_Com_PlayerLoginHead.m_Btn_Add.gameObject.SetActive(true);
+            m_Index = index;
         }
     }
     public void SetEmpty()
