@@ -36,6 +36,10 @@ public partial class Com_BuffListTemplate
     public void SetData(Proto_SC_PlayerBuff info, int index,string uid, bool cardFlag, bool stoneSwitch, bool battleSpeed)
     {
         m_buffInfo = info.Info[index];
+        m_LimitedAttrTime?.Destroy();
+        m_LimitedAttrTime = null;
+        m_cradTime?.Destroy();
+        m_cradTime = null;
         m_Com_ListBuff.m_Img_Icon.LoadSpriteFromProject($"assets/res/art/ui/atlastex/CommonIconResource/{m_buffInfo.Icon}.png");
         m_Txt_Buff.text = m_buffInfo.Str;
         m_Txt_Describe.text = m_buffInfo.Str2;
