@@ -853,7 +853,7 @@ public class DanceAttack : BaseAction
                                                     {
                                                         m_AnimationEffects.Remove(a.GetHashCode());
                                                         //播伤害
-                                                        entry.defender.ModifyHp(entry.num);
+                                                        entry.defender.ModifyHp(-entry.num);
                                                     });
             m_AnimationEffects[effectHit.GetHashCode()] = effectHit;
         }
