@@ -128,7 +128,7 @@ public class MenuButton : MonoBehaviour, IPointerDownHandler, IPointerUpHandler,
             {
                 if (!m_IsSetToggle)
                 {
-                    isPressed = isOn;
+                    m_IsPressed = isOn;
                 }
                 onStateChanged.Invoke(this, isOn);
                 if (ToggleImage != null)
