@@ -222,6 +222,10 @@ public class Com_ItemInfo : IUIGeneral
 
     void OnTimeCountDown()
     {
+        if (m_Info.ExpireSec <= 0)
+        {
+            return;
+        }
         int currTime = TimeManager.GetServerTime();
         int leftSec = m_Info.ExpireSec - currTime;
         if (leftSec > 0)
