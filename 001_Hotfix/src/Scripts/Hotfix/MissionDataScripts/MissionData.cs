@@ -130,7 +130,7 @@ public class MissionData
         {
             if (MissStepData[1][0].TaskID == 2)
             {
-                if (PlayerDataHolder.playerData.JobName != "游民" || PlayerDataHolder.playerData.JobName != "")
+                if (PlayerDataHolder.playerData.JobName != "游民" && PlayerDataHolder.playerData.JobName != "")
                 {
                     CheckSecondJod(m_ID);
                     CheckMissionCondition();
