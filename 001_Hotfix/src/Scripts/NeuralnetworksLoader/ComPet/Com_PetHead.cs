@@ -170,6 +170,7 @@ public class Com_PetHead : IUIGeneral
         {
             m_Img_Bg.LoadSpriteFromProject(string.Format("assets/res/art/ui/atlastex/petresource/img_petbox_{0}.png", boxIndex));
             m_Txt_Level.text = level.ToString();
+            m_Obj_Level.SetActive(true);
         }
     }
 
