@@ -103,7 +103,8 @@ public class CameraManager : MonoSingleton<CameraManager>
         shakeLeftTime -= Time.deltaTime;
         if (shakeLeftTime <= 0)
         {
-            StopShake();
+            shakeLeftTime = 0;
+            MainCamera.transform.position = cameraPos;
             return;
         }
         shakeTick -= Time.deltaTime;
