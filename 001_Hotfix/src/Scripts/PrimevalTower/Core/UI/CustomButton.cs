@@ -145,7 +145,14 @@ public class CustomButton : Button
             return;
         }
         lastClickTime = now;
-        base.OnPointerClick(eventData);
+        if (eventData != null)
+        {
+            base.OnPointerClick(eventData);
+        }
+        else
+        {
+            onClick.Invoke();
+        }
         clickListener?.Invoke(this);
         OnClickEffect?.Invoke(transform.position);
     }
