@@ -181,6 +181,10 @@ public abstract class UIPanel : UIBase
     internal override void OnAfterClose()
     {
         openPanels.Remove(this);
+        for (int i = 0; i < openPanels.Count; i++)
+        {
+            openPanels[i].repelled.RemoveAll(r => r.panel == this);
+        }
         var list = repelled.ToArray();
         repelled.Clear();
         for (int i = list.Length - 1; i >= 0; i--)
