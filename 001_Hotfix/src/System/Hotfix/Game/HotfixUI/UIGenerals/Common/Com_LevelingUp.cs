@@ -149,6 +149,7 @@ public class Com_LevelingUp : IUIGeneral
 				}
 			}
 
+			item.m_Com_Item.m_Button.onClick.RemoveAllListeners();
 			item.m_Com_Item.m_Button.onClick.AddListener(() =>
 			{
 				Manager<ItemManager>.Instance.ShowItemTemplate(data.Item.Id, Vector2.zero,
