@@ -156,6 +156,7 @@ public class Com_OnlineRewards : IUIGeneral
 				}
 			}
 
+			item.m_Com_Item.m_Button.onClick.RemoveAllListeners();
 			item.m_Com_Item.m_Button.onClick.AddListener(() =>
 			{
 				Manager<ItemManager>.Instance.ShowItemTemplate(info.Item.Id, Vector2.zero,
