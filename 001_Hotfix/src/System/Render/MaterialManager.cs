@@ -56,6 +56,8 @@ public class MaterialManager : Singleton<MaterialManager>
         if (!m_MaterialDic.TryGetValue(name, out var mat))
         {
             mat = ResourceManager.Instance.LoadAsset(string.Format(matPathF, name), typeof(Material)) as Material;
+            if (mat == null)
+                return null;
             mat.hideFlags = HideFlags.DontSaveInEditor;
 
             m_MaterialDic.Add(name, mat);
