@@ -40,7 +40,7 @@ public class Com_PetPage1 : IUIGeneral
         if(index == m_Tribe)
         {
             m_SubName = name;
-            m_Txt_Name.text = m_MainName ?? "";
+            m_Txt_Name.text = m_SubName ?? "";
             Selected = true;
         }
     }
