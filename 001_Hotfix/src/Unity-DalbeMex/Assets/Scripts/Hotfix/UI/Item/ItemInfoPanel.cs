@@ -766,7 +766,7 @@ public class ItemInfoPanel : UIPanel, IUIGeneral
                 m_Txt_Name.text = info.Name;
             }
 
-            var qualityPath = Manager<ItemManager>.Instance.GetQualityPath(_itemConfig.Quality);
+            var qualityPath = _itemConfig != null ? Manager<ItemManager>.Instance.GetQualityPath(_itemConfig.Quality) : null;
             if (string.IsNullOrEmpty(qualityPath))
             {
                 m_Img_Quality.gameObject.SetActive(false);
@@ -1272,6 +1272,10 @@ public class ItemInfoPanel : UIPanel, IUIGeneral
 
     private void OnTimeCountDown()
     {
+        if (m_Info.ExpireSec <= 0)
+        {
+            return;
+        }
         var nowTime = TimeManager.GetServerTime();
         var disTime = m_Info.ExpireSec - nowTime;
         if (disTime > 0)
