@@ -385,8 +385,8 @@ public class Com_BPPoint : IUIGeneral
                     int num1 = (int)value - vital;
                     if (value > AddMaxValue)
                         return;
+                    Manager<PlayerManager>.Instance.pointValue -= num1 - Manager<PlayerManager>.Instance.HPNmu;
                     Manager<PlayerManager>.Instance.HPNmu = num1;
-                    Manager<PlayerManager>.Instance.pointValue -= num1;
                     m_Txt_AddText.text = string.Format("+{0}", Manager<PlayerManager>.Instance.HPNmu);
                     m_updateBpValue?.Invoke();
                     break;
@@ -395,8 +395,8 @@ public class Com_BPPoint : IUIGeneral
                     int num2 = (int)value - atk;
                     if (value > AddMaxValue)
                         return;
+                    Manager<PlayerManager>.Instance.pointValue -= num2 - Manager<PlayerManager>.Instance.ATKNum;
                     Manager<PlayerManager>.Instance.ATKNum = num2;
-                    Manager<PlayerManager>.Instance.pointValue -= num2;
                     m_Txt_AddText.text = string.Format("+{0}",Manager<PlayerManager>.Instance.ATKNum);
                     m_updateBpValue?.Invoke();
                     break;
@@ -405,8 +405,8 @@ public class Com_BPPoint : IUIGeneral
                     int num3 = (int)value - def;
                     if (value > AddMaxValue)
                         return;
+                    Manager<PlayerManager>.Instance.pointValue -= num3 - Manager<PlayerManager>.Instance.DEFNum;
                     Manager<PlayerManager>.Instance.DEFNum = num3;
-                    Manager<PlayerManager>.Instance.pointValue -= num3;
                     m_Txt_AddText.text = string.Format("+{0}", Manager<PlayerManager>.Instance.DEFNum);
                     m_updateBpValue?.Invoke();
                     break;
@@ -415,8 +415,8 @@ public class Com_BPPoint : IUIGeneral
                     int num4 = (int)value - dex;
                     if (value > AddMaxValue)
                         return;
+                    Manager<PlayerManager>.Instance.pointValue -= num4 - Manager<PlayerManager>.Instance.DEXNum;
                     Manager<PlayerManager>.Instance.DEXNum = num4;
-                    Manager<PlayerManager>.Instance.pointValue -= num4;
                     m_Txt_AddText.text = string.Format("+{0}", Manager<PlayerManager>.Instance.DEXNum);
                     m_updateBpValue?.Invoke();
                     break;
@@ -425,8 +425,8 @@ public class Com_BPPoint : IUIGeneral
                     int num5 = (int)value - magic;
                     if (value > AddMaxValue)
                         return;
+                    Manager<PlayerManager>.Instance.pointValue -= num5 - Manager<PlayerManager>.Instance.MAGICNum;
                     Manager<PlayerManager>.Instance.MAGICNum = num5;
-                    Manager<PlayerManager>.Instance.pointValue -= num5;
                     m_Txt_AddText.text = string.Format("+{0}", Manager<PlayerManager>.Instance.MAGICNum);
                     m_updateBpValue?.Invoke();
                     break;
