@@ -212,7 +212,7 @@ public class CharacterDisplaySystem : AnimatorBaseSystem
             IsPlaying = false;
             if (bShowRide)
             {
-                animItemSys.FixedToFrame(aniType, dir, frameIndex);
+                animItemSys.FixedToFrame(ActionType.Ride, dir, frameIndex);
                 updateCharacterOffset();
                 refreshHeight();
             }
@@ -235,7 +235,7 @@ public class CharacterDisplaySystem : AnimatorBaseSystem
             IsPlaying = false;
             if (bShowRide)
             {
-                animItemSys.FixedToCurFrame(aniType, dir);
+                animItemSys.FixedToCurFrame(ActionType.Ride, dir);
                 updateCharacterOffset();
                 refreshHeight();
             }
@@ -287,7 +287,7 @@ public class CharacterDisplaySystem : AnimatorBaseSystem
         base.onUpdate(deltaTime, displayChange);
         if (bShowRide)
         {
-            displayChange = displayChange || rideAnimItemSys.Update(deltaTime);
+            displayChange = rideAnimItemSys.Update(deltaTime) || displayChange;
             if (displayChange)
             {
                 updateCharacterOffset();
@@ -296,7 +296,7 @@ public class CharacterDisplaySystem : AnimatorBaseSystem
         }
         if (bShowAccessory)
         {
-            displayChange = displayChange || accessoryAnimItemSys.Update(deltaTime);
+            displayChange = accessoryAnimItemSys.Update(deltaTime) || displayChange;
             if (displayChange)
             {
                 updateAccesstoryOffset();
