@@ -171,6 +171,7 @@ public class OnHookWindowPanel : UIPanel,IUIGeneral
     {
         if (Manager<RoleManager>.Instance.m_buffInfo.TryGetValue(uid, out var info)&&info.Type== "玩家BUFF数据")
         {
+            m_effectInfo.Remove(uid);
             for (int i = 0; i < info.Info.Count; i++)
             {
                 Proto_BuffInfo item = info.Info[i];
