@@ -894,6 +894,7 @@ public class SystemSettingPanel : UIPanel, IUIGeneral
 				m_HotKeys[m_SelectHotkey].DeactivateInputField(clearSelection: true);
 				hotkeyRecord[m_HotkeyName[m_SelectHotkey]] = value;
 				Manager<HotKeyCallBack>.Instance.SaveHotkey();
+				m_SelectHotkey = -1;
 				break;
 			}
 		}
@@ -1211,6 +1212,10 @@ public class SystemSettingPanel : UIPanel, IUIGeneral
 		m_USld_MpPersent.onValueChanged.AddListener(delegate(float value)
 		{
 			OnHpMpSetChange(value, isHp: false);
+		});
+		m_Com_HpMpSwitch.SetAction(delegate(float value)
+		{
+			OnClickHpMpSwitchBtn((int)value);
 		});
 	}
 
