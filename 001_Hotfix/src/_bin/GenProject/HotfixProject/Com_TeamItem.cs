@@ -115,7 +115,7 @@ public class Com_TeamItem : IUIGeneral
                 type |= TEAM_OPERATION_TYPE.TEAM_INFO;
             }
         }
-        m_Callback.Invoke(type, Uid);
+        m_Callback?.Invoke(type, Uid);
     }
 
     public void SetData(Proto_TeamInfo info, Action<TEAM_OPERATION_TYPE, string> _callback)
@@ -141,6 +141,8 @@ public class Com_TeamItem : IUIGeneral
     /// <param name="info"></param>
     public void SetFamilyBattleData(Proto_PlayerInfo info)
     {
+        m_Callback = null;
+        Uid = info.Uid;
         m_Obj_Info.SetActive(true);
         m_Obj_Add.SetActive(false);
         m_Com_PlayerHead.SetData(info);
