@@ -139,6 +139,7 @@ public class TradeManager : Manager<TradeManager>
         msg.Type = type;
         msg.ItemId = itemId;
         msg.PetId = petId;
+        msg.Page = page;
         msg.SortPrice = sort;
         msg.KUid = uid;
         Manager<NetManager>.Instance.SendMessage(LSSPROTO.LSSPROTO_TRADE_BANK, msg);
