@@ -259,6 +259,7 @@ public class TowerEctypePanel : UIPanel, IUIGeneral
         m_Btn_Enter.onClick.AddListener(OnClickEnterCallback);
         m_Btn_BuyNum.onClick.AddListener(OnClickBuyNumCallback);
         m_Btn_RaceBuff.onClick.AddListener(OnClickRaceBuff);
+        m_Btn_StrategyBg.onClick.AddListener(() => { m_Obj_Strategy.SetActive(false); });
         m_Btn_Cancel.onClick.AddListener(() => { m_Obj_BuyTimesConfirm.SetActive(false); });
         m_Btn_BuyConfirmClose.onClick.AddListener(() => { m_Obj_BuyTimesConfirm.SetActive(false); });
         m_Btn_Confirm.onClick.AddListener(OnBuyTimesConfirm);
