@@ -554,7 +554,7 @@ public class RoleSkillChildPanel : UIChild, IUIGeneral
         for (int i = 0; i < 15; i++)
         {
             var magics = PlayerDataHolder.GetMagicDatasFromUid(m_Uid);
-            MagicData magic = magics[i];
+            magics.TryGetValue(i, out MagicData magic);
             if (magic != null && magic.useFlag == 1)
             {
                 curSlotCount = curSlotCount + magic.requireSlot;
