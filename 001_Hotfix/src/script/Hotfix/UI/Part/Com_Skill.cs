@@ -149,6 +149,7 @@ public class Com_Skill : IUIGeneral
         m_Info = info;
         m_Callback = _callback;
         m_isPetSkillPoint = true;
+        m_isLimitUse = false;
         m_IsDrag = isdrag;
         m_DragImage = dragimg;
         m_haveIndex = haveIndex;
@@ -209,6 +210,8 @@ public class Com_Skill : IUIGeneral
     public void SetData(MagicData info, Image dragimg, Action<object> _callback, bool isdrag = false, string uid = null)
     {
         m_IsDrag = isdrag;
+        m_isPetSkillPoint = false;
+        m_isLimitUse = false;
         m_Info = info;
         m_DragImage = dragimg;
         m_Callback = _callback;
