@@ -176,7 +176,8 @@ public partial class FamilyCreateChildPanel
             }
             else
             {
-                item = new TextMeshProUGUI();
+                item = Object.Instantiate(m_Txt_Explain, m_Txt_Explain.transform.parent);
+                item.gameObject.SetActive(true);
                 m_Explain.Add(item);
             }
             item.text = config.ExplainList[i];
