@@ -63,7 +63,7 @@ public static class AppManager
         if (Screen.orientation != CurOrientation)
         {
             CurOrientation = Screen.orientation;
-            OnNotchAreaChanged?.Invoke();
+            refreshNotch();
         }
     }
 
