@@ -97,8 +97,16 @@ public static class FileUtil
     public static IEnumerator WebRequestBytesEx(string url, WWWForm form, byte[] upData, Action<bool, byte[]> completeCallBack)
     {
         byte[] body = form != null ? form.data : upData;
+        ByteArrayContent content = body != null ? new ByteArrayContent(body) : null;
+        if (form != null && content != null)
+        {
+            foreach (KeyValuePair<string, string> header in form.headers)
+            {
+                content.Headers.TryAddWithoutValidation(header.Key, header.Value);
+            }
+        }
         Task<HttpResponseMessage> request = body != null
-            ? httpClient.PostAsync(url, new ByteArrayContent(body))
+            ? httpClient.PostAsync(url, content)
             : httpClient.GetAsync(url);
         while (!request.IsCompleted)
         {
