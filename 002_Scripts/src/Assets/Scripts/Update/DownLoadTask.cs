@@ -298,6 +298,7 @@ public class DownLoadTask
                             {
                                 meta.loadedSize = info.loadedSize;
                                 meta.Save();
+                                info.tryLoadTimes--;
                                 return ELoadResult.Paused;
                             }
                         }
