@@ -637,6 +637,28 @@ public class WorldTests
         });
     }
 
+    // job: the map's interaction menu — a stall alone on its cell, clicked while the menu lists a cell of several, shows its button to open it
+    [Fact]
+    public void AStallClickedAfterACellOfSeveralShowsItsButton()
+    {
+        InScene(hero =>
+        {
+            var objs = new Proto_SC_UpdateObj { KUid = "world-hero" };
+            objs.Objs.Add(Char(7, CharacterEntityType.Player, 5, 5));
+            objs.Objs.Add(Char(8, CharacterEntityType.Player, 5, 5));
+            objs.Objs.Add(Char(11, CharacterEntityType.Vender, 4, 4));
+            Receive(LSSPROTO.LSSPROTO_UPDATE_OBJ_FUNC, objs);
+            var menu = UIManager.GetUIPanel<EntityInteractionPanel>();
+            EntityContainer.entities[7].OnDown();  // two players on the cell: the list
+            RunUntil(() => menu.eUIState == EUIState.Open);
+            Assert.True(menu.m_Com_Entitys.collector.gameObject.activeSelf);
+            EntityContainer.entities[11].OnDown();
+            Assert.True(menu.m_Obj_Stall.activeSelf);
+            Assert.True(menu.m_Btn_Icon.gameObject.activeInHierarchy);
+            menu.Close();
+        });
+    }
+
     /// <summary>A walk's frames until done (at most 500): the frame, the Launcher's frame action (timers), the update beat, real time passing.</summary>
     private static void WalkUntil(Func<bool> done)
     {
