@@ -619,6 +619,16 @@ public class BattleTests : IDisposable
         Assert.True(operation.collector.gameObject.activeInHierarchy);
     }
 
+    // job: a round with a dismount that fails (ride command X, state 0, no success flag: no pet data follows) plays on —
+    // the role's attack after it hits the foe for 5 and the round ends
+    [Fact]
+    public void Round_WithAFailedDismount_PlaysOnToTheNextAttack()
+    {
+        PlayRound("M|@X|0|0|5|0|@N|490001|0|0|0|A|0|5|FF|@Y|", () => BattleRoleContainer.BattleRoleDic[10].RoleData.Char.Hp == 20);
+        Assert.Equal(15, BattleRoleContainer.BattleRoleDic[10].RoleData.Char.Hp);
+        Assert.False(Manager<BattleManager>.Instance.CmdRunningFlag);
+    }
+
     // the role guards twice on the operation screen, then the server's round plays (HotfixEntry's update steps the animations)
     // until it has begun and no command runs any more
     private static Com_PlayerOperation PlayRound(string action, Func<bool> notBegun)
