@@ -256,6 +256,41 @@ public class SocialTests
         }
     }
 
+    // job: the family hall's manifesto — the president's edited manifesto is sent; an emptied one is not, and the
+    // field gets the manifesto back
+    [Fact]
+    public void ThePresidentEditsTheManifestoButCannotEmptyIt()
+    {
+        LoggedIn();
+        PlayerDataHolder.playerData.familyName = "青龙";
+        PlayerDataHolder.playerData.familyJob = 4;
+        var info = Family("家族信息");
+        info.SelfInfo.Memo = "欢迎";
+        var panel = UIManager.GetUIPanel<FamilyMainPanel>();
+        try
+        {
+            Receive(LSSPROTO.LSSPROTO_FAMILY_FUNC, info);
+            var hall = UIManager.GetChildPanel<FamilyHallChildPanel>();
+            RunUntil(() => hall.eUIState == EUIState.Open);
+            Sent<Proto_CS_Family>(LSSPROTO.LSSPROTO_FAMILY_FUNC);
+            hall.m_ITxt_Manifesto.text = "一起玩";
+            hall.m_ITxt_Manifesto.onEndEdit.Invoke("一起玩");
+            var sent = Sent<Proto_CS_Family>(LSSPROTO.LSSPROTO_FAMILY_FUNC);
+            Assert.Equal(("修改工会介绍", "一起玩"), (Assert.Single(sent).Type, sent[0].Memo));
+
+            hall.m_ITxt_Manifesto.text = "";
+            hall.m_ITxt_Manifesto.onEndEdit.Invoke("");
+            Assert.Empty(Sent<Proto_CS_Family>(LSSPROTO.LSSPROTO_FAMILY_FUNC));
+            Assert.Equal("欢迎", hall.m_ITxt_Manifesto.text);
+        }
+        finally
+        {
+            panel.Close();
+            PlayerDataHolder.playerData.familyName = "";
+            PlayerDataHolder.playerData.familyJob = 0;
+        }
+    }
+
     // jobs: family members and approving — the members' list opens the screen on them; the president's apply list
     // shows the member waiting for approval, and passing them is sent
     [Fact]
@@ -1029,7 +1064,8 @@ public class SocialTests
         }
     }
 
-    // the word filter masks a listed word, also with one character between its letters, and no wider gap
+    // the word filter masks a listed word, also with one character between its letters, and no wider gap, also where
+    // its first letter stood alone before it
     [Fact]
     public void WordFilterMasksListedWordsWithinTheFilterDepth()
     {
@@ -1043,6 +1079,8 @@ public class SocialTests
             Assert.Equal("***", r);
             Assert.False(WordFilter.filter("坏xx蛋", out r));
             Assert.Equal("坏xx蛋", r);
+            Assert.True(WordFilter.filter("坏了个坏蛋", out r));
+            Assert.Equal("坏了个**", r);
             Assert.True(WordFilter.filter("ABC abc", out r));
             Assert.Equal("*** ***", r);
             Assert.True(WordFilter.filter("  坏蛋  ", out r, check_only: true));
