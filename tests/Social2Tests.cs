@@ -191,7 +191,7 @@ public class Social2Tests
     }
 
     // family ranks: a vice president may leave, not dissolve; on a member below them they are offered the backbone,
-    // member and kick steps only, and the kick confirmed is sent
+    // member and kick steps only, and the kick confirmed is sent; on themselves, none of them
     [Fact]
     public void AVicePresidentMayKickALowerMemberButNotPromoteToPresident()
     {
@@ -201,8 +201,12 @@ public class Social2Tests
         {
             var list = Members(3);
             Assert.Equal((true, false), (list.m_Btn_QuitFamily.gameObject.activeSelf, list.m_Btn_DissolveFamily.gameObject.activeSelf));
-            foreach (var item in list.m_GRoll_ScrollView.GetComponentsInChildren<ReferenceCollector>())
-                if (Array.Exists(item.GetComponentsInChildren<TMPro.TMP_Text>(), t => t.text == "小红")) item.GetComponent<Button>().onClick.Invoke();
+            void Choose(string name)
+            {
+                foreach (var item in list.m_GRoll_ScrollView.GetComponentsInChildren<ReferenceCollector>())
+                    if (Array.Exists(item.GetComponentsInChildren<TMPro.TMP_Text>(), t => t.text == name)) item.GetComponent<Button>().onClick.Invoke();
+            }
+            Choose("小红");
             Assert.Equal((false, false, true, true, true), (list.m_Btn_President.gameObject.activeSelf, list.m_Btn_VicePresident.gameObject.activeSelf,
                 list.m_Btn_Backbone.gameObject.activeSelf, list.m_Btn_SetMember.gameObject.activeSelf, list.m_Btn_SetQuit.gameObject.activeSelf));
             list.m_Btn_SetQuit.onClick.Invoke();
@@ -211,6 +215,12 @@ public class Social2Tests
             Named<Button>(box.collector, "m_Btn_Confirm").onClick.Invoke();
             var sent = Sent<Proto_CS_Family>(LSSPROTO.LSSPROTO_FAMILY_FUNC);
             Assert.Equal(("踢出工会", "m2"), (Assert.Single(sent).Type, sent[0].Id));
+
+            // themselves chosen next: none of the steps on a member is left offered
+            Choose("Hero");
+            Receive(LSSPROTO.LSSPROTO_QUERCHARACTER_FUNC, new Proto_PlayerInfo { Uid = PlayerDataHolder.MainPlayerUid, Name = "Hero", Online = 1, Family = new Proto_FamilyInfo() });
+            Assert.Equal((false, false, false), (list.m_Btn_Backbone.gameObject.activeSelf, list.m_Btn_SetMember.gameObject.activeSelf,
+                list.m_Btn_SetQuit.gameObject.activeSelf));
         }
         finally
         {
