@@ -171,6 +171,36 @@ public class CommonTests : IDisposable
         panel.m_Btn_Close.onClick.Invoke();   // the close button clears the choice (a use keeps the panel open)
     }
 
+    // the server's list after a use, re-sorted by count, keeps the chosen item chosen; used up, the choice is gone
+    [Fact]
+    public void TheChoosePanelKeepsTheChosenItemWhenTheListComesBackReSorted()
+    {
+        InitManagers();
+        Proto_SC_ItemList List(params (int id, int index, int pile)[] items)
+        {
+            var list = new Proto_SC_ItemList { ListType = 1, PetIndex = 2, KUid = "chose-role" };
+            foreach (var (id, index, pile) in items) list.List.Add(new Proto_ItemData { Id = id, Name = "道具" + id, Index = index, Pile = pile });
+            return list;
+        }
+        Receive(LSSPROTO.LSSPROTO_ITEM_LIST_FUNC, List((4001, 9, 4), (2002, 11, 3)));
+        var panel = UIManager.GetUIPanel<ChoseItemPanel>();
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        var lines = (Dictionary<int, Com_ChoseItem>)typeof(ChoseItemPanel).GetField("m_ComDict", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel);
+        lines[0].button.onClick.Invoke();
+        panel.m_Btn_Sure.onClick.Invoke();
+        Assert.Equal(9, LastSent<Proto_CS_ItemList>(LSSPROTO.LSSPROTO_ITEM_LIST_FUNC).BagIndex);
+
+        Receive(LSSPROTO.LSSPROTO_ITEM_LIST_FUNC, List((4001, 9, 1), (2002, 11, 3)));
+        panel.m_Btn_Sure.onClick.Invoke();
+        Assert.Equal(9, LastSent<Proto_CS_ItemList>(LSSPROTO.LSSPROTO_ITEM_LIST_FUNC).BagIndex);
+
+        Receive(LSSPROTO.LSSPROTO_ITEM_LIST_FUNC, List((2002, 11, 3)));
+        var used = LastSent<Proto_CS_ItemList>(LSSPROTO.LSSPROTO_ITEM_LIST_FUNC);
+        panel.m_Btn_Sure.onClick.Invoke();   // nothing chosen: only a tip
+        Assert.Equal(used, LastSent<Proto_CS_ItemList>(LSSPROTO.LSSPROTO_ITEM_LIST_FUNC));
+        panel.m_Btn_Close.onClick.Invoke();
+    }
+
     // job: craft — the toolbar's make button asks for the first recipe, the server's recipe data opens the make screen,
     // its gem slot chooses a gem of the bag, and its make button sends the recipe, the count and the gem
     [Fact]
