@@ -171,6 +171,30 @@ public class CommonTests : IDisposable
         panel.m_Btn_Close.onClick.Invoke();   // the close button clears the choice (a use keeps the panel open)
     }
 
+    // the item info of an item the item table lacks opens on the server's name; shown next, a dated item keeps its
+    // expiry date as the seconds pass (the countdown of the item before stops writing over it)
+    [Fact]
+    public void TheItemInfoShowsAnItemTheTableLacksAndKeepsTheDateOfTheNextItem()
+    {
+        InitManagers();
+        var items = Manager<ItemManager>.Instance;
+        var info = UIManager.GetUIPanel<ItemInfoPanel>();
+        items.ShowItem(new Proto_ItemData { Id = 9999999, Name = "新道具", Pile = 1, Type = 30, UseFlag = true, Flg = PROTO_ITEM_FLAG.PROTO_ITEM_FLAG_APPRAISAL, ExpireSec = TimeManager.GetServerTime() + 3600 },
+            Vector2.zero, new Vector2(0.5f, 0.5f), new Vector2(0.5f, 0.5f));
+        RunUntil(() => info.eUIState == EUIState.Open);
+        Assert.Equal("新道具", info.m_Txt_Name.text);
+        Assert.StartsWith("剩余时间：", info.m_Txt_RemainTime.text);
+
+        items.ShowItem(new Proto_ItemData { Id = 2002, Name = "面包", Pile = 1, Type = 30, UseFlag = true, Flg = PROTO_ITEM_FLAG.PROTO_ITEM_FLAG_APPRAISAL, ExpiredDate = 1800000000 },
+            Vector2.zero, new Vector2(0.5f, 0.5f), new Vector2(0.5f, 0.5f));
+        string date = info.m_Txt_RemainTime.text;
+        Assert.StartsWith("到期时间：", date);
+        Timer.Update(1f, 1f, 1);    // a second, as HotfixEntry's update hands it to the timers
+        Timer.Update(1f, 1f, 2);
+        Assert.Equal(date, info.m_Txt_RemainTime.text);
+        info.Close();
+    }
+
     // the server's list after a use, re-sorted by count, keeps the chosen item chosen; used up, the choice is gone
     [Fact]
     public void TheChoosePanelKeepsTheChosenItemWhenTheListComesBackReSorted()
