@@ -508,7 +508,7 @@ public class TradeTests : IDisposable
         me.crystal = 500;
         UIManager.GetUIPanel<OfflineTradeSellPanel>().Open();
         var panel = Opened<OfflineTradeSellPanel>();
-        panel.m_Tog_Tab_3.isOn = true;
+        panel.m_Tog_Coin.isOn = true;
         Keys(panel.m_Obj_NumKey, 2, 0);
         panel.m_Btn_ConfirmCoin.onClick.Invoke();
         panel.m_Btn_CreateOrder.onClick.Invoke();
