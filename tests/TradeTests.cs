@@ -511,6 +511,7 @@ public class TradeTests : IDisposable
         panel.m_Tog_Coin.isOn = true;
         Keys(panel.m_Obj_NumKey, 2, 0);
         panel.m_Btn_ConfirmCoin.onClick.Invoke();
+        Keys(panel.m_Obj_NumKey, 5);   // typed, not confirmed: not for sale
         panel.m_Btn_CreateOrder.onClick.Invoke();
         Assert.True(panel.m_Obj_CreateOrder.gameObject.activeSelf);
         panel.m_ITxt_InputQQ.text = "0123";
