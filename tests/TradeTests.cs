@@ -549,6 +549,35 @@ public class TradeTests : IDisposable
         me.crystal = crystal;
     }
 
+    // the NPC store's sell window: 全部 chooses every good of the bag it buys, each at its own count, and sells them
+    [Fact]
+    public void TheNpcStoreSellsAllItsGoodsEachAtItsOwnCount()
+    {
+        Manager<NpcManager>.Instance.Init();
+        PlayerDataHolder.GetPlayerFromUid(Uid).itemGridNum = 20;
+        var bag = new Proto_SC_Item { KUid = Uid };
+        bag.Items.Add(new Proto_ItemData { Index = 8, Id = 2002, Name = "面包", Pile = 5, Type = 30, UseFlag = true });
+        bag.Items.Add(new Proto_ItemData { Index = 9, Id = 2002, Name = "面包", Pile = 3, Type = 30, UseFlag = true });
+        Receive(LSSPROTO.LSSPROTO_ITEM_FUNC, bag);
+        var shop = new Proto_Shop { Type = (int)PKSG.PROTO_SHOP_TYPE.PROTO_SHOP_TYPE_SELL, Currency = 0 };
+        shop.Sells.Add(new Proto.Proto_ShopSellItemData { Index = 8, Price = 2, Pile = 5, MinNum = 1 });
+        shop.Sells.Add(new Proto.Proto_ShopSellItemData { Index = 9, Price = 3, Pile = 3, MinNum = 1 });
+        Receive(LSSPROTO.LSSPROTO_WINDOWS_FUNC, new Proto_SC_Wndows { WindowsType = 5, Seqno = 3, Objindex = 9, KUid = Uid, Extensions = shop.ToByteString() });
+        var panel = Opened<NPCStorePanel>();
+        try
+        {
+            panel.m_Btn_All.onClick.Invoke();
+            panel.m_Btn_Selling.onClick.Invoke();
+            Assert.Equal("8|5|9|3|", Last<Proto_CS_Windows>(LSSPROTO.LSSPROTO_WINDOWS_FUNC).Data);
+        }
+        finally
+        {
+            panel.Close();
+            foreach (var item in bag.Items) item.UseFlag = false;
+            Receive(LSSPROTO.LSSPROTO_ITEM_FUNC, bag);
+        }
+    }
+
     // job: buy from the family store — the family screen's store tab asks for the family shop (tab 7); its goods list fills the
     // store, and a chosen good is bought in family contribution after the confirm box
     [Fact]
