@@ -831,6 +831,14 @@ public class TradeTests : IDisposable
         warehouse.Close();
         panel.Close();
 
+        // a draw of the round's three boxes costs three single draws, which 300 coins pay
+        me.unBindGold = 300;
+        Receive(LSSPROTO.LSSPROTO_BLINDBOX_FUNC, new Proto_SC_BlindBox { Type = "获取数据", KUid = Uid, DrawCount = 3 });
+        panel = Opened<BlindboxDrawPanel>();
+        panel.m_Btn_Five.onClick.Invoke();
+        Assert.Equal(3, Last<Proto_CS_BlindBox>(LSSPROTO.LSSPROTO_BLINDBOX_FUNC).ClientIndice.Count);
+        panel.Close();
+
         // a round drawn out lists its pool's items
         Receive(LSSPROTO.LSSPROTO_BLINDBOX_FUNC, new Proto_SC_BlindBox { Type = "获取数据", KUid = Uid, List = { 1, 1 } });
         var pool = UIManager.GetChildPanel<BlindboxItemChildPanel>();
