@@ -217,7 +217,7 @@ public class WorldTests
         Assert.Equal(-1, astar.FindPath(0, 0, 2, 0).distance);
     }
 
-    /// <summary>A square map file (MapData's BMAP layout) from rows of text: '#' is a cell whose event blocks the way.</summary>
+    /// <summary>A square map file (MapData's BMAP layout) from rows of text: '#' is a cell whose event blocks the way, 'W' a warp.</summary>
     private static void WriteMapFile(string path, params string[] rows)
     {
         Directory.CreateDirectory(Path.GetDirectoryName(path));
@@ -233,7 +233,7 @@ public class WorldTests
                 {
                     w.Write((ushort)0);
                     w.Write(0u);
-                    w.Write((ushort)(c == '#' ? 193 << 8 : 0));
+                    w.Write((ushort)(c == '#' ? 193 << 8 : c == 'W' ? (int)MapEventType.Warp : 0));
                 }
             }
             w.Write(0);
@@ -382,6 +382,28 @@ public class WorldTests
         });
     }
 
+    // job: others on the map — the server's actions for several objects move each one; an action older than the object's last is passed over, not the batch
+    [Fact]
+    public void TheServersActionsMoveEachObjectAndPassOverAnOlderOne()
+    {
+        InScene(hero =>
+        {
+            var objs = new Proto_SC_UpdateObj { KUid = "world-hero" };
+            objs.Objs.Add(Char(7, CharacterEntityType.Player, 5, 5));
+            objs.Objs.Add(Char(8, CharacterEntityType.Player, 6, 1));
+            Receive(LSSPROTO.LSSPROTO_UPDATE_OBJ_FUNC, objs);
+            var actions = new Proto_SC_ObjAdditional();
+            actions.Objs.Add(new Proto_ObjEx { Index = 7, X = 5, Y = 6, Orderid = 2 });
+            Receive(LSSPROTO.LSSPROTO_OBJ_ADDITIONAL_FUNC, actions);
+            actions = new Proto_SC_ObjAdditional();
+            actions.Objs.Add(new Proto_ObjEx { Index = 7, X = 1, Y = 1, Orderid = 1 });
+            actions.Objs.Add(new Proto_ObjEx { Index = 8, X = 6, Y = 2, Orderid = 1 });
+            Receive(LSSPROTO.LSSPROTO_OBJ_ADDITIONAL_FUNC, actions);
+            Assert.Equal(new Vector2Int(5, 6), EntityContainer.entities[7].location);
+            Assert.Equal(new Vector2Int(6, 2), EntityContainer.entities[8].location);
+        });
+    }
+
     // job: the chat bar's map list (Com_Maps) — a map's loading hands it the floor's places; a place clicked walks the role there and speaks to its NPC
     [Fact]
     public void TheLoadedFloorsPlaceListWalksToThePlaceAndSpeaksToItsNpc()
@@ -455,6 +477,31 @@ public class WorldTests
             finally
             {
                 panel.Close();
+            }
+        });
+    }
+
+    // job: walk on a map — a role standing on a warp's cell walks off it to a cell of the same map
+    [Fact]
+    public void ARoleOnAWarpsCellWalksOffIt()
+    {
+        InScene(hero =>
+        {
+            string floor = MapManager.GetMapFileNameByFloor(0, 3, 952);
+            WriteMapFile(floor, "........", "........", "........", "..W.....", "........");
+            try
+            {
+                Receive(LSSPROTO.LSSPROTO_MAP_CHECK_FUNC, new Proto_SC_MapCheck { Floor = 952, Maxx = 8, Maxy = 5, X = 2, Y = 3 });
+                Assert.True(MonoSingleton<MapManager>.instance.IsWarpPoint(hero.location));
+                string reached = null;
+                hero.MoveTo(new Vector2Int(4, 3), (ok, err) => reached = ok + " " + err);
+                WalkUntil(() => reached != null);
+                Assert.Equal("True None", reached);
+                Assert.Equal(new Vector2Int(4, 3), hero.location);
+            }
+            finally
+            {
+                File.Delete(floor);
             }
         });
     }
