@@ -404,6 +404,38 @@ public class WorldTests
         });
     }
 
+    // job: talk to an NPC — a far NPC's chat button walks the role there; a walk given up on the way leaves the NPC's window shut when the role later passes it, a walk to the end opens it
+    [Fact]
+    public void AFarNpcsChatOpensOnArrivalAndNotAfterTheWalkIsGivenUp()
+    {
+        InScene(hero =>
+        {
+            var objs = new Proto_SC_UpdateObj { KUid = "world-hero" };
+            objs.Objs.Add(Char(8, CharacterEntityType.TownPeople, 7, 3));
+            Receive(LSSPROTO.LSSPROTO_UPDATE_OBJ_FUNC, objs);
+            var chat = UIManager.GetUIPanel<NPCChatPanel>();
+            EntityContainer.entities[8].worldUI.ShowNpcChatPanel(null);
+            string given = null;
+            hero.MoveTo(new Vector2Int(2, 6), (ok, err) => given = ok + " " + err);  // another walk, before the NPC is reached
+            WalkUntil(() => given != null);
+            string reached = null;
+            hero.MoveTo(new Vector2Int(6, 3), (ok, err) => reached = ok + " " + err);
+            WalkUntil(() => reached != null);
+            RunUntil(() => chat.eUIState == EUIState.Open);
+            Assert.Equal("True None", reached);
+            Assert.NotEqual(EUIState.Open, chat.eUIState);
+
+            // walked to the end, the chat opens on arrival
+            reached = null;
+            hero.MoveTo(new Vector2Int(2, 3), (ok, err) => reached = ok + " " + err);
+            WalkUntil(() => reached != null);
+            EntityContainer.entities[8].worldUI.ShowNpcChatPanel(null);
+            WalkUntil(() => chat.eUIState == EUIState.Open);
+            Assert.Equal(EUIState.Open, chat.eUIState);
+            chat.Close();
+        });
+    }
+
     // job: the chat bar's map list (Com_Maps) — a map's loading hands it the floor's places; a place clicked walks the role there and speaks to its NPC
     [Fact]
     public void TheLoadedFloorsPlaceListWalksToThePlaceAndSpeaksToItsNpc()
