@@ -411,6 +411,23 @@ public class PetTests
         screen.Close();
     }
 
+    // job: see a pet's personality — the pet card's personality button opens the tip on the pet's personality (the
+    // shipped row 1, 勇敢), its close button shuts it
+    [Fact]
+    public void ThePetCardsPersonalityTipOpensOnThePetsPersonalityAndCloses()
+    {
+        EnterGame("pet-personality");
+        Manager<PetManager>.Instance.ShowPet(new Proto_PetInfo { Name = "Brave", Entry1 = 1 });
+        var card = UIManager.GetUIPanel<PetInfoPanel>();
+        RunUntil(() => card.eUIState == EUIState.Open);
+        card.m_Btn_Presonality.onClick.Invoke();
+        Assert.True(card.m_Obj_PresonalityTip.activeSelf);
+        Assert.Equal("勇敢的性格", card.m_Txt_PresonalityDetail.text);
+        card.m_Btn_PresonalityClose.onClick.Invoke();
+        Assert.False(card.m_Obj_PresonalityTip.activeSelf);
+        card.Close();
+    }
+
     // job: see the race screen — the pet's race opens it; a picked race lights itself and the races it meets (the shipped rows: none)
     [Fact]
     public void TheRaceScreenOpensFromThePetsRaceAndMarksTheRestraintsOfAPick()
