@@ -408,6 +408,22 @@ public class ActivityTests
         Assert.Equal(("开启挑战", 1, uid), (sent[before].Type, sent[before].Layer, sent[before].KUid));
     }
 
+    // job: climb the tower — the race buff button opens the strategy over the screen; its background closes it
+    [Fact]
+    public void TheTowersRaceStrategyClosesOnItsBackground()
+    {
+        InitManagers();
+        Manager<PetManager>.Instance.Init();
+        Receive(LSSPROTO.LSSPROTO_MONSTERTOWER_FUNC, new Proto_SC_MonsterTower { Type = "界面信息", Cycle = 1, Layer = 1, Times = 3 });
+        var panel = UIManager.GetUIPanel<TowerEctypePanel>();
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        panel.m_Btn_RaceBuff.onClick.Invoke();
+        Assert.True(panel.m_Obj_Strategy.activeSelf);
+        panel.m_Btn_StrategyBg.onClick.Invoke();
+        Assert.False(panel.m_Obj_Strategy.activeSelf);
+        panel.Close();
+    }
+
     // job: the flurry PK rank in the sidebar — before the match a countdown to its start, then the teams' ranks and one's own
     [Fact]
     public void TheFlurryPkRankCountsDownToTheMatchThenListsTheTeams()
