@@ -484,6 +484,25 @@ public class ActivityTests
         Assert.Equal(EUIState.Destroy, window.eUIState);
     }
 
+    // job: on-hook — a buff that ends, missing from the server's next buff list, no longer adds to the shown rate
+    [Fact]
+    public void OnHookRateDropsABuffTheServersNextListNoLongerHas()
+    {
+        InitManagers();
+        string uid = PlayerDataHolder.MainPlayerUid;
+        var buffs = new Proto_SC_PlayerBuff { Type = "玩家BUFF数据", KUid = uid };
+        buffs.Info.Add(new Proto_BuffInfo { Id = 4, Value = 20 });
+        Receive(LSSPROTO.LSSPROTO_PLAYERBUFF_FUNC, buffs);
+        Receive(LSSPROTO.LSSPROTO_AUTOBATTLE_FUNC, new Proto_SC_AutoBattle { Type = "开始挂机", KUid = uid });
+        var window = UIManager.GetUIPanel<OnHookWindowPanel>();
+        RunUntil(() => window.eUIState == EUIState.Open);
+        Assert.Equal("经验倍数<color=#97EDB1>120%</color>", window.m_Txt_Efficiency.text);
+
+        Receive(LSSPROTO.LSSPROTO_PLAYERBUFF_FUNC, new Proto_SC_PlayerBuff { Type = "玩家BUFF数据", KUid = uid });
+        Assert.Equal("经验倍数<color=#97EDB1>100%</color>", window.m_Txt_Efficiency.text);
+        Receive(LSSPROTO.LSSPROTO_AUTOBATTLE_FUNC, new Proto_SC_AutoBattle { Type = "停止挂机", KUid = uid });
+    }
+
     // job: the stronger guide — the first category is chosen, its entries listed, an entry unfolds its ways under itself
     [Fact]
     public void TheStrongerGuideListsACategorysEntriesAndUnfoldsAnEntrysWaysUnderIt()
