@@ -58,6 +58,30 @@ public class ActivityTests
         Manager<LeaderboardManager>.Instance.Init();
     }
 
+    // job: open the activity screen with no activity running — an empty list asks for nothing, and an empty list
+    // while the screen is open (another role's) leaves it open
+    [Fact]
+    public void AnEmptyActivityListAsksForNothingAndLeavesTheOpenScreenOpen()
+    {
+        InitManagers();
+        var manager = Manager<ActivityManager>.Instance;
+        manager.activeListInfo = null;
+        manager.OpenActivity();
+        int before = Sent<Proto_CS_Activity>(LSSPROTO.LSSPROTO_ACTIVITY_FUNC).Count;
+        Receive(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, new Proto_SC_Activity { Type = "活动列表", KUid = "act-role" });
+        Assert.Equal(before, Sent<Proto_CS_Activity>(LSSPROTO.LSSPROTO_ACTIVITY_FUNC).Count);
+
+        var list = new Proto_SC_Activity { Type = "活动列表", KUid = "act-role" };
+        list.Titles.Add(new Proto_ActivityTitleData { Id = 5, Name = "签到" });
+        Receive(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, list);
+        Receive(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, new Proto_SC_Activity { Type = "活动信息", KUid = "act-role", ActivityId = 5 });
+        var panel = UIManager.GetUIPanel<ActivityPanel>();
+        RunUntil(() => panel.eUIState == EUIState.Open);
+        Receive(LSSPROTO.LSSPROTO_ACTIVITY_FUNC, new Proto_SC_Activity { Type = "活动列表", KUid = "act-role" });
+        Assert.Equal(EUIState.Open, panel.eUIState);
+        panel.Close();
+    }
+
     // job: see each ranking — the leaderboard opens on the level ranking it asks for; the answer lists the rows and one's own place
     [Fact]
     public void TheLeaderboardAsksForTheLevelRankingAndListsItWithOnesOwnPlace()
