@@ -496,6 +496,23 @@ public class LoginFlowTests : IClassFixture<LoginFixture>
     }
 
     [Fact]
+    public void Step5d_TheMapsLineButtonNamesTheLinesPastTheNinthToo()
+    {
+        // the server runs ten lines and puts the role on the tenth
+        var lines = string.Join(", ", Enumerable.Range(1, 10).Select(i => "{\"lineId\": " + i + "}"));
+        Assert.Equal("sent", fixture.Server.SendTyped("LSSPROTO_ONLINE_INFO_FUNC Proto_SC_OnLineInfo {\"lineId\": 10, \"lineInfos\": [" + lines + "]}"));
+        RunUntil(() => Text("MapSidebarPanel/m_Txt_Server") == "10线");
+        if (!UIManager.IsPanleOpen<LineSelectPanel>()) Click("MapSidebarPanel/m_Btn_Server");
+        var list = Find("LineSelectPanel/m_URollv_Line").GetComponent<UnityEngine.UI.ScrollRect>();
+        list.verticalNormalizedPosition = 0;
+        RunUntil(() => list.content.GetComponentsInChildren<TMP_Text>().Any(t => t.name == "m_Txt_LineNum" && t.text == "10线"));
+        Click("LineSelectPanel/m_Btn_Close");
+        // back to the server's own two lines
+        fixture.Server.SendTyped("LSSPROTO_ONLINE_INFO_FUNC Proto_SC_OnLineInfo {\"lineId\": 2, \"lineInfos\": [{\"lineId\": 1}, {\"lineId\": 2}]}");
+        RunUntil(() => Text("MapSidebarPanel/m_Txt_Server") == "二线");
+    }
+
+    [Fact]
     public void Step5e_TheChatsDownloadButtonOpensTheResourcePanelWhichClaimsTheDownloadRewardOnce()
     {
         Find("m_Com_DownloadBtn").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
