@@ -165,6 +165,29 @@ public class CoreTests
         Assert.Equal(EUIState.Destroy, stacked.eUIState);
     }
 
+    [Fact]
+    public void APanelReopenedUnderAFullScreenOneIsRepelledAgainByTheNextFullScreenOne()
+    {
+        UIManager.Init();
+        var sidebar = UIManager.GetUIPanel<SidebarPanel>();
+        var full = UIManager.GetUIPanel<FullScreenPanel>();
+        sidebar.Open();
+        full.Open();
+        RunUntil(() => sidebar.eUIState == EUIState.Open && full.eUIState == EUIState.Open);
+        // the sidebar closes and comes back while the full-screen panel stays open
+        sidebar.Close();
+        sidebar.Open();
+        RunUntil(() => sidebar.eUIState == EUIState.Open);
+        full.Close();
+        int repels = sidebar.customRepels, cancels = sidebar.customCancels;
+        full.Open();
+        RunUntil(() => full.eUIState == EUIState.Open);
+        Assert.Equal(repels + 1, sidebar.customRepels);
+        full.Close();
+        Assert.Equal(cancels + 1, sidebar.customCancels);
+        sidebar.Close();
+    }
+
     // opening notices (ShareNoticePanel, NewYearNotice) share a queue group
     private class NoticePanel : TestPanel
     {
