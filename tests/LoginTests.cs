@@ -338,6 +338,17 @@ public class LoginFlowTests : IClassFixture<LoginFixture>
     }
 
     [Fact]
+    public void Step3c_ChoosingThe37VersionLeavesTheAdvancedVersionOff()
+    {
+        Click("LoginPanel/m_Btn_SwitchVer");
+        RunUntil(() => Find("ChoseVersionPanel/m_Btn_Ver37") != null && !UIManager.IsPanleOpen<LoginPanel>());
+        Click("ChoseVersionPanel/m_Btn_Ver37");
+        RunUntil(() => Find("LoginPanel/m_Com_Login/m_Btn_Login") != null);
+        Assert.Equal("1", PlayerPrefs.GetString("ZoneId"));
+        Assert.False(AppManager.IsAdvancedVerSion);
+    }
+
+    [Fact]
     public void Step3c_SwitchingTheVersionReopensTheLoginScreenForTheZoneChosen()
     {
         Click("LoginPanel/m_Btn_SwitchVer");
