@@ -412,17 +412,17 @@ public class ServerStandIn
                     SendLines(session);
                     Send(session, new Proto_SC_SelectPlayerNo { Uid = session.Role.kUid });   // the role entered: the client sets up its player (RoleManager)
                     // on entering, the role's own data (its name and account id, level and bars, its missions) and the account's multi-control roles
-                    var name = new Proto_SC_UpdatePlayer { KUid = session.Role.kUid };
-                    name.Players.Add(new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_NAME, Name = session.Role.name });
-                    name.Players.Add(new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_CDKEY, Cdkey = session.Role.cdkey });
-                    name.Players.Add(new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_LEVEL, Level = session.Role.lv });
+                    var update = new Proto_SC_UpdatePlayer { KUid = session.Role.kUid };
+                    update.Players.Add(new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_NAME, Name = session.Role.name });
+                    update.Players.Add(new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_CDKEY, Cdkey = session.Role.cdkey });
+                    update.Players.Add(new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_LEVEL, Level = session.Role.lv });
                     // its plain figures: exp 0 of 100 to the next level, hp and mp full at 100
-                    name.Players.Add(new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_MAPEXP, MaxExp = 100 });
-                    name.Players.Add(new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_HP, Hp = 100 });
-                    name.Players.Add(new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_MAXHP, Maxhp = 100 });
-                    name.Players.Add(new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_MP, Mp = 100 });
-                    name.Players.Add(new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_MAXMP, MaxMp = 100 });
-                    Send(session, name);
+                    update.Players.Add(new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_MAPEXP, MaxExp = 100 });
+                    update.Players.Add(new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_HP, Hp = 100 });
+                    update.Players.Add(new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_MAXHP, Maxhp = 100 });
+                    update.Players.Add(new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_MP, Mp = 100 });
+                    update.Players.Add(new Proto_PlayerUpdate { Type = PKSG.PROTO_PLAYER_TYPE.PROTO_PLAYER_TYPE_MAXMP, MaxMp = 100 });
+                    Send(session, update);
                     Send(session, new Proto_SC_MissionEx { KUid = session.Role.kUid });   // the role's missions: none done
                     // its auto fight settings, plain: the role's two actions attack, a pet in each of its 5 slots uses its first technique
                     var autos = new Proto_SC_AutoBattleConfig { KUid = session.Role.kUid };
