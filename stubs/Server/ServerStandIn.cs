@@ -427,7 +427,7 @@ public class ServerStandIn
                     // its auto fight settings, plain: the role's two actions attack, a pet in each of its 5 slots uses its first technique
                     var autos = new Proto_SC_AutoBattleConfig { KUid = session.Role.kUid };
                     autos.Autos.Add(new Proto_AutoBattle { Type = 0, Config = { new Proto_BattleConfig(), new Proto_BattleConfig() } });
-                    for (int i = 0; i < 5; i++) autos.Autos.Add(new Proto_AutoBattle { Type = 1, Index = i, Config = { new Proto_BattleConfig() } });
+                    for (int i = 0; i < CharacterDefine.MAX_PET; i++) autos.Autos.Add(new Proto_AutoBattle { Type = 1, Index = i, Config = { new Proto_BattleConfig() } });
                     Send(session, autos);
                     SendMulti(session, "获取多控");
                     break;
