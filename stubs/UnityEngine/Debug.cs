@@ -24,7 +24,7 @@ namespace UnityEngine
         public bool logEnabled { get; set; } = true;
         public LogType filterLogType { get; set; } = LogType.Log;
         public Logger(ILogHandler logHandler) { this.logHandler = logHandler; }
-        bool Allowed(LogType t) => logEnabled && (t == LogType.Exception || (int)t <= (int)filterLogType);
+        bool Allowed(LogType t) => logEnabled && (t == LogType.Exception || t <= filterLogType);
         public void Log(object message) => Log(LogType.Log, message);
         public void Log(LogType logType, object message) { if (Allowed(logType)) logHandler.LogFormat(logType, null, "{0}", message); }
         public void LogFormat(LogType logType, Object context, string format, params object[] args) { if (Allowed(logType)) logHandler.LogFormat(logType, context, format, args); }
