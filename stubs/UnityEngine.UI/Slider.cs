@@ -82,7 +82,7 @@ namespace UnityEngine.UI
             if (!IsActive() || !IsInteractable() || rectTransformSelf == null) return;
             Rect r = rectTransformSelf.rect;
             int axis = vertical ? 1 : 0;
-            Vector2 local = (Vector2)rectTransformSelf.InverseTransformPoint(eventData.position);
+            Vector2 local = rectTransformSelf.InverseTransformPoint(eventData.position);
             float size = axis == 0 ? r.width : r.height;
             if (size <= 0f) return;
             float n = Mathf.Clamp01((local[axis] - (axis == 0 ? r.xMin : r.yMin)) / size);
