@@ -223,7 +223,7 @@ public class ChildBackPackPanel : IUIGeneral
 
     public string GetResPath()
     {
-        return "assets/res/prefabs/ui/panels/backpackpanel/childbackpackpanel.prefab";
+        return RESPATH;
     }
 
     public void InitGeneralObjects(GameObject collectorObj)

@@ -248,7 +248,7 @@ public class SystemSettingPanel : UIPanel, IUIGeneral
 
 	public string GetResPath()
 	{
-		return "assets/res/prefabs/ui/panels/systemsettingpanel.prefab";
+		return RESPATH;
 	}
 
 	public void InitGeneralObjects(GameObject collectorObj)
