@@ -605,7 +605,7 @@ public class SystemSettingPanel : UIPanel, IUIGeneral
 			});
 		}
 		NowBattleCamera();
-		m_Com_VSync.Value = PlayerPrefs.GetString("vSyncCount", "0").ToInt();
+		m_Com_VSync.Value = PlayerPrefs.GetString(PlayerPrefKeys.KvSyncCount, "0").ToInt();
 		m_Com_VSync.SetAction(delegate(float value)
 		{
 			SetVsync((int)value);
@@ -1114,7 +1114,7 @@ public class SystemSettingPanel : UIPanel, IUIGeneral
 			PlayerPrefs.SetInt("BattleCameraDistance", num);
 			return;
 		}
-		PlayerPrefs.SetInt("CameraDistance", num);
+		PlayerPrefs.SetInt(PlayerPrefKeys.KCameraDistance, num);
 		if (!BattleDataHolder.IsInBattle)
 		{
 			CameraManager.instance.SetMainCameraPPU(num);
@@ -1141,7 +1141,7 @@ public class SystemSettingPanel : UIPanel, IUIGeneral
 	private void NowCamera()
 	{
 		int num;
-		int num2 = (PlayerPrefs.HasKey("CameraDistance") ? PlayerPrefs.GetInt("CameraDistance") : CameraManager.instance.CurPPU);
+		int num2 = (PlayerPrefs.HasKey(PlayerPrefKeys.KCameraDistance) ? PlayerPrefs.GetInt(PlayerPrefKeys.KCameraDistance) : CameraManager.instance.CurPPU);
 		num = ((num2 != 125) ? ((num2 != 150) ? 1 : 0) : 2);
 		m_CameraSizeToggle[num].SetIsOnWithoutNotify(value: true);
 	}
@@ -1345,7 +1345,7 @@ public class SystemSettingPanel : UIPanel, IUIGeneral
 	private void SetVsync(int value)
 	{
 		QualitySettings.vSyncCount = value;
-		PlayerPrefs.SetString("vSyncCount", value.ToString());
+		PlayerPrefs.SetString(PlayerPrefKeys.KvSyncCount, value.ToString());
 		if (value == 1)
 		{
 			Manager<NotifyManager>.Instance.Tip("开启垂直同步");
