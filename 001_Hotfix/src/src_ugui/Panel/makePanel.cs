@@ -48,7 +48,7 @@ public partial class makePanel : UIPanel
 
     private GameObject m_currObj;
 
-    public makePanel() : base((EUILayer)2, (EUIRepelType)60, (EUIRepelType)62, 0)
+    public makePanel() : base(EUILayer.Middle, (EUIRepelType)60, (EUIRepelType)62, 0)
     {
         this.customRepelGroupId = 511;
     }

@@ -492,7 +492,7 @@ public class SystemSettingPanel : UIPanel, IUIGeneral
 	}
 
 	public SystemSettingPanel()
-		: base((EUILayer)2, (EUIRepelType)60, (EUIRepelType)62, 0)
+		: base(EUILayer.Middle, (EUIRepelType)60, (EUIRepelType)62, 0)
 	{
 		base.customRepelGroupId = 511;
 	}
