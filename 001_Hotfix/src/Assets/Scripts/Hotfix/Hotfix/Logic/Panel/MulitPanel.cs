@@ -249,7 +249,7 @@ public class MulitPanel : UIPanel, IUIGeneral
         {
             if (gameObject.activeSelf && Input.GetMouseButtonDown(0))
             {
-                var bool0 = false;
+                var isClickOutside = false;
 
                 if (!RectTransformUtility.RectangleContainsScreenPoint(m_Trn_Role, Input.mousePosition, UIManager
                         .UICamera))
@@ -259,16 +259,16 @@ public class MulitPanel : UIPanel, IUIGeneral
                         if (!RectTransformUtility.RectangleContainsScreenPoint(m_Trn_Btn, Input.mousePosition,
                                 UIManager.UICamera))
                         {
-                            bool0 = true;
+                            isClickOutside = true;
                         }
                     }
                     else
                     {
-                        bool0 = true;
+                        isClickOutside = true;
                     }
                 }
 
-                if (bool0)
+                if (isClickOutside)
                 {
                     m_IsHideFlag = true;
 
