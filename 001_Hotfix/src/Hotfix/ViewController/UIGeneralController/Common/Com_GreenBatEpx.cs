@@ -31,8 +31,7 @@ public class Com_GreenBatEpx : IUIGeneral
         m_Slider.minValue = 0;
         m_Slider.maxValue = max;
         m_Slider.value = min;
-        float bb = (float)min / max * 100f;
-        m_Txt_Value.text = (bb).ToString("F2") + "%";
+        m_Txt_Value.text = (min / max * 100f).ToString("F2") + "%";
     }
 
     void OnInit()
