@@ -1021,7 +1021,7 @@ public abstract class BaseAction
                         
                         if (entry.ChangeAnimatorNo >= 100000)
                         {
-                            defender.RoleData.Char.AnimationId = (int)entry.ChangeAnimatorNo;
+                            defender.RoleData.Char.AnimationId = entry.ChangeAnimatorNo;
                             defender.Entity.DisplaySys.SetCharacter((uint)entry.ChangeAnimatorNo, 0, 0);
                             defender.RefreshAnimator();
                         }
@@ -1124,7 +1124,7 @@ public abstract class BaseAction
                 //战斗技能改变角色动画 主角战斗技能ID，目前主角和角色共用一套动画ID
                 if (entry.ChangeAnimatorNo >= 100000)
                 {
-                    defender.RoleData.Char.AnimationId = (int)entry.ChangeAnimatorNo;
+                    defender.RoleData.Char.AnimationId = entry.ChangeAnimatorNo;
                     defender.Entity.DisplaySys.SetCharacter((uint)entry.ChangeAnimatorNo, 0, 0);
                     defender.RefreshAnimator();
                 }
