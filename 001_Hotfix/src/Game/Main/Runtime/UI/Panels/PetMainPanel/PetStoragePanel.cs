@@ -93,7 +93,7 @@ public class PetStoragePanel : UIPanel, IUIGeneral
         m_Btn_Submit = null;
     }
 
-    public PetStoragePanel() : base(EUILayer.Middle, EUIRepelType.None, (EUIRepelType)EUIRepelType.None)
+    public PetStoragePanel() : base(EUILayer.Middle, EUIRepelType.None, EUIRepelType.None)
     {
 
     }
