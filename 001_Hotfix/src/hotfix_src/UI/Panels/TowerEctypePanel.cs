@@ -224,7 +224,7 @@ public class TowerEctypePanel : UIPanel, IUIGeneral
     private Com_Race[] normal;
     private List<int> notWeakPet;
 
-    public TowerEctypePanel() : base(EUILayer.Middle, EUIRepelType.None, EUIRepelType.None & EUIRepelType.None, 0)
+    public TowerEctypePanel() : base(EUILayer.Middle, EUIRepelType.None, EUIRepelType.None, 0)
     {
         customRepelGroupId = 511;
     }

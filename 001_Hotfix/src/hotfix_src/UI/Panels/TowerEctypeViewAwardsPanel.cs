@@ -48,7 +48,7 @@ public class TowerEctypeViewAwardsPanel : UIPanel, IUIGeneral
     public ScrollRect m_URollv_List;
     public Com_EctypeViewAward m_Com_EctypeViewAward;
     Dictionary<int, Com_EctypeViewAward> m_AwardListDic;
-    public TowerEctypeViewAwardsPanel() : base(EUILayer.Top, 0, EUIRepelType.None & EUIRepelType.None, 0)
+    public TowerEctypeViewAwardsPanel() : base(EUILayer.Top, 0, EUIRepelType.None, 0)
     {
 
     }

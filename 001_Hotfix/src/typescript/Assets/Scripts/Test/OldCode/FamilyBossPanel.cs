@@ -130,7 +130,7 @@ public partial class FamilyBossPanel
     private List<Com_FamilyBossAwardTemplate> m_AwardItemList;
     //End
 
-    public FamilyBossPanel() : base(EUILayer.PopUp, EUIRepelType.None & ~EUIRepelType.None, EUIRepelType.None, 0)
+    public FamilyBossPanel() : base(EUILayer.PopUp, EUIRepelType.None, EUIRepelType.None, 0)
     {
         customRepelGroupId = 511;
     }
