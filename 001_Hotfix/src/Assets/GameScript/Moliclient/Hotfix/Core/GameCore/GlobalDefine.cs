@@ -10,9 +10,6 @@ public static class GlobalDefine
     public static readonly Encoding UTF8 = new UTF8Encoding(false);
 
     /// <summary>
-    /// 地图文件目录(楼层dat、跨图寻路图)
-    /// </summary>
-    /// <summary>
     /// 点击弹出菜单之外后，菜单延迟隐藏的时间(秒)，让这次点击先落到菜单的按钮上
     /// </summary>
     public const float HideTime = 0.1f;
@@ -29,5 +26,8 @@ public static class GlobalDefine
         new[] { 3840, 2160 },
     };
 
+    /// <summary>
+    /// 地图文件目录(楼层dat、跨图寻路图)
+    /// </summary>
     public static string MAP_PATH => Path.Combine(Application.persistentDataPath, "map");
 }
