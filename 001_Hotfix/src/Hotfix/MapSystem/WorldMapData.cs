@@ -5,8 +5,8 @@ using Hotfix.Core;
 public struct WalkRequestInfo
 {
     public static WalkRequestInfo Valid => new WalkRequestInfo { isValid = true };
-    public bool isValid { readonly get => awp; private set => awp = value; }
-    bool awp;
+    public bool isValid { readonly get => _isValid; private set => _isValid = value; }
+    bool _isValid;
 
     public int requestId;
     public EWalkRequestType type;
