@@ -46,11 +46,11 @@ public class GameInnerTime
     public static TimeSection GetGameTimeSection()
     {
         updateGameTime();
-        if ((NIGHT_START_H <= passHours && passHours < 24) || (0 <= passHours && passHours < 4))
+        if ((NIGHT_START_H <= passHours && passHours < 24) || (0 <= passHours && passHours < MORNING_START_H))
         {
             return TimeSection.Night;
         }
-        else if (passHours < 7)
+        else if (passHours < NOON_START_H)
         {
             return TimeSection.Morning;
         }
@@ -85,7 +85,7 @@ public class GameInnerTime
         }
         else
         {//凌晨到上午
-            if (passHours < 4)//[0,14400]
+            if (passHours < MORNING_START_H)//[0,14400]
             {
                 return MORNING_START_S - passSeconds;
             }
