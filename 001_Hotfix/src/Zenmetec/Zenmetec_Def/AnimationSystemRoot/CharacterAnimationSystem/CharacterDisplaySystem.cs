@@ -459,7 +459,7 @@ public class CharacterDisplaySystem : AnimatorBaseSystem
             {
                 characterPicInfo = StaticPicInfo.Default;
             }
-            uint replaceAnimId = 100002u;
+            uint replaceAnimId = HotfixDef.DefaultReplaceAnimId;
             if (Manager<AnimationManager>.Instance.CanWaitAnimDownLoad(animId))
             {
                 if (weaponsAnimid!=0 && Manager<AnimationManager>.Instance.HaveAnimAsset(weaponsAnimid))
