@@ -676,7 +676,7 @@ public class CharacterEntity : EntityBase
     #endregion
     public void Variant(uint backId, uint upId, uint downId)
     {
-        if (backId < 100000)
+        if (backId < HotfixDef.ANI_ID_START)
         {
             if (VariantEffects[0].gameObject.activeSelf)
             {
@@ -690,7 +690,7 @@ public class CharacterEntity : EntityBase
             VariantEffects[0].OnSpawned();
             VariantEffects[0].SetAnimationDataID(backId).SetLoop(true).SetAutoDespawn(false).SetAutoPlay(true);
         }
-        if (upId < 100000)
+        if (upId < HotfixDef.ANI_ID_START)
         {
             if (VariantEffects[1].gameObject.activeSelf)
             {
@@ -704,7 +704,7 @@ public class CharacterEntity : EntityBase
             VariantEffects[1].OnSpawned();
             VariantEffects[1].SetAnimationDataID(upId).SetLoop(true).SetAutoDespawn(false).SetAutoPlay(true);
         }
-        if (downId < 100000)
+        if (downId < HotfixDef.ANI_ID_START)
         {
             if (VariantEffects[2].gameObject.activeSelf)
             {

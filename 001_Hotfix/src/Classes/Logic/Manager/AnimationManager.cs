@@ -160,7 +160,7 @@ public class AnimationManager : Manager<AnimationManager>
 
     public AnimationGroupData GetAnimationData(uint animId, bool asyncLoadAtlas = true)
     {
-        if (animId < 100000)
+        if (animId < HotfixDef.ANI_ID_START)
         {
             return AnimationGroupData.Default;
         }
@@ -193,7 +193,7 @@ public class AnimationManager : Manager<AnimationManager>
 
     public bool IsValidAnim(uint animId)
     {
-        if (animId < 100000) return false;
+        if (animId < HotfixDef.ANI_ID_START) return false;
 
         bool valid;
         if (dicAnimValid.TryGetValue(animId, out valid))

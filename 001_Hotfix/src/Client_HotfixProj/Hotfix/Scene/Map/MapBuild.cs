@@ -174,7 +174,7 @@ public class MapBuild : MapObject
             //建筑进行一次缩小
             transform.localScale = Vector3.one;
 
-            if (spriteId < 100000)
+            if (spriteId < HotfixDef.ANI_ID_START)
             {
                 sqLoadHandle = mapMgr.LoadSquareBuildingSprite(spriteId, onSquareSpLoaded);
             }

@@ -13,7 +13,7 @@ public struct BuildingAnimInfo
     /// <summary>
     /// 是否有瓦片怪，id小于100000表示无
     /// </summary>
-    public bool isValid => animId >= 100000;
+    public bool isValid => animId >= HotfixDef.ANI_ID_START;
 
     /// <summary>
     /// 动画ID
