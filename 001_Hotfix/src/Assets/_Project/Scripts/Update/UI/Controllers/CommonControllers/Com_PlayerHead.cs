@@ -105,14 +105,14 @@ public class Com_PlayerHead : IUIGeneral
         if (level == 0)
         {
             m_Txt_Level.text = "";
-            m_Img_Box.LoadSpriteFromProject(string.Format("assets/res/art/ui/atlastex/CommonIconResource/headbox_0{0}.png", (object)icon));
+            m_Img_Box.LoadSpriteFromProject(string.Format("assets/res/art/ui/atlastex/CommonIconResource/headbox_0{0}.png", icon));
         }
         else
         {
             m_Txt_Level.text = level.ToString();
-            m_Img_Box.LoadSpriteFromProject(string.Format("assets/res/art/ui/atlastex/CommonIconResource/headbox_{0}.png", (object)icon));
+            m_Img_Box.LoadSpriteFromProject(string.Format("assets/res/art/ui/atlastex/CommonIconResource/headbox_{0}.png", icon));
         }
-        if ((UnityEngine.Object)m_Img_Box.sprite != (UnityEngine.Object)null)
+        if (m_Img_Box.sprite != null)
         {
             m_Img_Box.enabled = true;
             m_Img_bg.enabled = true;
@@ -130,7 +130,7 @@ public class Com_PlayerHead : IUIGeneral
     {
         m_Img_Box.enabled = true;
         m_Img_Box.LoadSpriteFromProject(url);
-        if ((UnityEngine.Object)m_Img_Box.sprite != (UnityEngine.Object)null)
+        if (m_Img_Box.sprite != null)
         {
             m_Img_Box.enabled = true;
             m_Img_bg.enabled = true;
@@ -145,7 +145,7 @@ public class Com_PlayerHead : IUIGeneral
     public void SetHead(string url)
     {
         m_Img_Icon.LoadSpriteFromProject(url);
-        if ((UnityEngine.Object)m_Img_Icon.sprite == (UnityEngine.Object)null)
+        if (m_Img_Icon.sprite == null)
         {
             m_Img_Icon.enabled = false;
         }
