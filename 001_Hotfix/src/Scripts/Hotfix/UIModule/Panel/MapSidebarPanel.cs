@@ -78,7 +78,7 @@ public class MapSidebarPanel : UIPanel, IUIGeneral
         m_Img_NameMask = _objs[5] as Image;
         m_Txt_Name = _objs[6] as TextMeshProUGUI;
         m_Com_GameTime = new Com_GameTime();
-        m_Com_GameTime.InitGeneralObjects((ReferenceCollector)(_objs[7] as ExportUI));
+        m_Com_GameTime.InitGeneralObjects(_objs[7] as ExportUI);
         m_Txt_Coordinate = _objs[8] as TextMeshProUGUI;
         m_Btn_Server = _objs[9] as CustomButton;
         m_Obj_Server = _objs[10] as GameObject;

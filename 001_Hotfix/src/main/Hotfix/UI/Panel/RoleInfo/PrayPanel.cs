@@ -78,7 +78,7 @@ public class PrayPanel : UIPanel, IUIGeneral
 	
     public void InitGeneralObjects(ReferenceCollector collector)
     {
-        this.collector = (ReferenceCollector)collector;
+        this.collector = collector;
         var objs = collector.ReferenceMap;
         m_Btn_Close = objs[0] as CustomButton;
         m_Txt_Title = objs[1] as TextMeshProUGUI;
@@ -89,25 +89,25 @@ public class PrayPanel : UIPanel, IUIGeneral
         m_Tog_Tab_4 = objs[6] as CustomToggle;
         m_Tog_Tab_5 = objs[7] as CustomToggle;
         m_Com_Mulit = new Com_Mulit();
-        m_Com_Mulit.InitGeneralObjects((ReferenceCollector)(objs[8] as ExportUI));
+        m_Com_Mulit.InitGeneralObjects(objs[8] as ExportUI);
         m_Obj_Default = objs[9] as GameObject;
         m_Com_PetRaceButton = new Com_PetRaceButton();
-        m_Com_PetRaceButton.InitGeneralObjects((ReferenceCollector)(objs[10] as ExportUI));
+        m_Com_PetRaceButton.InitGeneralObjects(objs[10] as ExportUI);
         m_URollv_LeftBtns = objs[11] as ScrollRect;
         m_Txt_PrayNum = objs[12] as TextMeshProUGUI;
         m_Txt_UnUsed = objs[13] as TextMeshProUGUI;
         m_Com_TipBtn = new Com_TipBtn();
-        m_Com_TipBtn.InitGeneralObjects((ReferenceCollector)(objs[14] as ExportUI));
+        m_Com_TipBtn.InitGeneralObjects(objs[14] as ExportUI);
         m_GRoll_PetItems = objs[15] as LoopGridScroll;
         m_Com_PrayItem = new Com_PrayItem();
-        m_Com_PrayItem.InitGeneralObjects((ReferenceCollector)(objs[16] as ExportUI));
+        m_Com_PrayItem.InitGeneralObjects(objs[16] as ExportUI);
         m_Txt_AttrName = objs[17] as TextMeshProUGUI;
         m_Txt_AttrExplain = objs[18] as TextMeshProUGUI;
         m_Btn_Pray = objs[19] as CustomButton;
         m_Txt_ActionName = objs[20] as TextMeshProUGUI;
         m_Btn_Max = objs[21] as CustomButton;
         m_Currency = new Com_Currency();
-        m_Currency.InitGeneralObjects((ReferenceCollector)(objs[22] as ExportUI));
+        m_Currency.InitGeneralObjects(objs[22] as ExportUI);
         m_Obj_PrayInfo = objs[23] as GameObject;
         m_Btn_InfoBg = objs[24] as Button;
         m_Txt_InfoTitle = objs[25] as TextMeshProUGUI;
@@ -118,7 +118,7 @@ public class PrayPanel : UIPanel, IUIGeneral
         m_Txt_NeedTitle = objs[30] as TextMeshProUGUI;
         m_Tran_NeedItem = objs[31] as RectTransform;
         m_Com_PetAndItem = new Com_PetAndItem();
-        m_Com_PetAndItem.InitGeneralObjects((ReferenceCollector)(objs[32] as ExportUI));
+        m_Com_PetAndItem.InitGeneralObjects(objs[32] as ExportUI);
         m_Btn_Sure = objs[33] as CustomButton;
         m_Btn_Cancel = objs[34] as CustomButton;
     }

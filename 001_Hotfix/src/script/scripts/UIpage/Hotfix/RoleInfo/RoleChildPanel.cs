@@ -113,11 +113,11 @@ public class RoleChildPanel : UIChild, IUIGeneral
         this.collector = collector;
         UnityEngine.Object[] array = collector.ReferenceMap;
         m_Com_Character = new Com_Character();
-        m_Com_Character.InitGeneralObjects((ReferenceCollector)(array[0] as ExportUI));
+        m_Com_Character.InitGeneralObjects(array[0] as ExportUI);
         m_Txt_Name = array[1] as TMPro.TextMeshProUGUI;
         m_Btn_ChangeName = array[2] as CustomButton;
         m_Com_PlayerHead = new Com_PlayerHead();
-        m_Com_PlayerHead.InitGeneralObjects((ReferenceCollector)(array[3] as ExportUI));
+        m_Com_PlayerHead.InitGeneralObjects(array[3] as ExportUI);
         m_Txt_JobText = array[4] as TMPro.TextMeshProUGUI;
         m_Btn_ChangeJob = array[5] as CustomButton;
         m_Txt_RoleTitle = array[6] as TMPro.TextMeshProUGUI;
@@ -132,15 +132,15 @@ public class RoleChildPanel : UIChild, IUIGeneral
         m_Btn_SetPosBack = array[15] as CustomButton;
         m_Btn_SetPosBefore = array[16] as CustomButton;
         m_Com_RoleLevelBar = new Com_RoleBar();
-        m_Com_RoleLevelBar.InitGeneralObjects((ReferenceCollector)(array[17] as ExportUI));
+        m_Com_RoleLevelBar.InitGeneralObjects(array[17] as ExportUI);
         m_Com_RoleFameBar = new Com_RoleBar();
-        m_Com_RoleFameBar.InitGeneralObjects((ReferenceCollector)(array[18] as ExportUI));
+        m_Com_RoleFameBar.InitGeneralObjects(array[18] as ExportUI);
         m_Com_RoleHpBar = new Com_RoleBar();
-        m_Com_RoleHpBar.InitGeneralObjects((ReferenceCollector)(array[19] as ExportUI));
+        m_Com_RoleHpBar.InitGeneralObjects(array[19] as ExportUI);
         m_Com_RoleMpBar = new Com_RoleBar();
-        m_Com_RoleMpBar.InitGeneralObjects((ReferenceCollector)(array[20] as ExportUI));
+        m_Com_RoleMpBar.InitGeneralObjects(array[20] as ExportUI);
         m_Com_TipBtn = new Com_TipBtn();
-        m_Com_TipBtn.InitGeneralObjects((ReferenceCollector)(array[21] as ExportUI));
+        m_Com_TipBtn.InitGeneralObjects(array[21] as ExportUI);
         m_Btn_Element = array[22] as CustomButton;
         m_Img_AttributeEarth = array[23] as UnityEngine.UI.Image;
         m_Sld_AttributeEarth = array[24] as UnityEngine.UI.Slider;
@@ -191,7 +191,7 @@ public class RoleChildPanel : UIChild, IUIGeneral
         m_GRoll_SavedJobList = array[69] as LoopGridScroll;
         m_Btn_Switch = array[70] as CustomButton;
         m_Com_SwitchJob = new Com_SwitchJob();
-        m_Com_SwitchJob.InitGeneralObjects((ReferenceCollector)(array[71] as ExportUI));
+        m_Com_SwitchJob.InitGeneralObjects(array[71] as ExportUI);
     }
 
     public void ClearGeneralObjects()
