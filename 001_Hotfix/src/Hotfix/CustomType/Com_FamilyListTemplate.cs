@@ -33,8 +33,8 @@ public class Com_FamilyListTemplate : IUIGeneral
 
     private void OnInit()
 	{
-		m_Button = ((Component)collector).GetComponent<CustomButton>();
-		((UnityEvent)((Button)m_Button).onClick).AddListener(new UnityAction(OnClickBtnCallback));
+		m_Button = collector.GetComponent<CustomButton>();
+		m_Button.onClick.AddListener(new UnityAction(OnClickBtnCallback));
 	}
 
 	private void OnClear()
@@ -50,7 +50,7 @@ public class Com_FamilyListTemplate : IUIGeneral
 	public void InitGeneralObjects(GameObject collectorObj)
 	{
 		ReferenceCollector component = collectorObj.GetComponent<ReferenceCollector>();
-		if ((Object)(object)component != (Object)null)
+		if (component != null)
 		{
 			InitGeneralObjects(component);
 		}

@@ -29,8 +29,8 @@ public class Com_FamilyMemberTemplate : IUIGeneral
 
     private void OnInit()
     {
-        m_Button = ((Component)collector).GetComponent<CustomButton>();
-        ((UnityEvent)((Button)m_Button).onClick).AddListener(new UnityAction(OnClickBtnCallback));
+        m_Button = collector.GetComponent<CustomButton>();
+        m_Button.onClick.AddListener(new UnityAction(OnClickBtnCallback));
     }
 
     private void OnClear()
@@ -46,7 +46,7 @@ public class Com_FamilyMemberTemplate : IUIGeneral
     public void InitGeneralObjects(GameObject collectorObj)
     {
         ReferenceCollector component = collectorObj.GetComponent<ReferenceCollector>();
-        if ((Object)(object)component != (Object)null)
+        if (component != null)
         {
             InitGeneralObjects(component);
         }

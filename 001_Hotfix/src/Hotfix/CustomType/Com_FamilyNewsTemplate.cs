@@ -28,7 +28,7 @@ public class Com_FamilyNewsTemplate : IUIGeneral
 	public void InitGeneralObjects(GameObject collectorObj)
 	{
 		ReferenceCollector component = collectorObj.GetComponent<ReferenceCollector>();
-		if ((UnityEngine.Object)(object)component != (UnityEngine.Object)null)
+		if (component != null)
 		{
 			InitGeneralObjects(component);
 		}

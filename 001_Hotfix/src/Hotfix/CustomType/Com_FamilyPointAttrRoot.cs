@@ -42,7 +42,7 @@ public class Com_FamilyPointAttrRoot : IUIGeneral
 	public void InitGeneralObjects(GameObject collectorObj)
 	{
 		ReferenceCollector component = collectorObj.GetComponent<ReferenceCollector>();
-		if ((Object)(object)component != (Object)null)
+		if (component != null)
 		{
 			InitGeneralObjects(component);
 		}
@@ -86,14 +86,14 @@ public class Com_FamilyPointAttrRoot : IUIGeneral
 				value.InitGeneralObjects(obj);
 				m_PointDic.Add(config.Id, value);
 			}
-			((Component)value.collector).gameObject.SetActive(value: true);
+			value.collector.gameObject.SetActive(value: true);
 			value.SetData(config, isAdd, OnClickPointCallback);
 			if (config.NeedPoint == 0)
 			{
-				((Component)m_Txt_Title).gameObject.SetActive(false);
+				m_Txt_Title.gameObject.SetActive(false);
 				continue;
 			}
-			((Component)m_Txt_Title).gameObject.SetActive(true);
+			m_Txt_Title.gameObject.SetActive(true);
 			m_Txt_Title.text = $"需上一层投入<color=#35A3A4>{config.NeedPoint}</color>历练点后才可解锁本层";
 		}
 	}

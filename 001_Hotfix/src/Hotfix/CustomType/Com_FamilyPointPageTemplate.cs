@@ -27,9 +27,9 @@ public class Com_FamilyPointPageTemplate : IUIGeneral
 
 	private void OnInit()
 	{
-		((UnityEvent)((Button)m_Btn_Add).onClick).AddListener(new UnityAction(OnClickAddCallback));
-		m_Button = ((Component)collector).GetComponent<CustomButton>();
-		((UnityEvent)((Button)m_Button).onClick).AddListener(new UnityAction(OnClickBtnCallback));
+		m_Btn_Add.onClick.AddListener(new UnityAction(OnClickAddCallback));
+		m_Button = collector.GetComponent<CustomButton>();
+		m_Button.onClick.AddListener(new UnityAction(OnClickBtnCallback));
 	}
 
 	private void OnClear()
@@ -47,7 +47,7 @@ public class Com_FamilyPointPageTemplate : IUIGeneral
 	public void InitGeneralObjects(GameObject collectorObj)
 	{
 		ReferenceCollector component = collectorObj.GetComponent<ReferenceCollector>();
-		if ((Object)(object)component != (Object)null)
+		if (component != null)
 		{
 			InitGeneralObjects(component);
 		}
@@ -83,19 +83,19 @@ public class Com_FamilyPointPageTemplate : IUIGeneral
 		{
 			m_Txt_Name.text = info.Name;
 			m_Txt_UnName.text = info.Name;
-			((Component)m_Btn_Add).gameObject.SetActive(value: false);
+			m_Btn_Add.gameObject.SetActive(value: false);
 		}
 		else
 		{
-			((Component)m_Btn_Add).gameObject.SetActive(value: true);
+			m_Btn_Add.gameObject.SetActive(value: true);
 		}
 	}
 
 	public void SetSelect(bool select)
 	{
-		((Component)m_Img_Select).gameObject.SetActive(select);
-		((Component)m_Txt_Name).gameObject.SetActive(select);
-		((Component)m_Txt_UnName).gameObject.SetActive(!select);
+		m_Img_Select.gameObject.SetActive(select);
+		m_Txt_Name.gameObject.SetActive(select);
+		m_Txt_UnName.gameObject.SetActive(!select);
 	}
 
 	private void OnClickAddCallback()

@@ -24,7 +24,7 @@ public class Com_FamilyPointTemplate : IUIGeneral
 
 	private void OnInit()
 	{
-		((UnityEvent)((Button)m_Btn_Add).onClick).AddListener(new UnityAction(OnClickAddCallback));
+		m_Btn_Add.onClick.AddListener(new UnityAction(OnClickAddCallback));
 	}
 
 	private void OnClear()
@@ -40,7 +40,7 @@ public class Com_FamilyPointTemplate : IUIGeneral
 	public void InitGeneralObjects(GameObject collectorObj)
 	{
 		ReferenceCollector component = collectorObj.GetComponent<ReferenceCollector>();
-		if ((UnityEngine.Object)(object)component != (UnityEngine.Object)null)
+		if (component != null)
 		{
 			InitGeneralObjects(component);
 		}
@@ -71,7 +71,7 @@ public class Com_FamilyPointTemplate : IUIGeneral
 		m_Action = action;
 		m_Config = info;
 		m_Txt_Name.text = Manager<PlayerManager>.Instance.GetAttrName(info.AttrType);
-		((Component)m_Btn_Add).gameObject.SetActive(isAdd);
+		m_Btn_Add.gameObject.SetActive(isAdd);
 	}
 
 	public void SetValue(int value)

@@ -36,7 +36,7 @@ public class Com_FamilyRankListPrefab : IUIGeneral
 	public void InitGeneralObjects(GameObject collectorObj)
 	{
 		ReferenceCollector component = collectorObj.GetComponent<ReferenceCollector>();
-		if ((Object)(object)component != (Object)null)
+		if (component != null)
 		{
 			InitGeneralObjects(component);
 		}
@@ -71,11 +71,11 @@ public class Com_FamilyRankListPrefab : IUIGeneral
 	{
 		if ((index + 1) % 2 == 0)
 		{
-			((Component)m_Img_Bg).gameObject.SetActive(false);
+			m_Img_Bg.gameObject.SetActive(false);
 		}
 		else
 		{
-			((Component)m_Img_Bg).gameObject.SetActive(true);
+			m_Img_Bg.gameObject.SetActive(true);
 		}
 		m_Img_FamilyImage.LoadSpriteFromProject($"assets/res/art/ui/atlastex/family/img_{data.FamilyImage}.png", null, false, true);
 		m_Txt_OneText.text = data.FamilyName;

@@ -28,8 +28,8 @@ public class Com_FamilyUpgradeTemplate : IUIGeneral
 
 	private void OnInit()
 	{
-		m_Button = ((Component)collector).GetComponent<CustomButton>();
-		((UnityEvent)((Button)m_Button).onClick).AddListener(new UnityAction(OnClickButtonCallback));
+		m_Button = collector.GetComponent<CustomButton>();
+		m_Button.onClick.AddListener(new UnityAction(OnClickButtonCallback));
 	}
 
 	private void OnClear()
@@ -44,7 +44,7 @@ public class Com_FamilyUpgradeTemplate : IUIGeneral
 	public void InitGeneralObjects(GameObject collectorObj)
 	{
 		ReferenceCollector component = collectorObj.GetComponent<ReferenceCollector>();
-		if ((UnityEngine.Object)(object)component != (UnityEngine.Object)null)
+		if (component != null)
 		{
 			InitGeneralObjects(component);
 		}
@@ -123,7 +123,7 @@ public class Com_FamilyUpgradeTemplate : IUIGeneral
 
 	public void SetSelect(bool select)
 	{
-		((Component)m_Img_Select).gameObject.SetActive(select);
+		m_Img_Select.gameObject.SetActive(select);
 	}
 
 	private void OnClickButtonCallback()

@@ -27,7 +27,7 @@ public class FamilyActivityChildPanel : UIChild, IUIGeneral
 	public void InitGeneralObjects(GameObject collectorObj)
 	{
 		ReferenceCollector component = collectorObj.GetComponent<ReferenceCollector>();
-		if ((Object)(object)component != (Object)null)
+		if (component != null)
 		{
 			InitGeneralObjects(component);
 		}
