@@ -224,7 +224,7 @@ public class Com_EctypeViewAward : IUIGeneral
             return null;
         }
         var item = listView.NewListViewItem("Com_AwardList");
-        var id = (int)item.GetInstanceID();
+        var id = item.GetInstanceID();
 
         Com_AwardList com;
         if (!m_AwardListDict.ContainsKey(id))

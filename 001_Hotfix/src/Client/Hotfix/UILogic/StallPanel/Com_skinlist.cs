@@ -20,7 +20,7 @@ public class Com_skinlist : IUIGeneral
     /*TrySetAllElement*/
     void OnInit()
     {
-        AnimatorEnity = new AnimatorBaseEntity((GameObject)m_Obj_Animator);
+        AnimatorEnity = new AnimatorBaseEntity(m_Obj_Animator);
     }
 
     void OnClear()

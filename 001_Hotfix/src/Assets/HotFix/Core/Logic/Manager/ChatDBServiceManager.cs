@@ -61,7 +61,7 @@ public class ChatDBServiceManager : Manager<ChatDBServiceManager>
         if (m_FriendConnection == null)
         {
             var dbPath = FileUtil.TempPath + "/Friend2.db";
-            m_FriendConnection = new SQLiteConnection(dbPath, (SQLiteOpenFlags)(SQLiteOpenFlags.ReadWrite | SQLiteOpenFlags.Create | SQLiteOpenFlags.ProtectionComplete), false);
+            m_FriendConnection = new SQLiteConnection(dbPath, SQLiteOpenFlags.ReadWrite | SQLiteOpenFlags.Create | SQLiteOpenFlags.ProtectionComplete, false);
             m_FriendConnection.CreateTable<FrneidDBData>();
         }
     }
@@ -74,7 +74,7 @@ public class ChatDBServiceManager : Manager<ChatDBServiceManager>
             if (m_ChatConnection == null)
             {
                 var dbPath = FileUtil.TempPath + "/Chat2_" + uid + ".db";
-                m_ChatConnection = new SQLiteConnection(dbPath, (SQLiteOpenFlags)(SQLiteOpenFlags.ReadWrite | SQLiteOpenFlags.Create | SQLiteOpenFlags.ProtectionComplete), false);
+                m_ChatConnection = new SQLiteConnection(dbPath, SQLiteOpenFlags.ReadWrite | SQLiteOpenFlags.Create | SQLiteOpenFlags.ProtectionComplete, false);
                 m_ChatConnection.CreateTable<ChatDBData>();
                 m_Uid = uid;
             }

@@ -349,7 +349,7 @@ public partial class NPCStorePanel
                 {
                     priceType = PROTO_CURRENCY.PROTO_CURRENCY_CRYSTAL;
                 }
-                m_GRoll_itemList.Load((int)m_Info.Buys.Count);
+                m_GRoll_itemList.Load(m_Info.Buys.Count);
                 break;
             case PROTO_SHOP_TYPE.PROTO_SHOP_TYPE_SELL:
                 m_Txt_Title.text = "商  店";
@@ -361,17 +361,17 @@ public partial class NPCStorePanel
                 m_Txt_Title.text = "修  理";
                 m_Btn_Repair.gameObject.SetActive(true);
                 m_Btn_Appraisal.gameObject.SetActive(false);
-                m_GRoll_itemList.Load((int)m_Info.Repairs.Count);
+                m_GRoll_itemList.Load(m_Info.Repairs.Count);
                 break;
             case PROTO_SHOP_TYPE.PROTO_SHOP_TYPE_APPRAISAL:
                 m_Txt_Title.text = "鉴  定";
                 m_Btn_Repair.gameObject.SetActive(false);
                 m_Btn_Appraisal.gameObject.SetActive(true);
-                m_GRoll_itemList.Load((int)m_Info.Appraisals.Count);
+                m_GRoll_itemList.Load(m_Info.Appraisals.Count);
                 break;
             case PROTO_SHOP_TYPE.PROTO_SHOP_TYPE_EXCHANGE:
                 m_Txt_Title.text = "兑  换";
-                m_GRoll_itemList.Load((int)m_Info.Exchanges.Count);
+                m_GRoll_itemList.Load(m_Info.Exchanges.Count);
                 break;
         }
     }
