@@ -63,10 +63,10 @@ public class Com_RankPet : UIChild, IUIGeneral
 		m_Obj_None = objs[4] as GameObject;
 		m_URollv_PetIcons = objs[5] as ScrollRect;
 		m_Com_PetHead = new Com_PetHead();
-		m_Com_PetHead.InitGeneralObjects((ReferenceCollector)(objs[6] as ExportUI));
+		m_Com_PetHead.InitGeneralObjects(objs[6] as ExportUI);
 		m_Btn_SubmitPet = objs[7] as CustomButton;
 		m_Com_LeaderBoadLine = new Com_LeaderBoadLine();
-		m_Com_LeaderBoadLine.InitGeneralObjects((ReferenceCollector)(objs[8] as ExportUI));
+		m_Com_LeaderBoadLine.InitGeneralObjects(objs[8] as ExportUI);
 	}
 
 	public void ClearGeneralObjects()

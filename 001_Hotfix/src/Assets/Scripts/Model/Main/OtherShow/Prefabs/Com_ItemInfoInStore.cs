@@ -126,14 +126,14 @@ public void InitGeneralObjects(ReferenceCollector collector) {
 			this.m_Obj_core = (objs[0] as UnityEngine.GameObject);
 			this.m_UTxt_Rate = (objs[1] as CustomText);
 			this.m_Com_Item = new Com_Item();
-			this.m_Com_Item.InitGeneralObjects((ReferenceCollector)(objs[2] as ExportUI));
+			this.m_Com_Item.InitGeneralObjects(objs[2] as ExportUI);
 			this.m_Txt_itemName = (objs[3] as TMPro.TextMeshProUGUI);
 			this.m_Txt_limitBuyText = (objs[4] as TMPro.TextMeshProUGUI);
 			this.m_URollv_itemInfo = (objs[5] as UnityEngine.UI.ScrollRect);
 			this.m_Txt_dropJewelry = (objs[6] as TMPro.TextMeshProUGUI);
 			this.m_Txt_dropDescrib = (objs[7] as TMPro.TextMeshProUGUI);
 			this.m_Com_AttrInStore = new Com_AttrInStore();
-			this.m_Com_AttrInStore.InitGeneralObjects((ReferenceCollector)(objs[8] as ExportUI));
+			this.m_Com_AttrInStore.InitGeneralObjects(objs[8] as ExportUI);
 			this.m_Txt_discribtion = (objs[9] as TMPro.TextMeshProUGUI);
 			this.m_Obj_CommonItem = (objs[10] as UnityEngine.GameObject);
 			this.m_Btn_BuyNum = (objs[11] as UnityEngine.UI.Button);
@@ -144,7 +144,7 @@ public void InitGeneralObjects(ReferenceCollector collector) {
 			this.m_Btn_add = (objs[16] as CustomButton);
 			this.m_Obj_PetChip = (objs[17] as UnityEngine.GameObject);
 			this.m_Com_Money = new Com_Money();
-			this.m_Com_Money.InitGeneralObjects((ReferenceCollector)(objs[18] as ExportUI));
+			this.m_Com_Money.InitGeneralObjects(objs[18] as ExportUI);
 		OnInit();
 	}
 
