@@ -204,7 +204,7 @@ public class BankPanel : UIPanel,IUIGeneral
 
     public BankPanel() : base(EUILayer.Normal, EUIRepelType.None, EUIRepelType.None)
     {
-        customRepelGroupId = 511;
+        customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
 
     public void Open(object obj, BANK_TYPE type)

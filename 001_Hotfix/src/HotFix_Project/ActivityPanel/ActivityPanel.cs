@@ -150,7 +150,7 @@ public class ActivityPanel : UIPanel, IUIGeneral
     //构造函数中 规定 本窗口的 所属层 重复点击类型 和 切换场景时的状态
     public ActivityPanel() : base(EUILayer.Middle, EUIRepelType.None, EUIRepelType.None)
     {
-        customRepelGroupId = 511; 
+        customRepelGroupId = (int)EUIRepelGroup.ALL; 
     }
 
     public void Open(Proto_SC_Activity info)

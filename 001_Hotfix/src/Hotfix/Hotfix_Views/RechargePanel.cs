@@ -216,7 +216,7 @@ public class MagicCoreRechargePanel : UIPanel, IUIGeneral
 
         public MagicCoreRechargePanel() : base(EUILayer.Middle, EUIRepelType.None, EUIRepelType.None, 0)
         {
-                customRepelGroupId = 511;
+                customRepelGroupId = (int)EUIRepelGroup.ALL;
         }
 
         public void Open(string uid)

@@ -211,7 +211,7 @@ public class RechargeTipPanel : UIPanel, IUIGeneral
     public RechargeTipPanel() : base(EUILayer.PopUp, EUIRepelType.None, EUIRepelType.None)
     {
         //禁止返回键操作
-        customRepelGroupId = 511;
+        customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
     /// <summary>
     /// 打开

@@ -192,7 +192,7 @@ public class RedPacketPanel : UIPanel, IUIGeneral
     public RedPacketPanel() : base(EUILayer.PopUp, EUIRepelType.None, EUIRepelType.None)
     {
         //禁止返回键操作
-        customRepelGroupId = 511;
+        customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
     /// <summary>
     /// 打开

@@ -146,7 +146,7 @@ public class taskPanel : UIPanel, IUIGeneral
 
     public taskPanel() : base(EUILayer.Normal, EUIRepelType.None, EUIRepelType.None)
     {
-        customRepelGroupId = 511;
+        customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
 
     protected override void OnShow()

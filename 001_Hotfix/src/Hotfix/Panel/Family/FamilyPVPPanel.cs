@@ -153,7 +153,7 @@ public class FamilyPVPPanel : UIPanel, IUIGeneral
     private DateTime enterTime;
     
     public FamilyPVPPanel()
-        : base(EUILayer.Bottom, EUIRepelType.None, EUIRepelType.None) { customRepelGroupId = 511; }
+        : base(EUILayer.Bottom, EUIRepelType.None, EUIRepelType.None) { customRepelGroupId = (int)EUIRepelGroup.ALL; }
     
     public void Open(Proto_SC_FamilyBattle data)
     {

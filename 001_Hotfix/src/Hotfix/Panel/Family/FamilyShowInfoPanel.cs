@@ -86,7 +86,7 @@ public class FamilyShowInfoPanel : UIPanel, IUIGeneral
     private Proto_SC_FamilyBattle m_Data;
 
     public FamilyShowInfoPanel()
-         : base(EUILayer.Bottom, EUIRepelType.None, EUIRepelType.None) { customRepelGroupId = 511; }
+         : base(EUILayer.Bottom, EUIRepelType.None, EUIRepelType.None) { customRepelGroupId = (int)EUIRepelGroup.ALL; }
 
     public void Open(Proto_SC_FamilyBattle data)
     {

@@ -182,7 +182,7 @@ public class FamilyBankPanel : UIPanel,IUIGeneral
 
 	public FamilyBankPanel() : base(EUILayer.PopUp, EUIRepelType.None, EUIRepelType.None, 0)
 	{
-		this.customRepelGroupId = 511;
+		this.customRepelGroupId = (int)EUIRepelGroup.ALL;
 	}
 
 	public void Open(Proto_SC_Family info)

@@ -86,7 +86,7 @@ public class ExchangePanel : UIPanel,IUIGeneral
          EUIRepelType.None,
          EUIRepelType.None)
     {
-        customRepelGroupId = 511;
+        customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
 
     public void Open(Proto_SC_TradeBank info)

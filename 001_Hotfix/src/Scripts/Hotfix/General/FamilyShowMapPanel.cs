@@ -163,7 +163,7 @@ public class FamilyShowMapPanel : UIPanel, IUIGeneral
 
     public FamilyShowMapPanel() : base(EUILayer.Bottom, EUIRepelType.None, EUIRepelType.None, 0)
     {
-        customRepelGroupId = 511;
+        customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
 
     public void Open(Proto_SC_FamilyBattle data)

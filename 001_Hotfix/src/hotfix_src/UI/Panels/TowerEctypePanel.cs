@@ -226,7 +226,7 @@ public class TowerEctypePanel : UIPanel, IUIGeneral
 
     public TowerEctypePanel() : base(EUILayer.Middle, EUIRepelType.None, EUIRepelType.None, 0)
     {
-        customRepelGroupId = 511;
+        customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
 
     bool isOpen = false;

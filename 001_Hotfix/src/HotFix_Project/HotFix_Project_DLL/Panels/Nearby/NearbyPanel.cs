@@ -137,7 +137,7 @@ public class NearbyPanel : UIPanel, IUIGeneral
 
     public NearbyPanel() : base(EUILayer.Middle, EUIRepelType.None, EUIRepelType.None, 0)
     {
-        customRepelGroupId = 511;
+        customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
 
     public string GetResPath()

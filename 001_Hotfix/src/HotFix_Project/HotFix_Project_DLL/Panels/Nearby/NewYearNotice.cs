@@ -42,7 +42,7 @@ public class NewYearNotice : UIPanel, IUIGeneral
 
     public NewYearNotice() : base(EUILayer.Middle, EUIRepelType.None, EUIRepelType.None, 0)
     {
-        customRepelGroupId = 511;
+        customRepelGroupId = (int)EUIRepelGroup.ALL;
         eUIQueueGroup = EUIQueueGroup.OpeningPop;
     }
 

@@ -66,7 +66,7 @@ public class NoticePanel : UIPanel, IUIGeneral
 
     public NoticePanel() : base(EUILayer.Middle, EUIRepelType.None, EUIRepelType.None, 0)
     {
-        customRepelGroupId = 511;
+        customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
 
     public string GetResPath()

@@ -301,7 +301,7 @@ public class StallPanel : UIPanel, IUIGeneral
     public StallPanel()
         : base(EUILayer.Normal, EUIRepelType.None)
     {
-        customRepelGroupId = 511;
+        customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
 
     private string m_Uid;

@@ -144,7 +144,7 @@ public partial class DailyActivityTaskPanel : UIPanel, IUIGeneral
 
     public DailyActivityTaskPanel() : base(EUILayer.Normal, EUIRepelType.None, EUIRepelType.None, 0)
     {
-        customRepelGroupId = 511;
+        customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
 
     private int m_NowPage = -1;

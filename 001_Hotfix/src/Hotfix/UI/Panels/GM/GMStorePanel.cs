@@ -226,7 +226,7 @@ public partial class GMStorePanel : UIPanel
 
     public GMStorePanel() : base(EUILayer.Middle, EUIRepelType.None)
     {
-        customRepelGroupId = 511;
+        customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
 
     private void Init()

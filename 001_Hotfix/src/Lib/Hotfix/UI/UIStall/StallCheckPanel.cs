@@ -127,7 +127,7 @@ public class StallCheckPanel : UIPanel, IUIGeneral
     public StallCheckPanel()
         : base(EUILayer.Middle, EUIRepelType.None, EUIRepelType.None,0)
     {
-        customRepelGroupId = 511;
+        customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
     public void Open(Proto_SC_Street info)
     {

@@ -117,7 +117,7 @@ public class TradeRecordPanel : UIPanel, IUIGeneral
     }
 
     public TradeRecordPanel() : base(EUILayer.Normal, EUIRepelType.None, EUIRepelType.None) {
-        this.customRepelGroupId = 511;
+        this.customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
 
     public void Open(string uid)

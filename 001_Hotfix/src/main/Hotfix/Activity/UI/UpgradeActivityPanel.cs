@@ -127,7 +127,7 @@ public class UpgradeActivityPanel : UIPanel, IUIGeneral
 
     public UpgradeActivityPanel() : base( EUILayer.Bottom, EUIRepelType.None, EUIRepelType.None)
     {
-        this.customRepelGroupId = 511;
+        this.customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
 
     public void Open( Proto_SC_Activity info)

@@ -21,7 +21,7 @@ public partial class OfflineTradeBuyPanel : UIPanel
         0)
     {
         //自定UI互斥组
-        customRepelGroupId = 511;
+        customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
 
     public void Open(OfflineTradeOrderInfo info, string uid)

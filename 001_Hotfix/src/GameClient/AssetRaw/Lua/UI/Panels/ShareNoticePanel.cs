@@ -55,7 +55,7 @@ public const string RESPATH = "assets/res/prefabs/ui/panels/sharenoticepanel.pre
     public ShareNoticePanel()
         : base(EUILayer.Normal, EUIRepelType.None, EUIRepelType.None, 0)
     {
-        this.customRepelGroupId = 511;
+        this.customRepelGroupId = (int)EUIRepelGroup.ALL;
         this.eUIQueueGroup = EUIQueueGroup.OpeningPop;
     }
 

@@ -29,7 +29,7 @@ public partial class OfflineTradeSellPanel : UIPanel
 
     public OfflineTradeSellPanel() : base(EUILayer.Normal, EUIRepelType.None, EUIRepelType.None, 0)
     {
-        customRepelGroupId = 511;
+        customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
 
     protected override void OnShow()

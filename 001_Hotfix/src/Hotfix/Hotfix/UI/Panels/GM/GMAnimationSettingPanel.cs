@@ -320,7 +320,7 @@ public class GMAnimationSettingPanel : UIPanel, IUIGeneral
 
     public GMAnimationSettingPanel() : base(EUILayer.Top, EUIRepelType.None, EUIRepelType.None)
     {
-        customRepelGroupId = 511;
+        customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
 
     uint input = 114198;

@@ -13,7 +13,7 @@ public partial class FriendPanel : UIPanel
     
     public FriendPanel() : base(EUILayer.Top, EUIRepelType.None, EUIRepelType.None, EUIAnimaType.ScaleCur) 
     {
-        customRepelGroupId = 511;
+        customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
 
     private ChildMailPanel m_ChildMail;

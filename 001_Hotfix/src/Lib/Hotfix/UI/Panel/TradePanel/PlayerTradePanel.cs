@@ -213,7 +213,7 @@ public class PlayerTradePanel : UIPanel, IUIGeneral
         EUIRepelType.HideOther,
         0)
     {
-        this.customRepelGroupId = 511;
+        this.customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
 
     public void Open(Proto_SC_Trade info)

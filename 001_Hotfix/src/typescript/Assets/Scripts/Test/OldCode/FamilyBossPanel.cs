@@ -132,7 +132,7 @@ public partial class FamilyBossPanel
 
     public FamilyBossPanel() : base(EUILayer.PopUp, EUIRepelType.None, EUIRepelType.None, 0)
     {
-        customRepelGroupId = 511;
+        customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
 
     public void Open(Proto_SC_Family info)

@@ -42,7 +42,7 @@ public partial class HpMpAddPanel : UIPanel
 
     public HpMpAddPanel() : base(EUILayer.Middle, EUIRepelType.None, EUIRepelType.None)
     {
-        customRepelGroupId = 511;
+        customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
 
     public void Open(object _obj, int openType)

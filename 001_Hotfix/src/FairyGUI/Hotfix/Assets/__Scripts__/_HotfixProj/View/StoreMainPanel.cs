@@ -181,7 +181,7 @@ public partial class StoreMainPanel : UIPanel
 
     public StoreMainPanel() : base(EUILayer.Bottom, (EUIRepelType)60, (EUIRepelType)62, 0)
     {
-        customRepelGroupId = 511;
+        customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
 
     public void Open(object obj,int page,int itemId)

@@ -241,7 +241,7 @@ public partial class BlindboxDrawPanel : UIPanel,IUIGeneral
     #endregion
     public BlindboxDrawPanel() : base(EUILayer.Middle, EUIRepelType.None, EUIRepelType.None)
     {
-        customRepelGroupId = 511;
+        customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
     public void Open(Proto_SC_BlindBox info)
     {

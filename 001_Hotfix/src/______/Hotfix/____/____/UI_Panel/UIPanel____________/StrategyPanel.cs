@@ -128,7 +128,7 @@ public class StrategyPanel : UIPanel,IUIGeneral
 
     public StrategyPanel():base(EUILayer.Normal)
     {
-        customRepelGroupId = 511;
+        customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
 
 

@@ -240,7 +240,7 @@ public partial class NPCStorePanel
     public NPCStorePanel() : base(EUILayer.Bottom, EUIRepelType.None,
         EUIRepelType.None)
     {
-        customRepelGroupId = 511;
+        customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
     public void Open(UI_WMDataBundle info)
     {

@@ -225,7 +225,7 @@ public class GMToolsPanel : UIPanel,IUIGeneral
     public GMToolsPanel() : base(EUILayer.PopUp,
         EUIRepelType.None,EUIRepelType.None)
     {
-        customRepelGroupId = 511;
+        customRepelGroupId = (int)EUIRepelGroup.ALL;
         NeedUpdate = true;
     }
 

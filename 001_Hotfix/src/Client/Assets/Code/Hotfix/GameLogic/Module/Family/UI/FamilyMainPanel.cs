@@ -93,7 +93,7 @@ public partial class FamilyMainPanel : UIPanel, IUIGeneral
 
     public FamilyMainPanel() : base(EUILayer.PopUp, EUIRepelType.None, EUIRepelType.None)
     {
-        customRepelGroupId = 511;
+        customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
 
     private int m_OpenType;
