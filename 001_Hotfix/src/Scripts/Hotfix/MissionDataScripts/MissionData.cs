@@ -104,8 +104,7 @@ public class MissionData
                 List<MissionStepInfoConfig> step_config = new List<MissionStepInfoConfig>();
                 step_config.Add(config);
                 // 将 step_config 赋值给 curMissData[config.StepID]
-                List<MissionStepInfoConfig> step_info = step_config;
-                curMissData.Add(config.StepID, step_info);
+                curMissData.Add(config.StepID, step_config);
             }
             else
             {
