@@ -247,7 +247,7 @@ namespace Hotfix
 
         public SpectateMainPanel() : base(EUILayer.Normal, EUIRepelType.Closable, EUIRepelType.Closable, 0)
         {
-            customRepelGroupId = 511;
+            customRepelGroupId = (int)EUIRepelGroup.ALL;
         }
 
         protected override void OnShow()

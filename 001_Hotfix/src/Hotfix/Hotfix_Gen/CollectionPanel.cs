@@ -665,7 +665,7 @@ public class CollectionPanel : UIPanel, IUIGeneral
 
 	public CollectionPanel() : base(EUILayer.Normal, EUIRepelType.None, EUIRepelType.None, 0)
 	{
-		customRepelGroupId = 511;
+		customRepelGroupId = (int)EUIRepelGroup.ALL;
 	}
 
 	public void Open(string uid, Proto_SC_AREA _info)

@@ -181,7 +181,7 @@ public class RacePanel : UIPanel, IUIGeneral
 
         public RacePanel() : base(EUILayer.Middle, EUIRepelType.None, EUIRepelType.None, 0)
         {
-            customRepelGroupId = 511;
+            customRepelGroupId = (int)EUIRepelGroup.ALL;
         }
 
         protected override void OnShow()

@@ -168,7 +168,7 @@ public class AutoBattleNavigationPanel : UIPanel, IUIGeneral
 
 	public AutoBattleNavigationPanel() : base(EUILayer.Normal, EUIRepelType.None, EUIRepelType.None, 0)
 	{
-		customRepelGroupId = 511;
+		customRepelGroupId = (int)EUIRepelGroup.ALL;
 	}
 
 	protected override void OnShow()

@@ -50,7 +50,7 @@ public partial class makePanel : UIPanel
 
     public makePanel() : base(EUILayer.Middle, (EUIRepelType)60, (EUIRepelType)62, 0)
     {
-        this.customRepelGroupId = 511;
+        this.customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
 
     private void Init()

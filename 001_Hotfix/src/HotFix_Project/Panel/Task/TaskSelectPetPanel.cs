@@ -50,7 +50,7 @@ public class TaskSelectPetPanel : UIPanel, IUIGeneral
     private Proto_SC_Choose_Pet m_Info;
     public TaskSelectPetPanel() : base(EUILayer.Normal, EUIRepelType.None, EUIRepelType.None)
     {
-        customRepelGroupId = 511;
+        customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
 
     public void Open(Proto_SC_Choose_Pet info)

@@ -110,7 +110,7 @@ public class UI_INJURY : UIPanel,IUIGeneral
 	}
     int selectindex = -1;
     public UI_INJURY() : base(EUILayer.Normal, EUIRepelType.None, EUIRepelType.None) {
-        this.customRepelGroupId = 511;
+        this.customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
 
     UI_WMDataBundle m_Info;

@@ -494,7 +494,7 @@ public class SystemSettingPanel : UIPanel, IUIGeneral
 	public SystemSettingPanel()
 		: base(EUILayer.Middle, (EUIRepelType)60, (EUIRepelType)62, 0)
 	{
-		base.customRepelGroupId = 511;
+		base.customRepelGroupId = (int)EUIRepelGroup.ALL;
 	}
 
 	public void Open(string uid)

@@ -135,7 +135,7 @@ public class SelectServerPanel : UIPanel, IUIGeneral
 
     public SelectServerPanel() : base(EUILayer.PopUp, EUIRepelType.None, EUIRepelType.None)
     {
-        customRepelGroupId = 511;
+        customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
 
     protected override void OnShow()

@@ -56,7 +56,7 @@ public class CreateRolePanel : UIPanel, IUIGeneral
 
 	public CreateRolePanel() : base(EUILayer.Normal, EUIRepelType.None, ~EUIRepelType.None)
 	{
-		customRepelGroupId = 511;
+		customRepelGroupId = (int)EUIRepelGroup.ALL;
 	}
 
 	public void Open(int index)

@@ -77,7 +77,7 @@ public class PetLearnSkillPanel : UIPanel, IUIGeneral
 
     public PetLearnSkillPanel() : base(EUILayer.PopUp, EUIRepelType.None, EUIRepelType.None)
     {
-        customRepelGroupId = 511;
+        customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
 
     public void Open(Proto_SC_Skill info)

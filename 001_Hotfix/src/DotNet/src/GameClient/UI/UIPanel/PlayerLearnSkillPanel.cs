@@ -66,7 +66,7 @@ public class PlayerLearnSkillPanel : UIPanel, IUIGeneral
 
     public PlayerLearnSkillPanel() : base(EUILayer.PopUp, EUIRepelType.None, EUIRepelType.None)
     {
-        customRepelGroupId = 511;
+        customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
 
     public void Open(Proto_SC_Skill info)

@@ -92,7 +92,7 @@ public class SkillLearnPanel : UIPanel, IUIGeneral
 
     public SkillLearnPanel() : base(EUILayer.PopUp, EUIRepelType.None, EUIRepelType.None)
     {
-        customRepelGroupId = 511;
+        customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
 
     protected override void OnShow()

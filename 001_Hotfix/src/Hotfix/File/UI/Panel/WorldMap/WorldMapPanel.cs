@@ -256,7 +256,7 @@ public class WorldMapPanel : UIPanel, IUIGeneral
 
     public WorldMapPanel() : base(EUILayer.Bottom, EUIRepelType.None, EUIRepelType.None, 0)
     {
-        customRepelGroupId = 511; //当前界面的自定义遮蔽组id 
+        customRepelGroupId = (int)EUIRepelGroup.ALL; //当前界面的自定义遮蔽组id 
     }
 
     protected override void OnShow()

@@ -93,7 +93,7 @@ public class BackPackPanel : UIPanel, IUIGeneral
     }
     public BackPackPanel() : base(EUILayer.Bottom, (EUIRepelType)60, (EUIRepelType)12)
     {
-        customRepelGroupId = 511;
+        customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
 
 

@@ -172,7 +172,7 @@ public class PrayPanel : UIPanel, IUIGeneral
 
     public PrayPanel() : base(EUILayer.Middle, (EUIRepelType)60, (EUIRepelType)62, 0)
     {
-        customRepelGroupId = 511;
+        customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
 
 

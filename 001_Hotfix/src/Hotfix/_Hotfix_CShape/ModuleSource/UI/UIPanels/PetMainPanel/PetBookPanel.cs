@@ -84,7 +84,7 @@ public class PetBookPanel : UIPanel, IUIGeneral
 
     public PetBookPanel() : base(EUILayer.PopUp, EUIRepelType.RepetOpenClose, EUIRepelType.None)
     {
-        this.customRepelGroupId = 511;
+        this.customRepelGroupId = (int)EUIRepelGroup.ALL;
     }
 
     /// <summary>
