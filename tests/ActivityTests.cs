@@ -8,7 +8,7 @@ using Google.Protobuf;
 using UnityEngine;
 using Xunit;
 
-// Activities, missions and rankings (issue 14): mission condition checks through MissionCondition as written.
+// Activities, missions and rankings: mission condition checks through MissionCondition as written.
 [Collection("Game")]
 public class ActivityTests
 {

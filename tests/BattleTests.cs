@@ -6,7 +6,7 @@ using Google.Protobuf;
 using UnityEngine;
 using Xunit;
 
-// Battle (issue 12): the round's command string as BattleCommandRunner reads it, and the rule that orders the round.
+// Battle: the round's command string as BattleCommandRunner reads it, and the rule that orders the round.
 [Collection("Game")]
 public class BattleTests : IDisposable
 {

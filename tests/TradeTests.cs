@@ -5,7 +5,7 @@ using Google.Protobuf;
 using UnityEngine;
 using Xunit;
 
-// Trade, shops, money and recharge (issue 10), through the hotfix copy the tests reference:
+// Trade, shops, money and recharge, through the hotfix copy the tests reference:
 // a server message goes in where NetManager hands received messages on, a request is read off the send queue.
 [Collection("Game")]
 public class TradeTests : IDisposable
