@@ -151,7 +151,7 @@ public class BattleTests : IDisposable
         Manager<HotfixUpdateManager>.Instance.Init();  // as HotfixEntry.Start brings it up
         PlayerDataHolder.MainPlayerUid = "battle-role";
         Manager<PlayerManager>.Instance.InitPlayer();
-        var game = MonoSingleton<GameManagerHotfix>.instance;
+        _ = MonoSingleton<GameManagerHotfix>.instance;
         groups = new UIGroupLoader();   // its panel groups: the battle group opens on entering a battle
         EngineLoop.RunFrame();
     }
