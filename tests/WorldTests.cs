@@ -672,7 +672,7 @@ public class WorldTests
             objs.Objs.Add(Char(8, CharacterEntityType.TownPeople, 3, 4));
             Receive(LSSPROTO.LSSPROTO_UPDATE_OBJ_FUNC, objs);
             int sent = Sent(LSSPROTO.LSSPROTO_LOOK_NPC_FUNC, Proto_CS_LookNpc.Parser).Count;
-            ((NPCEntity)EntityContainer.entities[8]).OnDown();  // its MEvent3DTrigger's mouse down
+            EntityContainer.entities[8].OnDown();  // its MEvent3DTrigger's mouse down
             RunUntil(() => Sent(LSSPROTO.LSSPROTO_LOOK_NPC_FUNC, Proto_CS_LookNpc.Parser).Count > sent);
             var look = Sent(LSSPROTO.LSSPROTO_LOOK_NPC_FUNC, Proto_CS_LookNpc.Parser)[sent];
             Assert.Equal(8, look.Objindex);
@@ -1063,7 +1063,7 @@ public class WorldTests
                 hero.MoveTo(new Vector2Int(2, 6), (ok, err) => reached = ok + " " + err);
                 WalkUntil(() => reached != null);
                 Assert.Equal("True None", reached);
-                Assert.NotEqual(MapManager.LocationToWorldPos(new Vector2Int(5, 5)), ((Hotfix.CharacterEntity)EntityContainer.entities[7]).position2D);   // it walked behind the role
+                Assert.NotEqual(MapManager.LocationToWorldPos(new Vector2Int(5, 5)), EntityContainer.entities[7].position2D);   // it walked behind the role
             }
             finally
             {
