@@ -1000,7 +1000,7 @@ public class CommonTests : IDisposable
             side.m_Tog_Team.isOn = true;
             var team = new Proto_SC_Team { Type = "队伍全部信息", KUid = "merc-role" };
             team.AllInfo.Add(new Proto_TeamInfo { Index = 0, UseFlag = 1, Player = new Proto_PlayerInfo { Uid = "merc-role", Name = "Hero" } });
-            for (int i = 1; i < 5; i++) team.AllInfo.Add(new Proto_TeamInfo { Index = i });
+            for (int i = 1; i < CharacterDefine.MAX_PARTY_MEMBER; i++) team.AllInfo.Add(new Proto_TeamInfo { Index = i });
             Receive(LSSPROTO.LSSPROTO_TEAM_FUNC, team);
             var heads = new Proto_SC_Accompany { Type = "头像数据" };
             heads.HeadInfoList.Add(new Proto_MercenaryHeadInfo { Id = 2, Name = "佣兵乙", Status = 1, Usenum = 10 });
@@ -1023,7 +1023,7 @@ public class CommonTests : IDisposable
         finally
         {
             side.Close();
-            for (int i = 0; i < 5; i++) PlayerDataHolder.teamData[i] = null;
+            for (int i = 0; i < CharacterDefine.MAX_PARTY_MEMBER; i++) PlayerDataHolder.teamData[i] = null;
             PlayerDataHolder.MainPlayerUid = main;
         }
     }

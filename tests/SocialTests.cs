@@ -456,7 +456,7 @@ public class SocialTests
             var team = new Proto_SC_Team { Type = "队伍全部信息", KUid = PlayerDataHolder.MainPlayerUid };
             team.AllInfo.Add(new Proto_TeamInfo { Index = 0, UseFlag = 1, ObjIndex = 71, Player = new Proto_PlayerInfo { Uid = "lead", Name = "队长" } });
             team.AllInfo.Add(new Proto_TeamInfo { Index = 1, UseFlag = 1, ObjIndex = 72, Player = new Proto_PlayerInfo { Uid = PlayerDataHolder.MainPlayerUid, Name = "Hero" } });
-            for (int i = 2; i < 5; i++) team.AllInfo.Add(new Proto_TeamInfo { Index = i });
+            for (int i = 2; i < CharacterDefine.MAX_PARTY_MEMBER; i++) team.AllInfo.Add(new Proto_TeamInfo { Index = i });
             Receive(LSSPROTO.LSSPROTO_TEAM_FUNC, team);
             var com = side.m_Com_Team;
             com.m_Com_TeamItem2.Button.onClick.Invoke();
@@ -469,7 +469,7 @@ public class SocialTests
         finally
         {
             side.Close();
-            for (int i = 0; i < 5; i++) PlayerDataHolder.teamData[i] = null;
+            for (int i = 0; i < CharacterDefine.MAX_PARTY_MEMBER; i++) PlayerDataHolder.teamData[i] = null;
         }
     }
 

@@ -1055,7 +1055,7 @@ public class WorldTests
             var team = new Proto_SC_Team { Type = "队伍全部信息", KUid = "world-hero" };
             team.AllInfo.Add(new Proto_TeamInfo { Index = 0, UseFlag = 1, ObjIndex = 5, Player = new Proto_PlayerInfo { Uid = "world-hero" } });
             team.AllInfo.Add(new Proto_TeamInfo { Index = 1, UseFlag = 1, ObjIndex = 7, Player = new Proto_PlayerInfo { Uid = "member" } });
-            for (int i = 2; i < 5; i++) team.AllInfo.Add(new Proto_TeamInfo { Index = i });
+            for (int i = 2; i < CharacterDefine.MAX_PARTY_MEMBER; i++) team.AllInfo.Add(new Proto_TeamInfo { Index = i });
             try
             {
                 Receive(LSSPROTO.LSSPROTO_TEAM_FUNC, team);
@@ -1068,9 +1068,9 @@ public class WorldTests
             finally
             {
                 team = new Proto_SC_Team { Type = "队伍全部信息", KUid = "world-hero" };
-                for (int i = 0; i < 5; i++) team.AllInfo.Add(new Proto_TeamInfo { Index = i });
+                for (int i = 0; i < CharacterDefine.MAX_PARTY_MEMBER; i++) team.AllInfo.Add(new Proto_TeamInfo { Index = i });
                 Receive(LSSPROTO.LSSPROTO_TEAM_FUNC, team);   // the team gone: no one follows
-                for (int i = 0; i < 5; i++) PlayerDataHolder.teamData[i] = null;
+                for (int i = 0; i < CharacterDefine.MAX_PARTY_MEMBER; i++) PlayerDataHolder.teamData[i] = null;
             }
         });
     }
