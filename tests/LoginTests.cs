@@ -90,7 +90,7 @@ public class NetworkClientFramingTests
     {
         var reader = new FrameReader();
         var frames = new List<short>();
-        var frame = NetworkClient.Pack(59, new Proto_SC_Echo { Time = 12345 }.ToByteArray());
+        var frame = NetworkClient.Pack((short)LSSPROTO.LSSPROTO_ECHO_FUNC, new Proto_SC_Echo { Time = 12345 }.ToByteArray());
         reader.Feed(frame[..4], 4, (id, _) => frames.Add(id));
         Assert.Empty(frames);
         var rest = frame[4..];
