@@ -153,7 +153,7 @@ public class SocialTests
         int saved = PlayerDataHolder.Config.Channel;
         try
         {
-            PlayerDataHolder.Config.Channel = 0;    // MiniChannel.All
+            PlayerDataHolder.Config.Channel = (int)MiniChannel.All;
             Receive(LSSPROTO.LSSPROTO_TALKEX_FUNC, Talk(PROTO_CHANNEL_TYPE.PROTO_CHANNEL_TYPE_WORLD, "来组队"));
             Assert.Equal(new[] { "来组队" }, added);
 
