@@ -226,7 +226,7 @@ public class TradeTests : IDisposable
         Assert.Equal("商店列表", Last<Proto_CS_Shop>(LSSPROTO.LSSPROTO_SHOP_FUNC).Type);
 
         var list = new Proto_SC_Shop { Type = "商店列表", KUid = Uid, TabIndex = 1 };
-        list.Tabs.Add(new Proto_ShopTabData { Name = "杂货", Index = 1, CurrencyType = 1 });
+        list.Tabs.Add(new Proto_ShopTabData { Name = "杂货", Index = 1, CurrencyType = (int)PROTO_CURRENCY.PROTO_CURRENCY_CRYSTAL });
         Receive(LSSPROTO.LSSPROTO_SHOP_FUNC, list);
         var ask = Last<Proto_CS_Shop>(LSSPROTO.LSSPROTO_SHOP_FUNC);
         Assert.Equal(("商品列表", 1), (ask.Type, ask.TabIndex));
@@ -256,8 +256,8 @@ public class TradeTests : IDisposable
     public void TheSkyTabBuysARechargeShopGood()
     {
         var list = new Proto_SC_Shop { Type = "商店列表", KUid = Uid, TabIndex = 1 };
-        list.Tabs.Add(new Proto_ShopTabData { Name = "杂货", Index = 1, CurrencyType = 1 });
-        list.Tabs.Add(new Proto_ShopTabData { Name = "天空", Index = 5, CurrencyType = 4 });
+        list.Tabs.Add(new Proto_ShopTabData { Name = "杂货", Index = 1, CurrencyType = (int)PROTO_CURRENCY.PROTO_CURRENCY_CRYSTAL });
+        list.Tabs.Add(new Proto_ShopTabData { Name = "天空", Index = 5, CurrencyType = (int)PROTO_CURRENCY.PROTO_CURRENCY_CARD });
         Receive(LSSPROTO.LSSPROTO_SHOP_FUNC, list);
         Receive(LSSPROTO.LSSPROTO_SHOP_FUNC, new Proto_SC_Shop { Type = "商品列表", KUid = Uid, TabIndex = 1 });
         var store = Opened<StoreMainPanel>();
@@ -534,7 +534,7 @@ public class TradeTests : IDisposable
         var me = PlayerDataHolder.GetPlayerFromUid(Uid);
         int crystal = me.crystal;
         me.crystal = 100;
-        var shop = new Proto_Shop { Type = (int)PKSG.PROTO_SHOP_TYPE.PROTO_SHOP_TYPE_BUY, Currency = 1, WelcomeMsg = "欢迎光临" };
+        var shop = new Proto_Shop { Type = (int)PKSG.PROTO_SHOP_TYPE.PROTO_SHOP_TYPE_BUY, Currency = (int)PROTO_CURRENCY.PROTO_CURRENCY_CRYSTAL, WelcomeMsg = "欢迎光临" };
         shop.Buys.Add(new Proto.Proto_ShopBuyItemData { Name = "面包", Grano = 1, Price = 10, Pile = 1, Durable = "0/0", Itemid = 2002, Equips = new Proto_EquipData() });
         Receive(LSSPROTO.LSSPROTO_WINDOWS_FUNC, new Proto_SC_Wndows { WindowsType = 5, Seqno = 3, Objindex = 9, KUid = Uid, Extensions = shop.ToByteString() });
         var panel = Opened<NPCStorePanel>();
@@ -559,7 +559,7 @@ public class TradeTests : IDisposable
         bag.Items.Add(new Proto_ItemData { Index = 8, Id = 2002, Name = "面包", Pile = 5, Type = 30, UseFlag = true });
         bag.Items.Add(new Proto_ItemData { Index = 9, Id = 2002, Name = "面包", Pile = 3, Type = 30, UseFlag = true });
         Receive(LSSPROTO.LSSPROTO_ITEM_FUNC, bag);
-        var shop = new Proto_Shop { Type = (int)PKSG.PROTO_SHOP_TYPE.PROTO_SHOP_TYPE_SELL, Currency = 0 };
+        var shop = new Proto_Shop { Type = (int)PKSG.PROTO_SHOP_TYPE.PROTO_SHOP_TYPE_SELL, Currency = (int)PROTO_CURRENCY.PROTO_CURRENCY_GOLD };
         shop.Sells.Add(new Proto.Proto_ShopSellItemData { Index = 8, Price = 2, Pile = 5, MinNum = 1 });
         shop.Sells.Add(new Proto.Proto_ShopSellItemData { Index = 9, Price = 3, Pile = 3, MinNum = 1 });
         Receive(LSSPROTO.LSSPROTO_WINDOWS_FUNC, new Proto_SC_Wndows { WindowsType = 5, Seqno = 3, Objindex = 9, KUid = Uid, Extensions = shop.ToByteString() });
@@ -598,7 +598,7 @@ public class TradeTests : IDisposable
         good.Item.Add(new Proto_AwardData { Tp = 1, Id = 2002, Count = 1, Item = new Proto_ItemData { Id = 2002, Name = "面包", Pile = 1, Type = 30 } });
         var store = UIManager.GetChildPanel<FamilyStoreChildPanel>();
         RunUntil(() => store.eUIState == EUIState.Open);
-        Receive(LSSPROTO.LSSPROTO_SHOP_FUNC, new Proto_SC_Shop { Type = "商店列表", KUid = Uid, TabIndex = 7, Tabs = { new Proto_ShopTabData { Index = 7, CurrencyType = 23 } } });
+        Receive(LSSPROTO.LSSPROTO_SHOP_FUNC, new Proto_SC_Shop { Type = "商店列表", KUid = Uid, TabIndex = 7, Tabs = { new Proto_ShopTabData { Index = 7, CurrencyType = (int)PROTO_CURRENCY.PROTO_CURRENCY_FAMILY_CONTRIBUTE } } });
         Receive(LSSPROTO.LSSPROTO_SHOP_FUNC, new Proto_SC_Shop { Type = "商品列表", KUid = Uid, TabIndex = 7, Items = { good } });
         store.m_GRoll_itemList.GetComponentsInChildren<UnityEngine.UI.Toggle>()[0].isOn = true;
         store.m_Btn_Buy.onClick.Invoke();
