@@ -106,7 +106,7 @@ public class CoreTests
     private class FullScreenPanel : TestPanel
     {
         public FullScreenPanel() : base(EUIRepelType.Closable | EUIRepelType.Pausable | EUIRepelType.HideOther | EUIRepelType.Fixed,
-            EUIRepelType.Stackable | EUIRepelType.Closable | EUIRepelType.Pausable | EUIRepelType.HideOther | EUIRepelType.Fixed, 511) { }
+            EUIRepelType.Stackable | EUIRepelType.Closable | EUIRepelType.Pausable | EUIRepelType.HideOther | EUIRepelType.Fixed, (int)EUIRepelGroup.ALL) { }
     }
 
     // (EUIRepelType)60 / 12 as BackPackPanel declares them: closed, not stacked, by a full-screen panel
