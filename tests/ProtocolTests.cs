@@ -7,7 +7,7 @@ using Xunit;
 public class ProtocolTests
 {
     [Fact]
-    public void MessageBoxOfTheFirstCommitReadsBackWithItsRepeatedAndNestedFields()
+    public void MessageBoxReadsBackWithItsRepeatedAndNestedFields()
     {
         var box = new Proto_SC_MessageBox { Type = "buy", Btntype = 2, Msg = "Buy it?", Noclose = true, KUid = "u1" };
         box.Info.Add(new Proto_MessageBox { ItemType = 1, Nums = 3, Item = new Proto_ItemData { Id = 1001, Name = "Potion", Pile = 3 } });
