@@ -31,26 +31,26 @@ public class PetData
             {
                 if (i <= 31)
                 {
-                    uint nowBit = 0x1u << ((int)i - 1);
+                    uint nowBit = 0x1u << (i - 1);
                     if ((this.data.Entry1 & nowBit) != 0)
                     {
-                        petPresonality.Add((int)i);
+                        petPresonality.Add(i);
                     }
                 }
                 else if (i <= 62)
                 {
-                    uint nowBit = 0x1u << ((int)i - 32);
+                    uint nowBit = 0x1u << (i - 32);
                     if ((this.data.Entry2 & nowBit) != 0)
                     {
-                        petPresonality.Add((int)i);
+                        petPresonality.Add(i);
                     }
                 }
                 else if (i <= 93)
                 {
-                    uint nowBit = 0x1u << ((int)i - 63);
+                    uint nowBit = 0x1u << (i - 63);
                     if ((this.data.Entry3 & nowBit) != 0)
                     {
-                        petPresonality.Add((int)i);
+                        petPresonality.Add(i);
                     }
                 }
             }

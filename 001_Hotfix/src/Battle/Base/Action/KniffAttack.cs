@@ -178,7 +178,7 @@ public class KniffAttack : BaseAction
             angle += 360;
         }
 
-        return (uint)(22105u - (uint)(angle / space));
+        return 22105u - (uint)(angle / space);
     }
 
     #region KniffAttack Action

@@ -189,8 +189,8 @@ public class BowAttack : BaseAction
         else
             angle = Vector3.Angle(Vector3.right, defenderPosition - attackerPosition);
         var baseGraphId = getWeaponGraphic(angle);
-        ExternalAbManager.LoadSpriteAsync(arrow, (uint) baseGraphId);
-        ExternalAbManager.LoadSpriteAsync(arrowShadow, (uint) baseGraphId + 16);
+        ExternalAbManager.LoadSpriteAsync(arrow, baseGraphId);
+        ExternalAbManager.LoadSpriteAsync(arrowShadow, baseGraphId + 16);
         var arrowDir = (defenderPosition - attackerPosition).normalized;
 
         arrow.sortingLayerName = "Top";

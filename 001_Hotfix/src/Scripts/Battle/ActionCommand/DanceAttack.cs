@@ -893,7 +893,7 @@ public class DanceAttack : BaseAction
         foreach (var t in m_Tweeners)
             if (t.IsActive())
             {
-                (t as Tween).onComplete?.Invoke();
+                t.onComplete?.Invoke();
                 t.Kill();
             }
         m_Tweeners.Clear();
@@ -926,6 +926,6 @@ public class DanceAttack : BaseAction
 
         foreach (var t in m_Tweeners)
             if (t.IsActive())
-                (t as Tween).timeScale = value;
+                t.timeScale = value;
     }
 }

@@ -1653,11 +1653,11 @@ public class BattleRole : IDisposable, IDescriptor
         initpos = MapManager.GetPositionWithDepth(pos);
         if (index < 10)
         {
-            outpos = (Vector3)initpos + outOffset;
+            outpos = initpos + outOffset;
         }
         else
         {
-            outpos = (Vector3)initpos - outOffset;
+            outpos = initpos - outOffset;
         }
     }
 

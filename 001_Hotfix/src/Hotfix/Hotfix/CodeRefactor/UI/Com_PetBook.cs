@@ -144,13 +144,13 @@ public class Com_PetBook: IUIGeneral
 		this.collector = collector;
 		var referenceCollectorDatas = collector.ReferenceMap;
 		m_Com_PetRaceSecBtn = new Com_PetRaceSecBtn();
-		m_Com_PetRaceSecBtn.InitGeneralObjects((ReferenceCollector)(referenceCollectorDatas[0] as ExportUI));
+		m_Com_PetRaceSecBtn.InitGeneralObjects(referenceCollectorDatas[0] as ExportUI);
 			m_Com_PetRaceButton = new Com_PetRaceButton();
-		m_Com_PetRaceButton.InitGeneralObjects((ReferenceCollector)(referenceCollectorDatas[1] as ExportUI));
+		m_Com_PetRaceButton.InitGeneralObjects(referenceCollectorDatas[1] as ExportUI);
 			m_URollv_PetTypeList = referenceCollectorDatas[2] as ScrollRect;
 			m_Txt_PetName = referenceCollectorDatas[3] as TextMeshProUGUI;
 			m_Com_PetAnimator = new Com_PetAnimator();
-		m_Com_PetAnimator.InitGeneralObjects((ReferenceCollector)(referenceCollectorDatas[4] as ExportUI));
+		m_Com_PetAnimator.InitGeneralObjects(referenceCollectorDatas[4] as ExportUI);
 			m_Img_AttributeFire = referenceCollectorDatas[5] as Image;
 			m_Txt_Fire = referenceCollectorDatas[6] as TextMeshProUGUI;
 			m_Img_AttributeWind = referenceCollectorDatas[7] as Image;
@@ -160,7 +160,7 @@ public class Com_PetBook: IUIGeneral
 			m_Img_AttributeWater = referenceCollectorDatas[11] as Image;
 			m_Txt_Water = referenceCollectorDatas[12] as TextMeshProUGUI;
 			m_Com_Race = new Com_Race();
-		m_Com_Race.InitGeneralObjects((ReferenceCollector)(referenceCollectorDatas[13] as ExportUI));
+		m_Com_Race.InitGeneralObjects(referenceCollectorDatas[13] as ExportUI);
 			m_Btn_Tip = referenceCollectorDatas[14] as CustomButton;
 			m_Img_petType = referenceCollectorDatas[15] as Image;
 			m_Img_petFlg = referenceCollectorDatas[16] as Image;
@@ -168,27 +168,27 @@ public class Com_PetBook: IUIGeneral
 			m_Btn_GetWay = referenceCollectorDatas[18] as CustomButton;
 			m_URollv_HeadList = referenceCollectorDatas[19] as ScrollRect;
 			m_Com_PetHead = new Com_PetHead();
-		m_Com_PetHead.InitGeneralObjects((ReferenceCollector)(referenceCollectorDatas[20] as ExportUI));
+		m_Com_PetHead.InitGeneralObjects(referenceCollectorDatas[20] as ExportUI);
 			m_Txt_Describe = referenceCollectorDatas[21] as TextMeshProUGUI;
 			m_Tog_Base = referenceCollectorDatas[22] as CustomToggle;
 			m_Tog_Advance = referenceCollectorDatas[23] as CustomToggle;
 			m_Obj_Base = referenceCollectorDatas[24] as GameObject;
 			m_Txt_TotleNum = referenceCollectorDatas[25] as TextMeshProUGUI;
 			m_Com_PetTempAttrvital = new Com_PetTempAttr();
-		m_Com_PetTempAttrvital.InitGeneralObjects((ReferenceCollector)(referenceCollectorDatas[26] as ExportUI));
+		m_Com_PetTempAttrvital.InitGeneralObjects(referenceCollectorDatas[26] as ExportUI);
 			m_Com_PetTempAttrstr = new Com_PetTempAttr();
-		m_Com_PetTempAttrstr.InitGeneralObjects((ReferenceCollector)(referenceCollectorDatas[27] as ExportUI));
+		m_Com_PetTempAttrstr.InitGeneralObjects(referenceCollectorDatas[27] as ExportUI);
 			m_Com_PetTempAttrtgh = new Com_PetTempAttr();
-		m_Com_PetTempAttrtgh.InitGeneralObjects((ReferenceCollector)(referenceCollectorDatas[28] as ExportUI));
+		m_Com_PetTempAttrtgh.InitGeneralObjects(referenceCollectorDatas[28] as ExportUI);
 			m_Com_PetTempAttrquick = new Com_PetTempAttr();
-		m_Com_PetTempAttrquick.InitGeneralObjects((ReferenceCollector)(referenceCollectorDatas[29] as ExportUI));
+		m_Com_PetTempAttrquick.InitGeneralObjects(referenceCollectorDatas[29] as ExportUI);
 			m_Com_PetTempAttrmagic = new Com_PetTempAttr();
-		m_Com_PetTempAttrmagic.InitGeneralObjects((ReferenceCollector)(referenceCollectorDatas[30] as ExportUI));
+		m_Com_PetTempAttrmagic.InitGeneralObjects(referenceCollectorDatas[30] as ExportUI);
 			m_Com_Reset = new Com_Money();
-		m_Com_Reset.InitGeneralObjects((ReferenceCollector)(referenceCollectorDatas[31] as ExportUI));
+		m_Com_Reset.InitGeneralObjects(referenceCollectorDatas[31] as ExportUI);
 			m_Obj_CannotReset = referenceCollectorDatas[32] as GameObject;
 			m_Com_ResetBase = new Com_Money();
-		m_Com_ResetBase.InitGeneralObjects((ReferenceCollector)(referenceCollectorDatas[33] as ExportUI));
+		m_Com_ResetBase.InitGeneralObjects(referenceCollectorDatas[33] as ExportUI);
 			m_Obj_CanNotResetBase = referenceCollectorDatas[34] as GameObject;
 			m_Obj_Advance = referenceCollectorDatas[35] as GameObject;
 			m_Txt_Fatal = referenceCollectorDatas[36] as TextMeshProUGUI;
@@ -347,7 +347,7 @@ public class Com_PetBook: IUIGeneral
 
 		// 生成宠物种族列表
 		mLoopListView = m_URollv_PetTypeList.GetComponent<LoopListView2>();
-		(mLoopListView as LoopListView2).InitListView(m_BookTreeView.GetTotalItemAndChildCount(), OnPageListChange);
+		mLoopListView.InitListView(m_BookTreeView.GetTotalItemAndChildCount(), OnPageListChange);
 
 		// -------------------++ 绑定宠物的事件注册 ++---------------------
 

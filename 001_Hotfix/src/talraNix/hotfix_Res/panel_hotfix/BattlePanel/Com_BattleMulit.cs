@@ -76,15 +76,15 @@ public class Com_BattleMulit:IUIGeneral
         this.collector = collector;
         var objs = collector.ReferenceMap;
         m_Com_PlayerMulit1 = new Com_PlayerMulit();
-        m_Com_PlayerMulit1.InitGeneralObjects((ReferenceCollector)(objs[0] as ExportUI));
+        m_Com_PlayerMulit1.InitGeneralObjects(objs[0] as ExportUI);
         m_Com_PlayerMulit2 = new Com_PlayerMulit();
-        m_Com_PlayerMulit2.InitGeneralObjects((ReferenceCollector)(objs[1] as ExportUI));
+        m_Com_PlayerMulit2.InitGeneralObjects(objs[1] as ExportUI);
         m_Com_PlayerMulit3 = new Com_PlayerMulit();
-        m_Com_PlayerMulit3.InitGeneralObjects((ReferenceCollector)(objs[2] as ExportUI));
+        m_Com_PlayerMulit3.InitGeneralObjects(objs[2] as ExportUI);
         m_Com_PlayerMulit4 = new Com_PlayerMulit();
-        m_Com_PlayerMulit4.InitGeneralObjects((ReferenceCollector)(objs[3] as ExportUI));
+        m_Com_PlayerMulit4.InitGeneralObjects(objs[3] as ExportUI);
         m_Com_PlayerMulit5 = new Com_PlayerMulit();
-        m_Com_PlayerMulit5.InitGeneralObjects((ReferenceCollector)(objs[4] as ExportUI));
+        m_Com_PlayerMulit5.InitGeneralObjects(objs[4] as ExportUI);
         OnInit();
     }
     public void ClearGeneralObjects()

@@ -293,7 +293,7 @@ public class BombAttack : BaseAction
                             m_AnimationEffects.Remove(_id);
                         }
                     });
-            m_AnimationEffects[effectEntity.GetHashCode()] = effectEntity as EffectEntityBase;
+            m_AnimationEffects[effectEntity.GetHashCode()] = effectEntity;
             needReturn = false;
         }
         else if (entry.IsAbsorbPhysics)
@@ -308,7 +308,7 @@ public class BombAttack : BaseAction
                             m_AnimationEffects.Remove(_id);
                         }
                     });
-            m_AnimationEffects[effectEntity.GetHashCode()] = effectEntity as EffectEntityBase;
+            m_AnimationEffects[effectEntity.GetHashCode()] = effectEntity;
             needReturn = false;
         }
         else if (entry.IsIneffectivePhysics)
@@ -323,7 +323,7 @@ public class BombAttack : BaseAction
                             m_AnimationEffects.Remove(_id);
                         }
                     });
-            m_AnimationEffects[effectEntity.GetHashCode()] = effectEntity as EffectEntityBase;
+            m_AnimationEffects[effectEntity.GetHashCode()] = effectEntity;
             needReturn = false;
         }
 
@@ -381,7 +381,7 @@ public class BombAttack : BaseAction
                                 m_AnimationEffects.Remove(_id);
                             }
                         });
-                    m_AnimationEffects[effectEntity.GetHashCode()] = effectEntity as EffectEntityBase;
+                    m_AnimationEffects[effectEntity.GetHashCode()] = effectEntity;
                 } else if (entry.IsGuard)
                 {
                     var effectEntity = EffectFactory.Spawn<EffectEntity>(defender.Center, "Top")
@@ -395,7 +395,7 @@ public class BombAttack : BaseAction
                                 m_AnimationEffects.Remove(_id);
                             }
                         });
-                    m_AnimationEffects[effectEntity.GetHashCode()] = effectEntity as EffectEntityBase;
+                    m_AnimationEffects[effectEntity.GetHashCode()] = effectEntity;
                 }
                 else
                 {
@@ -416,7 +416,7 @@ public class BombAttack : BaseAction
                                 m_AnimationEffects.Remove(_id);
                             }
                         });
-                    m_AnimationEffects[effectEntity.GetHashCode()] = effectEntity as EffectEntityBase;
+                    m_AnimationEffects[effectEntity.GetHashCode()] = effectEntity;
                     var effectEntity1 = EffectFactory.Spawn("CriticalEffect", defender.Center, "Top")
                         .OnCompleted(a =>
                         {
@@ -426,7 +426,7 @@ public class BombAttack : BaseAction
                             m_AnimationEffects.Remove(_id);
                         }
                     });
-                    m_AnimationEffects[effectEntity1.GetHashCode()] = effectEntity1 as EffectEntityBase;
+                    m_AnimationEffects[effectEntity1.GetHashCode()] = effectEntity1;
                 }
             }
             

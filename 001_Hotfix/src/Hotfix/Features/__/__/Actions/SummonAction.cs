@@ -122,7 +122,7 @@ public class SummonAction : BaseAction
         roleData.Char.MaxHp = entry.maxhp;
         roleData.Char.Mp = entry.mp;
         roleData.Char.MaxMp = entry.maxmp;
-        roleData.status = (BC_FLAG)entry.flg;
+        roleData.status = entry.flg;
 
         BattleRole prevRole;
         BattleRoleContainer.BattleRoleDic.TryGetValue(entry.index, out prevRole);

@@ -112,21 +112,21 @@ public class Com_BPPoint : IUIGeneral
     {
         if (m_pointType== BpPointType.Player)
         {
-            vital = (int)m_playerData.vital / 100;
-            atk = (int)m_playerData.str / 100;
-            def = (int)m_playerData.tgh / 100;
-            dex = (int)m_playerData.dex / 100;
-            magic = (int)m_playerData.magic / 100;
-            pointValue = (int)m_playerData.pointvalue;
+            vital = m_playerData.vital / 100;
+            atk = m_playerData.str / 100;
+            def = m_playerData.tgh / 100;
+            dex = m_playerData.dex / 100;
+            magic = m_playerData.magic / 100;
+            pointValue = m_playerData.pointvalue;
         }
         else if(m_pointType== BpPointType.Pet)
         {
-            vital = (int)m_petData.data.Vital / 100;
-            atk = (int)m_petData.data.Atk / 100;
-            def = (int)m_petData.data.Def / 100;
-            dex = (int)m_petData.data.Quick / 100;
-            magic = (int)m_petData.data.Magic / 100;
-            pointValue = (int)m_petData.data.Pointvalue;
+            vital = m_petData.data.Vital / 100;
+            atk = m_petData.data.Atk / 100;
+            def = m_petData.data.Def / 100;
+            dex = m_petData.data.Quick / 100;
+            magic = m_petData.data.Magic / 100;
+            pointValue = m_petData.data.Pointvalue;
         }
     }
 
