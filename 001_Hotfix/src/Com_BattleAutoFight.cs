@@ -285,13 +285,13 @@ public class Com_BattleAutoFight : IUIGeneral
         }
         if (!flag)
         {
-            if (info.SkillId == 73)
+            if (info.SkillId == BattleManager.BATTLE_ATTACK)
             {
                 config_list[0].Type = 1;
                 config_list[0].Skillindex = 0;
                 config_list[0].Techindex = 0;
             }
-            else if (info.SkillId == 74)
+            else if (info.SkillId == BattleManager.BATTLE_DEFENSE)
             {
                 config_list[0].Type = 2;
                 config_list[0].Skillindex = 0;
@@ -332,13 +332,13 @@ public class Com_BattleAutoFight : IUIGeneral
             }
             if (!flag)
             {
-                if (info.SkillId == 73)
+                if (info.SkillId == BattleManager.BATTLE_ATTACK)
                 {
                     config_list[1].Type = 1;
                     config_list[1].Skillindex = 0;
                     config_list[1].Techindex = 0;
                 }
-                else if (info.SkillId == 74)
+                else if (info.SkillId == BattleManager.BATTLE_DEFENSE)
                 {
                     config_list[1].Type = 2;
                     config_list[1].Skillindex = 0;

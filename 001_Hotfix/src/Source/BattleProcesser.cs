@@ -2481,7 +2481,7 @@ public class BattleProcesser : ProcesserBase
                                 {
                                     for (var m = 0; m < pet.data.PetSkills.Count; m++)
                                     {
-                                        if (pet.data.PetSkills[m].SkillId == 73)
+                                        if (pet.data.PetSkills[m].SkillId == BattleManager.BATTLE_ATTACK)
                                         {
                                             techData = pet.data.PetSkills[m];
                                             Techindex = 0;
@@ -2589,7 +2589,7 @@ public class BattleProcesser : ProcesserBase
                                 {
                                     for (var m = 0; m < petData.data.PetSkills.Count; m++)
                                     {
-                                        if (petData.data.PetSkills[m].SkillId == 73)
+                                        if (petData.data.PetSkills[m].SkillId == BattleManager.BATTLE_ATTACK)
                                         {
                                             petTechData = petData.data.PetSkills[m];
                                             Techindex = 0;
@@ -2606,7 +2606,7 @@ public class BattleProcesser : ProcesserBase
             {
                 for (var m = 0; m < petData.data.PetSkills.Count; m++)
                 {
-                    if (petData.data.PetSkills[m].SkillId == 73)
+                    if (petData.data.PetSkills[m].SkillId == BattleManager.BATTLE_ATTACK)
                     {
                         petTechData = petData.data.PetSkills[m];
                         Techindex = 0;
@@ -2619,7 +2619,7 @@ public class BattleProcesser : ProcesserBase
         {
             for (var m = 0; m < petData.data.PetSkills.Count; m++)
             {
-                if (petData.data.PetSkills[m].SkillId == 73)
+                if (petData.data.PetSkills[m].SkillId == BattleManager.BATTLE_ATTACK)
                 {
                     petTechData = petData.data.PetSkills[m];
                     Techindex = 0;

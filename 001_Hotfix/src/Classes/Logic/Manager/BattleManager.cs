@@ -413,7 +413,7 @@ public class BattleManager : Manager<BattleManager>
                         skill = new Proto_TechData();
                         skill.Use = true;
                         skill.TechId = 7300;
-                        skill.SkillId = 73;
+                        skill.SkillId = BATTLE_ATTACK;
                         skill.Memo = "能以普通物理攻击给与打击";
                         skill.Name = "攻击";
                         break;
@@ -421,7 +421,7 @@ public class BattleManager : Manager<BattleManager>
                         skill = new Proto_TechData();
                         skill.Use = true;
                         skill.TechId = 7400;
-                        skill.SkillId = 74;
+                        skill.SkillId = BATTLE_DEFENSE;
                         skill.Memo = "能防守来自物理攻击的打击";
                         skill.Name = "防御";
                         break;

@@ -31,7 +31,7 @@ public class ComboAttackCommand : BattleCommandBase
     protected override void ParseCommand(ref int subCmdIndex)
     {
         this.topEntry = new CommandEntry();
-        topEntry.Perform = Manager<SkillManager>.Instance.SkillToTechMaps[73][0];
+        topEntry.Perform = Manager<SkillManager>.Instance.SkillToTechMaps[BattleManager.BATTLE_ATTACK][0];
         topEntry.IsComboAttack = true;
         topEntry.EntryList = new List<CommandEntry>();
         

@@ -232,7 +232,7 @@ public abstract class BaseAction
         Manager<BattleManager>.Instance.BattleLog("BeginAttack 开始");
         if (entry.IsCounter)
         {
-            topEntry.SkillId = 73;
+            topEntry.SkillId = BattleManager.BATTLE_ATTACK;
             var skillCfg = Manager<cfg.ConfigManager>.Instance.GetTbSkillConfig().GetOrDefault(topEntry.SkillId);
             topEntry.SkillLevel = 1;
             topEntry.SkillName = skillCfg.Name;

@@ -287,7 +287,7 @@ public class Com_BattleOperation : IUIGeneral
         Proto_TechData techData = new Proto_TechData();
         techData.Use = true;
         techData.TechId = 73;
-        techData.SkillId = 73;
+        techData.SkillId = BattleManager.BATTLE_ATTACK;
         techData.Memo = "能以普通物理攻击给与打击";
         techData.Name = "攻击";
         Manager<BattleManager>.Instance.OnEvent.Dispatch(BATTLE_TYPE_EVENT.PLAYER_ATTACK_OPERATION, techData);

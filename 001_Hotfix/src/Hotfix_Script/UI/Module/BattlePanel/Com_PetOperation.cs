@@ -242,7 +242,7 @@ public class Com_PetOperation : IUIGeneral
                 break;
             }
         }
-        if (fastSkill != null && fastSkill.Use && fastSkill.SkillId != 73 && fastSkill.SkillId != 74)
+        if (fastSkill != null && fastSkill.Use && fastSkill.SkillId != BattleManager.BATTLE_ATTACK && fastSkill.SkillId != BattleManager.BATTLE_DEFENSE)
         {
             m_Btn_Fast.gameObject.SetActive(true);
             m_Com_Skill.SetData(fastSkill, OnClickSkillCallback);
@@ -301,14 +301,14 @@ public class Com_PetOperation : IUIGeneral
         var magics = PlayerDataHolder.GetPetDatasFromUid(m_Uid)[(int)player.battlePetID].data.PetSkills;
         for (int i = 0; i < magics.Count; i++)
         {
-            if (magics[i].SkillId == 73)
+            if (magics[i].SkillId == BattleManager.BATTLE_ATTACK)
             {
                 m_Btn_Attack.interactable = true;
                 m_Obj_AttckSelect.gameObject.SetActive(false);
                 AttackInfo = magics[i];
             }
 
-            if (magics[i].SkillId == 74)
+            if (magics[i].SkillId == BattleManager.BATTLE_DEFENSE)
             {
                 m_Btn_Def.interactable = true;
                 m_Obj_DefSelect.gameObject.SetActive(false);

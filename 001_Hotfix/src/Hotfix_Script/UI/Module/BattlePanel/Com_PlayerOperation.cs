@@ -276,7 +276,7 @@ public class Com_PlayerOperation : IUIGeneral
         {
             if (Manager<BattleManager>.Instance.PlayerActionMagics[uid])
             {
-                if (fastSkill.SkillId != 73)
+                if (fastSkill.SkillId != BattleManager.BATTLE_ATTACK)
                 {
                     m_Btn_Fast.gameObject.SetActive(false);
                     m_Btn_Escape.gameObject.SetActive(MapManager.instance.currentMapID != Manager<FamilyManager>.Instance.m_BrawlMapId);
@@ -367,7 +367,7 @@ public class Com_PlayerOperation : IUIGeneral
         Proto_TechData skill = (Proto_TechData)_obj;
         skill.Source = 1;
         SetVisible(false);
-        if (skill.SkillId == 73)
+        if (skill.SkillId == BattleManager.BATTLE_ATTACK)
         {
             m_Callback?.Invoke(5, null);
             return;
@@ -447,7 +447,7 @@ public class Com_PlayerOperation : IUIGeneral
             Proto_TechData info = new Proto_TechData();
             info.Use = true;
             info.TechId = 73;
-            info.SkillId = 73;
+            info.SkillId = BattleManager.BATTLE_ATTACK;
             info.Memo = "能以普通物理攻击给与打击";
             info.Name = "攻击";
             Manager<BattleManager>.Instance.OnEvent.Dispatch(BATTLE_TYPE_EVENT.PLAYER_ATTACK_OPERATION, info);

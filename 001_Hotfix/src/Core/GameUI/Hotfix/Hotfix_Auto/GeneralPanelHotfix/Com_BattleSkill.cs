@@ -191,7 +191,7 @@ public class Com_BattleSkill : IUIGeneral
         Proto_TechData info = new Proto_TechData();
         info.Use = true;
         info.TechId = 7300;
-        info.SkillId = 73;
+        info.SkillId = BattleManager.BATTLE_ATTACK;
         info.Memo = "能以普通物理攻击给与打击";
         info.Name = "攻击";
 
@@ -210,7 +210,7 @@ public class Com_BattleSkill : IUIGeneral
         Proto_TechData info = new Proto_TechData();
         info.Use = true;
         info.TechId = 7400;
-        info.SkillId = 74;
+        info.SkillId = BattleManager.BATTLE_DEFENSE;
         info.Memo = "能防守来自物理攻击的打击";
         info.Name = "防御";
 
@@ -306,7 +306,7 @@ public class Com_BattleSkill : IUIGeneral
                                 info = new Proto_TechData();
                                 info.Use = true;
                                 info.TechId = 7300;
-                                info.SkillId = 73;
+                                info.SkillId = BattleManager.BATTLE_ATTACK;
                                 info.Memo = "能以普通物理攻击给与打击";
                                 info.Name = "攻击";
                                 Manager<BattleManager>.Instance.SendBattleConfig(m_Uid, 0, 0);
@@ -325,7 +325,7 @@ public class Com_BattleSkill : IUIGeneral
                                 info = new Proto_TechData();
                                 info.Use = true;
                                 info.TechId = 7300;
-                                info.SkillId = 73;
+                                info.SkillId = BattleManager.BATTLE_ATTACK;
                                 info.Memo = "能以普通物理攻击给与打击";
                                 info.Name = "攻击";
                                 Manager<BattleManager>.Instance.SendBattleConfig(m_Uid, 0, 1);
