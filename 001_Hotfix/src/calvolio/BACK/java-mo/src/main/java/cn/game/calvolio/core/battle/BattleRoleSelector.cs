@@ -692,9 +692,9 @@ public class BattleRoleSelector
 			case SelectTargetType.SingleTarget:
 				return index;
 			case SelectTargetType.SingleForce:
-				return (index < 10) ? 40 : 41;
+				return (index < 10) ? BattleDefine.SELECT_INDEX_PARTY_SIDE : BattleDefine.SELECT_INDEX_ENEMY_SIDE;
 			case SelectTargetType.WholeUnits:
-				return 42;
+				return BattleDefine.SELECT_INDEX_ALL;
 			case SelectTargetType.SingleRow:
 				return index + 20;
 		}
