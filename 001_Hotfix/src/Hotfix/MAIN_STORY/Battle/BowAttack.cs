@@ -306,7 +306,7 @@ public class BowAttack : BaseAction
 
         if (entry.IsReflectionPhysics)
         {
-            var v11 = EffectFactory
+            var effectEntity = EffectFactory
                 .Spawn<EffectEntity>(defender.Center, "Top")
                 .SetAnimationDataID(110109u)
                 .OnCompleted(a =>
@@ -315,13 +315,13 @@ public class BowAttack : BaseAction
                     if (m_AnimationEffects.ContainsKey(u1_id))
                         m_AnimationEffects.Remove(u1_id);
                 });
-            m_AnimationEffects[v11.GetHashCode()] = v11;
+            m_AnimationEffects[effectEntity.GetHashCode()] = effectEntity;
 
             showDefenderBlock = false;
 		}
         else if (entry.IsAbsorbPhysics)
         {
-            var v11 = EffectFactory
+            var effectEntity = EffectFactory
                 .Spawn<EffectEntity>(defender.Center, "Top")
                 .SetAnimationDataID(110117u)
                 .OnCompleted(a =>
@@ -330,13 +330,13 @@ public class BowAttack : BaseAction
                     if (m_AnimationEffects.ContainsKey(u1_id))
                         m_AnimationEffects.Remove(u1_id);
                 });
-            m_AnimationEffects[v11.GetHashCode()] = v11;
+            m_AnimationEffects[effectEntity.GetHashCode()] = effectEntity;
 
             showDefenderBlock = false;
 		}
         else if (entry.IsIneffectivePhysics)
         {
-            var v11 = EffectFactory
+            var effectEntity = EffectFactory
                 .Spawn<EffectEntity>(defender.Center, "Top")
                 .SetAnimationDataID(110125u)
                 .OnCompleted(a =>
@@ -345,7 +345,7 @@ public class BowAttack : BaseAction
                     if (m_AnimationEffects.ContainsKey(u1_id))
                         m_AnimationEffects.Remove(u1_id);
                 });
-            m_AnimationEffects[v11.GetHashCode()] = v11;
+            m_AnimationEffects[effectEntity.GetHashCode()] = effectEntity;
 
             showDefenderBlock = false;
 		}
@@ -392,7 +392,7 @@ public class BowAttack : BaseAction
             {
                 if (entry.IsSpecialGuard)
                 {
-                    var v11 = EffectFactory
+                    var effectEntity = EffectFactory
                         .Spawn<EffectEntity>(defender.Center, "Top")
                         .SetAnimationDataID(110098u)
                         .SetAlpha(0.6f)
@@ -402,11 +402,11 @@ public class BowAttack : BaseAction
                             if (m_AnimationEffects.ContainsKey(u1_id))
                                 m_AnimationEffects.Remove(u1_id);
                         });
-                    m_AnimationEffects[v11.GetHashCode()] = v11;
+                    m_AnimationEffects[effectEntity.GetHashCode()] = effectEntity;
                 }
                 else if (entry.IsGuard)
                 {
-                    var v12 = EffectFactory
+                    var effectEntity = EffectFactory
                         .Spawn<EffectEntity>(defender.Center, "Top")
                         .SetAnimationDataID(110000u)
                         .SetAlpha(0.6f)
@@ -416,7 +416,7 @@ public class BowAttack : BaseAction
                             if (m_AnimationEffects.ContainsKey(u1_id))
                                 m_AnimationEffects.Remove(u1_id);
                         });
-                    m_AnimationEffects[v12.GetHashCode()] = v12;
+                    m_AnimationEffects[effectEntity.GetHashCode()] = effectEntity;
                 }
                 else
                 {
