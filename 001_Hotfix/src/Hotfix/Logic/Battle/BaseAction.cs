@@ -633,8 +633,8 @@ public abstract class BaseAction
 
         if (attacker.RoleData.Char.AnimationId >= 110350 && attacker.RoleData.Char.AnimationId <= 110373)
         {
-            var aa = BattleDataHolder.GetVariantData(attacker.RoleData.Char.AnimationId);
-            uint hitEffectNo = aa[5];
+            var variantData = BattleDataHolder.GetVariantData(attacker.RoleData.Char.AnimationId);
+            uint hitEffectNo = variantData[5];
             List<int> list = new List<int>();
             list.Add((int)hitEffectNo);
             effects = list;
