@@ -404,7 +404,7 @@ public class WorldTests
         });
     }
 
-    // job: talk to an NPC — a far NPC's chat button walks the role there; a walk given up on the way leaves the NPC's window shut when the role later passes it, a walk to the end opens it
+    // job: talk to an NPC — a far NPC's chat button walks the role there; a walk given up on the way leaves the NPC's window shut when the role later passes it, a walk to the end opens it, also one that a battle paused
     [Fact]
     public void AFarNpcsChatOpensOnArrivalAndNotAfterTheWalkIsGivenUp()
     {
@@ -430,6 +430,20 @@ public class WorldTests
             hero.MoveTo(new Vector2Int(2, 3), (ok, err) => reached = ok + " " + err);
             WalkUntil(() => reached != null);
             EntityContainer.entities[8].worldUI.ShowNpcChatPanel(null);
+            WalkUntil(() => chat.eUIState == EUIState.Open);
+            Assert.Equal(EUIState.Open, chat.eUIState);
+            chat.Close();
+
+            // a battle on the way saves and stops the walk, which goes on after it: the chat still opens on arrival
+            reached = null;
+            hero.MoveTo(new Vector2Int(2, 3), (ok, err) => reached = ok + " " + err);
+            WalkUntil(() => reached != null);
+            var walk = Manager<PlayerManager>.Instance.walkSystem;
+            EntityContainer.entities[8].worldUI.ShowNpcChatPanel(null);
+            WalkUntil(() => walk.GetCurPathRequestId() != 0);
+            var saved = walk.SaveAndStopCurRequest();   // as BattleProcesser does when a battle starts
+            RunUntil(() => false);
+            walk.MoveTo(saved);                          // as BattleManager.onEnvBack does after it
             WalkUntil(() => chat.eUIState == EUIState.Open);
             Assert.Equal(EUIState.Open, chat.eUIState);
             chat.Close();
