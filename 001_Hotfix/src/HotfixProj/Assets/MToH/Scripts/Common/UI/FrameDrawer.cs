@@ -20,7 +20,7 @@ public class FrameDrawer : MonoSingleton<FrameDrawer>
     {
         FrameItem frameItem = MonoSingleton<FrameDrawer>.instance.pool.Spawn("FrameItem").GetComponent<FrameItem>();
         frameItems.Add(frameItem);
-        frameItem.SetBounds(bounds).SetDOScale();
+        frameItem.SetBounds(bounds).SetColor(color).SetDOScale();
         return frameItem;
     }
 
@@ -28,7 +28,7 @@ public class FrameDrawer : MonoSingleton<FrameDrawer>
     {
         FrameItem frameItem = MonoSingleton<FrameDrawer>.instance.pool.Spawn("FrameItem").GetComponent<FrameItem>();
         frameItems.Add(frameItem);
-        frameItem.SetPosition(pos).SetDOScale();
+        frameItem.SetPosition(pos).SetColor(color).SetDOScale();
         return frameItem;
     }
 
