@@ -336,10 +336,16 @@ public class TradeTests : IDisposable
 
         var order = new OfflineTradeOrderInfo { OrderId = 88, State = 1, RoleCdkey = "30001", PlayerName = "卖家", Price = 30, Token = "123456" };
         var update = new Proto_SC_OfflineTrade { Type = "更新订单", KUid = Uid };
+        // goods sent as plain messages (not as bytes): the detail view shows the chosen one
+        order.Goods.Add(new Proto_AwardData { Tp = 1, Item = new Proto_ItemData { Id = 1, Name = "药" } });
+        order.Goods.Add(new Proto_AwardData { Tp = 2, Pet = new Proto_PetInfo { Name = "Ruby" } });
         update.Orders.Add(order);
         Receive(LSSPROTO.LSSPROTO_OFFLINE_TRADE, update);
         var panel = Opened<OfflineTradeBuyPanel>();
         Assert.Equal(("未完成", "锁 定"), (panel.m_Txt_State.text, panel.m_Btn_Operate.Title.text));
+        Assert.Equal("药", panel.m_Com_ItemInfoInStore.m_Txt_itemName.text);
+        panel.m_GRoll_ItemList.GetComponentsInChildren<UnityEngine.UI.Toggle>()[1].isOn = true;
+        Assert.Equal("Ruby", panel.m_Com_PetInfoInStore.m_Txt_petName.text);
         panel.m_Btn_Operate.onClick.Invoke();
         Assert.True(panel.m_Obj_LockConfirm.activeSelf);
         panel.m_Btn_Confirm.onClick.Invoke();

@@ -126,7 +126,7 @@ public partial class OfflineTradeBuyPanel : UIPanel
         //道具
         if (data.Tp == 1)
         {
-            var itemData = NetManager.ReadMsg<Proto_ItemData>(data.Bitem.ToByteArray());
+            var itemData = data.Asbyte ? NetManager.ReadMsg<Proto_ItemData>(data.Bitem.ToByteArray()) : data.Item;
             m_Com_ItemInfoInStore.SetData(itemData, null, 0, true, 1);
             m_Com_ItemInfoInStore.m_Btn_BuyNum.gameObject.SetActive(false);
             m_Com_ItemInfoInStore.m_ITxt_buyNum.gameObject.SetActive(false);
@@ -134,7 +134,7 @@ public partial class OfflineTradeBuyPanel : UIPanel
         //宠物
         else if (data.Tp == 2)
         {
-            var petData = NetManager.ReadMsg<Proto_PetInfo>(data.Bpet.ToByteArray());
+            var petData = data.Asbyte ? NetManager.ReadMsg<Proto_PetInfo>(data.Bpet.ToByteArray()) : data.Pet;
             m_Com_PetInfoInStore.SetData(petData);
         }
         //货币
