@@ -789,6 +789,15 @@ public class SocialTests
                 Receive(LSSPROTO.LSSPROTO_NEARBY_FUNC, answer);
                 Assert.Equal(("Bob", "剑士", "1/1"), (panel.m_Com_NearbyOther1.m_Txt_Name.text, panel.m_Com_NearbyOther1.m_Txt_Profession.text, panel.m_Txt_ViewNum.text));
                 Assert.False(panel.m_Com_NearbyOther2.collector.gameObject.activeSelf);
+
+                Sent<Proto_CS_Nearby>(LSSPROTO.LSSPROTO_NEARBY_FUNC);
+                EngineLoop.RunFrame();    // the trade tab and back within a second: no new ask, the answer's lists kept
+                panel.m_Tog_Tab3.isOn = true;
+                panel.m_Tog_Tab2.isOn = false;    // as the tabs' group turns it off
+                panel.m_Tog_Tab2.isOn = true;
+                Assert.Empty(Sent<Proto_CS_Nearby>(LSSPROTO.LSSPROTO_NEARBY_FUNC));
+                Assert.Equal(("Bob", "1"), (panel.m_Com_NearbyOther1.m_Txt_Name.text, panel.m_Txt_Num.text));
+                Assert.True(panel.m_Com_NearbyOther1.collector.gameObject.activeSelf);
             }
             finally
             {

@@ -312,12 +312,6 @@ public class NearbyPanel : UIPanel, IUIGeneral
     }
     private void initCharacterData()
     {
-        for (int i = 0; i < characterDataList.Count; i++)
-        {
-            characterDataList[i].Clear();
-        }
-        var list = new List<int>();
-        m_CharacterDatas.Clear();
         if (Time.time - m_refreshTime > 1)
         {
             m_refreshTime = Time.time;
@@ -327,6 +321,12 @@ public class NearbyPanel : UIPanel, IUIGeneral
             Manager<NotifyManager>.Instance.Tip("您操作太快了，休息一下吧！");
             return;
         }
+        for (int i = 0; i < characterDataList.Count; i++)
+        {
+            characterDataList[i].Clear();
+        }
+        var list = new List<int>();
+        m_CharacterDatas.Clear();
         foreach (var unit in EntityDataHolder.characterDatas)
         {
             if (unit.Key != PlayerDataHolder.playerData.objindex && unit.Value.charEntityType == CharacterEntityType.Player)
