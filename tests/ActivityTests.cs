@@ -483,12 +483,17 @@ public class ActivityTests
     }
 
     // job: on-hook — starting opens the window with the experience rate the buffs add up to, its button shows the
-    // efficiency, and stopping closes it
+    // efficiency and its awards (a switch to a role without buffs: none listed, 100%), and stopping closes it
     [Fact]
     public void OnHookOpensWithTheBuffedRateShowsTheEfficiencyAndClosesOnStop()
     {
         InitManagers();
         string uid = PlayerDataHolder.MainPlayerUid;
+        var multiBefore = Manager<TeamManager>.Instance.MultiInfo;
+        var multi = new Proto_SC_Multi();  // the roles this account controls: a second one without buffs
+        multi.Players.Add(new Proto_PlayerInfo { Uid = uid, Online = 1, CreateTime = 1 });
+        multi.Players.Add(new Proto_PlayerInfo { Uid = "act-alt", Online = 1, CreateTime = 2 });
+        Manager<TeamManager>.Instance.MultiInfo = multi;
         var buffs = new Proto_SC_PlayerBuff { Type = "玩家BUFF数据", KUid = uid };
         buffs.Info.Add(new Proto_BuffInfo { Id = 4, Value = 20 });
         buffs.Info.Add(new Proto_BuffInfo { Id = 16, Value = 15, Time = -1 });
@@ -502,7 +507,21 @@ public class ActivityTests
         window.m_Btn_Efficiency.onClick.Invoke();
         var efficiency = UIManager.GetUIPanel<OnHookEfficiencyPanel>();
         RunUntil(() => efficiency.eUIState == EUIState.Open);
+        Assert.Equal("当前经验倍数：<color=#97EDB1>135%</color>", efficiency.m_Txt_AllEfficiency.text);
+        efficiency.m_Com_Mulit.m_Com_PlayerMulit2.Button.onClick.Invoke();
+        Assert.Equal("当前经验倍数：<color=#97EDB1>100%</color>", efficiency.m_Txt_AllEfficiency.text);
+        Assert.False(efficiency.m_GRoll_ItemScrollView.transform.Find("Cell0").gameObject.activeSelf);
         efficiency.Close();
+        window.m_Btn_Detail.onClick.Invoke();  // the awards show the rate too: the role without buffs 100%
+        var award = UIManager.GetUIPanel<OnHookAwardPanel>();
+        RunUntil(() => award.eUIState == EUIState.Open);
+        award.m_Com_Mulit.m_Com_PlayerMulit1.Button.onClick.Invoke();
+        Receive(LSSPROTO.LSSPROTO_AUTOBATTLE_FUNC, new Proto_SC_AutoBattle { Type = "奖励查看", KUid = uid });
+        Assert.Equal("当前经验倍数：<color=#97EDB1>135%</color>", award.m_Txt_State.text);
+        award.m_Com_Mulit.m_Com_PlayerMulit2.Button.onClick.Invoke();
+        Assert.Equal("当前经验倍数：<color=#97EDB1>100%</color>", award.m_Txt_State.text);
+        award.Close();
+        Manager<TeamManager>.Instance.MultiInfo = multiBefore;
 
         Receive(LSSPROTO.LSSPROTO_AUTOBATTLE_FUNC, new Proto_SC_AutoBattle { Type = "停止挂机", KUid = uid });
         Assert.Equal(EUIState.Destroy, window.eUIState);

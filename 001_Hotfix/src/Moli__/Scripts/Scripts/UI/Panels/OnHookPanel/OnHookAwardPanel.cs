@@ -337,15 +337,15 @@ public class OnHookAwardPanel : UIPanel,IUIGeneral
     /// </summary>
     private void RefreshState()
     {
+        int buff = 100;
         if (m_info.TryGetValue(m_Uid, out var info))
         {
-            int buff = 100;
             foreach (var item in info.Values)
             {
                 buff += item.value;
             }
-            m_Txt_State.text = string.Format("当前经验倍数：<color=#97EDB1>{0}%</color>", buff);
         }
+        m_Txt_State.text = string.Format("当前经验倍数：<color=#97EDB1>{0}%</color>", buff);
     }
     /// <summary>
     /// 角色数据修改时刷新数据

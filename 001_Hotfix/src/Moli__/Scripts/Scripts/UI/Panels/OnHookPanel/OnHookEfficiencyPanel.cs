@@ -153,18 +153,18 @@ public class OnHookEfficiencyPanel : UIPanel, IUIGeneral
     /// </summary>
     private void RefreshUI()
     {
+        int effciency = 100;
+        m_efficiencyData.Clear();
         if (m_info.TryGetValue(m_Uid, out var info))
         {
-            int effciency = 100;
-            m_efficiencyData.Clear();
             foreach (var item in info.Values)
             {
                 effciency += item.value;
                 m_efficiencyData.Add(item);
             }
-            m_Txt_AllEfficiency.text = string.Format("当前经验倍数：<color=#97EDB1>{0}%</color>", effciency);
-            m_GRoll_ItemScrollView.Load(m_efficiencyData.Count);
         }
+        m_Txt_AllEfficiency.text = string.Format("当前经验倍数：<color=#97EDB1>{0}%</color>", effciency);
+        m_GRoll_ItemScrollView.Load(m_efficiencyData.Count);
     }
     /// <summary>
     /// 滚动列表实现
